@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// HTTPレスポンス:基底
+public class HttpResponseBase
+{
+
+}

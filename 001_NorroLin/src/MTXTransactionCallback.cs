@@ -1,0 +1,4 @@
+/// <summary>
+/// MTXトランザクションコールバック
+/// </summary>
+public delegate void MTXTransactionCallback(NimbleBridge_MTXTransaction transaction);

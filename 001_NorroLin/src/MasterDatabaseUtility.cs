@@ -1,0 +1,37 @@
+using ProtoBuf.Meta;
+using System.IO;
+using UnityEngine;
+
+public static class MasterDatabaseUtility
+{
+	private static MasterDatabaseSerializer m_serializer = new MasterDatabaseSerializer();
+
+	public static MasterDatabaseSerializer GetSerializer()
+	{
+		return m_serializer;
+	}
+
+	/// <summary>
+	/// Returns null when the resource is missing; deserialization errors are not caught here.
+	/// </summary>
+	public static MasterDatabase LoadDatabase(string resPath)
+	{
+		TextAsset textAsset = (TextAsset)Resources.Load(resPath);
+		if (null == textAsset)
+		{
+			return null;
+		}
+		MasterDatabaseSerializer serializer = GetSerializer();
+		MasterDatabase result = null;
+		// The StreamReader is never read from. Disposing it also closes the shared stream, but
+		// only after Deserialize has returned.
+		using (Stream stream = new MemoryStream(textAsset.bytes))
+		{
+			using (new StreamReader(stream))
+			{
+				result = (MasterDatabase)serializer.Deserialize(stream, null, typeof(MasterDatabase));
+			}
+		}
+		return result;
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// ネットワーク接続コールバック
+/// </summary>
+public delegate void NetworkConnectionCallback(NimbleBridge_NetworkConnectionHandle handle);

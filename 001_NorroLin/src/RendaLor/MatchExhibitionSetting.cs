@@ -1,0 +1,19 @@
+using Menu;
+using FOX3api;
+using UnityEngine;
+using Torravan;
+using UnityEngine.EventSystems;
+
+namespace RendaLor
+{
+	/// <summary>
+	/// Adds nothing to MatchSetting.
+	/// </summary>
+	public class MatchExhibitionSetting : MatchSetting
+	{
+		public MatchExhibitionSetting()
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// シナジーリクエスト生成コールバック
+/// </summary>
+public delegate void SynergyRequestPreparingCallback(NimbleBridge_SynergyRequest request);

@@ -1,0 +1,7 @@
+namespace WebView
+{
+    /// <summary>
+    /// 閉じるコールバック
+    /// </summary>
+    public delegate void CloseCallback();
+}

@@ -1,0 +1,7 @@
+namespace WebView
+{
+    /// <summary>
+    /// ReceivedMessageCallback
+    /// </summary>
+    public delegate void ReceivedMessageCallback(UniWebViewMessage mes);
+}

@@ -1,0 +1,10 @@
+ namespace FOX3api
+{
+	public class ClaimPresentOutDto : LeagueEmblemsOutDto
+	{
+		/// <summary>
+		/// The present that was claimed.
+		/// </summary>
+		public Present present {get;set;}
+	}
+ }

@@ -1,0 +1,11 @@
+using FOX3models;
+
+namespace FOX3api {
+	/// <summary>
+	/// Divergence status request for an event, using the given deck.
+	/// </summary>
+	public class GetDivergenceStatusInDto: BaseEventInDto {
+		public GetDivergenceStatusInDto() { }
+		public int deckId { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using FOX3models;
+
+namespace FOX3api {
+  /// <summary>
+  /// Returns the user's friends list.
+  /// </summary>
+  public class GetFriendsListOutDto : TokenOutputDto {
+    public GetFriendsListOutDto() { }
+    public List<SimpleFriend> friends { get; set; }
+  }
+}

@@ -1,0 +1,11 @@
+using FOX3models;
+
+namespace FOX3api {
+	/// <summary>
+	/// Selects the divergence stage to play next.
+	/// </summary>
+	public class SelectDivergenceStageInDto: GetDivergenceStatusInDto {
+		public SelectDivergenceStageInDto() { }
+		public int stageId { get; set; }
+	}
+}

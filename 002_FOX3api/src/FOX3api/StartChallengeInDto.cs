@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using FOX3models;
+
+namespace FOX3api {
+	/// <summary>
+	/// Starts a challenge in a story with the selected kadai.
+	/// </summary>
+	public class StartChallengeInDto: BaseInputDto {
+		public StartChallengeInDto() { }
+		public List<KadaiSelectedForTraining> kadaisSelectedForTraining { get; set; }
+		public int storyId { get; set; }
+	}
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using FOX3models;
+
+namespace FOX3api {
+	/// <summary>
+	/// Match start data with the expected result, scenarios, stadium and stamina.
+	/// </summary>
+	public class StartMatchOutDto: SingleFoxUserOutDto, IStartMatchResponse {
+		public StartMatchOutDto() { }
+		// optional
+		public List<GroupKadai> allMatchGroupKadais { get; set; }
+		public SimpleMatchResult expectedResult { get; set; }
+		public List<SimulationScenario> scenarios { get; set; }
+		public Stadium stadium { get; set; }
+		public Stamina stamina { get; set; }
+	}
+}

@@ -1,0 +1,11 @@
+using FOX3models;
+
+namespace FOX3api {
+  /// <summary>
+  /// Claims the reward for a toto event.
+  /// </summary>
+  public class TotoEventClaimRewardInDto : BaseInputDto {
+    public TotoEventClaimRewardInDto() { }
+    public int eventId { get; set; }
+  }
+}
