@@ -148,7 +148,7 @@ public class AssetBundleSequence : SequenceBase
 				var dto = new DeviceInDto ();
 				dto.clientVersion = "1.1.2";
 				dto.eaDeviceId = NimbleInformationProxy.eaDeviceId;
-				dto.deviceType = DeviceType.Android;
+				dto.deviceType = DeviceType.ANDROID;
 				dto.isFirstTimeDownload = SingletonMono<UserData>.instance.clientId == null;
 	
 				DebugUtils.Log("GetManifestRequest");

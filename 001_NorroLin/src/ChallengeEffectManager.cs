@@ -120,7 +120,7 @@ public class ChallengeEffectManager : Torravan.SingletonMono<ChallengeEffectMana
 				string awayName = string.Empty;
 				// In the first phase the offence key maps to the player team. In later phases the
 				// teams swap and the display side becomes Away.
-				if (Torravan.SingletonMono<NorroLin.JuegoSceneManager>.instance.currentScenePhase == MatchDef.MatchPhase.First)
+				if (Torravan.SingletonMono<NorroLin.JuegoSceneManager>.instance.currentScenePhase == MatchDef.MatchPhase.Offense)
 				{
 					homeName = GetPlayerName(MatchDef.TeamSide.Player, homeKey);
 					awayName = GetPlayerName(MatchDef.TeamSide.Opponent, awayKey);
@@ -198,7 +198,7 @@ public class ChallengeEffectManager : Torravan.SingletonMono<ChallengeEffectMana
 			{
 				FOX3api.FocusSceneKadai item = focusSceneKadais[i];
 				//攻撃側
-				if (item.side == FOX3api.GoalSide.Home)
+				if (item.side == FOX3api.GoalSide.USER)
 				{
 					MatchDef.TeamSide teamSide = MatchDef.TeamSide.Player;
 					playerPosIdDictionary[teamSide] = item.kadaiPlayerPosId;
@@ -212,7 +212,7 @@ public class ChallengeEffectManager : Torravan.SingletonMono<ChallengeEffectMana
 			{
 				FOX3api.FocusSceneKadai item = focusSceneKadais[i];
 				//守備側
-				if (item.side == FOX3api.GoalSide.Away && item.kadaiEffect == FOX3api.KadaiEffect.Intercept)
+				if (item.side == FOX3api.GoalSide.OPPONENT && item.kadaiEffect == FOX3api.KadaiEffect.Intercept)
 				{
 					MatchDef.TeamSide teamSide = MatchDef.TeamSide.Opponent;
 					playerPosIdDictionary[teamSide] = item.kadaiPlayerPosId;

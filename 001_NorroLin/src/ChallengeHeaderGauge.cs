@@ -1,4 +1,5 @@
 using UnityEngine;
+using Torravan;
 
 /// <summary>
 /// Challenge header showing stamina, XP, injury risk, and ball and ticket counts. Setup must be

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Torravan;
 
 /// <summary>
 /// Pre-match panel showing the own team and the opponent: names, potential rating, formation, coach

@@ -1,7 +1,5 @@
 using Torravan;
-using SmartLocalization;
 using FOX3api;
-using Codeplay.CogLib.Core;
 using UnityEngine;
 
 /// <summary>

@@ -1015,9 +1015,9 @@ public class DeckProxy : BaseProxy<DeckProxy>
         // and broadcast a message means we can be sure that only the object
         // that has made the request will receive a callback rather than
         // every object that is listening to on success messages
-        if (this.gx != null)
+        if (this.requestCompleted != null)
 		{
-			this.gx(httpSendRequest.lastCommand, param);
+			this.requestCompleted(httpSendRequest.lastCommand, param);
 		}
 	}
 

@@ -60,7 +60,7 @@ public class EvolutionProxy : BaseProxy<EvolutionProxy>
 
     public void AddCallback(RequestCompleted callback)
     {
-        this.completed = callback;
+        this.requestCompleted = callback;
     }
 
     private void OnHttpSuccess(BaseDto param)
@@ -77,11 +77,11 @@ public class EvolutionProxy : BaseProxy<EvolutionProxy>
                 break;
         }
 
-        if (this.completed != null)
+        if (this.requestCompleted != null)
         {
             // The callback gets null for any command other than player_evolve, because of the as
             // cast.
-            this.completed.Invoke(this.httpSendRequest.lastCommand, param as PlayerEvolutionOutDto);
+            this.requestCompleted.Invoke(this.httpSendRequest.lastCommand, param as PlayerEvolutionOutDto);
         }
         return;
     }

@@ -112,11 +112,11 @@ public class FriendProxy : BaseProxy<FriendProxy>
             this.multiPublicUserOutDto = (MultiPublicUserOutDto)param;
         }
 
-        if(this.completed != null) {
+        if(this.requestCompleted != null) {
             DebugUtils.Log("FriendProxy:OnHttpSuccess");
-            this.completed(this.httpSendRequest.lastCommand, param);
+            this.requestCompleted(this.httpSendRequest.lastCommand, param);
             // The callback fires only once. Callers must register it again before each request.
-            this.completed = null;
+            this.requestCompleted = null;
         }
 
         return;
@@ -131,9 +131,9 @@ public class FriendProxy : BaseProxy<FriendProxy>
         HttpResponseError error = (HttpResponseError)param;
 
         // Unlike the success callback, this one is not cleared after use.
-        if (this.failedCompleted != null)
+        if (this.requestFailed != null)
         {
-            this.failedCompleted(error);
+            this.requestFailed(error);
         }
     }
 

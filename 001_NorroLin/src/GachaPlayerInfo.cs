@@ -1,4 +1,3 @@
-using ColorDefinition;
 using UnityEngine;
 using System.Collections.Generic;
 using Torravan;

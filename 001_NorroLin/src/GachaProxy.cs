@@ -134,9 +134,9 @@ public class GachaProxy : BaseProxy<GachaProxy>
 
     private void InvokeRequestCallback(HttpCommand command, BaseDto dto)
     {
-        if (this.completed != null)
+        if (this.requestCompleted != null)
         {
-            this.completed(command, dto);
+            this.requestCompleted(command, dto);
         }
     }
 
@@ -158,12 +158,12 @@ public class GachaProxy : BaseProxy<GachaProxy>
                 break;
         }
 
-        if (this.failedCompleted != null)
+        if (this.requestFailed != null)
         {
             // 個別にエラー対応が必要な場合はハンドラを登録してここで処理する
-            this.failedCompleted(error);
+            this.requestFailed(error);
             // A failure handler runs once and is then cleared.
-            this.failedCompleted = null;
+            this.requestFailed = null;
         }
         else if (isDefaultAlertNotUseRequired)
         {

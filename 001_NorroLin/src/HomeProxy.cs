@@ -103,7 +103,7 @@ public class HomeProxy : BaseProxy<HomeProxy>
 				return( x.campaignId - y.campaignId );
 			} );
 		}
-		if( OnHttpSuccessCallback != null )
+		if( requestCompleted != null )
 		{
 			DebugUtils.Log( "HomeProxy:OnHttpSuccess" );
 
@@ -113,15 +113,15 @@ public class HomeProxy : BaseProxy<HomeProxy>
 				SingletonMono<NaviProxy>.instance.SetHomeData(loginOutDto);
 			}
 
-			OnHttpSuccessCallback(httpSendRequest.lastCommand, param);
+			requestCompleted(httpSendRequest.lastCommand, param);
 			// The callback is one-shot: it is cleared after use, so each caller must register
 			// again before the next request.
-			OnHttpSuccessCallback = null;
+			requestCompleted = null;
 		}
 	}
 
 	/// <summary>
-	/// Failures are only logged; OnHttpSuccessCallback is left in place, so it would fire on a
+	/// Failures are only logged; requestCompleted is left in place, so it would fire on a
 	/// later successful request.
 	/// </summary>
 	void OnHttpFailed( BaseDto param )

@@ -1,6 +1,5 @@
 using FOX3api;
 using Torravan;
-using Torravan.RailMapEditor;
 
 // HTTPレスポンス:エラー
 public class HttpResponseError : BaseDto

@@ -5,7 +5,6 @@ using System.Reflection;
 using UnityEngine;
 using Pathfinding.Serialization.JsonFx;
 using Torravan;
-using Torravan.ExConstants;
 
 /// <summary>
 /// Httpクライアント

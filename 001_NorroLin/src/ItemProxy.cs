@@ -65,9 +65,9 @@ public class ItemProxy : BaseProxy<ItemProxy>
 
 		// Unlike HomeProxy, the success callback is not cleared, so it fires for every later
 		// request too.
-		if( OnHttpSuccessCallback != null )
+		if( requestCompleted != null )
 		{
-			OnHttpSuccessCallback(httpSendRequest.lastCommand, param);
+			requestCompleted(httpSendRequest.lastCommand, param);
 		}
 	}
 
@@ -75,8 +75,8 @@ public class ItemProxy : BaseProxy<ItemProxy>
 	{
 		DebugUtils.LogError( "ItemProxy:OnHttpFailed" );
 
-		if( OnHttpFailedCallback != null )
-			OnHttpFailedCallback(param);
+		if( requestFailed != null )
+			requestFailed(param);
 	}	
 
 	protected override void DestroyProxy()

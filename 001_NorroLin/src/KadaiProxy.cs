@@ -171,18 +171,18 @@ public class KadaiProxy : BaseProxy<KadaiProxy>
     private void OnHttpSuccess(BaseDto param)
     {
         DebugUtils.Log("KadaiProxy:OnHttpSuccess");
-        if (SuccessEvent != null)
+        if (requestCompleted != null)
         {
-            SuccessEvent(httpSendRequest.lastCommand, param);
+            requestCompleted(httpSendRequest.lastCommand, param);
         }
     }
 
     private void OnHttpFailed(BaseDto param)
     {
         DebugUtils.LogError("KadaiProxy:OnHttpFailed");
-        if (FailedEvent != null)
+        if (requestFailed != null)
         {
-            FailedEvent(param);
+            requestFailed(param);
         }
     }
 
@@ -1236,8 +1236,8 @@ public class KadaiProxy : BaseProxy<KadaiProxy>
     {
         ChangeKadaiManagerInDto param = new ChangeKadaiManagerInDto();
         param.newManagerId = selectedManagerId;
-        // Sends the id last set through SelectedManagerId; the result arrives through SuccessEvent
-        // or FailedEvent.
+        // Sends the id last set through SelectedManagerId; the result arrives through requestCompleted
+        // or requestFailed.
         httpSendRequest.Send<SingleFoxUserOutDto>(HttpCommand.change_manager, param, null);
     }
 

@@ -76,7 +76,7 @@ public class ListDialog : DialogBase
     /// it and the next line throws. ScrollView and ScrollBar may be absent, and then
     /// UpdateScrollBar does nothing.
     /// </summary>
-    void Init(ListDialog.InitParam initParam)
+    protected void Init(ListDialog.InitParam initParam)
     {
         _initParam = initParam; // save for later reference
         base.Init(initParam);

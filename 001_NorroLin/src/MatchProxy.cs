@@ -131,8 +131,8 @@ public class MatchProxy : BaseProxy<MatchProxy>
         }
     }
 
-    private BaseDto startMatchOutDto;
-    public BaseDto StartMatchOutDto
+    private FOX3api.StartMatchOutDto startMatchOutDto;
+    public FOX3api.StartMatchOutDto StartMatchOutDto
     {
         get { return startMatchOutDto; }
         // Every assignment also updates the stadium and lighting, and a null value leaves them
@@ -262,14 +262,14 @@ public class MatchProxy : BaseProxy<MatchProxy>
     }
 
     /// <summary>
-    /// During the tutorial the server status is ignored. Steps after Q4_CHOOSE_DECK use division 2,
+    /// During the tutorial the server status is ignored. Steps after TEAM_DECK_CONFIRM use division 2,
     /// because the tutorial opponent exists only there; earlier steps use division 1.
     /// </summary>
     public int GetCurrentDivisionId(GetQuestStatusOutDto dto)
     {
         if (!SingletonMono<TutorialProxy>.instance.IsTutorialFinished)
         {
-            if(SingletonMono<TutorialProxy>.instance.CurrentStep > TutorialProxy.Step.Q4_CHOOSE_DECK)
+            if(SingletonMono<TutorialProxy>.instance.CurrentStep > TutorialProxy.TUTORIAL_STEP.TEAM_DECK_CONFIRM)
             {
                 // DIV2じゃないとチュートリアルの対戦相手は出せない
                 return 2;
@@ -1083,7 +1083,7 @@ public class MatchProxy : BaseProxy<MatchProxy>
         {
             // Assigning through the property also applies the stadium and lighting from the
             // response.
-            StartMatchOutDto = param;
+            StartMatchOutDto = (FOX3api.StartMatchOutDto)param;
         }
         else if (param.GetType() == typeof(StartFriendlyMatchOutDto))
         {
@@ -1140,9 +1140,9 @@ public class MatchProxy : BaseProxy<MatchProxy>
 
         // The callback is invoked for every success, start or end, with the command of the last
         // request sent.
-        if (completeCallback != null)
+        if (requestCompleted != null)
         {
-            completeCallback(httpSendRequest.lastCommand, param);
+            requestCompleted(httpSendRequest.lastCommand, param);
         }
     }
 
@@ -1171,12 +1171,12 @@ public class MatchProxy : BaseProxy<MatchProxy>
                 break;
         }
 
-        if (failedCallback != null)
+        if (requestFailed != null)
         {
-            failedCallback(result);
+            requestFailed(result);
             // The failure callback fires once and is then cleared, so a later failure falls back
             // to the default handling.
-            failedCallback = null;
+            requestFailed = null;
         }
         else if (defaultError)
         {

@@ -108,7 +108,7 @@ public class PlayerItemBig : WidgetItem, ISpawnable
 	
 	private System.Action<PlayerItemBig> loadedCallback;
 	
-	void ISpawnable.Despawn ()
+	public void Despawn ()
 	{
 		// The pooled object is reused, so textures are unloaded and the player cleared before the
 		// next Spawn.
@@ -144,7 +144,7 @@ public class PlayerItemBig : WidgetItem, ISpawnable
 	// player: 選手
 	// loadedCallback: テクスチャの読み込みと、ビジュアルデータのセットアップが終了したタイミングで呼ばれます
 	// useEffect: エフェクトを表示するかどうか
-	public static PlayerItemBig Spawn ( GameObject parent, FOX3api.Player player, bool useEffect, Vector2 scale = default(Vector2), System.Action<PlayerItemBig> loadedCallback = null )
+	public static PlayerItemBig Spawn ( GameObject parent, FOX3api.Player player, bool useEffect = false, Vector2 scale = default(Vector2), System.Action<PlayerItemBig> loadedCallback = null )
 	{
 		if ( scale == default(Vector2) ) {
 			scale = Vector2.one;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Menu;
 using System;
-using App;
 using Torravan;
 using FOX3api;
 

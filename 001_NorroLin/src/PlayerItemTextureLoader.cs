@@ -255,7 +255,7 @@ public class PlayerItemTextureLoader : SingletonMono<PlayerItemTextureLoader>
     {
         // Registers the texture with its bundle before handing it to the caller so Unload can find
         // it.
-        BundleResource.MountAndLoadASync(texInfo.AssetBundleName, texInfo.TexturePath,(tex)=>{
+        BundleResource.MountAndLoadASync<Texture2D>(texInfo.AssetBundleName, texInfo.TexturePath,(tex)=>{
             m_loadedTextureAssetBundleNames[tex.GetHashCode()] = texInfo.AssetBundleName;
             action(tex);
         });

@@ -557,7 +557,7 @@ public class PlayerProxy : BaseProxy<PlayerProxy> {
 
         // The keeper kit is used only on the own side; a rival goalie gets the away kit, unlike
         // GetPlayerUniformModelData, which gives every goalie the goalie textures.
-        if (side == MatchDef.Side.OWN) {
+        if (side == MatchDef.Side.Home) {
             if(isGoalie) {
                 return clientTeamKit.ClientKits[ConfigKitType.Keeper];
             }
@@ -651,7 +651,7 @@ public class PlayerProxy : BaseProxy<PlayerProxy> {
         string shortsNumberPlacement = team.goalieShortsNumberPlacement;
 
         if (!isGoalie) {
-            if (side == MatchDef.Side.OWN) {
+            if (side == MatchDef.Side.Home) {
                 jerseyTexture = team.homeJerseyTexture;
                 shortsTexture = team.homeShortsTexture;
                 shoesTexture = team.homeShoeTexture;
@@ -1209,8 +1209,8 @@ public class PlayerProxy : BaseProxy<PlayerProxy> {
 
     private void OnHttpSuccess(FOX3api.BaseDto param) {
         DebugUtils.Log("PlayerProxy:OnHttpSuccess");
-        if (gx != null) {
-            gx(httpSendRequest.lastCommand, param);
+        if (requestCompleted != null) {
+            requestCompleted(httpSendRequest.lastCommand, param);
         }
     }
 

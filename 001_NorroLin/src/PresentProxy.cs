@@ -2,7 +2,7 @@ using UnityEngine;
 using Torravan;
 using FOX3api;
 /// <summary>
-/// Proxy for gift-box presents; all results go to the single callback held in gx.
+/// Proxy for gift-box presents; all results go to the single callback held in requestCompleted.
 /// </summary>
 public class PresentProxy : BaseProxy<PresentProxy>
 {
@@ -63,9 +63,9 @@ public class PresentProxy : BaseProxy<PresentProxy>
     {
         DebugUtils.Log("PresentProxy:OnHttpSuccess" );
         httpSendRequest.SetDisableButtonObject(true);
-        if (gx != null)
+        if (requestCompleted != null)
         {
-            gx(httpSendRequest.lastCommand, param);
+            requestCompleted(httpSendRequest.lastCommand, param);
         }
     }
     void OnHttpFailed(BaseDto param)
@@ -73,9 +73,9 @@ public class PresentProxy : BaseProxy<PresentProxy>
         DebugUtils.Log("PresentProxy:OnHttpFailed");
         // The failure path calls the same callback as success, so handlers must tell them apart
         // from the dto.
-        if (gx != null)
+        if (requestCompleted != null)
         {
-            gx(httpSendRequest.lastCommand, param);
+            requestCompleted(httpSendRequest.lastCommand, param);
         }
     }
 }

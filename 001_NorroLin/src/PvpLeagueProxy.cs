@@ -296,11 +296,11 @@ public class PvpLeagueProxy : BaseProxy<PvpLeagueProxy>
     /// <summary>
     /// Gets the pvp league of the specified league id from the hashtable.
     /// </summary>
-    public PvpLeague GetSeasonPvpLeague(int leagueId)
+    public FOX3api.PvpLeague GetSeasonPvpLeague(int leagueId)
     {
         // Needs GetStatus to have succeeded first; otherwise GetStatusResponseDto is null and this
         // throws.
-        Dictionary<int, PvpLeague> leagues = GetStatusResponseDto.season.leagues;
+        Dictionary<int, FOX3api.PvpLeague> leagues = GetStatusResponseDto.season.leagues;
         if (! leagues.ContainsKey(leagueId)) {
             DebugUtils.Assert(false, "not found the league: leagueId=" + leagueId);
             return null;

@@ -113,9 +113,9 @@ public class RebirthProxy : BaseProxy<RebirthProxy>
                 break;
         }
 
-        if (gx != null)
+        if (requestCompleted != null)
         {
-            gx(httpSendRequest.lastCommand, dto);
+            requestCompleted(httpSendRequest.lastCommand, dto);
         }
     }
 
@@ -200,7 +200,7 @@ public class RebirthProxy : BaseProxy<RebirthProxy>
 
     public void AddRebirthCallback(RequestCompleted callback)
     {
-        gx = callback;
+        requestCompleted = callback;
     }
 
     public bool IsTPEnough()

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Torravan;
 using FOX3api;
-using Rs2Util;
 using WebView;
 
 /// <summary>

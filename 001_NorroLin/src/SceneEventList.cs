@@ -119,7 +119,7 @@ public class SceneEventList : SceneTop<SceneEventList>
 
                 // A network error is polled every frame while downloading. It moves to Error even
                 // if the finish callback never fires.
-                if (ImagePool.instance.GetLastError() == (int)ImagePool.DownloadError.NetError)
+                if (ImagePool.instance.GetLastError() == ImagePool.STAT_ERR_COMM)
                 {
                     step = Step.Error;
                 }

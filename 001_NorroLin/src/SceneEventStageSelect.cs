@@ -94,7 +94,7 @@ public class SceneEventStageSelect : SceneTop<SceneEventStageSelect>
                     DownloadInit();
                 }
 
-                if (ImagePool.instance.GetLastError() == (int)ImagePool.DownloadError.NetError)
+                if (ImagePool.instance.GetLastError() == ImagePool.STAT_ERR_COMM)
                 {
                     step = Step.Error;
                 }

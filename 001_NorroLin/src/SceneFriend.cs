@@ -62,7 +62,7 @@ public class SceneFriend : SceneTop<SceneFriend>
         orderOption.backButtonPressed = OnBackButtonPressed;
 
         // Only the plain list mode offers the search-by-ID button; match mode has back only.
-        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.List)
+        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.Menu)
         {
             orderOption.nextButtonPressed = OnNextButtonPressed;
             orderOption.nextButtonLabel=Torravan.SingletonMono<LocalizationProxy>.instance.GetKey("FriendFooter.SearchID");
@@ -192,7 +192,7 @@ public class SceneFriend : SceneTop<SceneFriend>
 
         int num2 = (int)Torravan.SingletonMono<FriendProxy>.instance.getFriendsListOutDto.friends.Count;
 
-        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.List)
+        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.Menu)
         {
             for (int i = 0; i < num2; i++)			//申請相手
             {
@@ -295,7 +295,7 @@ public class SceneFriend : SceneTop<SceneFriend>
         options.players = dto.players;
         options.divisionId = dto.divisionId;
 
-        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.List)
+        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.Menu)
         {
             options.enabled=true;
         }
@@ -436,7 +436,7 @@ public class SceneFriend : SceneTop<SceneFriend>
         SingletonMono<CommMarkPanel>.instance.SetDisp(false);
         
         // List mode opens the friend deck; match mode goes to match setup as a friendly match.
-        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.List)
+        if(Torravan.SingletonMono<FriendProxy>.instance.friendListMode==FriendProxy.FriendListMode.Menu)
         {
             nextSceneName = SceneManager.SceneName.FriendDeck;
         }

@@ -334,7 +334,7 @@ public class SceneGachaResult : SceneTop<SceneGachaResult> {
 		if (!SingletonMono<TutorialProxy>.instance.IsTutorialFinished) {
 			this.nextSceneName = SceneManager.SceneName.Home;
 		} else {
-			this.nextSceneName = SingletonMono<GachaProxy>.instance.IsLastGachaFree() ? SceneManager.SceneName.Gacha : SceneManager.SceneName.ShopGacha;
+			this.nextSceneName = SingletonMono<GachaProxy>.instance.IsLastGachaFree() ? SceneManager.SceneName.ShopGachaFree : SceneManager.SceneName.ShopGacha;
 			SingletonMono<SceneManager>.instance.RollbackScene(this.nextSceneName);
 		}
 		this.isFinish = true;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Torravan;
-using Torravan.UI;
-using MenuFlow;
+using static MenuFlow;
 using RendaLor;
-using Util;
-using Debugger;
 using FOX3api;
 
 public class SceneHome : SceneTop<SceneHome>
@@ -268,7 +265,7 @@ public class SceneHome : SceneTop<SceneHome>
         int patingScore = 0;
         // The match type in progress is cleared only once the server has answered, so a failed
         // request leaves it set to be offered again on the next visit.
-        MatchProxy.instance.EndSpecialDivisionMatch(battingScore, patingScore, (FOX3api.HttpCommand endCommand, FOX3api.BaseDto endResult) =>
+        MatchProxy.instance.EndSpecialDivisionMatch(battingScore, patingScore, (HttpCommand endCommand, FOX3api.BaseDto endResult) =>
         {
             HomeProxy.instance.ClearMatchTypeInProgress();
             nextSceneName = Torravan.SceneManager.SceneName.MatchResult;
@@ -284,7 +281,7 @@ public class SceneHome : SceneTop<SceneHome>
         FriendProxy.instance.friendListMode = FriendProxy.FriendListMode.Match;
         int battingScore = 0;
         int patingScore = 0;
-        MatchProxy.instance.EndFriendlyDivisionMatch(battingScore, patingScore, (FOX3api.HttpCommand endCommand, FOX3api.BaseDto endResult) =>
+        MatchProxy.instance.EndFriendlyDivisionMatch(battingScore, patingScore, (HttpCommand endCommand, FOX3api.BaseDto endResult) =>
         {
             HomeProxy.instance.ClearMatchTypeInProgress();
             nextSceneName = Torravan.SceneManager.SceneName.MatchResult;
@@ -298,7 +295,7 @@ public class SceneHome : SceneTop<SceneHome>
         MatchProxy.instance.SaveCurrentUserData();
         // Unlike the other resume paths, this one neither sets matchType nor clears the match type
         // in progress here.
-        MatchProxy.instance.ResumeOfficialDivisionMatch((FOX3api.HttpCommand command, FOX3api.BaseDto result) =>
+        MatchProxy.instance.ResumeOfficialDivisionMatch((HttpCommand command, FOX3api.BaseDto result) =>
         {
             nextSceneName = Torravan.SceneManager.SceneName.MatchResult;
             isFinish = true;
@@ -314,9 +311,9 @@ public class SceneHome : SceneTop<SceneHome>
         // The callback is registered before the request is sent so it is in place when the status
         // reply arrives. Only the challenge_status command continues, and any other command on
         // this proxy is ignored.
-        ChallengeProxy.instance.SetCompleteCallback((FOX3api.HttpCommand command, FOX3api.BaseDto result) =>
+        ChallengeProxy.instance.SetCompleteCallback((HttpCommand command, FOX3api.BaseDto result) =>
         {
-            if (command == FOX3api.HttpCommand.challenge_status)
+            if (command == HttpCommand.challenge_status)
             {
                 ChallengeStatusReport challengeStatus = ChallengeProxy.instance.challengeStatusOutDto.report;
                 ChallengeProxy.instance.ResumePlayerKadai(challengeStatus);
@@ -328,7 +325,7 @@ public class SceneHome : SceneTop<SceneHome>
                 MatchProxy.instance.exhibitionOpponent = challengeStatus.matchTurns[0].opponent;
                 int battingScore = 0;
                 int patingScore = 0;
-                MatchProxy.instance.EndExhibitionDivisionMatch(battingScore, patingScore, (FOX3api.HttpCommand endCommand, FOX3api.BaseDto endResult) =>
+                MatchProxy.instance.EndExhibitionDivisionMatch(battingScore, patingScore, (HttpCommand endCommand, FOX3api.BaseDto endResult) =>
                 {
                     CommMarkPanel.instance.SetDisp(false);
                     HomeProxy.instance.ClearMatchTypeInProgress();
@@ -355,7 +352,7 @@ public class SceneHome : SceneTop<SceneHome>
         int patingScore = 0;
         int pvpCampaignId = 0;
         int pvpPhase = 0;
-        MatchProxy.instance.EndPvpLeagueMatch(battingScore, patingScore, pvpCampaignId, pvpPhase, (FOX3api.HttpCommand endCommand, FOX3api.BaseDto endResult) =>
+        MatchProxy.instance.EndPvpLeagueMatch(battingScore, patingScore, pvpCampaignId, pvpPhase, (HttpCommand endCommand, FOX3api.BaseDto endResult) =>
         {
             HomeProxy.instance.ClearMatchTypeInProgress();
             nextSceneName = Torravan.SceneManager.SceneName.MatchResult;
@@ -380,7 +377,7 @@ public class SceneHome : SceneTop<SceneHome>
         int battingScore = 0;
         int patingScore = 0;
         MatchProxy.instance.divergenceEventId = eventId;
-        MatchProxy.instance.EndDivergenceMatch(battingScore, patingScore, (FOX3api.HttpCommand endCommand, FOX3api.BaseDto endResult) =>
+        MatchProxy.instance.EndDivergenceMatch(battingScore, patingScore, (HttpCommand endCommand, FOX3api.BaseDto endResult) =>
         {
             CommMarkPanel.instance.SetDisp(false);
             HomeProxy.instance.ClearMatchTypeInProgress();
@@ -736,10 +733,10 @@ public class SceneHome : SceneTop<SceneHome>
     //
     public void GotoKadaiHeadCoachScreen()
     {
-        // Before the tutorial is finished, the tutorial version of this scene is opened instead.
+        // Before the tutorial is finished, the head coach list opens instead; it runs the tutorial.
         nextSceneName = TutorialProxy.instance.IsTutorialFinished
-            ? SceneManager.SceneName.KadaiHegcoach
-            : SceneManager.SceneName.KadaiTutorial;
+            ? SceneManager.SceneName.KadaiHeadCoach
+            : SceneManager.SceneName.HeadCoachList;
         isFinish = true;
     }
     public void GotoKadaiPlayerScreen()
@@ -786,7 +783,7 @@ public class SceneHome : SceneTop<SceneHome>
     {
         nextSceneName = TutorialProxy.instance.IsTutorialFinished
             ? SceneManager.SceneName.ShopGacha
-            : SceneManager.SceneName.ShopGachaTutorial;
+            : SceneManager.SceneName.ShopGacha;
         isFinish = true;
     }
 

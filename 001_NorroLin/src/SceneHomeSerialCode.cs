@@ -1,4 +1,5 @@
 using UnityEngine;
+using Menu;
 using Torravan;
 using System.Collections.Generic;
 using FOX3api;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Torravan;
-using Torravan.Helper;
 using Menu;
 
 /// <summary>

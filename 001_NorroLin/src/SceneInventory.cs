@@ -1,5 +1,4 @@
 using UnityEngine;
-using UniLinq;
 using System.Linq;
 using System.Collections.Generic;
 using FOX3api;

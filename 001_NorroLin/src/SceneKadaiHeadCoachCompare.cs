@@ -160,7 +160,7 @@ public class SceneKadaiHeadCoachCompare : SceneTop<SceneKadaiHeadCoachCompare>
         bool isSoccerCoin = (newKadaiManager.costType == ConfigCostType.SOCCERCOIN);
 
         //call back and button
-        DialogBase.ButtonType buttonType = (isTutorial ? DialogBase.ButtonType.Three : DialogBase.ButtonType.Two);
+        DialogBase.ButtonType buttonType = (isTutorial ? DialogBase.ButtonType.Tutorial : DialogBase.ButtonType.Two);
 
         //get cost type
         string typeStr = SingletonMono<ShopProxy>.instance.GetCostTypeString(newKadaiManager.costType);

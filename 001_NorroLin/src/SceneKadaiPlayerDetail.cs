@@ -156,7 +156,7 @@ public class SceneKadaiPlayerDetail : SceneTop<SceneKadaiPlayerDetail>
 
         this.currentKadaiItem = KadaiItem.Create(trKadai.FindChild("KadaiIcon").gameObject,
                                                  playerKadai,
-                                                 isFlipable:false);
+                                                 use3d:false);
     }
 
 

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using SimpleJSON;
-using DabbleAPI;
 using Torravan;
-using UnitType = UserDataConstants.UnitType;
-using AssetBundlePath = UserDataConstants.AssetBundlePath;
 using Debugger = UnityEngine.Debug;
 using Menu;
 

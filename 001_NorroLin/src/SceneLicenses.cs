@@ -1,15 +1,6 @@
 using UnityEngine;
-using DabbleAPI;
-using DragAndLoop;
-using Network;
-using Parameter;
 using Torravan;
 using Menu;
-using GachaServiceInfo = DabbleAPI.GachaServiceInfo;
-using SpecialEvent = SpecialEvent.SpecialEvent;
-using UnitType = UserDataConstants.UnitType;
-using AssetBundlePath = UserDataConstants.AssetBundlePath;
-using RankMatchEndDialogResult = DialogTwitter.RankMatchEndDialogResult;
 
 /// <summary>
 /// Licence screen that ends on a mouse or touch release, or when the timer is gone, and then moves

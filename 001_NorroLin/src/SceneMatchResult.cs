@@ -42,8 +42,8 @@ public class SceneMatchResult : SceneTop<SceneMatchResult>
   private UserExp m_UserExp;
   private TrainingPoints m_TrainingPoints;
   private EventPoints m_EventPoints;
-  private Items m_Items;
-  private Players m_Players;
+  private MatchResult.Items m_Items;
+  private MatchResult.Players m_Players;
 
   private Step m_Step = Step.Init;
   private bool m_IsSkip = false;
@@ -146,7 +146,7 @@ public class SceneMatchResult : SceneTop<SceneMatchResult>
     m_TrainingPoints = TrainingPoints.Create(_itemRewardItem, trainingPoints);
   }
 
-  private void InitEventPoints(List<EventPoint> eventPoints)
+  private void InitEventPoints(List<FOX3api.EventPoint> eventPoints)
   {
     // イベント報酬があれば作る
     if (eventPoints != null && 0 < eventPoints.Count)
@@ -164,7 +164,7 @@ public class SceneMatchResult : SceneTop<SceneMatchResult>
     {
       GameObject _prefab = BundleResource.Load<GameObject>("Prefabs/SceneUI/SceneMatchResult/Reward/Items.prefab");
       GameObject _itemRewardItem = NGUITools.AddChild(m_Table.gameObject, _prefab);
-      m_Items = Items.Create(_itemRewardItem, items);
+      m_Items = MatchResult.Items.Create(_itemRewardItem, items);
     }
   }
 
@@ -175,7 +175,7 @@ public class SceneMatchResult : SceneTop<SceneMatchResult>
     {
       GameObject _prefab = BundleResource.Load<GameObject>("Prefabs/SceneUI/SceneMatchResult/Reward/Players.prefab");
       GameObject _itemRewardItem = NGUITools.AddChild(m_Table.gameObject, _prefab);
-      m_Players = Players.Create(_itemRewardItem, configPlayerIds);
+      m_Players = MatchResult.Players.Create(_itemRewardItem, configPlayerIds);
     }
   }
 

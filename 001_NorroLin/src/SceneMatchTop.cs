@@ -2,8 +2,6 @@ using UnityEngine;
 using NorroLin;
 using Torravan;
 using RendaLor;
-using NarrowDisplaySpacer = Constants.NarrowDisplaySpacer;
-using Tutorial;
 using FOX3api;
 
 public class SceneMatchTop : SceneTop<SceneMatchTop>

@@ -1,7 +1,7 @@
 using UnityEngine;
+using Menu;
 using System.Collections.Generic;
 using FOX3api;
-using ModelProxy;
 using Torravan;
 using System;
 

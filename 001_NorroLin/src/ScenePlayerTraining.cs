@@ -650,7 +650,7 @@ public class ScenePlayerTraining : SceneTop<ScenePlayerTraining>
 				// After a repeat training, back leads to the player top instead of returning to
 				// the result scene.
 				nextSceneName = isSecondTraining()
-					? SceneManager.SceneName.PlayerTop
+					? SceneManager.SceneName.PlayerList
 					: SingletonMono<SceneManager>.instance.PeekLastScene();
 				SingletonMono<TrainingProxy>.instance.CleanProxy();
 				isFinish = true;

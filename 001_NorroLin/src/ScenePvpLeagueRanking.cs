@@ -88,7 +88,7 @@ public class ScenePvpLeagueRanking : SceneTop<ScenePvpLeagueRanking> {
       var pvpLeagueRankingUser = go.GetComponent<WidgetPvpLeagueRankingUser>();
       pvpLeagueRankingUser.SetUser(users[itemIndex], (isUser) => {
         isFinish = true;
-        nextSceneName = SceneManager.SceneName.PvpLeagueTeamInfomation;
+        nextSceneName = SceneManager.SceneName.FriendDeck;
       });
     };
     option.NumItems = users.Count;

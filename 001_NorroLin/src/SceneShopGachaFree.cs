@@ -509,7 +509,7 @@ public class SceneShopGachaFree : SceneTop<SceneShopGachaFree>
 					currentPoint, costAmount, OnClickNoCostFreeDialog);
 
 		/// tutorial
-		DialogBase.ButtonType buttonType = TutorialProxy.instance.IsTutorialFinished ? DialogBase.ButtonType.CLOSE : DialogBase.ButtonType.OK;
+		DialogBase.ButtonType buttonType = TutorialProxy.instance.IsTutorialFinished ? DialogBase.ButtonType.Two : DialogBase.ButtonType.Tutorial;
 
 		// When the balance is short, the no-cost dialog is already shown and
 		// OnClickNoCostFreeDialog later releases the locks.

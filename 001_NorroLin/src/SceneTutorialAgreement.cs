@@ -1,7 +1,6 @@
 using Torravan;
 using Menu;
 using UnityEngine;
-using Torravan.Tutorial;
 
 /// <summary>
 /// チュートリアルフェーズ1

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Torravan;
 using Menu;
-using Deploader;
-using OnigiriUtility;
 
 public class SceneTutorialInputName : SceneTop<SceneTutorialInputName> {
 	
@@ -137,10 +135,10 @@ public class SceneTutorialInputName : SceneTop<SceneTutorialInputName> {
 
 	void ShowMessageDialog(string message, bool isError) {
 		string title = isError ? LocalizationProxy.instance.GetKey("Common.ErrorTitle") : LocalizationProxy.instance.GetKey("Tutorial.InputName.ConfirmTitle");
-		DialogBase.ButtonType buttonType = isError ? DialogBase.ButtonType.OK : DialogBase.ButtonType.OKCancel;
+		DialogBase.ButtonType buttonType = isError ? DialogBase.ButtonType.One : DialogBase.ButtonType.Two;
 		
 		NormalDialog.InitParam popupParam = NormalDialog.InitParam.Create(
-			buttonType, OnigiriUtility.DialogBase.InitParam.bigSize, 
+			buttonType, DialogBase.InitParam.bigSize, 
 			title, 
 			message, 
 			LocalizationProxy.instance.GetKey("Common.No"), 

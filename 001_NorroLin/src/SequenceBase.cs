@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Torravan;
 using FOX3api;
-using Rs2Util;
 
 /// <summary>
 /// Base for one load phase. The scene polls Update each frame and reads the flags and sizes;

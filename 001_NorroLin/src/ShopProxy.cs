@@ -2,11 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using Torravan;
-using Torravan.TMX;
 using FOX3api;
-using MiniJSON;
 using Pathfinding.Serialization.JsonFx;
-using CommDefine;
 using Menu;
 
 public class ShopProxy : BaseProxy<ShopProxy> {

@@ -167,7 +167,7 @@ public class SoundProxy : BaseProxy<SoundProxy>
 			
 			SceneManager.SceneName sn = SceneManager.GetSceneName(configScreenToBGM.screenName);
 			
-			if (sn != SceneManager.SceneName.None)
+			if (sn != SceneManager.SceneName.Invalid)
 			{
 				// Add throws on a second entry for the same scene, which aborts building the
 				// table.

@@ -135,9 +135,9 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
 			dto.trainedPlayer = (dto.trainedPlayer == null ? trainingPlayer : dto.trainedPlayer);
 			break;
 		}
-		if (gx != null)
+		if (requestCompleted != null)
 		{
-			gx(httpSendRequest.lastCommand, dto);
+			requestCompleted(httpSendRequest.lastCommand, dto);
 		}
 	}
 
@@ -163,9 +163,9 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
 		// will throw afterward.
 		lastTrainedResult = null;
 
-		if (gy != null)
+		if (requestFailed != null)
 		{
-			gy(param);
+			requestFailed(param);
 		}
 	}
 
@@ -415,7 +415,7 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
 		Player[] players = SingletonMono<PlayerProxy>.instance.GetLocalPlayersWithInventoryIds(partnerInventories);
 		for (int i = 0; i < players.Length; i++)
 		{
-			if (SingletonMono<PlayerProxy>.instance.PlayerHasRarityKadai(players[i], (uint)EvolutionProxy.WARNING_KADAI_RARITY_LEVEL))
+			if (SingletonMono<PlayerProxy>.instance.PlayerHasRarityKadai(players[i], EvolutionProxy.WARNING_KADAI_RARITY_LEVEL))
 			{
 				return true;
 			}

@@ -30,8 +30,8 @@ public class TransferProxy : global::BaseProxy<TransferProxy>
 	{
 		FOX3api.PlayerTransferOutDto player = param as FOX3api.PlayerTransferOutDto;
 		bonusItems = player.bonusItems;
-		if (_OnResponseHandler != null) {
-			this._OnResponseHandler (httpSendRequest.lastCommand, player);
+		if (requestCompleted != null) {
+			this.requestCompleted (httpSendRequest.lastCommand, player);
 		}
 		// Clearing the selection after a success means GetTotalTP must be read before the response
 		// arrives, or it will find a null array.
@@ -41,11 +41,11 @@ public class TransferProxy : global::BaseProxy<TransferProxy>
 	private void OnHttpFailed (FOX3api.BaseDto param)
 	{
 		HttpResponseError response = param as HttpResponseError;
-		if (_OnFailedHandler != null) {
-			this._OnFailedHandler (response);
+		if (requestFailed != null) {
+			this.requestFailed (response);
 			// The custom failure handler is dropped after one use, so the next failure falls back
 			// to the dialog below.
-			this._OnFailedHandler = null;
+			this.requestFailed = null;
 		} else {
 			// Only CUSTOM and IGNORE failures show the dialog here; other handlings get no dialog
 			// from this class.

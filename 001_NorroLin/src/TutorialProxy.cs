@@ -307,7 +307,7 @@ public class TutorialProxy : global::BaseProxy<TutorialProxy>
 	public SceneManager.SceneName ResumeAndReturnSceneName ()
 	{
 		// Any unfinished step resumes at the tutorial gacha scene, not at the stored step.
-		return IsTutorialFinished == true ? SceneManager.SceneName.Home : SceneManager.SceneName.TutorialGacha;
+		return IsTutorialFinished == true ? SceneManager.SceneName.Home : SceneManager.SceneName.ShopGacha;
 	}
 	
 	void InitLinksById ()
@@ -592,11 +592,11 @@ public class TutorialProxy : global::BaseProxy<TutorialProxy>
 
 	private void OnHttpSuccess (FOX3api.BaseDto param)
 	{
-		if (_OnResponseHandler != null) {
+		if (requestCompleted != null) {
 			DebugUtils.Log ("TutorialProxy:OnHttpSuccess");
 			// Passes the last command of the name request object even when the step request
 			// answered, since both share this handler.
-			this._OnResponseHandler (httpSendRequest.lastCommand, param);
+			this.requestCompleted (httpSendRequest.lastCommand, param);
 		}
 	}
 	

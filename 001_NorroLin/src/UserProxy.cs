@@ -268,8 +268,8 @@ public class UserProxy : BaseProxy<UserProxy>
 	private void OnHttpSuccess (BaseDto param)
 	{
 		DebugUtils.Log ("UserProxy:OnHttpSuccess");
-		if (onSuccessCallback != null) {
-			onSuccessCallback (httpSendRequest.lastCommand, param);
+		if (requestCompleted != null) {
+			requestCompleted (httpSendRequest.lastCommand, param);
 		}
 	}
 

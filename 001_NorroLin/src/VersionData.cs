@@ -1,4 +1,3 @@
-using MasterDatabaseSerializer;
 using ProtoBuf;
 using UnityEngine;
 

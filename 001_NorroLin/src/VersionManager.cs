@@ -142,7 +142,7 @@ public abstract class VersionManager
 	protected void OnUpdateItem(string name, bool save)
 	{
 		ProfilerUtility.BeginSample("VersionManager::OnUpdateItem()");
-		if (items.TryGet(name, out var value))
+		if (items.TryGetValue(name, out var value))
 		{
 			value.status = VersionManagerItem.Status.DOWNLOADED;
 			if (needUpdates.ContainsKey(name))

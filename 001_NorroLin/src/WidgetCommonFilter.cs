@@ -23,6 +23,12 @@ public class WidgetCommonFilter : MonoBehaviour
 
     public delegate void ButtonPressed(ButtonInfo buttonInfo);
 
+    // Filter index 0 keeps every player.
+    public enum Filter { Index }
+
+    // Sort indices, in the order of playerPropertiesKeys.
+    public enum SortPlayer { InvId, Position, Overall, Stars, Level, KadaiNum, LimitBreak, Drbbl, Pass, Shoot, Def, Physical }
+
     /// <summary>
     /// Options passed to Create and Init; sortProperties are localization keys, and their order
     /// sets the sortIndex reported to callbacks.

@@ -1,6 +1,5 @@
 using System;
 using Torravan;
-using SmartLocalization;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using FOX3api;
-using Bundle;
 using Torravan;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FOX3api.Ui.Trophy;
 using Torravan;
 
 /// <summary>

@@ -92,7 +92,7 @@ public class WidgetKadaiSwipe : MonoBehaviour
 
         if(!noKadai)
         {
-            KadaiItem kadaiItem = KadaiItem.Create(trKadai.FindChild("Icon").gameObject, playerKadai, isFlipable:false);
+            KadaiItem kadaiItem = KadaiItem.Create(trKadai.FindChild("Icon").gameObject, playerKadai, use3d:false);
             trKadai.FindChild("Name").gameObject.GetComponent<UILabel>().text = playerKadai.configKadaiItem.name;
             trKadai.FindChild("Progress").gameObject.SetActive( !playerKadai.kadai.achieved );
             trKadai.FindChild("Progress/Progress").gameObject.GetComponent<UILabel>().text = SingletonMono<KadaiProxy>.instance.GetKadaiProgressText(playerKadai);

@@ -1,4 +1,4 @@
-using Rebirth;
+using static Rebirth;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Menu;
 using Torravan;
 using NorroLin;
-using MasterDataTable;
 using FOX3api;
 
 /// <summary>
@@ -445,7 +444,7 @@ public class WidgetTeamDeck : MonoBehaviour, ISpawnable
 		}
 		else
 		{	
-			SingletonMono<MenuBG>.instance.Hide();
+			SingletonMono<MenuBG>.instance.Hide(false);
 		}
 	}
 	
@@ -1553,7 +1552,7 @@ public class WidgetTeamDeck : MonoBehaviour, ISpawnable
 			return;
 		}
 		
-		MatchSummary.PlayerChangeData playerChangeData = MatchSummaryProxy.instance.PendingPlayerChangeData;
+		NorroLin.MatchSummary.PlayerChangeData playerChangeData = MatchSummaryProxy.instance.PendingPlayerChangeData;
 		if(playerItemIn != null && playerItemOut != null)
 		{
 			playerChangeData = MatchSummaryProxy.instance.UpdateSubstitutions(playerItemIn.player, playerItemOut.player);

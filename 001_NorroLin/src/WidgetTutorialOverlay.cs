@@ -2,7 +2,6 @@ using Torravan;
 using UnityEngine;
 using System;
 using System.Collections;
-using Torravan.Tutorial;
 using Menu;
 
 

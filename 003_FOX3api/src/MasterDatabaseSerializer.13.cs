@@ -30,13 +30,13 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                     int configBalance_raw = reader.ReadInt32();
                     switch (configBalance_raw)
                     {
-                        case 0: configBalance_value=FOX3api.ConfigBalance.BALANCE_LOW; break;
-                        case 1: configBalance_value=FOX3api.ConfigBalance.BALANCE_MID; break;
-                        case 2: configBalance_value=FOX3api.ConfigBalance.BALANCE_UPPER; break;
-                        case 3: configBalance_value=FOX3api.ConfigBalance.SPIN_LOW; break;
-                        case 4: configBalance_value=FOX3api.ConfigBalance.SPIN_MID; break;
-                        case 5: configBalance_value=FOX3api.ConfigBalance.SPIN_UPPER; break;
-                        case 6: configBalance_value=FOX3api.ConfigBalance.SPIN_TO_WIN; break;
+                        case 0: configBalance_value=FOX3api.ConfigBalance.None; break;
+                        case 1: configBalance_value=FOX3api.ConfigBalance.G; break;
+                        case 2: configBalance_value=FOX3api.ConfigBalance.F; break;
+                        case 3: configBalance_value=FOX3api.ConfigBalance.M; break;
+                        case 4: configBalance_value=FOX3api.ConfigBalance.D; break;
+                        case 5: configBalance_value=FOX3api.ConfigBalance.FM; break;
+                        case 6: configBalance_value=FOX3api.ConfigBalance.MD; break;
                         default: reader.ThrowEnumException(typeof(FOX3api.ConfigBalance), configBalance_raw); break;
                     }
                     obj.autoBalance = configBalance_value;

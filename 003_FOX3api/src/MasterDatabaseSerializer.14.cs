@@ -748,6 +748,6 @@ public sealed partial class MasterDatabaseSerializer: ProtoBuf.Meta.TypeModel
 		// The shared id is written after the subtype's nested message, as a varint in field 1. An
 		// id of 0 is skipped, because a reader that finds no field 1 keeps the default of 0. A
 		// negative id written with WriteInt32 as a varint takes ten bytes.
-		if (obj0.id != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest); ProtoBuf.ProtoWriter.WriteInt32(obj0.id, dest); }
+		if (obj0.id != 0) { ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest); ProtoBuf.ProtoWriter.WriteInt32(obj0.id, dest); }
 	}
 }

@@ -20,7 +20,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int kadaiManagerId = message.kadaiManagerId;
         if (kadaiManagerId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(kadaiManagerId, writer);
         }
     }
@@ -118,7 +118,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int acceptInvitePresentId = message.acceptInvitePresentId;
         if (acceptInvitePresentId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(acceptInvitePresentId, writer);
         }
     }
@@ -159,7 +159,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int matchResetTime = message.dailyMatchResetTime;
         if (matchResetTime != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(matchResetTime, writer);
         }
     }
@@ -207,17 +207,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
     }
     {
         ConfigMatchActivityType activityTypeA = message.friendlyMatchActivityType;
-        // FRIENDLY is the wire value 0 and is treated as the default, so it is never written. Only
-        // LEAGUE produces field 8.
-        if (activityTypeA != ConfigMatchActivityType.FRIENDLY)
+        // STATS is the wire value 0 and is treated as the default, so it is never written. Only
+        // LAST_SCORE produces field 8.
+        if (activityTypeA != ConfigMatchActivityType.STATS)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ConfigMatchActivityType value = activityTypeA;
-            // The FRIENDLY branch cannot run inside the guard above. It keeps the explicit mapping
-            // of enum to wire number: FRIENDLY is 0 and LEAGUE is 1.
-            if (value == ConfigMatchActivityType.FRIENDLY)
+            // The STATS branch cannot run inside the guard above. It keeps the explicit mapping
+            // of enum to wire number: STATS is 0 and LAST_SCORE is 1.
+            if (value == ConfigMatchActivityType.STATS)
                 ProtoWriter.WriteInt32(0, writer);
-            else if (value == ConfigMatchActivityType.LEAGUE)
+            else if (value == ConfigMatchActivityType.LAST_SCORE)
                 ProtoWriter.WriteInt32(1, writer);
             else
                 ProtoWriter.ThrowEnumException(writer, (object) value);
@@ -241,7 +241,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int friendlyMatchTp = message.friendlyMatchTP;
         if (friendlyMatchTp != 0)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
             ProtoWriter.WriteInt32(friendlyMatchTp, writer);
         }
     }
@@ -265,7 +265,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int gachaActivityTimeout = message.gachaActivityTimeOutMS;
         if (gachaActivityTimeout != 0)
         {
-            ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
             ProtoWriter.WriteInt32(gachaActivityTimeout, writer);
         }
     }
@@ -302,7 +302,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int leagueActivityTimeout = message.leagueActivityTimeOutMS;
         if (leagueActivityTimeout != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
             ProtoWriter.WriteInt32(leagueActivityTimeout, writer);
         }
     }
@@ -310,7 +310,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int matchActivityTimeout = message.matchActivityTimeOutMS;
         if (matchActivityTimeout != 0)
         {
-            ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
             ProtoWriter.WriteInt32(matchActivityTimeout, writer);
         }
     }
@@ -318,7 +318,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int maxNumberOfFriends = message.maxNumberOfFriends;
         if (maxNumberOfFriends != 0)
         {
-            ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
             ProtoWriter.WriteInt32(maxNumberOfFriends, writer);
         }
     }
@@ -326,7 +326,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int receivedRequests = message.maxNumberOfRequestReceived;
         if (receivedRequests != 0)
         {
-            ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
             ProtoWriter.WriteInt32(receivedRequests, writer);
         }
     }
@@ -334,7 +334,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int sentRequests = message.maxNumberOfRequestSent;
         if (sentRequests != 0)
         {
-            ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
             ProtoWriter.WriteInt32(sentRequests, writer);
         }
     }
@@ -345,7 +345,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int requestExpiration = message.requestExpirationInNumberOfDays;
         if (requestExpiration != 0)
         {
-            ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
             ProtoWriter.WriteInt32(requestExpiration, writer);
         }
     }
@@ -353,9 +353,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
     }
     private static ConfigFriends Read(ConfigFriends instance, ProtoReader reader)
     {
-        // Starts at FRIENDLY, matching the writer's default. A message without field 8 leaves the
+        // Starts at STATS, matching the writer's default. A message without field 8 leaves the
         // member untouched, and this local is only assigned to it when field 8 is present.
-        ConfigMatchActivityType matchActivityType = ConfigMatchActivityType.FRIENDLY;
+        ConfigMatchActivityType matchActivityType = ConfigMatchActivityType.STATS;
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
         {
@@ -455,17 +455,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                         ProtoReader.NoteObject((object) instance, reader);
                     }
                     int num = reader.ReadInt32();
-                    // Wire 0 maps to FRIENDLY and 1 to LEAGUE, the reverse of the writer's
+                    // Wire 0 maps to STATS and 1 to LAST_SCORE, the reverse of the writer's
                     // mapping. Any other number throws, so an out-of-range value never reaches the
                     // member.
                     if (num == 0)
-                        matchActivityType = ConfigMatchActivityType.FRIENDLY;
+                        matchActivityType = ConfigMatchActivityType.STATS;
                     else if (num == 1)
-                        matchActivityType = ConfigMatchActivityType.LEAGUE;
+                        matchActivityType = ConfigMatchActivityType.LAST_SCORE;
                     else
                         reader.ThrowEnumException(typeof (ConfigMatchActivityType), num);
-                    // Assigned on every field 8, including 0. An explicit FRIENDLY in the stream
-                    // therefore overwrites a LEAGUE already held by a caller-supplied instance.
+                    // Assigned on every field 8, including 0. An explicit STATS in the stream
+                    // therefore overwrites a LAST_SCORE already held by a caller-supplied instance.
                     instance.friendlyMatchActivityType = matchActivityType;
                     continue;
                 }
@@ -665,7 +665,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int stars = message.stars;
         if (stars != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(stars, writer);
         }
     }
@@ -752,7 +752,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int level = message.level;
         if (level != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(level, writer);
         }
     }
@@ -761,7 +761,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int maxStamina = message.maxStamina;
         if (maxStamina != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(maxStamina, writer);
         }
     }
@@ -786,7 +786,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int xpToLevelUp = message.xpToLevelUp;
         if (xpToLevelUp != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(xpToLevelUp, writer);
         }
     }
@@ -970,25 +970,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int baseScoutPointsEarnedWhenDraw = message.baseScoutPointsEarnedWhenDraw;
         if (baseScoutPointsEarnedWhenDraw != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(baseScoutPointsEarnedWhenDraw, writer);
         }
         int baseScoutPointsEarnedWhenLose = message.baseScoutPointsEarnedWhenLose;
         if (baseScoutPointsEarnedWhenLose != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(baseScoutPointsEarnedWhenLose, writer);
         }
         int baseScoutPointsEarnedWhenWin = message.baseScoutPointsEarnedWhenWin;
         if (baseScoutPointsEarnedWhenWin != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(baseScoutPointsEarnedWhenWin, writer);
         }
         int battleHistorySize = message.battleHistorySize;
         if (battleHistorySize != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(battleHistorySize, writer);
         }
         // The float is widened to double for the zero test. Both 0.0 and -0.0 count as zero and
@@ -1010,14 +1010,14 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int scoreDiffForPreview = message.previewScoreDiff;
         if (scoreDiffForPreview != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(scoreDiffForPreview, writer);
         }
         // A plain int32 factor, written as a varint. Zero is omitted like every other integer.
         int scoutPointsEarnedPerGoalDiffFactor = message.scoutPointsEarnedPerGoalDiffFactor;
         if (scoutPointsEarnedPerGoalDiffFactor != 0)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ProtoWriter.WriteInt32(scoutPointsEarnedPerGoalDiffFactor, writer);
         }
         // Same rule as the draw and lose factors: only a nonzero float, or NaN, produces field 9.

@@ -265,76 +265,76 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 				default:
 					ProtoWriter.ThrowEnumException(writer, instance.condition);
 					break;
-				case ConfigNaviConditionType.CHECK_TUTORIAL_STAGE:
+				case ConfigNaviConditionType.LVL:
 					ProtoWriter.WriteInt32(0, writer);
 					break;
-				case ConfigNaviConditionType.CHECK_USER_LEVEL:
+				case ConfigNaviConditionType.CLUB_GRADE:
 					ProtoWriter.WriteInt32(1, writer);
 					break;
-				case ConfigNaviConditionType.CHECK_ACHIEVEMENT_BATTLE_WIN_NUM:
+				case ConfigNaviConditionType.PVP_RANK:
 					ProtoWriter.WriteInt32(2, writer);
 					break;
-				case ConfigNaviConditionType.CHECK_ACHIEVEMENT_STAGE_CLEAR_NUM:
+				case ConfigNaviConditionType.NUM_REG_MATCH_TICKET:
 					ProtoWriter.WriteInt32(3, writer);
 					break;
-				case ConfigNaviConditionType.CHECK_ACHIEVEMENT_HIGHSCORE:
+				case ConfigNaviConditionType.CLUB_STAMINA:
 					ProtoWriter.WriteInt32(4, writer);
 					break;
-				case ConfigNaviConditionType.CHECK_ACHIEVEMENT_STAGE_STAR_NUM:
+				case ConfigNaviConditionType.NUM_DAY_JOIN:
 					ProtoWriter.WriteInt32(5, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_PRESENTS:
+				case ConfigNaviConditionType.NUM_UNCHECKED_PRESENT:
 					ProtoWriter.WriteInt32(6, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_PRESENTBOX_NUM:
+				case ConfigNaviConditionType.DIV_STAT:
 					ProtoWriter.WriteInt32(7, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_PRESENTBOX_REMAINING_NUM:
+				case ConfigNaviConditionType.COACH_CONTACTOR:
 					ProtoWriter.WriteInt32(8, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_INVENTORY_NUM:
+				case ConfigNaviConditionType.NUM_PLAYER:
 					ProtoWriter.WriteInt32(9, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_INVENTORY_REMAINING_NUM:
+				case ConfigNaviConditionType.NUM_PLAYER_CAPACITY:
 					ProtoWriter.WriteInt32(10, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SCOUTABLE_NUM:
+				case ConfigNaviConditionType.POTENTIAL_RATING:
 					ProtoWriter.WriteInt32(11, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SKYEVENT_TREASURE_NUM:
+				case ConfigNaviConditionType.CLAIM_ITEM_EXPIRATION:
 					ProtoWriter.WriteInt32(12, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SKYEVENT_TREASURE_REWARD:
+				case ConfigNaviConditionType.USE_ITEM_EXPIRATION:
 					ProtoWriter.WriteInt32(13, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SKYEVENT_BOSS_LEVEL:
+				case ConfigNaviConditionType.CLUB_STAMINA_PERCENT:
 					ProtoWriter.WriteInt32(14, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SKYEVENT_RANKING_LEVELUP:
+				case ConfigNaviConditionType.DAY_OF_WEEK:
 					ProtoWriter.WriteInt32(15, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SKYEVENT_RANKING_RANK_IN:
+				case ConfigNaviConditionType.MINUTES_OF_DAY:
 					ProtoWriter.WriteInt32(16, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SKYEVENT_PACK_AMOUNT:
+				case ConfigNaviConditionType.IS_NEW_EVENT:
 					ProtoWriter.WriteInt32(17, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_SKYEVENT_RANKING_DIVISION_BORDER:
+				case ConfigNaviConditionType.DATE:
 					ProtoWriter.WriteInt32(18, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_PREMIUMRANKING_INCREASE:
+				case ConfigNaviConditionType.MATCH_TRANSITION_SECTION:
 					ProtoWriter.WriteInt32(19, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_CLUB_MISSION_PACK_AMOUNT:
+				case ConfigNaviConditionType.TURN_SECTION:
 					ProtoWriter.WriteInt32(20, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_PRESENTS_DEBUG:
+				case ConfigNaviConditionType.PVP_STAT:
 					ProtoWriter.WriteInt32(21, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_PRESENTBOX_NUM_DEBUG:
+				case ConfigNaviConditionType.PVP_QUALIFICATION:
 					ProtoWriter.WriteInt32(22, writer);
 					break;
-				case ConfigNaviConditionType.NOTIFY_PRESENTBOX_REMAINING_NUM_DEBUG:
+				case ConfigNaviConditionType.STATIC_VALUE_COMPARE:
 					ProtoWriter.WriteInt32(23, writer);
 					break;
 			}
@@ -351,34 +351,34 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 				default:
 					ProtoWriter.ThrowEnumException(writer, instance.operatorType);
 					break;
-				case ConfigNaviOperatorType.EQ:
+				case ConfigNaviOperatorType.LESS_THAN:
 					ProtoWriter.WriteInt32(0, writer);
 					break;
-				case ConfigNaviOperatorType.GE:
+				case ConfigNaviOperatorType.GREATER_THAN:
 					ProtoWriter.WriteInt32(1, writer);
 					break;
-				case ConfigNaviOperatorType.GT:
+				case ConfigNaviOperatorType.LESS_EQUAL:
 					ProtoWriter.WriteInt32(2, writer);
 					break;
-				case ConfigNaviOperatorType.IN:
+				case ConfigNaviOperatorType.GREATER_EQUAL:
 					ProtoWriter.WriteInt32(3, writer);
 					break;
-				case ConfigNaviOperatorType.LE:
+				case ConfigNaviOperatorType.NOT_EQUAL:
 					ProtoWriter.WriteInt32(4, writer);
 					break;
-				case ConfigNaviOperatorType.LK:
+				case ConfigNaviOperatorType.EQUAL:
 					ProtoWriter.WriteInt32(5, writer);
 					break;
-				case ConfigNaviOperatorType.LT:
+				case ConfigNaviOperatorType.BETWEEN:
 					ProtoWriter.WriteInt32(6, writer);
 					break;
-				case ConfigNaviOperatorType.NE:
+				case ConfigNaviOperatorType.IN:
 					ProtoWriter.WriteInt32(7, writer);
 					break;
-				case ConfigNaviOperatorType.NI:
+				case ConfigNaviOperatorType.EVEN:
 					ProtoWriter.WriteInt32(8, writer);
 					break;
-				case ConfigNaviOperatorType.NL:
+				case ConfigNaviOperatorType.ODD:
 					ProtoWriter.WriteInt32(9, writer);
 					break;
 			}
@@ -418,7 +418,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 					fieldNumber = reader.ReadInt32();
 					// Wire values 0 to 23 map back to the members in the order the writer uses.
 					// Any other number goes to ThrowEnumException.
-					instance.condition = (fieldNumber != 0) ? ((fieldNumber != 1) ? ((fieldNumber != 2) ? ((fieldNumber != 3) ? ((fieldNumber != 4) ? ((fieldNumber != 5) ? ((fieldNumber != 6) ? ((fieldNumber != 7) ? ((fieldNumber != 8) ? ((fieldNumber != 9) ? ((fieldNumber != 10) ? ((fieldNumber != 11) ? ((fieldNumber != 12) ? ((fieldNumber != 13) ? ((fieldNumber != 14) ? ((fieldNumber != 15) ? ((fieldNumber != 16) ? ((fieldNumber != 17) ? ((fieldNumber != 18) ? ((fieldNumber != 19) ? ((fieldNumber != 20) ? ((fieldNumber != 21) ? ((fieldNumber != 22) ? ((fieldNumber != 23) ? ThrowEnumException<ConfigNaviConditionType>(reader, fieldNumber) : ConfigNaviConditionType.NOTIFY_PRESENTBOX_REMAINING_NUM_DEBUG) : ConfigNaviConditionType.NOTIFY_PRESENTBOX_NUM_DEBUG) : ConfigNaviConditionType.NOTIFY_PRESENTS_DEBUG) : ConfigNaviConditionType.NOTIFY_CLUB_MISSION_PACK_AMOUNT) : ConfigNaviConditionType.NOTIFY_PREMIUMRANKING_INCREASE) : ConfigNaviConditionType.NOTIFY_SKYEVENT_RANKING_DIVISION_BORDER) : ConfigNaviConditionType.NOTIFY_SKYEVENT_PACK_AMOUNT) : ConfigNaviConditionType.NOTIFY_SKYEVENT_RANKING_RANK_IN) : ConfigNaviConditionType.NOTIFY_SKYEVENT_RANKING_LEVELUP) : ConfigNaviConditionType.NOTIFY_SKYEVENT_BOSS_LEVEL) : ConfigNaviConditionType.NOTIFY_SKYEVENT_TREASURE_REWARD) : ConfigNaviConditionType.NOTIFY_SKYEVENT_TREASURE_NUM) : ConfigNaviConditionType.NOTIFY_SCOUTABLE_NUM) : ConfigNaviConditionType.NOTIFY_INVENTORY_REMAINING_NUM) : ConfigNaviConditionType.NOTIFY_INVENTORY_NUM) : ConfigNaviConditionType.NOTIFY_PRESENTBOX_REMAINING_NUM) : ConfigNaviConditionType.NOTIFY_PRESENTBOX_NUM) : ConfigNaviConditionType.NOTIFY_PRESENTS) : ConfigNaviConditionType.CHECK_ACHIEVEMENT_STAGE_STAR_NUM) : ConfigNaviConditionType.CHECK_ACHIEVEMENT_HIGHSCORE) : ConfigNaviConditionType.CHECK_ACHIEVEMENT_STAGE_CLEAR_NUM) : ConfigNaviConditionType.CHECK_ACHIEVEMENT_BATTLE_WIN_NUM) : ConfigNaviConditionType.CHECK_USER_LEVEL) : ConfigNaviConditionType.CHECK_TUTORIAL_STAGE;
+					instance.condition = (fieldNumber != 0) ? ((fieldNumber != 1) ? ((fieldNumber != 2) ? ((fieldNumber != 3) ? ((fieldNumber != 4) ? ((fieldNumber != 5) ? ((fieldNumber != 6) ? ((fieldNumber != 7) ? ((fieldNumber != 8) ? ((fieldNumber != 9) ? ((fieldNumber != 10) ? ((fieldNumber != 11) ? ((fieldNumber != 12) ? ((fieldNumber != 13) ? ((fieldNumber != 14) ? ((fieldNumber != 15) ? ((fieldNumber != 16) ? ((fieldNumber != 17) ? ((fieldNumber != 18) ? ((fieldNumber != 19) ? ((fieldNumber != 20) ? ((fieldNumber != 21) ? ((fieldNumber != 22) ? ((fieldNumber != 23) ? ThrowEnumException<ConfigNaviConditionType>(reader, fieldNumber) : ConfigNaviConditionType.STATIC_VALUE_COMPARE) : ConfigNaviConditionType.PVP_QUALIFICATION) : ConfigNaviConditionType.PVP_STAT) : ConfigNaviConditionType.TURN_SECTION) : ConfigNaviConditionType.MATCH_TRANSITION_SECTION) : ConfigNaviConditionType.DATE) : ConfigNaviConditionType.IS_NEW_EVENT) : ConfigNaviConditionType.MINUTES_OF_DAY) : ConfigNaviConditionType.DAY_OF_WEEK) : ConfigNaviConditionType.CLUB_STAMINA_PERCENT) : ConfigNaviConditionType.USE_ITEM_EXPIRATION) : ConfigNaviConditionType.CLAIM_ITEM_EXPIRATION) : ConfigNaviConditionType.POTENTIAL_RATING) : ConfigNaviConditionType.NUM_PLAYER_CAPACITY) : ConfigNaviConditionType.NUM_PLAYER) : ConfigNaviConditionType.COACH_CONTACTOR) : ConfigNaviConditionType.DIV_STAT) : ConfigNaviConditionType.NUM_UNCHECKED_PRESENT) : ConfigNaviConditionType.NUM_DAY_JOIN) : ConfigNaviConditionType.CLUB_STAMINA) : ConfigNaviConditionType.NUM_REG_MATCH_TICKET) : ConfigNaviConditionType.PVP_RANK) : ConfigNaviConditionType.CLUB_GRADE) : ConfigNaviConditionType.LVL;
 					break;
 				case 2:
 					if (instance == null) {
@@ -438,7 +438,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 					fieldNumber = reader.ReadInt32();
 					// Wire values 0 to 9 map to the operators as in the writer; any other value
 					// throws.
-					instance.operatorType = (fieldNumber != 0) ? ((fieldNumber != 1) ? ((fieldNumber != 2) ? ((fieldNumber != 3) ? ((fieldNumber != 4) ? ((fieldNumber != 5) ? ((fieldNumber != 6) ? ((fieldNumber != 7) ? ((fieldNumber != 8) ? ((fieldNumber != 9) ? ThrowEnumException<ConfigNaviOperatorType>(reader, fieldNumber) : ConfigNaviOperatorType.NL) : ConfigNaviOperatorType.NI) : ConfigNaviOperatorType.NE) : ConfigNaviOperatorType.LT) : ConfigNaviOperatorType.LK) : ConfigNaviOperatorType.LE) : ConfigNaviOperatorType.IN) : ConfigNaviOperatorType.GT) : ConfigNaviOperatorType.GE) : ConfigNaviOperatorType.EQ;
+					instance.operatorType = (fieldNumber != 0) ? ((fieldNumber != 1) ? ((fieldNumber != 2) ? ((fieldNumber != 3) ? ((fieldNumber != 4) ? ((fieldNumber != 5) ? ((fieldNumber != 6) ? ((fieldNumber != 7) ? ((fieldNumber != 8) ? ((fieldNumber != 9) ? ThrowEnumException<ConfigNaviOperatorType>(reader, fieldNumber) : ConfigNaviOperatorType.ODD) : ConfigNaviOperatorType.EVEN) : ConfigNaviOperatorType.IN) : ConfigNaviOperatorType.BETWEEN) : ConfigNaviOperatorType.EQUAL) : ConfigNaviOperatorType.NOT_EQUAL) : ConfigNaviOperatorType.GREATER_EQUAL) : ConfigNaviOperatorType.LESS_EQUAL) : ConfigNaviOperatorType.GREATER_THAN) : ConfigNaviOperatorType.LESS_THAN;
 					break;
 				case 4:
 					if (instance == null) {

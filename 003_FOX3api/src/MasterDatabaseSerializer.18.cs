@@ -23,7 +23,7 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
 			global::FOX3api.KadaiManagerContractType fillBack = item.contractType;
 			// The enum member for 0 is skipped like any other default, so the 0 branch in the
 			// mapping below is never reached from this call.
-			if (fillBack != global::FOX3api.KadaiManagerContractType.none) {
+			if (fillBack != global::FOX3api.KadaiManagerContractType.PERMANENT) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 				// The enum is mapped member by member to fixed wire numbers rather than cast, so
 				// reordering or renumbering the C# enum does not change the stored data; a value
@@ -31,7 +31,7 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
 				do {
 					// The wire numbers here must stay identical to those in the matching case 2 of
 					// Read, or stored data decodes to a different contract kind.
-					global::FOX3api.KadaiManagerContractType value = fillBack; if (value == global::FOX3api.KadaiManagerContractType.none) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)0, writer); break; } if (value == global::FOX3api.KadaiManagerContractType.user) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)1, writer); break; } if (value == global::FOX3api.KadaiManagerContractType.rental) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)2, writer); break; } global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
+					global::FOX3api.KadaiManagerContractType value = fillBack; if (value == global::FOX3api.KadaiManagerContractType.PERMANENT) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)0, writer); break; } if (value == global::FOX3api.KadaiManagerContractType.FIXED_PERIOD) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)1, writer); break; } if (value == global::FOX3api.KadaiManagerContractType.DURATION) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)2, writer); break; } global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 					} while (false);
 			}
 		}
@@ -46,12 +46,12 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
 		}
 		{
 			global::FOX3api.ConfigCostType fillBack = item.costType;
-			if (fillBack != global::FOX3api.ConfigCostType.None) {
+			if (fillBack != global::FOX3api.ConfigCostType.COINS) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 				do {
 					// Wire numbers 0 to 5 must match the case 4 mapping in Read; adding a currency
 					// means adding a branch in both places with a new, unused number.
-					global::FOX3api.ConfigCostType value = fillBack; if (value == global::FOX3api.ConfigCostType.None) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)0, writer); break; } if (value == global::FOX3api.ConfigCostType.Point) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)1, writer); break; } if (value == global::FOX3api.ConfigCostType.Bronzium) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)2, writer); break; } if (value == global::FOX3api.ConfigCostType.Sliver) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)3, writer); break; } if (value == global::FOX3api.ConfigCostType.Goldium) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)4, writer); break; } if (value == global::FOX3api.ConfigCostType.Platinium) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)5, writer); break; } global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
+					global::FOX3api.ConfigCostType value = fillBack; if (value == global::FOX3api.ConfigCostType.COINS) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)0, writer); break; } if (value == global::FOX3api.ConfigCostType.SCOUT) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)1, writer); break; } if (value == global::FOX3api.ConfigCostType.FIFA) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)2, writer); break; } if (value == global::FOX3api.ConfigCostType.TRAINING) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)3, writer); break; } if (value == global::FOX3api.ConfigCostType.TICKET) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)4, writer); break; } if (value == global::FOX3api.ConfigCostType.PLAYER) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)5, writer); break; } global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 					} while (false);
 			}
 		}
@@ -176,12 +176,12 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
 		}
 		{
 			global::FOX3api.KadaiManagerType fillBack = item.type;
-			if (fillBack != global::FOX3api.KadaiManagerType.non) {
+			if (fillBack != global::FOX3api.KadaiManagerType.PASS) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, writer);
 				do {
 					// Wire numbers 0 to 8 must match case 22 of Read; a member missing from this
 					// chain throws here even though it is a valid C# value.
-					global::FOX3api.KadaiManagerType value = fillBack; if (value == global::FOX3api.KadaiManagerType.non) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)0, writer); break; } if (value == global::FOX3api.KadaiManagerType.PN) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)1, writer); break; } if (value == global::FOX3api.KadaiManagerType.FWD) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)2, writer); break; } if (value == global::FOX3api.KadaiManagerType.MID) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)3, writer); break; } if (value == global::FOX3api.KadaiManagerType.DF) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)4, writer); break; } if (value == global::FOX3api.KadaiManagerType.Physical) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)5, writer); break; } if (value == global::FOX3api.KadaiManagerType.Tech) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)6, writer); break; } if (value == global::FOX3api.KadaiManagerType.Psychological) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)7, writer); break; } if (value == global::FOX3api.KadaiManagerType.Skill) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)8, writer); break; } global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
+					global::FOX3api.KadaiManagerType value = fillBack; if (value == global::FOX3api.KadaiManagerType.PASS) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)0, writer); break; } if (value == global::FOX3api.KadaiManagerType.DRIBBLE) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)1, writer); break; } if (value == global::FOX3api.KadaiManagerType.SHOOT) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)2, writer); break; } if (value == global::FOX3api.KadaiManagerType.DEFENSE) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)3, writer); break; } if (value == global::FOX3api.KadaiManagerType.PHYSICAL) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)4, writer); break; } if (value == global::FOX3api.KadaiManagerType.COMBINATION) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)5, writer); break; } if (value == global::FOX3api.KadaiManagerType.POTENTIAL) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)6, writer); break; } if (value == global::FOX3api.KadaiManagerType.SPECIAL) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)7, writer); break; } if (value == global::FOX3api.KadaiManagerType.LEGEND) { global::ProtoBuf.ProtoWriter.WriteInt32((global::System.Int32)8, writer); break; } global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 					} while (false);
 			}
 		}
@@ -246,13 +246,13 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
 					// 0 is handled even though Write never emits it, so data from another writer
 					// that stores the default explicitly still reads correctly.
 					if (value == 0) {
-						item.contractType = global::FOX3api.KadaiManagerContractType.none;
+						item.contractType = global::FOX3api.KadaiManagerContractType.PERMANENT;
 						break;
 					} else if (value == 1) {
-						item.contractType = global::FOX3api.KadaiManagerContractType.user;
+						item.contractType = global::FOX3api.KadaiManagerContractType.FIXED_PERIOD;
 						break;
 					} else if (value == 2) {
-						item.contractType = global::FOX3api.KadaiManagerContractType.rental;
+						item.contractType = global::FOX3api.KadaiManagerContractType.DURATION;
 						break;
 					} else {
 						reader.ThrowEnumException(typeof(global::FOX3api.KadaiManagerContractType), value);
@@ -281,22 +281,22 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
 					// unlisted number throws.
 					var value = reader.ReadInt32();
 					if (value == 0) {
-						item.costType = global::FOX3api.ConfigCostType.None;
+						item.costType = global::FOX3api.ConfigCostType.COINS;
 						break;
 					} else if (value == 1) {
-						item.costType = global::FOX3api.ConfigCostType.Point;
+						item.costType = global::FOX3api.ConfigCostType.SCOUT;
 						break;
 					} else if (value == 2) {
-						item.costType = global::FOX3api.ConfigCostType.Bronzium;
+						item.costType = global::FOX3api.ConfigCostType.FIFA;
 						break;
 					} else if (value == 3) {
-						item.costType = global::FOX3api.ConfigCostType.Sliver;
+						item.costType = global::FOX3api.ConfigCostType.TRAINING;
 						break;
 					} else if (value == 4) {
-						item.costType = global::FOX3api.ConfigCostType.Goldium;
+						item.costType = global::FOX3api.ConfigCostType.TICKET;
 						break;
 					} else if (value == 5) {
-						item.costType = global::FOX3api.ConfigCostType.Platinium;
+						item.costType = global::FOX3api.ConfigCostType.PLAYER;
 						break;
 					} else {
 						reader.ThrowEnumException(typeof(global::FOX3api.ConfigCostType), value);
@@ -498,34 +498,34 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
 						item = created;
 					}
 					// Same explicit mapping as Write for the role; for example a stored 3 becomes
-					// MID and a stored 9 throws.
+					// DEFENSE and a stored 9 throws.
 					var value = reader.ReadInt32();
 					if (value == 0) {
-						item.type = global::FOX3api.KadaiManagerType.non;
+						item.type = global::FOX3api.KadaiManagerType.PASS;
 						break;
 					} else if (value == 1) {
-						item.type = global::FOX3api.KadaiManagerType.PN;
+						item.type = global::FOX3api.KadaiManagerType.DRIBBLE;
 						break;
 					} else if (value == 2) {
-						item.type = global::FOX3api.KadaiManagerType.FWD;
+						item.type = global::FOX3api.KadaiManagerType.SHOOT;
 						break;
 					} else if (value == 3) {
-						item.type = global::FOX3api.KadaiManagerType.MID;
+						item.type = global::FOX3api.KadaiManagerType.DEFENSE;
 						break;
 					} else if (value == 4) {
-						item.type = global::FOX3api.KadaiManagerType.DF;
+						item.type = global::FOX3api.KadaiManagerType.PHYSICAL;
 						break;
 					} else if (value == 5) {
-						item.type = global::FOX3api.KadaiManagerType.Physical;
+						item.type = global::FOX3api.KadaiManagerType.COMBINATION;
 						break;
 					} else if (value == 6) {
-						item.type = global::FOX3api.KadaiManagerType.Tech;
+						item.type = global::FOX3api.KadaiManagerType.POTENTIAL;
 						break;
 					} else if (value == 7) {
-						item.type = global::FOX3api.KadaiManagerType.Psychological;
+						item.type = global::FOX3api.KadaiManagerType.SPECIAL;
 						break;
 					} else if (value == 8) {
-						item.type = global::FOX3api.KadaiManagerType.Skill;
+						item.type = global::FOX3api.KadaiManagerType.LEGEND;
 						break;
 					} else {
 						reader.ThrowEnumException(typeof(global::FOX3api.KadaiManagerType), value);

@@ -4,7 +4,7 @@ using ProtoBuf.Meta;
 /// Serialization model for the master database. The reader below decodes ConfigPlayer records field
 /// by field from a protobuf-net ProtoReader.
 /// </summary>
-public sealed class MasterDatabaseSerializer : TypeModel
+public sealed partial class MasterDatabaseSerializer : TypeModel
 {
 
     /// <summary>
@@ -201,16 +201,16 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     if (value == null) { value = new FOX3api.ConfigPlayer(); ProtoBuf.ProtoReader.NoteObject(value, source); }
                     // The raw number is read first and mapped case by case, so the stored numbers
                     // 0 to 4 are tied to these named members, not to the enum's numeric values in
-                    // code. Stored 0 maps to Undefined. The same pattern is used for every enum
+                    // code. Stored 0 maps to PASS. The same pattern is used for every enum
                     // field below.
                     int tmp32 = source.ReadInt32();
                     switch (tmp32)
                     {
-                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Undefined; break;
-                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Speed; break;
-                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Technical; break;
-                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Stamina; break;
-                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Power; break;
+                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PASS; break;
+                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE; break;
+                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.SHOOT; break;
+                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DEFENSE; break;
+                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL; break;
                         // ThrowEnumException throws, so an out-of-range kind never reaches the
                         // assignment below. This matters because tmp11 is shared by param1 through
                         // param5. If this branch fell through, the kind decoded for an earlier
@@ -235,11 +235,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp35 = source.ReadInt32();
                     switch (tmp35)
                     {
-                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Undefined; break;
-                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Speed; break;
-                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Technical; break;
-                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Stamina; break;
-                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Power; break;
+                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PASS; break;
+                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE; break;
+                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.SHOOT; break;
+                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DEFENSE; break;
+                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerPrimaryParameter), tmp35); break;
                     }
                     value.param2 = tmp11;
@@ -257,11 +257,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp38 = source.ReadInt32();
                     switch (tmp38)
                     {
-                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Undefined; break;
-                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Speed; break;
-                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Technical; break;
-                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Stamina; break;
-                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Power; break;
+                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PASS; break;
+                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE; break;
+                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.SHOOT; break;
+                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DEFENSE; break;
+                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerPrimaryParameter), tmp38); break;
                     }
                     value.param3 = tmp11;
@@ -279,11 +279,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp41 = source.ReadInt32();
                     switch (tmp41)
                     {
-                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Undefined; break;
-                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Speed; break;
-                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Technical; break;
-                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Stamina; break;
-                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Power; break;
+                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PASS; break;
+                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE; break;
+                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.SHOOT; break;
+                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DEFENSE; break;
+                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerPrimaryParameter), tmp41); break;
                     }
                     value.param4 = tmp11;
@@ -301,11 +301,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp44 = source.ReadInt32();
                     switch (tmp44)
                     {
-                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Undefined; break;
-                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Speed; break;
-                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Technical; break;
-                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Stamina; break;
-                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.Power; break;
+                        case 0: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PASS; break;
+                        case 1: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE; break;
+                        case 2: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.SHOOT; break;
+                        case 3: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.DEFENSE; break;
+                        case 4: tmp11 = FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerPrimaryParameter), tmp44); break;
                     }
                     value.param5 = tmp11;
@@ -325,9 +325,9 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp47 = source.ReadInt32();
                     switch (tmp47)
                     {
-                        case 0: tmp12 = FOX3api.ConfigPerformanceFoot.Undefined; break;
-                        case 1: tmp12 = FOX3api.ConfigPerformanceFoot.Left; break;
-                        case 2: tmp12 = FOX3api.ConfigPerformanceFoot.Right; break;
+                        case 0: tmp12 = FOX3api.ConfigPerformanceFoot.LEFT; break;
+                        case 1: tmp12 = FOX3api.ConfigPerformanceFoot.RIGHT; break;
+                        case 2: tmp12 = FOX3api.ConfigPerformanceFoot.AMBIDEXTROUS; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPerformanceFoot), tmp47); break;
                     }
                     value.performanceFoot = tmp12;
@@ -349,12 +349,12 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp50 = source.ReadInt32();
                     switch (tmp50)
                     {
-                        case 0: tmp13 = FOX3api.ConfigPlayerItemType.Undefined; break;
-                        case 1: tmp13 = FOX3api.ConfigPlayerItemType.FootballBoots; break;
-                        case 2: tmp13 = FOX3api.ConfigPlayerItemType.Gloves; break;
-                        case 3: tmp13 = FOX3api.ConfigPlayerItemType.Ball; break;
-                        case 4: tmp13 = FOX3api.ConfigPlayerItemType.SoccerCleats; break;
-                        case 5: tmp13 = FOX3api.ConfigPlayerItemType.UniformSet; break;
+                        case 0: tmp13 = FOX3api.ConfigPlayerItemType.PLAYER; break;
+                        case 1: tmp13 = FOX3api.ConfigPlayerItemType.EXP_COACH; break;
+                        case 2: tmp13 = FOX3api.ConfigPlayerItemType.SKILL_COACH; break;
+                        case 3: tmp13 = FOX3api.ConfigPlayerItemType.LIMIT_COACH; break;
+                        case 4: tmp13 = FOX3api.ConfigPlayerItemType.LVMAX_COACH; break;
+                        case 5: tmp13 = FOX3api.ConfigPlayerItemType.EVOLV_COACH; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerItemType), tmp50); break;
                     }
                     value.playerItemType = tmp13;
@@ -423,11 +423,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp62 = source.ReadInt32();
                     switch (tmp62)
                     {
-                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.Undefined; break;
-                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.Rapid; break;
-                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.Endurance; break;
-                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.Jump; break;
-                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.Vison; break;
+                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.STAMINA; break;
+                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.MENTAL; break;
+                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.SPEED; break;
+                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.LEFT_FOOT; break;
+                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerSubParameter), tmp62); break;
                     }
                     value.subparam1 = tmp14;
@@ -445,11 +445,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp65 = source.ReadInt32();
                     switch (tmp65)
                     {
-                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.Undefined; break;
-                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.Rapid; break;
-                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.Endurance; break;
-                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.Jump; break;
-                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.Vison; break;
+                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.STAMINA; break;
+                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.MENTAL; break;
+                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.SPEED; break;
+                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.LEFT_FOOT; break;
+                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerSubParameter), tmp65); break;
                     }
                     value.subparam2 = tmp14;
@@ -467,11 +467,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp68 = source.ReadInt32();
                     switch (tmp68)
                     {
-                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.Undefined; break;
-                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.Rapid; break;
-                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.Endurance; break;
-                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.Jump; break;
-                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.Vison; break;
+                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.STAMINA; break;
+                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.MENTAL; break;
+                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.SPEED; break;
+                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.LEFT_FOOT; break;
+                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerSubParameter), tmp68); break;
                     }
                     value.subparam3 = tmp14;
@@ -489,11 +489,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp71 = source.ReadInt32();
                     switch (tmp71)
                     {
-                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.Undefined; break;
-                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.Rapid; break;
-                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.Endurance; break;
-                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.Jump; break;
-                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.Vison; break;
+                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.STAMINA; break;
+                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.MENTAL; break;
+                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.SPEED; break;
+                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.LEFT_FOOT; break;
+                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerSubParameter), tmp71); break;
                     }
                     value.subparam4 = tmp14;
@@ -511,11 +511,11 @@ public sealed class MasterDatabaseSerializer : TypeModel
                     int tmp74 = source.ReadInt32();
                     switch (tmp74)
                     {
-                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.Undefined; break;
-                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.Rapid; break;
-                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.Endurance; break;
-                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.Jump; break;
-                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.Vison; break;
+                        case 0: tmp14 = FOX3api.ConfigPlayerSubParameter.STAMINA; break;
+                        case 1: tmp14 = FOX3api.ConfigPlayerSubParameter.MENTAL; break;
+                        case 2: tmp14 = FOX3api.ConfigPlayerSubParameter.SPEED; break;
+                        case 3: tmp14 = FOX3api.ConfigPlayerSubParameter.LEFT_FOOT; break;
+                        case 4: tmp14 = FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT; break;
                         default: source.ThrowEnumException(typeof(FOX3api.ConfigPlayerSubParameter), tmp74); break;
                     }
                     value.subparam5 = tmp14;

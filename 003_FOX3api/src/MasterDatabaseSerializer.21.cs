@@ -39,23 +39,23 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
       MasterDatabaseSerializer.Write(configInitialScene, writer);
       ProtoBuf.ProtoWriter.EndSubItem(token, writer);
     }
-    // None is the default and is omitted. A missing field 1 reads back as None because the object
+    // BOTH is the default and is omitted. A missing field 1 reads back as BOTH because the object
     // starts at its default.
     FOX3api.ConfigSide allows = obj.allows;
-    if (allows != FOX3api.ConfigSide.None)
+    if (allows != FOX3api.ConfigSide.BOTH)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
-      // Enum members map to fixed wire numbers (None 0, Player 1, Both 2), not to their CLR
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+      // Enum members map to fixed wire numbers (BOTH 0, DEFENSE 1, OFFENSE 2), not to their CLR
       // values. Any value outside these members throws rather than writing an unreadable number.
       switch (allows)
       {
-        case FOX3api.ConfigSide.None:
+        case FOX3api.ConfigSide.BOTH:
           ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case FOX3api.ConfigSide.Player:
+        case FOX3api.ConfigSide.DEFENSE:
           ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case FOX3api.ConfigSide.Both:
+        case FOX3api.ConfigSide.OFFENSE:
           ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
         default:
@@ -136,7 +136,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     int failSceneId = obj.failSceneId;
     if (failSceneId != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(failSceneId, writer);
     }
     string o0 = obj.o0;
@@ -208,14 +208,14 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     int sceneActionType = obj.sceneActionType;
     if (sceneActionType != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(sceneActionType, writer);
     }
     // sceneArea is the last field, so returning early on zero is the same as skipping it.
     int sceneArea = obj.sceneArea;
     if (sceneArea == 0)
       return;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(sceneArea, writer);
   }
 
@@ -247,13 +247,13 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
           switch (int32_1)
           {
             case 0:
-              configSide = FOX3api.ConfigSide.None;
+              configSide = FOX3api.ConfigSide.BOTH;
               break;
             case 1:
-              configSide = FOX3api.ConfigSide.Player;
+              configSide = FOX3api.ConfigSide.DEFENSE;
               break;
             case 2:
-              configSide = FOX3api.ConfigSide.Both;
+              configSide = FOX3api.ConfigSide.OFFENSE;
               break;
             default:
               reader.ThrowEnumException(typeof (FOX3api.ConfigSide), int32_1);
@@ -616,7 +616,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     int defKey = obj.defKey;
     if (defKey != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(defKey, writer);
     }
     string nextSceneActionType = obj.nextSceneActionType;
@@ -634,19 +634,19 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     int offKey = obj.offKey;
     if (offKey != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(offKey, writer);
     }
     int offLast = obj.offLast;
     if (offLast != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(offLast, writer);
     }
     // false is the default and is omitted, so the field is only ever written as true.
     if (!obj.starting)
       return;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteBoolean(true, writer);
   }
 
@@ -730,7 +730,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     int follows = obj.follows;
     if (follows == 0)
       return;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteInt32(follows, writer);
   }
 
@@ -837,7 +837,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     int duration = obj.duration;
     if (duration != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(duration, writer);
     }
     string effectTitle = obj.effectTitle;
@@ -846,35 +846,35 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
       ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
       ProtoBuf.ProtoWriter.WriteString(effectTitle, writer);
     }
-    // BodyPower is the default member and is not written. A reader that defaults the field gets
-    // BodyPower back.
+    // XP_TRAIN_AND_MATCH is the default member and is not written. A reader that defaults the field gets
+    // XP_TRAIN_AND_MATCH back.
     FOX3api.ChallengeSpecialEffectType effectType = obj.effectType;
-    if (effectType != FOX3api.ChallengeSpecialEffectType.BodyPower)
+    if (effectType != FOX3api.ChallengeSpecialEffectType.XP_TRAIN_AND_MATCH)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
       // Wire numbers 0 to 6 follow the member order listed here. Values outside these members
       // throw instead of writing an unknown number.
       switch (effectType)
       {
-        case FOX3api.ChallengeSpecialEffectType.BodyPower:
+        case FOX3api.ChallengeSpecialEffectType.XP_TRAIN_AND_MATCH:
           ProtoBuf.ProtoWriter.WriteInt32(0, writer);
           break;
-        case FOX3api.ChallengeSpecialEffectType.WarManagement:
+        case FOX3api.ChallengeSpecialEffectType.STAMINA_CONSUMPTION:
           ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case FOX3api.ChallengeSpecialEffectType.MapGathering:
+        case FOX3api.ChallengeSpecialEffectType.ACCIDENT_RATE_HALF:
           ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case FOX3api.ChallengeSpecialEffectType.AddStage:
+        case FOX3api.ChallengeSpecialEffectType.ACCIDENT_RATE_ZERO:
           ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case FOX3api.ChallengeSpecialEffectType.Recycle:
+        case FOX3api.ChallengeSpecialEffectType.GUARANTEED_EXCELLENT:
           ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case FOX3api.ChallengeSpecialEffectType.PersonnelManagement:
+        case FOX3api.ChallengeSpecialEffectType.FULL_STAMINA_RECOVERY:
           ProtoBuf.ProtoWriter.WriteInt32(5, writer);
           break;
-        case FOX3api.ChallengeSpecialEffectType.DevelopmentManagement:
+        case FOX3api.ChallengeSpecialEffectType.EXTEND_TURN:
           ProtoBuf.ProtoWriter.WriteInt32(6, writer);
           break;
         default:

@@ -14,7 +14,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 	private static ConfigChallengeSpecialEffect Read(ConfigChallengeSpecialEffect value, ProtoReader source)
 	{
 		// This is declared outside the loop, so when field 5 repeats, the last occurrence wins.
-		ChallengeSpecialEffectType effectType = ChallengeSpecialEffectType.BattleTime;
+		ChallengeSpecialEffectType effectType = ChallengeSpecialEffectType.XP_TRAIN_AND_MATCH;
 		while (source.ReadFieldHeader() > 0)
 		{
 			int field = source.FieldNumber;
@@ -97,25 +97,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 					source.ThrowEnumException(typeof(ChallengeSpecialEffectType), effectValue);
 					break;
 				case 0:
-					effectType = ChallengeSpecialEffectType.BattleTime;
+					effectType = ChallengeSpecialEffectType.XP_TRAIN_AND_MATCH;
 					break;
 				case 1:
-					effectType = ChallengeSpecialEffectType.SpinTime;
+					effectType = ChallengeSpecialEffectType.STAMINA_CONSUMPTION;
 					break;
 				case 2:
-					effectType = ChallengeSpecialEffectType.ActionSpeed;
+					effectType = ChallengeSpecialEffectType.ACCIDENT_RATE_HALF;
 					break;
 				case 3:
-					effectType = ChallengeSpecialEffectType.TutorialSpeed;
+					effectType = ChallengeSpecialEffectType.ACCIDENT_RATE_ZERO;
 					break;
 				case 4:
-					effectType = ChallengeSpecialEffectType.WormholeSpeed;
+					effectType = ChallengeSpecialEffectType.GUARANTEED_EXCELLENT;
 					break;
 				case 5:
-					effectType = ChallengeSpecialEffectType.TimeLimit;
+					effectType = ChallengeSpecialEffectType.FULL_STAMINA_RECOVERY;
 					break;
 				case 6:
-					effectType = ChallengeSpecialEffectType.EnemyHpAmplification;
+					effectType = ChallengeSpecialEffectType.EXTEND_TURN;
 					break;
 				}
 				value.effectType = effectType;
@@ -174,7 +174,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ChallengeSpecialConditionType conditionType = value.conditionType;
 		// This compares the enum's underlying value with zero. The wire numbers come from the
 		// switch below, not from the enum's own values, so the writer's switch and the reader's
-		// switch must stay in step. Turn is written as 0, and 0 reads back as Turn.
+		// switch must stay in step. TRAINING is written as 0, and 0 reads back as TRAINING.
 		if (conditionType != 0)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
@@ -185,34 +185,34 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 				// undefined number.
 				ProtoWriter.ThrowEnumException(dest, conditionType);
 				break;
-			case ChallengeSpecialConditionType.Turn:
+			case ChallengeSpecialConditionType.TRAINING:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ChallengeSpecialConditionType.No2CardConcatenation:
+			case ChallengeSpecialConditionType.TRAINING_SUCCESSES:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ChallengeSpecialConditionType.CardLimitComboCountOver:
+			case ChallengeSpecialConditionType.EXCELLENTS:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ChallengeSpecialConditionType.CardLimitComboLengthOver:
+			case ChallengeSpecialConditionType.CONSEC_TRAININGS:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case ChallengeSpecialConditionType.NoDamageToPlayer:
+			case ChallengeSpecialConditionType.CONSEC_NO_ACCIDENTS:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-			case ChallengeSpecialConditionType.CrystalBreakCount:
+			case ChallengeSpecialConditionType.CONSEC_TRAINING_SUCCESSES:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-			case ChallengeSpecialConditionType.DealtDamage:
+			case ChallengeSpecialConditionType.CONSEC_EXCELLENTS:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
-			case ChallengeSpecialConditionType.HighDamageCard:
+			case ChallengeSpecialConditionType.WIN_MATCHES:
 				ProtoWriter.WriteInt32(7, dest);
 				break;
-			case ChallengeSpecialConditionType.CriticalAttack:
+			case ChallengeSpecialConditionType.WIN_MATCHES_BY_SHUTOUT:
 				ProtoWriter.WriteInt32(8, dest);
 				break;
-			case ChallengeSpecialConditionType.CriticalAlways:
+			case ChallengeSpecialConditionType.WIN_MATCHES_BY_3_DIFF:
 				ProtoWriter.WriteInt32(9, dest);
 				break;
 			}
@@ -235,7 +235,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 	private static ConfigChallengeSpecialTurns Read(ConfigChallengeSpecialTurns value, ProtoReader source)
 	{
 		// This follows the same rule as the effect reader: the last occurrence of field 3 wins.
-		ChallengeSpecialConditionType conditionType = ChallengeSpecialConditionType.Turn;
+		ChallengeSpecialConditionType conditionType = ChallengeSpecialConditionType.TRAINING;
 		while (source.ReadFieldHeader() > 0)
 		{
 			int field = source.FieldNumber;
@@ -286,34 +286,34 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 					source.ThrowEnumException(typeof(ChallengeSpecialConditionType), conditionValue);
 					break;
 				case 0:
-					conditionType = ChallengeSpecialConditionType.Turn;
+					conditionType = ChallengeSpecialConditionType.TRAINING;
 					break;
 				case 1:
-					conditionType = ChallengeSpecialConditionType.No2CardConcatenation;
+					conditionType = ChallengeSpecialConditionType.TRAINING_SUCCESSES;
 					break;
 				case 2:
-					conditionType = ChallengeSpecialConditionType.CardLimitComboCountOver;
+					conditionType = ChallengeSpecialConditionType.EXCELLENTS;
 					break;
 				case 3:
-					conditionType = ChallengeSpecialConditionType.CardLimitComboLengthOver;
+					conditionType = ChallengeSpecialConditionType.CONSEC_TRAININGS;
 					break;
 				case 4:
-					conditionType = ChallengeSpecialConditionType.NoDamageToPlayer;
+					conditionType = ChallengeSpecialConditionType.CONSEC_NO_ACCIDENTS;
 					break;
 				case 5:
-					conditionType = ChallengeSpecialConditionType.CrystalBreakCount;
+					conditionType = ChallengeSpecialConditionType.CONSEC_TRAINING_SUCCESSES;
 					break;
 				case 6:
-					conditionType = ChallengeSpecialConditionType.DealtDamage;
+					conditionType = ChallengeSpecialConditionType.CONSEC_EXCELLENTS;
 					break;
 				case 7:
-					conditionType = ChallengeSpecialConditionType.HighDamageCard;
+					conditionType = ChallengeSpecialConditionType.WIN_MATCHES;
 					break;
 				case 8:
-					conditionType = ChallengeSpecialConditionType.CriticalAttack;
+					conditionType = ChallengeSpecialConditionType.WIN_MATCHES_BY_SHUTOUT;
 					break;
 				case 9:
-					conditionType = ChallengeSpecialConditionType.CriticalAlways;
+					conditionType = ChallengeSpecialConditionType.WIN_MATCHES_BY_3_DIFF;
 					break;
 				}
 				value.conditionType = conditionType;

@@ -215,7 +215,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       if(obj.leagueId != 0) {
         // Varint encoding is short for small positive ids, for example 5 takes one byte. Under the
         // protobuf int32 rules a negative id is sign-extended and always takes 10 bytes.
-        ProtoWriter.WriteFieldHeader(47, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(47, WireType.Variant, dest);
         ProtoWriter.WriteInt32(obj.leagueId, dest);
       }
       // The team name is field 48. It is a separate field from teamJerseyName, which is 51, so the

@@ -728,7 +728,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		{
 			// expirationMin is written as a plain Int32 varint, so Read must use ReadInt32 too. A
 			// negative value still round-trips but takes ten bytes on the wire.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fieldA, writer);
 		}
 		string fieldA2 = obj.message;
@@ -742,7 +742,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		int fieldA3 = obj.targetId;
 		if (fieldA3 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fieldA3, writer);
 		}
 		string fieldA4 = obj.title;
@@ -756,44 +756,44 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		// above.
 		if (fieldA5 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			// Wire values are mapped member by member rather than cast from the enum, so the
 			// stored number stays fixed even if the enum's own values change. This table must stay
-			// in step with the one in Read; for example EXPIRATION_TYPE_MATCH_END is stored as 10
+			// in step with the one in Read; for example DIVERGENCE_MATCH is stored as 10
 			// in both.
 			switch (fieldA5)
 			{
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_NONE:
+			case global::FOX3api.ConfigPresentBoxExpirationType.GACHA:
 				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_LOBBYJOIN:
+			case global::FOX3api.ConfigPresentBoxExpirationType.GACHA_OMAKE:
 				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_READY_FOR_BATTLE:
+			case global::FOX3api.ConfigPresentBoxExpirationType.QUEST_DIVISION_REWARD:
 				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_FUTSALJOIN:
+			case global::FOX3api.ConfigPresentBoxExpirationType.QUEST_STAGE_REWARD:
 				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_FUTSAL_READY_FOR_BATTLE:
+			case global::FOX3api.ConfigPresentBoxExpirationType.QUEST_AREA_REWARD:
 				ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_APP_VISIBILITY:
+			case global::FOX3api.ConfigPresentBoxExpirationType.QUEST_WORLD_REWARD:
 				ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_APP_KILL:
+			case global::FOX3api.ConfigPresentBoxExpirationType.PVP_RANK_REWARD:
 				ProtoBuf.ProtoWriter.WriteInt32(6, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_MAX:
+			case global::FOX3api.ConfigPresentBoxExpirationType.PVP_JOIN_REWARD:
 				ProtoBuf.ProtoWriter.WriteInt32(7, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_MIN:
+			case global::FOX3api.ConfigPresentBoxExpirationType.SPECIAL_MATCH:
 				ProtoBuf.ProtoWriter.WriteInt32(8, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_REMATCH:
+			case global::FOX3api.ConfigPresentBoxExpirationType.MISSION:
 				ProtoBuf.ProtoWriter.WriteInt32(9, writer);
 				break;
-			case global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_MATCH_END:
+			case global::FOX3api.ConfigPresentBoxExpirationType.DIVERGENCE_MATCH:
 				ProtoBuf.ProtoWriter.WriteInt32(10, writer);
 				break;
 			default:
@@ -878,37 +878,37 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 				switch (num3)
 				{
 				case 0:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_NONE;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.GACHA;
 					break;
 				case 1:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_LOBBYJOIN;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.GACHA_OMAKE;
 					break;
 				case 2:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_READY_FOR_BATTLE;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.QUEST_DIVISION_REWARD;
 					break;
 				case 3:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_FUTSALJOIN;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.QUEST_STAGE_REWARD;
 					break;
 				case 4:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_FUTSAL_READY_FOR_BATTLE;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.QUEST_AREA_REWARD;
 					break;
 				case 5:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_APP_VISIBILITY;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.QUEST_WORLD_REWARD;
 					break;
 				case 6:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_APP_KILL;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.PVP_RANK_REWARD;
 					break;
 				case 7:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_MAX;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.PVP_JOIN_REWARD;
 					break;
 				case 8:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_MIN;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.SPECIAL_MATCH;
 					break;
 				case 9:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_REMATCH;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.MISSION;
 					break;
 				case 10:
-					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.EXPIRATION_TYPE_MATCH_END;
+					fieldA3 = global::FOX3api.ConfigPresentBoxExpirationType.DIVERGENCE_MATCH;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(global::FOX3api.ConfigPresentBoxExpirationType), num3);
@@ -964,19 +964,19 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		int fieldA3 = obj.matchRewardsTableId;
 		if (fieldA3 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fieldA3, writer);
 		}
 		int fieldA4 = obj.maxDemoteAllowed;
 		if (fieldA4 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fieldA4, writer);
 		}
 		int fieldA5 = obj.rankingRewardId;
 		if (fieldA5 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fieldA5, writer);
 		}
 		string fieldA6 = obj.seasonsIdInCsv;
@@ -988,13 +988,13 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		int fieldA7 = obj.soccerLeagueId;
 		if (fieldA7 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fieldA7, writer);
 		}
 		int fieldA8 = obj.tournamentRewardsTableId;
 		if (fieldA8 != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fieldA8, writer);
 		}
 	}

@@ -134,10 +134,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 			// data decodes to different members.
 			switch (configAbilityType)
 			{
-			case ConfigAbilityType.eAbilityTypePlayer:
+			case ConfigAbilityType.ORDER:
 				ProtoWriter.WriteInt32(0, writer);
 				break;
-			case ConfigAbilityType.eAbilityTypeManager:
+			case ConfigAbilityType.UNIQUE:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
 			default:
@@ -217,10 +217,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 				switch (num2)
 				{
 				case 0:
-					abilityType = ConfigAbilityType.eAbilityTypePlayer;
+					abilityType = ConfigAbilityType.ORDER;
 					break;
 				case 1:
-					abilityType = ConfigAbilityType.eAbilityTypeManager;
+					abilityType = ConfigAbilityType.UNIQUE;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(ConfigAbilityType), num2);
@@ -342,32 +342,32 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		if (successLevel != 0)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-			// For example, EXCELLENT goes out as the header byte (3 << 3) | 0 = 0x18 followed by
+			// For example, WIN goes out as the header byte (3 << 3) | 0 = 0x18 followed by
 			// 0x04.
 			switch (successLevel)
 			{
-			case SuccessType.SPOT:
+			case SuccessType.ACCIDENT:
 				ProtoWriter.WriteInt32(0, writer);
 				break;
-			case SuccessType.GOOD:
+			case SuccessType.NICE:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case SuccessType.NICE:
+			case SuccessType.GREAT:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case SuccessType.CATCH:
+			case SuccessType.EXCELLENT:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case SuccessType.EXCELLENT:
+			case SuccessType.WIN:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
-			case SuccessType.PERFECT:
+			case SuccessType.WIN_BY_SHUTOUT:
 				ProtoWriter.WriteInt32(5, writer);
 				break;
-			case SuccessType.SPECIAL:
+			case SuccessType.WIN_BY_3_GOAL_DIFF:
 				ProtoWriter.WriteInt32(6, writer);
 				break;
-			case SuccessType.CONCENTRATION:
+			case SuccessType.WIN_BY_SHUTOUT_3_GOAL_DIFF:
 				ProtoWriter.WriteInt32(7, writer);
 				break;
 			default:
@@ -415,33 +415,33 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 					ProtoReader.NoteObject(configChallengeSuccessCoeff = new ConfigChallengeSuccessCoeff(), reader);
 				}
 				int num2 = reader.ReadInt32();
-				// This mapping mirrors the one in Write, where wire 0 to 7 runs SPOT through
-				// CONCENTRATION. Values outside 0 to 7 throw.
+				// This mapping mirrors the one in Write, where wire 0 to 7 runs ACCIDENT through
+				// WIN_BY_SHUTOUT_3_GOAL_DIFF. Values outside 0 to 7 throw.
 				switch (num2)
 				{
 				case 0:
-					successLevel = SuccessType.SPOT;
+					successLevel = SuccessType.ACCIDENT;
 					break;
 				case 1:
-					successLevel = SuccessType.GOOD;
-					break;
-				case 2:
 					successLevel = SuccessType.NICE;
 					break;
-				case 3:
-					successLevel = SuccessType.CATCH;
+				case 2:
+					successLevel = SuccessType.GREAT;
 					break;
-				case 4:
+				case 3:
 					successLevel = SuccessType.EXCELLENT;
 					break;
+				case 4:
+					successLevel = SuccessType.WIN;
+					break;
 				case 5:
-					successLevel = SuccessType.PERFECT;
+					successLevel = SuccessType.WIN_BY_SHUTOUT;
 					break;
 				case 6:
-					successLevel = SuccessType.SPECIAL;
+					successLevel = SuccessType.WIN_BY_3_GOAL_DIFF;
 					break;
 				case 7:
-					successLevel = SuccessType.CONCENTRATION;
+					successLevel = SuccessType.WIN_BY_SHUTOUT_3_GOAL_DIFF;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(SuccessType), num2);

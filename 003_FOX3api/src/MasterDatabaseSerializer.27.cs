@@ -52,25 +52,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
     }
     // The enum-to-number mapping is spelled out in the switch below, so the wire number does not
     // depend on the enum's declared integer values. A member added to the enum without a case here
-    // reaches the default branch and throws. SHORT maps to 0 and is the omitted default, so a
-    // record with SHORT writes nothing for field 6.
-    if (global::FOX3api.ConfigEffectDuration.SHORT != ((global::FOX3api.ConfigKadaiItem)obj).effectDuration)
+    // reaches the default branch and throws. WHOLE_MATCH maps to 0 and is the omitted default, so a
+    // record with WHOLE_MATCH writes nothing for field 6.
+    if (global::FOX3api.ConfigEffectDuration.WHOLE_MATCH != ((global::FOX3api.ConfigKadaiItem)obj).effectDuration)
     {
       ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
       // The cast only retypes the field for the switch. The value written is the mapped number,
       // not the cast result.
       global::FOX3api.ConfigEffectDuration val = (global::FOX3api.ConfigEffectDuration)((global::FOX3api.ConfigKadaiItem)obj).effectDuration;
       switch ((global::FOX3api.ConfigEffectDuration)val) {
-      case global::FOX3api.ConfigEffectDuration.SHORT:
+      case global::FOX3api.ConfigEffectDuration.WHOLE_MATCH:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigEffectDuration.USUALLY:
+      case global::FOX3api.ConfigEffectDuration.ONE_PHASE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigEffectDuration.LONG:
+      case global::FOX3api.ConfigEffectDuration.ATTACK_PHASE:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigEffectDuration.ETERNAL:
+      case global::FOX3api.ConfigEffectDuration.DEFENSE_PHASE:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -108,23 +108,23 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
       ProtoWriter.WriteString(((global::FOX3api.ConfigKadaiItem)obj).name, dest);
     }
-    // INVALID maps to 0 and is the omitted default. An item with no position set produces no field
+    // FW maps to 0 and is the omitted default. An item with no position set produces no field
     // 12.
-    if (global::FOX3api.ConfigKadaiPosition.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).pos)
+    if (global::FOX3api.ConfigKadaiPosition.FW != ((global::FOX3api.ConfigKadaiItem)obj).pos)
     {
       ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigKadaiPosition val = (global::FOX3api.ConfigKadaiPosition)((global::FOX3api.ConfigKadaiItem)obj).pos;
       switch ((global::FOX3api.ConfigKadaiPosition)val) {
-      case global::FOX3api.ConfigKadaiPosition.INVALID:
+      case global::FOX3api.ConfigKadaiPosition.FW:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigKadaiPosition.HEAD:
+      case global::FOX3api.ConfigKadaiPosition.MF:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigKadaiPosition.MEDIAL:
+      case global::FOX3api.ConfigKadaiPosition.DF:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigKadaiPosition.TAIL:
+      case global::FOX3api.ConfigKadaiPosition.GK:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -132,24 +132,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         break;
       }
     }
-    // Distance fields 13, 16, 19, 22 and 25 all use the same INVALID=0, NEAR=1, MID=2, FAR=3
+    // Distance fields 13, 16, 19, 22 and 25 all use the same SHORT=0, MEDIUM=1, LONG=2, ALL=3
     // mapping. Changing one of these switches without the others would make the slots decode
     // differently.
-    if (global::FOX3api.ConfigPlayerParameterDistance.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat1Distance)
+    if (global::FOX3api.ConfigPlayerParameterDistance.SHORT != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat1Distance)
     {
       ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerParameterDistance val = (global::FOX3api.ConfigPlayerParameterDistance)((global::FOX3api.ConfigKadaiItem)obj).primaryStat1Distance;
       switch ((global::FOX3api.ConfigPlayerParameterDistance)val) {
-      case global::FOX3api.ConfigPlayerParameterDistance.INVALID:
+      case global::FOX3api.ConfigPlayerParameterDistance.SHORT:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.NEAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.MEDIUM:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.MID:
+      case global::FOX3api.ConfigPlayerParameterDistance.LONG:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.FAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.ALL:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -167,26 +167,26 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).primaryStat1Rarity, dest);
     }
-    // Primary type fields 15, 18, 21, 24 and 27 share one mapping, ONE_MORE_TIME=1 through TAG=4.
+    // Primary type fields 15, 18, 21, 24 and 27 share one mapping, DRIBBLE=1 through PHYSICAL=4.
     // Field 40 also uses it, so a new member needs a case in all six switches.
-    if (global::FOX3api.ConfigPlayerPrimaryParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat1Type)
+    if (global::FOX3api.ConfigPlayerPrimaryParameter.PASS != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat1Type)
     {
       ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerPrimaryParameter val = (global::FOX3api.ConfigPlayerPrimaryParameter)((global::FOX3api.ConfigKadaiItem)obj).primaryStat1Type;
       switch ((global::FOX3api.ConfigPlayerPrimaryParameter)val) {
-      case global::FOX3api.ConfigPlayerPrimaryParameter.INVALID:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PASS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.ONE_MORE_TIME:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.POINT_OUT:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.CANCEL:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.TAG:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -194,21 +194,21 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         break;
       }
     }
-    if (global::FOX3api.ConfigPlayerParameterDistance.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat2Distance)
+    if (global::FOX3api.ConfigPlayerParameterDistance.SHORT != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat2Distance)
     {
       ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerParameterDistance val = (global::FOX3api.ConfigPlayerParameterDistance)((global::FOX3api.ConfigKadaiItem)obj).primaryStat2Distance;
       switch ((global::FOX3api.ConfigPlayerParameterDistance)val) {
-      case global::FOX3api.ConfigPlayerParameterDistance.INVALID:
+      case global::FOX3api.ConfigPlayerParameterDistance.SHORT:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.NEAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.MEDIUM:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.MID:
+      case global::FOX3api.ConfigPlayerParameterDistance.LONG:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.FAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.ALL:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -221,24 +221,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).primaryStat2Rarity, dest);
     }
-    if (global::FOX3api.ConfigPlayerPrimaryParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat2Type)
+    if (global::FOX3api.ConfigPlayerPrimaryParameter.PASS != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat2Type)
     {
       ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerPrimaryParameter val = (global::FOX3api.ConfigPlayerPrimaryParameter)((global::FOX3api.ConfigKadaiItem)obj).primaryStat2Type;
       switch ((global::FOX3api.ConfigPlayerPrimaryParameter)val) {
-      case global::FOX3api.ConfigPlayerPrimaryParameter.INVALID:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PASS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.ONE_MORE_TIME:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.POINT_OUT:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.CANCEL:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.TAG:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -246,21 +246,21 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         break;
       }
     }
-    if (global::FOX3api.ConfigPlayerParameterDistance.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat3Distance)
+    if (global::FOX3api.ConfigPlayerParameterDistance.SHORT != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat3Distance)
     {
       ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerParameterDistance val = (global::FOX3api.ConfigPlayerParameterDistance)((global::FOX3api.ConfigKadaiItem)obj).primaryStat3Distance;
       switch ((global::FOX3api.ConfigPlayerParameterDistance)val) {
-      case global::FOX3api.ConfigPlayerParameterDistance.INVALID:
+      case global::FOX3api.ConfigPlayerParameterDistance.SHORT:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.NEAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.MEDIUM:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.MID:
+      case global::FOX3api.ConfigPlayerParameterDistance.LONG:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.FAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.ALL:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -273,24 +273,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).primaryStat3Rarity, dest);
     }
-    if (global::FOX3api.ConfigPlayerPrimaryParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat3Type)
+    if (global::FOX3api.ConfigPlayerPrimaryParameter.PASS != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat3Type)
     {
       ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerPrimaryParameter val = (global::FOX3api.ConfigPlayerPrimaryParameter)((global::FOX3api.ConfigKadaiItem)obj).primaryStat3Type;
       switch ((global::FOX3api.ConfigPlayerPrimaryParameter)val) {
-      case global::FOX3api.ConfigPlayerPrimaryParameter.INVALID:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PASS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.ONE_MORE_TIME:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.POINT_OUT:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.CANCEL:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.TAG:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -298,21 +298,21 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         break;
       }
     }
-    if (global::FOX3api.ConfigPlayerParameterDistance.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat4Distance)
+    if (global::FOX3api.ConfigPlayerParameterDistance.SHORT != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat4Distance)
     {
       ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerParameterDistance val = (global::FOX3api.ConfigPlayerParameterDistance)((global::FOX3api.ConfigKadaiItem)obj).primaryStat4Distance;
       switch ((global::FOX3api.ConfigPlayerParameterDistance)val) {
-      case global::FOX3api.ConfigPlayerParameterDistance.INVALID:
+      case global::FOX3api.ConfigPlayerParameterDistance.SHORT:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.NEAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.MEDIUM:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.MID:
+      case global::FOX3api.ConfigPlayerParameterDistance.LONG:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.FAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.ALL:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -325,24 +325,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).primaryStat4Rarity, dest);
     }
-    if (global::FOX3api.ConfigPlayerPrimaryParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat4Type)
+    if (global::FOX3api.ConfigPlayerPrimaryParameter.PASS != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat4Type)
     {
       ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerPrimaryParameter val = (global::FOX3api.ConfigPlayerPrimaryParameter)((global::FOX3api.ConfigKadaiItem)obj).primaryStat4Type;
       switch ((global::FOX3api.ConfigPlayerPrimaryParameter)val) {
-      case global::FOX3api.ConfigPlayerPrimaryParameter.INVALID:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PASS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.ONE_MORE_TIME:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.POINT_OUT:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.CANCEL:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.TAG:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -350,21 +350,21 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         break;
       }
     }
-    if (global::FOX3api.ConfigPlayerParameterDistance.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat5Distance)
+    if (global::FOX3api.ConfigPlayerParameterDistance.SHORT != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat5Distance)
     {
       ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerParameterDistance val = (global::FOX3api.ConfigPlayerParameterDistance)((global::FOX3api.ConfigKadaiItem)obj).primaryStat5Distance;
       switch ((global::FOX3api.ConfigPlayerParameterDistance)val) {
-      case global::FOX3api.ConfigPlayerParameterDistance.INVALID:
+      case global::FOX3api.ConfigPlayerParameterDistance.SHORT:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.NEAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.MEDIUM:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.MID:
+      case global::FOX3api.ConfigPlayerParameterDistance.LONG:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerParameterDistance.FAR:
+      case global::FOX3api.ConfigPlayerParameterDistance.ALL:
         ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -377,24 +377,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).primaryStat5Rarity, dest);
     }
-    if (global::FOX3api.ConfigPlayerPrimaryParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat5Type)
+    if (global::FOX3api.ConfigPlayerPrimaryParameter.PASS != ((global::FOX3api.ConfigKadaiItem)obj).primaryStat5Type)
     {
       ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerPrimaryParameter val = (global::FOX3api.ConfigPlayerPrimaryParameter)((global::FOX3api.ConfigKadaiItem)obj).primaryStat5Type;
       switch ((global::FOX3api.ConfigPlayerPrimaryParameter)val) {
-      case global::FOX3api.ConfigPlayerPrimaryParameter.INVALID:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PASS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.ONE_MORE_TIME:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.POINT_OUT:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.CANCEL:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.TAG:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -416,26 +416,26 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).subStat1Rarity, dest);
     }
-    // Sub type fields 30, 32, 34 and 36 share the UP=1, DOWN=2, LEFT=3, RIGHT=4 mapping, with
-    // INVALID=0 as the omitted default.
-    if (global::FOX3api.ConfigPlayerSubParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).subStat1Type)
+    // Sub type fields 30, 32, 34 and 36 share the MENTAL=1, SPEED=2, LEFT_FOOT=3, RIGHT_FOOT=4 mapping, with
+    // STAMINA=0 as the omitted default.
+    if (global::FOX3api.ConfigPlayerSubParameter.STAMINA != ((global::FOX3api.ConfigKadaiItem)obj).subStat1Type)
     {
       ProtoWriter.WriteFieldHeader(30, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerSubParameter val = (global::FOX3api.ConfigPlayerSubParameter)((global::FOX3api.ConfigKadaiItem)obj).subStat1Type;
       switch ((global::FOX3api.ConfigPlayerSubParameter)val) {
-      case global::FOX3api.ConfigPlayerSubParameter.INVALID:
+      case global::FOX3api.ConfigPlayerSubParameter.STAMINA:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.UP:
+      case global::FOX3api.ConfigPlayerSubParameter.MENTAL:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.DOWN:
+      case global::FOX3api.ConfigPlayerSubParameter.SPEED:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.LEFT:
+      case global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.RIGHT:
+      case global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -448,24 +448,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(31, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).subStat2Rarity, dest);
     }
-    if (global::FOX3api.ConfigPlayerSubParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).subStat2Type)
+    if (global::FOX3api.ConfigPlayerSubParameter.STAMINA != ((global::FOX3api.ConfigKadaiItem)obj).subStat2Type)
     {
       ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerSubParameter val = (global::FOX3api.ConfigPlayerSubParameter)((global::FOX3api.ConfigKadaiItem)obj).subStat2Type;
       switch ((global::FOX3api.ConfigPlayerSubParameter)val) {
-      case global::FOX3api.ConfigPlayerSubParameter.INVALID:
+      case global::FOX3api.ConfigPlayerSubParameter.STAMINA:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.UP:
+      case global::FOX3api.ConfigPlayerSubParameter.MENTAL:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.DOWN:
+      case global::FOX3api.ConfigPlayerSubParameter.SPEED:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.LEFT:
+      case global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.RIGHT:
+      case global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -478,24 +478,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(33, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).subStat3Rarity, dest);
     }
-    if (global::FOX3api.ConfigPlayerSubParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).subStat3Type)
+    if (global::FOX3api.ConfigPlayerSubParameter.STAMINA != ((global::FOX3api.ConfigKadaiItem)obj).subStat3Type)
     {
       ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerSubParameter val = (global::FOX3api.ConfigPlayerSubParameter)((global::FOX3api.ConfigKadaiItem)obj).subStat3Type;
       switch ((global::FOX3api.ConfigPlayerSubParameter)val) {
-      case global::FOX3api.ConfigPlayerSubParameter.INVALID:
+      case global::FOX3api.ConfigPlayerSubParameter.STAMINA:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.UP:
+      case global::FOX3api.ConfigPlayerSubParameter.MENTAL:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.DOWN:
+      case global::FOX3api.ConfigPlayerSubParameter.SPEED:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.LEFT:
+      case global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.RIGHT:
+      case global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -508,24 +508,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(35, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).subStat4Rarity, dest);
     }
-    if (global::FOX3api.ConfigPlayerSubParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).subStat4Type)
+    if (global::FOX3api.ConfigPlayerSubParameter.STAMINA != ((global::FOX3api.ConfigKadaiItem)obj).subStat4Type)
     {
       ProtoWriter.WriteFieldHeader(36, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerSubParameter val = (global::FOX3api.ConfigPlayerSubParameter)((global::FOX3api.ConfigKadaiItem)obj).subStat4Type;
       switch ((global::FOX3api.ConfigPlayerSubParameter)val) {
-      case global::FOX3api.ConfigPlayerSubParameter.INVALID:
+      case global::FOX3api.ConfigPlayerSubParameter.STAMINA:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.UP:
+      case global::FOX3api.ConfigPlayerSubParameter.MENTAL:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.DOWN:
+      case global::FOX3api.ConfigPlayerSubParameter.SPEED:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.LEFT:
+      case global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerSubParameter.RIGHT:
+      case global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -538,17 +538,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(37, global::ProtoBuf.WireType.String, dest);
       ProtoWriter.WriteString(((global::FOX3api.ConfigKadaiItem)obj).target, dest);
     }
-    // SENDER_TEAM maps to 0 and is omitted. Only OPPONENT_TEAM is ever present on the wire,
+    // SELF maps to 0 and is omitted. Only OPPONENT is ever present on the wire,
     // written as 1.
-    if (global::FOX3api.ConfigTargetTeam.SENDER_TEAM != ((global::FOX3api.ConfigKadaiItem)obj).targetTeam)
+    if (global::FOX3api.ConfigTargetTeam.SELF != ((global::FOX3api.ConfigKadaiItem)obj).targetTeam)
     {
       ProtoWriter.WriteFieldHeader(38, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigTargetTeam val = (global::FOX3api.ConfigTargetTeam)((global::FOX3api.ConfigKadaiItem)obj).targetTeam;
       switch ((global::FOX3api.ConfigTargetTeam)val) {
-      case global::FOX3api.ConfigTargetTeam.SENDER_TEAM:
+      case global::FOX3api.ConfigTargetTeam.SELF:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigTargetTeam.OPPONENT_TEAM:
+      case global::FOX3api.ConfigTargetTeam.OPPONENT:
         ProtoWriter.WriteInt32(1, dest);
         break;
       default:
@@ -562,26 +562,26 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
       ProtoWriter.WriteFieldHeader(39, global::ProtoBuf.WireType.Variant, dest);
       ProtoWriter.WriteInt32(((global::FOX3api.ConfigKadaiItem)obj).trialLimit, dest);
     }
-    // triggerAction reuses the primary parameter enum and its mapping. INVALID is omitted, as in
+    // triggerAction reuses the primary parameter enum and its mapping. PASS is omitted, as in
     // the stat type fields.
-    if (global::FOX3api.ConfigPlayerPrimaryParameter.INVALID != ((global::FOX3api.ConfigKadaiItem)obj).triggerAction)
+    if (global::FOX3api.ConfigPlayerPrimaryParameter.PASS != ((global::FOX3api.ConfigKadaiItem)obj).triggerAction)
     {
       ProtoWriter.WriteFieldHeader(40, global::ProtoBuf.WireType.Variant, dest);
       global::FOX3api.ConfigPlayerPrimaryParameter val = (global::FOX3api.ConfigPlayerPrimaryParameter)((global::FOX3api.ConfigKadaiItem)obj).triggerAction;
       switch ((global::FOX3api.ConfigPlayerPrimaryParameter)val) {
-      case global::FOX3api.ConfigPlayerPrimaryParameter.INVALID:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PASS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.ONE_MORE_TIME:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.POINT_OUT:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.CANCEL:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case global::FOX3api.ConfigPlayerPrimaryParameter.TAG:
+      case global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:

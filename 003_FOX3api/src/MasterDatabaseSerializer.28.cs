@@ -110,16 +110,16 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigEffectDuration.UNTIL_DLP;
+                x = global::FOX3api.ConfigEffectDuration.WHOLE_MATCH;
                 break;
               case 1:
-                x = global::FOX3api.ConfigEffectDuration.UNTIL_END_OF_BATTLE;
+                x = global::FOX3api.ConfigEffectDuration.ONE_PHASE;
                 break;
               case 2:
-                x = global::FOX3api.ConfigEffectDuration.UNTIL_END_OF_TURN;
+                x = global::FOX3api.ConfigEffectDuration.ATTACK_PHASE;
                 break;
               case 3:
-                x = global::FOX3api.ConfigEffectDuration.UNTIL_START_OF_BATTLE;
+                x = global::FOX3api.ConfigEffectDuration.DEFENSE_PHASE;
                 break;
               // ThrowEnumException throws on any number outside the table, for example 4 here. The
               // goto that follows is never reached. It only gives x a value on every path so the
@@ -205,23 +205,23 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             instance = obj;
           }
           {
-            // Position uses its own table. NONE is stored as 3, not 0, so a record that omits this
-            // field does not read back as NONE unless the class sets that default itself.
+            // Position uses its own table. GK is stored as 3, not 0, so a record that omits this
+            // field does not read back as GK unless the class sets that default itself.
             int @enum = source.ReadInt32();
             global::FOX3api.ConfigKadaiPosition x;
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigKadaiPosition.BACK_ROW;
+                x = global::FOX3api.ConfigKadaiPosition.FW;
                 break;
               case 1:
-                x = global::FOX3api.ConfigKadaiPosition.FRONT_BACK_ROW;
+                x = global::FOX3api.ConfigKadaiPosition.MF;
                 break;
               case 2:
-                x = global::FOX3api.ConfigKadaiPosition.FRONT_ROW;
+                x = global::FOX3api.ConfigKadaiPosition.DF;
                 break;
               case 3:
-                x = global::FOX3api.ConfigKadaiPosition.NONE;
+                x = global::FOX3api.ConfigKadaiPosition.GK;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigKadaiPosition), @enum);
@@ -246,16 +246,16 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerParameterDistance.FLAT;
+                x = global::FOX3api.ConfigPlayerParameterDistance.SHORT;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerParameterDistance.INCLINE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.MEDIUM;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerParameterDistance.RATE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.LONG;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerParameterDistance.NONE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.ALL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerParameterDistance), @enum);
@@ -295,19 +295,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.ATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.HP;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MDEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), @enum);
@@ -330,16 +330,16 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerParameterDistance.FLAT;
+                x = global::FOX3api.ConfigPlayerParameterDistance.SHORT;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerParameterDistance.INCLINE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.MEDIUM;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerParameterDistance.RATE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.LONG;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerParameterDistance.NONE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.ALL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerParameterDistance), @enum);
@@ -375,19 +375,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.ATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.HP;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MDEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), @enum);
@@ -410,16 +410,16 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerParameterDistance.FLAT;
+                x = global::FOX3api.ConfigPlayerParameterDistance.SHORT;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerParameterDistance.INCLINE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.MEDIUM;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerParameterDistance.RATE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.LONG;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerParameterDistance.NONE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.ALL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerParameterDistance), @enum);
@@ -455,19 +455,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.ATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.HP;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MDEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), @enum);
@@ -490,16 +490,16 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerParameterDistance.FLAT;
+                x = global::FOX3api.ConfigPlayerParameterDistance.SHORT;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerParameterDistance.INCLINE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.MEDIUM;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerParameterDistance.RATE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.LONG;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerParameterDistance.NONE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.ALL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerParameterDistance), @enum);
@@ -535,19 +535,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.ATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.HP;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MDEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), @enum);
@@ -570,16 +570,16 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerParameterDistance.FLAT;
+                x = global::FOX3api.ConfigPlayerParameterDistance.SHORT;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerParameterDistance.INCLINE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.MEDIUM;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerParameterDistance.RATE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.LONG;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerParameterDistance.NONE;
+                x = global::FOX3api.ConfigPlayerParameterDistance.ALL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerParameterDistance), @enum);
@@ -615,19 +615,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.ATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.HP;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MDEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), @enum);
@@ -677,19 +677,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.STAMINA;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_WAVE;
+                x = global::FOX3api.ConfigPlayerSubParameter.MENTAL;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_PLAYER_DEFENSE_PARAM_OVERTIME;
+                x = global::FOX3api.ConfigPlayerSubParameter.SPEED;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DROP_VALUE;
+                x = global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DEFENSE_PARAM_PER_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerSubParameter), @enum);
@@ -725,19 +725,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.STAMINA;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_WAVE;
+                x = global::FOX3api.ConfigPlayerSubParameter.MENTAL;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_PLAYER_DEFENSE_PARAM_OVERTIME;
+                x = global::FOX3api.ConfigPlayerSubParameter.SPEED;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DROP_VALUE;
+                x = global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DEFENSE_PARAM_PER_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerSubParameter), @enum);
@@ -773,19 +773,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.STAMINA;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_WAVE;
+                x = global::FOX3api.ConfigPlayerSubParameter.MENTAL;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_PLAYER_DEFENSE_PARAM_OVERTIME;
+                x = global::FOX3api.ConfigPlayerSubParameter.SPEED;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DROP_VALUE;
+                x = global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DEFENSE_PARAM_PER_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerSubParameter), @enum);
@@ -821,19 +821,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.STAMINA;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_DLP_EVERY_WAVE;
+                x = global::FOX3api.ConfigPlayerSubParameter.MENTAL;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerSubParameter.GAIN_PLAYER_DEFENSE_PARAM_OVERTIME;
+                x = global::FOX3api.ConfigPlayerSubParameter.SPEED;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DROP_VALUE;
+                x = global::FOX3api.ConfigPlayerSubParameter.LEFT_FOOT;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerSubParameter.INCREASE_DEFENSE_PARAM_PER_TURN;
+                x = global::FOX3api.ConfigPlayerSubParameter.RIGHT_FOOT;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerSubParameter), @enum);
@@ -864,17 +864,17 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             instance = obj;
           }
           {
-            // The target team has only two stored values: 0 is BOTH and 1 is SELF. Any other
+            // The target team has only two stored values: 0 is SELF and 1 is OPPONENT. Any other
             // number throws.
             int @enum = source.ReadInt32();
             global::FOX3api.ConfigTargetTeam x;
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigTargetTeam.BOTH;
+                x = global::FOX3api.ConfigTargetTeam.SELF;
                 break;
               case 1:
-                x = global::FOX3api.ConfigTargetTeam.SELF;
+                x = global::FOX3api.ConfigTargetTeam.OPPONENT;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigTargetTeam), @enum);
@@ -910,19 +910,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             switch (@enum)
             {
               case 0:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.ATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
                 break;
               case 1:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
                 break;
               case 2:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.HP;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
                 break;
               case 3:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MATK;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
                 break;
               case 4:
-                x = global::FOX3api.ConfigPlayerPrimaryParameter.MDEF;
+                x = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
                 break;
               default:
                 source.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), @enum);

@@ -519,7 +519,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
     }
 
     /// <summary>
-    /// Writes ConfigTrainingSettings. Zero ints, null strings and TrainingType.Normal are all
+    /// Writes ConfigTrainingSettings. Zero ints, null strings and TrainingType.TRAINING are all
     /// skipped as defaults.
     /// </summary>
     private static void Write(FOX3api.ConfigTrainingSettings obj, ProtoBuf.ProtoWriter dest)
@@ -573,23 +573,23 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             ProtoBuf.ProtoWriter.WriteString(title, dest);
         }
         FOX3api.TrainingType trainingType = obj.trainingType;
-        // Normal is the default wire value 0 and is never written. The reader therefore leaves
+        // TRAINING is the default wire value 0 and is never written. The reader therefore leaves
         // trainingType untouched when the field is absent.
-        if (trainingType != FOX3api.TrainingType.Normal)
+        if (trainingType != FOX3api.TrainingType.TRAINING)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
             // Enum members are mapped to fixed wire numbers instead of casting, so reordering or
-            // renumbering the C# enum does not change the data. Normal is 0, NetmaraTraining is 1
-            // and AlterEgoTraining is 2.
+            // renumbering the C# enum does not change the data. TRAINING is 0, REST is 1
+            // and MATCH is 2.
             switch (trainingType)
             {
-                case FOX3api.TrainingType.Normal:
+                case FOX3api.TrainingType.TRAINING:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case FOX3api.TrainingType.NetmaraTraining:
+                case FOX3api.TrainingType.REST:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case FOX3api.TrainingType.AlterEgoTraining:
+                case FOX3api.TrainingType.MATCH:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
                 // An enum value outside the three known members cannot be encoded and throws
@@ -705,13 +705,13 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                         switch (num2)
                         {
                             case 0:
-                                item.trainingType = FOX3api.TrainingType.Normal;
+                                item.trainingType = FOX3api.TrainingType.TRAINING;
                                 break;
                             case 1:
-                                item.trainingType = FOX3api.TrainingType.NetmaraTraining;
+                                item.trainingType = FOX3api.TrainingType.REST;
                                 break;
                             case 2:
-                                item.trainingType = FOX3api.TrainingType.AlterEgoTraining;
+                                item.trainingType = FOX3api.TrainingType.MATCH;
                                 break;
                             // Data carrying a TrainingType this build does not know throws here
                             // instead of being skipped. New enum members need a matching case on
@@ -847,23 +847,23 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             ThrowUnexpectedSubtype(typeof(FOX3api.ConfigTeamTactic), obj.GetType());
         }
         FOX3api.ConfigTactic advantage = obj.advantage;
-        // None is wire value 0 and is skipped. Active is 1, Speed is 2 and Power is 3, and any
+        // POWER is wire value 0 and is skipped. TECHNIQUE is 1, SPEED is 2 and BALANCE is 3, and any
         // other value throws.
-        if (advantage != FOX3api.ConfigTactic.None)
+        if (advantage != FOX3api.ConfigTactic.POWER)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (advantage)
             {
-                case FOX3api.ConfigTactic.None:
+                case FOX3api.ConfigTactic.POWER:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case FOX3api.ConfigTactic.Active:
+                case FOX3api.ConfigTactic.TECHNIQUE:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case FOX3api.ConfigTactic.Speed:
+                case FOX3api.ConfigTactic.SPEED:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case FOX3api.ConfigTactic.Power:
+                case FOX3api.ConfigTactic.BALANCE:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
                 default:
@@ -908,21 +908,21 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         // Uses the same ConfigTactic mapping as advantage. Both switches must change together, or
         // the two fields will encode the same member differently.
         FOX3api.ConfigTactic tactic = obj.tactic;
-        if (tactic != FOX3api.ConfigTactic.None)
+        if (tactic != FOX3api.ConfigTactic.POWER)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
             switch (tactic)
             {
-                case FOX3api.ConfigTactic.None:
+                case FOX3api.ConfigTactic.POWER:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case FOX3api.ConfigTactic.Active:
+                case FOX3api.ConfigTactic.TECHNIQUE:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case FOX3api.ConfigTactic.Speed:
+                case FOX3api.ConfigTactic.SPEED:
                     ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case FOX3api.ConfigTactic.Power:
+                case FOX3api.ConfigTactic.BALANCE:
                     ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
                 default:

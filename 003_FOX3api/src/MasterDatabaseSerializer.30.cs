@@ -90,22 +90,22 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                                                     }
                                                     else
                                                     {
-                                                        tactic = ConfigTactic.STATUS_UP;
+                                                        tactic = ConfigTactic.BALANCE;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    tactic = ConfigTactic.POSSESSION;
+                                                    tactic = ConfigTactic.SPEED;
                                                 }
                                             }
                                             else
                                             {
-                                                tactic = ConfigTactic.PRESS;
+                                                tactic = ConfigTactic.TECHNIQUE;
                                             }
                                         }
                                         else
                                         {
-                                            tactic = ConfigTactic.NONE;
+                                            tactic = ConfigTactic.POWER;
                                         }
                                         value.tactic = tactic;
                                     }
@@ -186,22 +186,22 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                             }
                             else
                             {
-                                tactic = ConfigTactic.STATUS_UP;
+                                tactic = ConfigTactic.BALANCE;
                             }
                         }
                         else
                         {
-                            tactic = ConfigTactic.POSSESSION;
+                            tactic = ConfigTactic.SPEED;
                         }
                     }
                     else
                     {
-                        tactic = ConfigTactic.PRESS;
+                        tactic = ConfigTactic.TECHNIQUE;
                     }
                 }
                 else
                 {
-                    tactic = ConfigTactic.NONE;
+                    tactic = ConfigTactic.POWER;
                 }
                 value.advantage = tactic;
             }
@@ -571,8 +571,8 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 
     /// <summary>
     /// Writes ConfigPvpStadium. The three enum fields are written as explicit wire numbers rather
-    /// than their underlying values. STADIUM_REGULATION, STADIUM_ENVIRONMENT_OUTDOOR and
-    /// STADIUM_LIGHTING_NIGHT are each 0, the omitted default.
+    /// than their underlying values. GENERIC_GERMAN_SMALL_176, MATCH and
+    /// SUNNY are each 0, the omitted default.
     /// </summary>
     private static void Write(ConfigPvpStadium value, ProtoWriter dest)
     {
@@ -595,17 +595,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         ConfigStadium stadium = value.stadium;
         // The default stadium is not written at all. When field 3 is absent, Read leaves the
         // member untouched.
-        if (stadium != ConfigStadium.STADIUM_REGULATION)
+        if (stadium != ConfigStadium.GENERIC_GERMAN_SMALL_176)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ConfigStadium configStadium = stadium;
-            if (configStadium != ConfigStadium.STADIUM_REGULATION)
+            if (configStadium != ConfigStadium.GENERIC_GERMAN_SMALL_176)
             {
-                if (configStadium != ConfigStadium.STADIUM_SMALL)
+                if (configStadium != ConfigStadium.GENERIC_SPANISH_SEGUNDAA_MEDIUM_183)
                 {
-                    // STADIUM_SMALL is 1 and STADIUM_MULTIPURPOSE is 2. These numbers must equal
+                    // GENERIC_SPANISH_SEGUNDAA_MEDIUM_183 is 1 and GENERIC_BRITISH_LARGE_194 is 2. These numbers must equal
                     // the ones Read maps back.
-                    if (configStadium == ConfigStadium.STADIUM_MULTIPURPOSE)
+                    if (configStadium == ConfigStadium.GENERIC_BRITISH_LARGE_194)
                     {
                         ProtoWriter.WriteInt32(2, dest);
                     }
@@ -628,13 +628,13 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             }
         }
         ConfigStadiumEnvironment stadiumEnvironment = value.stadiumEnvironment;
-        if (stadiumEnvironment != ConfigStadiumEnvironment.STADIUM_ENVIRONMENT_OUTDOOR)
+        if (stadiumEnvironment != ConfigStadiumEnvironment.MATCH)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ConfigStadiumEnvironment configStadiumEnvironment = stadiumEnvironment;
-            if (configStadiumEnvironment != ConfigStadiumEnvironment.STADIUM_ENVIRONMENT_OUTDOOR)
+            if (configStadiumEnvironment != ConfigStadiumEnvironment.MATCH)
             {
-                if (configStadiumEnvironment == ConfigStadiumEnvironment.STADIUM_ENVIRONMENT_INDOOR)
+                if (configStadiumEnvironment == ConfigStadiumEnvironment.PRACTICE)
                 {
                     // Only two environment values exist on the wire: 0 for outdoor and 1 for
                     // indoor.
@@ -653,15 +653,15 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             }
         }
         ConfigStadiumLighting stadiumLighting = value.stadiumLighting;
-        if (stadiumLighting != ConfigStadiumLighting.STADIUM_LIGHTING_NIGHT)
+        if (stadiumLighting != ConfigStadiumLighting.SUNNY)
         {
             ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ConfigStadiumLighting configStadiumLighting = stadiumLighting;
-            if (configStadiumLighting != ConfigStadiumLighting.STADIUM_LIGHTING_NIGHT)
+            if (configStadiumLighting != ConfigStadiumLighting.SUNNY)
             {
-                if (configStadiumLighting != ConfigStadiumLighting.STADIUM_LIGHTING_DAYLIGHT)
+                if (configStadiumLighting != ConfigStadiumLighting.EVENING)
                 {
-                    if (configStadiumLighting == ConfigStadiumLighting.STADIUM_LIGHTING_EVENING)
+                    if (configStadiumLighting == ConfigStadiumLighting.NIGHT)
                     {
                         // EVENING is 2 and DAYLIGHT is 1. Read uses the same numbers in the same
                         // roles.
@@ -735,17 +735,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                                         }
                                         else
                                         {
-                                            stadiumLighting = ConfigStadiumLighting.STADIUM_LIGHTING_EVENING;
+                                            stadiumLighting = ConfigStadiumLighting.NIGHT;
                                         }
                                     }
                                     else
                                     {
-                                        stadiumLighting = ConfigStadiumLighting.STADIUM_LIGHTING_DAYLIGHT;
+                                        stadiumLighting = ConfigStadiumLighting.EVENING;
                                     }
                                 }
                                 else
                                 {
-                                    stadiumLighting = ConfigStadiumLighting.STADIUM_LIGHTING_NIGHT;
+                                    stadiumLighting = ConfigStadiumLighting.SUNNY;
                                 }
                                 value.stadiumLighting = stadiumLighting;
                             }
@@ -767,12 +767,12 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                                 }
                                 else
                                 {
-                                    stadiumEnvironment = ConfigStadiumEnvironment.STADIUM_ENVIRONMENT_INDOOR;
+                                    stadiumEnvironment = ConfigStadiumEnvironment.PRACTICE;
                                 }
                             }
                             else
                             {
-                                stadiumEnvironment = ConfigStadiumEnvironment.STADIUM_ENVIRONMENT_OUTDOOR;
+                                stadiumEnvironment = ConfigStadiumEnvironment.MATCH;
                             }
                             value.stadiumEnvironment = stadiumEnvironment;
                         }
@@ -796,17 +796,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                                 }
                                 else
                                 {
-                                    stadium = ConfigStadium.STADIUM_MULTIPURPOSE;
+                                    stadium = ConfigStadium.GENERIC_BRITISH_LARGE_194;
                                 }
                             }
                             else
                             {
-                                stadium = ConfigStadium.STADIUM_SMALL;
+                                stadium = ConfigStadium.GENERIC_SPANISH_SEGUNDAA_MEDIUM_183;
                             }
                         }
                         else
                         {
-                            stadium = ConfigStadium.STADIUM_REGULATION;
+                            stadium = ConfigStadium.GENERIC_GERMAN_SMALL_176;
                         }
                         value.stadium = stadium;
                     }

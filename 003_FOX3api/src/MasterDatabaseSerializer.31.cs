@@ -687,15 +687,15 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         if ((num = obj.type) != 0)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            // Maps each enum member to a fixed wire number: Attack is 0 and Defence is 1. This
+            // Maps each enum member to a fixed wire number: EXPAND_DECK is 0 and EXPAND_CARD_INVENTORY is 1. This
             // keeps the stream independent of the enum's declared values. A member outside this
             // switch throws rather than being written.
             switch (num)
             {
-                case ConfigIncreaseAttributeType.Attack:
+                case ConfigIncreaseAttributeType.EXPAND_DECK:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case ConfigIncreaseAttributeType.Defence:
+                case ConfigIncreaseAttributeType.EXPAND_CARD_INVENTORY:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
                 default:
@@ -739,10 +739,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             switch (value)
             {
                 case 0:
-                    configIncreaseAttributeType = ConfigIncreaseAttributeType.Attack;
+                    configIncreaseAttributeType = ConfigIncreaseAttributeType.EXPAND_DECK;
                     break;
                 case 1:
-                    configIncreaseAttributeType = ConfigIncreaseAttributeType.Defence;
+                    configIncreaseAttributeType = ConfigIncreaseAttributeType.EXPAND_CARD_INVENTORY;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(ConfigIncreaseAttributeType), value);
@@ -761,7 +761,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
     }
 
     /// <summary>
-    /// Same scheme as the attribute item: ST goes to wire 0 and Skill to wire 1. A type whose
+    /// Same scheme as the attribute item: STAMINA goes to wire 0 and CHALLENGE_TICKETS to wire 1. A type whose
     /// underlying value is zero is skipped entirely.
     /// </summary>
     private static void Write(ConfigRecoveryItem obj, ProtoWriter writer)
@@ -774,14 +774,14 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         if ((num = obj.type) != 0)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            // An enum value other than ST or Skill throws here instead of writing an unreadable
+            // An enum value other than STAMINA or CHALLENGE_TICKETS throws here instead of writing an unreadable
             // number.
             switch (num)
             {
-                case ConfigRecoveryType.ST:
+                case ConfigRecoveryType.STAMINA:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
-                case ConfigRecoveryType.Skill:
+                case ConfigRecoveryType.CHALLENGE_TICKETS:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
                 default:
@@ -792,7 +792,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
     }
 
     /// <summary>
-    /// Mirrors the Write mapping: 0 becomes ST and 1 becomes Skill. Any other number throws.
+    /// Mirrors the Write mapping: 0 becomes STAMINA and 1 becomes CHALLENGE_TICKETS. Any other number throws.
     /// </summary>
     private static ConfigRecoveryItem Read(ConfigRecoveryItem obj, ProtoReader reader)
     {
@@ -822,10 +822,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             switch (value)
             {
                 case 0:
-                    configRecoveryType = ConfigRecoveryType.ST;
+                    configRecoveryType = ConfigRecoveryType.STAMINA;
                     break;
                 case 1:
-                    configRecoveryType = ConfigRecoveryType.Skill;
+                    configRecoveryType = ConfigRecoveryType.CHALLENGE_TICKETS;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(ConfigRecoveryType), value);

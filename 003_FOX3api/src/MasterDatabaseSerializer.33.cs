@@ -50,27 +50,27 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                 {
                     case 0:
                         {
-                            obj.kadaiType = ConfigPlayerPrimaryParameter.Occupation;
+                            obj.kadaiType = ConfigPlayerPrimaryParameter.PASS;
                             break;
                         }
                     case 1:
                         {
-                            obj.kadaiType = ConfigPlayerPrimaryParameter.Power;
+                            obj.kadaiType = ConfigPlayerPrimaryParameter.DRIBBLE;
                             break;
                         }
                     case 2:
                         {
-                            obj.kadaiType = ConfigPlayerPrimaryParameter.Speed;
+                            obj.kadaiType = ConfigPlayerPrimaryParameter.SHOOT;
                             break;
                         }
                     case 3:
                         {
-                            obj.kadaiType = ConfigPlayerPrimaryParameter.Stars;
+                            obj.kadaiType = ConfigPlayerPrimaryParameter.DEFENSE;
                             break;
                         }
                     case 4:
                         {
-                            obj.kadaiType = ConfigPlayerPrimaryParameter.Technique;
+                            obj.kadaiType = ConfigPlayerPrimaryParameter.PHYSICAL;
                             break;
                         }
                     default:
@@ -151,7 +151,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 	}
 
     /// <summary>
-    /// Writes only the fields that differ from their defaults (Equal, None, Value, null). The
+    /// Writes only the fields that differ from their defaults (LESS_THAN, ADD, SELF, null). The
     /// matching Read leaves absent fields untouched. The class's initial field values must equal
     /// these defaults, or a round trip changes the object.
     /// </summary>
@@ -164,46 +164,46 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(ConfigKadaiCondition), obj.GetType());
         }
         ConfigKadaiOperatorType configKadaiOperatorType = obj.checkType;
-        if (configKadaiOperatorType != ConfigKadaiOperatorType.Equal)
+        if (configKadaiOperatorType != ConfigKadaiOperatorType.LESS_THAN)
         {
             // The header for field 1 with varint wire type is the single byte 0x08, from (1 << 3)
-            // | 0. For example, NotEqual is written as 0x08 0x01.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            // | 0. For example, GREATER_THAN is written as 0x08 0x01.
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // These numbers must stay identical to the cases in Read(ConfigKadaiCondition).
             // Changing one side alone makes stored data decode to a different operator or throw.
             switch (configKadaiOperatorType)
             {
-                case ConfigKadaiOperatorType.Equal:
+                case ConfigKadaiOperatorType.LESS_THAN:
                     {
                         ProtoWriter.WriteInt32(0, dest);
                         break;
                     }
-                case ConfigKadaiOperatorType.NotEqual:
+                case ConfigKadaiOperatorType.GREATER_THAN:
                     {
                         ProtoWriter.WriteInt32(1, dest);
                         break;
                     }
-                case ConfigKadaiOperatorType.GtEqual:
+                case ConfigKadaiOperatorType.LESS_EQUAL:
                     {
                         ProtoWriter.WriteInt32(2, dest);
                         break;
                     }
-                case ConfigKadaiOperatorType.LtEqual:
+                case ConfigKadaiOperatorType.GREATER_EQUAL:
                     {
                         ProtoWriter.WriteInt32(3, dest);
                         break;
                     }
-                case ConfigKadaiOperatorType.Gt:
+                case ConfigKadaiOperatorType.NOT_EQUAL:
                     {
                         ProtoWriter.WriteInt32(4, dest);
                         break;
                     }
-                case ConfigKadaiOperatorType.Lt:
+                case ConfigKadaiOperatorType.EQUAL:
                     {
                         ProtoWriter.WriteInt32(5, dest);
                         break;
                     }
-                case ConfigKadaiOperatorType.Contain:
+                case ConfigKadaiOperatorType.INCLUDED_IN:
                     {
                         ProtoWriter.WriteInt32(6, dest);
                         break;
@@ -226,17 +226,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             ProtoWriter.WriteString(checkValue, dest);
         }
         ConfigKadaiArithmeticOperator configKadaiArithmeticOperator = obj.conditionOperator;
-        if (configKadaiArithmeticOperator != ConfigKadaiArithmeticOperator.None)
+        if (configKadaiArithmeticOperator != ConfigKadaiArithmeticOperator.ADD)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             switch (configKadaiArithmeticOperator)
             {
-                case ConfigKadaiArithmeticOperator.None:
+                case ConfigKadaiArithmeticOperator.ADD:
                     {
                         ProtoWriter.WriteInt32(0, dest);
                         break;
                     }
-                case ConfigKadaiArithmeticOperator.Additional:
+                case ConfigKadaiArithmeticOperator.SUBTRACT:
                     {
                         ProtoWriter.WriteInt32(1, dest);
                         break;
@@ -251,17 +251,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         // operand1 and operand2 use the same enum and the same 0/1 mapping on fields 4 and 6. Keep
         // both writers and both readers in step.
         ConfigKadaiConditionOperand configKadaiConditionOperand = obj.operand1;
-        if (configKadaiConditionOperand != ConfigKadaiConditionOperand.Value)
+        if (configKadaiConditionOperand != ConfigKadaiConditionOperand.SELF)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             switch (configKadaiConditionOperand)
             {
-                case ConfigKadaiConditionOperand.Value:
+                case ConfigKadaiConditionOperand.SELF:
                     {
                         ProtoWriter.WriteInt32(0, dest);
                         break;
                     }
-                case ConfigKadaiConditionOperand.Parameter:
+                case ConfigKadaiConditionOperand.OPPONENT:
                     {
                         ProtoWriter.WriteInt32(1, dest);
                         break;
@@ -280,17 +280,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
             ProtoWriter.WriteString(operand1Parameter, dest);
         }
         ConfigKadaiConditionOperand configKadaiConditionOperand2 = obj.operand2;
-        if (configKadaiConditionOperand2 != ConfigKadaiConditionOperand.Value)
+        if (configKadaiConditionOperand2 != ConfigKadaiConditionOperand.SELF)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             switch (configKadaiConditionOperand2)
             {
-                case ConfigKadaiConditionOperand.Value:
+                case ConfigKadaiConditionOperand.SELF:
                     {
                         ProtoWriter.WriteInt32(0, dest);
                         break;
                     }
-                case ConfigKadaiConditionOperand.Parameter:
+                case ConfigKadaiConditionOperand.OPPONENT:
                     {
                         ProtoWriter.WriteInt32(1, dest);
                         break;
@@ -332,37 +332,37 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                 {
                     case 0:
                         {
-                            obj.checkType = ConfigKadaiOperatorType.Equal;
+                            obj.checkType = ConfigKadaiOperatorType.LESS_THAN;
                             break;
                         }
                     case 1:
                         {
-                            obj.checkType = ConfigKadaiOperatorType.NotEqual;
+                            obj.checkType = ConfigKadaiOperatorType.GREATER_THAN;
                             break;
                         }
                     case 2:
                         {
-                            obj.checkType = ConfigKadaiOperatorType.GtEqual;
+                            obj.checkType = ConfigKadaiOperatorType.LESS_EQUAL;
                             break;
                         }
                     case 3:
                         {
-                            obj.checkType = ConfigKadaiOperatorType.LtEqual;
+                            obj.checkType = ConfigKadaiOperatorType.GREATER_EQUAL;
                             break;
                         }
                     case 4:
                         {
-                            obj.checkType = ConfigKadaiOperatorType.Gt;
+                            obj.checkType = ConfigKadaiOperatorType.NOT_EQUAL;
                             break;
                         }
                     case 5:
                         {
-                            obj.checkType = ConfigKadaiOperatorType.Lt;
+                            obj.checkType = ConfigKadaiOperatorType.EQUAL;
                             break;
                         }
                     case 6:
                         {
-                            obj.checkType = ConfigKadaiOperatorType.Contain;
+                            obj.checkType = ConfigKadaiOperatorType.INCLUDED_IN;
                             break;
                         }
                     default:
@@ -400,12 +400,12 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                 {
                     case 0:
                         {
-                            obj.conditionOperator = ConfigKadaiArithmeticOperator.None;
+                            obj.conditionOperator = ConfigKadaiArithmeticOperator.ADD;
                             break;
                         }
                     case 1:
                         {
-                            obj.conditionOperator = ConfigKadaiArithmeticOperator.Additional;
+                            obj.conditionOperator = ConfigKadaiArithmeticOperator.SUBTRACT;
                             break;
                         }
                     default:
@@ -428,12 +428,12 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                 {
                     case 0:
                         {
-                            obj.operand1 = ConfigKadaiConditionOperand.Value;
+                            obj.operand1 = ConfigKadaiConditionOperand.SELF;
                             break;
                         }
                     case 1:
                         {
-                            obj.operand1 = ConfigKadaiConditionOperand.Parameter;
+                            obj.operand1 = ConfigKadaiConditionOperand.OPPONENT;
                             break;
                         }
                     default:
@@ -470,12 +470,12 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                 {
                     case 0:
                         {
-                            obj.operand2 = ConfigKadaiConditionOperand.Value;
+                            obj.operand2 = ConfigKadaiConditionOperand.SELF;
                             break;
                         }
                     case 1:
                         {
-                            obj.operand2 = ConfigKadaiConditionOperand.Parameter;
+                            obj.operand2 = ConfigKadaiConditionOperand.OPPONENT;
                             break;
                         }
                     default:
@@ -539,19 +539,19 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int kadaiItemId = obj.kadaiItemId;
         if (kadaiItemId != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(kadaiItemId, dest);
         }
         int kadaiItemRarity = obj.kadaiItemRarity;
         if (kadaiItemRarity != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(kadaiItemRarity, dest);
         }
         int kadaiManagerId = obj.kadaiManagerId;
         if (kadaiManagerId != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(kadaiManagerId, dest);
         }
     }
@@ -646,24 +646,24 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int gameItemId = obj.gameItemId;
         if (gameItemId != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(gameItemId, dest);
         }
         int price = obj.price;
         if (price != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(price, dest);
         }
-        // Only Currency has a wire number, so any other priceType throws here. Currency itself is
+        // Only CURRENCY has a wire number, so any other priceType throws here. CURRENCY itself is
         // the default and is omitted, so field 3 is written only for values that fail.
         ConfigShopCostType configShopCostType = obj.priceType;
-        if (configShopCostType != ConfigShopCostType.Currency)
+        if (configShopCostType != ConfigShopCostType.CURRENCY)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             switch (configShopCostType)
             {
-                case ConfigShopCostType.Currency:
+                case ConfigShopCostType.CURRENCY:
                     {
                         ProtoWriter.WriteInt32(0, dest);
                         break;
@@ -678,7 +678,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         int shopId = obj.shopId;
         if (shopId != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(shopId, dest);
         }
     }
@@ -725,7 +725,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
                 {
                     case 0:
                         {
-                            obj.priceType = ConfigShopCostType.Currency;
+                            obj.priceType = ConfigShopCostType.CURRENCY;
                             break;
                         }
                     default:
@@ -1077,7 +1077,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
         {
             // For a threshold of 3 the output is 0x08 0x03. Negative thresholds are written as
             // ten-byte varints.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(leastStarLvThreshold, dest);
         }
     }

@@ -135,19 +135,19 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         // existing instance cannot reset a nonzero value to 0, because nothing is sent for it.
         if(val0 != 0) {
             // Field numbers 1 to 15 take a one-byte header. For example, (1 << 3) | 0 = 8.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // WriteInt32 uses varint encoding. For example, 300 becomes the two bytes 0xAC 0x02. A
             // negative value such as -1 takes ten bytes because it is sign-extended to 64 bits.
             ProtoWriter.WriteInt32(val0, dest);
         }
         int val1 = value.growthTypeId;
         if(val1 != 0) {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val1, dest);
         }
         int val2 = value.iconEmblemType;
         if(val2 != 0) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val2, dest);
         }
         string val3 = value.iconLimitedLevelTextColor;
@@ -209,7 +209,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         }
         int val14 = value.itemEmblemType;
         if(val14 != 0) {
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val14, dest);
         }
         string val15 = value.itemGlowFilterColor;
@@ -221,7 +221,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         }
         int val16 = value.itemGlowFilterStrength;
         if(val16 != 0) {
-            ProtoWriter.WriteFieldHeader(17, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(17, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val16, dest);
         }
         string val17 = value.itemJerseyNameFont;
@@ -276,22 +276,22 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         }
         int val27 = value.limitbreaks;
         if(val27 != 0) {
-            ProtoWriter.WriteFieldHeader(28, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(28, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val27, dest);
         }
         int val28 = value.maturity;
         if(val28 != 0) {
-            ProtoWriter.WriteFieldHeader(29, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(29, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val28, dest);
         }
         int val29 = value.maxLevel;
         if(val29 != 0) {
-            ProtoWriter.WriteFieldHeader(30, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(30, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val29, dest);
         }
         int val30 = value.maxSkillLevel;
         if(val30 != 0) {
-            ProtoWriter.WriteFieldHeader(31, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(31, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val30, dest);
         }
         string val31 = value.name;
@@ -303,12 +303,12 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         }
         int val32 = value.numKadaiSlot;
         if(val32 != 0) {
-            ProtoWriter.WriteFieldHeader(33, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(33, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val32, dest);
         }
         int val33 = value.reqNumForEvolution;
         if(val33 != 0) {
-            ProtoWriter.WriteFieldHeader(34, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(34, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val33, dest);
         }
         string val34 = value.shortName;
@@ -318,17 +318,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         }
         int val35 = value.stars;
         if(val35 != 0) {
-            ProtoWriter.WriteFieldHeader(36, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(36, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val35, dest);
         }
         int val36 = value.to;
         if(val36 != 0) {
-            ProtoWriter.WriteFieldHeader(37, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(37, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val36, dest);
         }
         int val37 = value.userPreference;
         if(val37 != 0) {
-            ProtoWriter.WriteFieldHeader(38, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(38, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val37, dest);
         }
     }
@@ -795,7 +795,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         }
         int val0 = value.itemsTableId;
         if(val0 != 0) {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val0, dest);
         }
         string val1 = value.message;
@@ -805,14 +805,14 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
         }
         int val2 = value.playersTableId;
         if(val2 != 0) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val2, dest);
         }
         // A start of 0 writes nothing. On the wire, a table starting at 0 cannot be told apart
         // from one with no start. Reading into a fresh instance gives 0 back either way.
         int val3 = value.start;
         if(val3 != 0) {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val3, dest);
         }
         string val4 = value.title;

@@ -726,18 +726,18 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 		// The field header goes out before the value is checked, so when the exception is thrown
 		// the header has already been written.
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-		if (value == global::VersionManagerItem.Status.InTest)
+		if (value == global::VersionManagerItem.Status.None)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (value == global::VersionManagerItem.Status.OnTest)
+		if (value == global::VersionManagerItem.Status.New)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		// Complete is the last accepted member; any other value reaches the throw.
-		if (value != global::VersionManagerItem.Status.Complete)
+		// Updated is the last accepted member; any other value reaches the throw.
+		if (value != global::VersionManagerItem.Status.Updated)
 		{
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 			return;
@@ -754,17 +754,17 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 		int number = reader.ReadInt32();
 		if (number == 0)
 		{
-			result = global::VersionManagerItem.Status.InTest;
+			result = global::VersionManagerItem.Status.None;
 			return result;
 		}
 		if (number == 1)
 		{
-			result = global::VersionManagerItem.Status.OnTest;
+			result = global::VersionManagerItem.Status.New;
 			return result;
 		}
 		if (number == 2)
 		{
-			result = global::VersionManagerItem.Status.Complete;
+			result = global::VersionManagerItem.Status.Updated;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(global::VersionManagerItem.Status), number);
@@ -777,37 +777,37 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(global::FOX3api.ConfigBalance value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-		if (value == global::FOX3api.ConfigBalance.Egoist)
+		if (value == global::FOX3api.ConfigBalance.None)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigBalance.Charmer)
+		if (value == global::FOX3api.ConfigBalance.G)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigBalance.Hot_Blooded)
+		if (value == global::FOX3api.ConfigBalance.F)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigBalance.Cool)
+		if (value == global::FOX3api.ConfigBalance.M)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigBalance.Ascetic)
+		if (value == global::FOX3api.ConfigBalance.D)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigBalance.Tsundere)
+		if (value == global::FOX3api.ConfigBalance.FM)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
 			return;
 		}
-		if (value != global::FOX3api.ConfigBalance.Yandere)
+		if (value != global::FOX3api.ConfigBalance.MD)
 		{
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 			return;
@@ -823,69 +823,69 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 		int number = reader.ReadInt32();
 		if (number == 0)
 		{
-			result = global::FOX3api.ConfigBalance.Egoist;
+			result = global::FOX3api.ConfigBalance.None;
 			return result;
 		}
 		if (number == 1)
 		{
-			result = global::FOX3api.ConfigBalance.Charmer;
+			result = global::FOX3api.ConfigBalance.G;
 			return result;
 		}
 		if (number == 2)
 		{
-			result = global::FOX3api.ConfigBalance.Hot_Blooded;
+			result = global::FOX3api.ConfigBalance.F;
 			return result;
 		}
 		if (number == 3)
 		{
-			result = global::FOX3api.ConfigBalance.Cool;
+			result = global::FOX3api.ConfigBalance.M;
 			return result;
 		}
 		if (number == 4)
 		{
-			result = global::FOX3api.ConfigBalance.Ascetic;
+			result = global::FOX3api.ConfigBalance.D;
 			return result;
 		}
 		if (number == 5)
 		{
-			result = global::FOX3api.ConfigBalance.Tsundere;
+			result = global::FOX3api.ConfigBalance.FM;
 			return result;
 		}
 		if (number == 6)
 		{
-			result = global::FOX3api.ConfigBalance.Yandere;
+			result = global::FOX3api.ConfigBalance.MD;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(global::FOX3api.ConfigBalance), number);
 		return result;
 	}
 	/// <summary>
-	/// Wire numbers 0 to 4 follow branch order, with NONE as 0.
+	/// Wire numbers 0 to 4 follow branch order, with PASS as 0.
 	/// </summary>
 	private static void Write(global::FOX3api.ConfigPlayerPrimaryParameter value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.NONE)
+		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.PASS)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.HP)
+		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.ATK)
+		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.DEX)
+		if (value == global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 			return;
 		}
-		if (value != global::FOX3api.ConfigPlayerPrimaryParameter.KAI)
+		if (value != global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL)
 		{
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 			return;
@@ -901,27 +901,27 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 		int number = reader.ReadInt32();
 		if (number == 0)
 		{
-			result = global::FOX3api.ConfigPlayerPrimaryParameter.NONE;
+			result = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
 			return result;
 		}
 		if (number == 1)
 		{
-			result = global::FOX3api.ConfigPlayerPrimaryParameter.HP;
+			result = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
 			return result;
 		}
 		if (number == 2)
 		{
-			result = global::FOX3api.ConfigPlayerPrimaryParameter.ATK;
+			result = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
 			return result;
 		}
 		if (number == 3)
 		{
-			result = global::FOX3api.ConfigPlayerPrimaryParameter.DEX;
+			result = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
 			return result;
 		}
 		if (number == 4)
 		{
-			result = global::FOX3api.ConfigPlayerPrimaryParameter.KAI;
+			result = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), number);
@@ -933,32 +933,32 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(global::FOX3api.ConfigScreenEffectType value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-		if (value == global::FOX3api.ConfigScreenEffectType.Disappear)
+		if (value == global::FOX3api.ConfigScreenEffectType.NONE)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigScreenEffectType.Blink)
+		if (value == global::FOX3api.ConfigScreenEffectType.SNOW)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigScreenEffectType.Slide)
+		if (value == global::FOX3api.ConfigScreenEffectType.SAKURA)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigScreenEffectType.Wipe)
+		if (value == global::FOX3api.ConfigScreenEffectType.MOMIZI)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigScreenEffectType.Invert)
+		if (value == global::FOX3api.ConfigScreenEffectType.RAIN)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 			return;
 		}
-		if (value != global::FOX3api.ConfigScreenEffectType.Fade_Out)
+		if (value != global::FOX3api.ConfigScreenEffectType.CONFETTI)
 		{
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 			return;
@@ -974,32 +974,32 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 		int number = reader.ReadInt32();
 		if (number == 0)
 		{
-			result = global::FOX3api.ConfigScreenEffectType.Disappear;
+			result = global::FOX3api.ConfigScreenEffectType.NONE;
 			return result;
 		}
 		if (number == 1)
 		{
-			result = global::FOX3api.ConfigScreenEffectType.Blink;
+			result = global::FOX3api.ConfigScreenEffectType.SNOW;
 			return result;
 		}
 		if (number == 2)
 		{
-			result = global::FOX3api.ConfigScreenEffectType.Slide;
+			result = global::FOX3api.ConfigScreenEffectType.SAKURA;
 			return result;
 		}
 		if (number == 3)
 		{
-			result = global::FOX3api.ConfigScreenEffectType.Wipe;
+			result = global::FOX3api.ConfigScreenEffectType.MOMIZI;
 			return result;
 		}
 		if (number == 4)
 		{
-			result = global::FOX3api.ConfigScreenEffectType.Invert;
+			result = global::FOX3api.ConfigScreenEffectType.RAIN;
 			return result;
 		}
 		if (number == 5)
 		{
-			result = global::FOX3api.ConfigScreenEffectType.Fade_Out;
+			result = global::FOX3api.ConfigScreenEffectType.CONFETTI;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(global::FOX3api.ConfigScreenEffectType), number);
@@ -1011,17 +1011,17 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(global::FOX3api.ConfigSide value, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-		if (value == global::FOX3api.ConfigSide.Enemy)
+		if (value == global::FOX3api.ConfigSide.BOTH)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			return;
 		}
-		if (value == global::FOX3api.ConfigSide.Friend)
+		if (value == global::FOX3api.ConfigSide.DEFENSE)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			return;
 		}
-		if (value != global::FOX3api.ConfigSide.freandENEMY)
+		if (value != global::FOX3api.ConfigSide.OFFENSE)
 		{
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 			return;

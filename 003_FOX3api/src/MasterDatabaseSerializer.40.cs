@@ -16,13 +16,13 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigSide.Vanguard;
+				x = ConfigSide.BOTH;
 				break;
 			case 1:
-				x = ConfigSide.Match;
+				x = ConfigSide.DEFENSE;
 				break;
 			case 2:
-				x = ConfigSide.Challenge;
+				x = ConfigSide.OFFENSE;
 				break;
 			default:
 				// ThrowEnumException in protobuf-net throws, so the return below is only reached
@@ -38,7 +38,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 	/// </summary>
 	private static void Write(ChallengeSpecialEffectType x, ProtoWriter dest)
 	{
-		// The header goes out unconditionally, so code 0 (Erun) is written explicitly rather than
+		// The header goes out unconditionally, so code 0 (XP_TRAIN_AND_MATCH) is written explicitly rather than
 		// left to a default. Any reader therefore always sees field 1 for these values.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
@@ -46,25 +46,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 			// Wire codes are bound to member names in this switch, not taken from the enum's
 			// underlying numbers. Reordering or inserting enum members leaves stored data
 			// readable, but changing a code here breaks data already written.
-			case ChallengeSpecialEffectType.Erun:
+			case ChallengeSpecialEffectType.XP_TRAIN_AND_MATCH:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ChallengeSpecialEffectType.Smas:
+			case ChallengeSpecialEffectType.STAMINA_CONSUMPTION:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ChallengeSpecialEffectType.Estep:
+			case ChallengeSpecialEffectType.ACCIDENT_RATE_HALF:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ChallengeSpecialEffectType.Buff:
+			case ChallengeSpecialEffectType.ACCIDENT_RATE_ZERO:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case ChallengeSpecialEffectType.Reco:
+			case ChallengeSpecialEffectType.GUARANTEED_EXCELLENT:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-			case ChallengeSpecialEffectType.Draw:
+			case ChallengeSpecialEffectType.FULL_STAMINA_RECOVERY:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-			case ChallengeSpecialEffectType.CostDown:
+			case ChallengeSpecialEffectType.EXTEND_TURN:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
 			default:
@@ -84,25 +84,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ChallengeSpecialEffectType.Erun;
+				x = ChallengeSpecialEffectType.XP_TRAIN_AND_MATCH;
 				break;
 			case 1:
-				x = ChallengeSpecialEffectType.Smas;
+				x = ChallengeSpecialEffectType.STAMINA_CONSUMPTION;
 				break;
 			case 2:
-				x = ChallengeSpecialEffectType.Estep;
+				x = ChallengeSpecialEffectType.ACCIDENT_RATE_HALF;
 				break;
 			case 3:
-				x = ChallengeSpecialEffectType.Buff;
+				x = ChallengeSpecialEffectType.ACCIDENT_RATE_ZERO;
 				break;
 			case 4:
-				x = ChallengeSpecialEffectType.Reco;
+				x = ChallengeSpecialEffectType.GUARANTEED_EXCELLENT;
 				break;
 			case 5:
-				x = ChallengeSpecialEffectType.Draw;
+				x = ChallengeSpecialEffectType.FULL_STAMINA_RECOVERY;
 				break;
 			case 6:
-				x = ChallengeSpecialEffectType.CostDown;
+				x = ChallengeSpecialEffectType.EXTEND_TURN;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ChallengeSpecialEffectType), value);
@@ -111,7 +111,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// Worked bytes: TargetHp is written as 0x08, which is field 1 shifted left by three with wire
+	/// Worked bytes: WIN_MATCHES_BY_3_DIFF is written as 0x08, which is field 1 shifted left by three with wire
 	/// type 0, followed by 0x09. Every code in this file is below 128, so each value takes exactly
 	/// one byte after the header.
 	/// </summary>
@@ -120,34 +120,34 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ChallengeSpecialConditionType.Default:
+			case ChallengeSpecialConditionType.TRAINING:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ChallengeSpecialConditionType.Set:
+			case ChallengeSpecialConditionType.TRAINING_SUCCESSES:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ChallengeSpecialConditionType.Turn:
+			case ChallengeSpecialConditionType.EXCELLENTS:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ChallengeSpecialConditionType.HighTp:
+			case ChallengeSpecialConditionType.CONSEC_TRAININGS:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case ChallengeSpecialConditionType.SameGage:
+			case ChallengeSpecialConditionType.CONSEC_NO_ACCIDENTS:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-			case ChallengeSpecialConditionType.HpDrain:
+			case ChallengeSpecialConditionType.CONSEC_TRAINING_SUCCESSES:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-			case ChallengeSpecialConditionType.HpLowCost:
+			case ChallengeSpecialConditionType.CONSEC_EXCELLENTS:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
-			case ChallengeSpecialConditionType.LowHpAtk:
+			case ChallengeSpecialConditionType.WIN_MATCHES:
 				ProtoWriter.WriteInt32(7, dest);
 				break;
-			case ChallengeSpecialConditionType.LowDamage:
+			case ChallengeSpecialConditionType.WIN_MATCHES_BY_SHUTOUT:
 				ProtoWriter.WriteInt32(8, dest);
 				break;
-			case ChallengeSpecialConditionType.TargetHp:
+			case ChallengeSpecialConditionType.WIN_MATCHES_BY_3_DIFF:
 				ProtoWriter.WriteInt32(9, dest);
 				break;
 			default:
@@ -156,7 +156,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		}
 	}
 	/// <summary>
-	/// Codes 0 to 9 must stay paired with the Write overload above. Default is just the member for
+	/// Codes 0 to 9 must stay paired with the Write overload above. TRAINING is just the member for
 	/// code 0 and has no special handling on read.
 	/// </summary>
 	private static ChallengeSpecialConditionType Read(ChallengeSpecialConditionType x, ProtoReader source)
@@ -165,34 +165,34 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ChallengeSpecialConditionType.Default;
+				x = ChallengeSpecialConditionType.TRAINING;
 				break;
 			case 1:
-				x = ChallengeSpecialConditionType.Set;
+				x = ChallengeSpecialConditionType.TRAINING_SUCCESSES;
 				break;
 			case 2:
-				x = ChallengeSpecialConditionType.Turn;
+				x = ChallengeSpecialConditionType.EXCELLENTS;
 				break;
 			case 3:
-				x = ChallengeSpecialConditionType.HighTp;
+				x = ChallengeSpecialConditionType.CONSEC_TRAININGS;
 				break;
 			case 4:
-				x = ChallengeSpecialConditionType.SameGage;
+				x = ChallengeSpecialConditionType.CONSEC_NO_ACCIDENTS;
 				break;
 			case 5:
-				x = ChallengeSpecialConditionType.HpDrain;
+				x = ChallengeSpecialConditionType.CONSEC_TRAINING_SUCCESSES;
 				break;
 			case 6:
-				x = ChallengeSpecialConditionType.HpLowCost;
+				x = ChallengeSpecialConditionType.CONSEC_EXCELLENTS;
 				break;
 			case 7:
-				x = ChallengeSpecialConditionType.LowHpAtk;
+				x = ChallengeSpecialConditionType.WIN_MATCHES;
 				break;
 			case 8:
-				x = ChallengeSpecialConditionType.LowDamage;
+				x = ChallengeSpecialConditionType.WIN_MATCHES_BY_SHUTOUT;
 				break;
 			case 9:
-				x = ChallengeSpecialConditionType.TargetHp;
+				x = ChallengeSpecialConditionType.WIN_MATCHES_BY_3_DIFF;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ChallengeSpecialConditionType), value);
@@ -201,17 +201,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// Only Offense (0) and Defense (1) are encoded. Any other value throws on write.
+	/// Only ORDER (0) and UNIQUE (1) are encoded. Any other value throws on write.
 	/// </summary>
 	private static void Write(ConfigAbilityType x, ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigAbilityType.Offense:
+			case ConfigAbilityType.ORDER:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigAbilityType.Defense:
+			case ConfigAbilityType.UNIQUE:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -220,7 +220,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		}
 	}
 	/// <summary>
-	/// Codes other than 0 and 1 throw rather than falling back to Offense.
+	/// Codes other than 0 and 1 throw rather than falling back to ORDER.
 	/// </summary>
 	private static ConfigAbilityType Read(ConfigAbilityType x, ProtoReader source)
 	{
@@ -228,10 +228,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigAbilityType.Offense;
+				x = ConfigAbilityType.ORDER;
 				break;
 			case 1:
-				x = ConfigAbilityType.Defense;
+				x = ConfigAbilityType.UNIQUE;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigAbilityType), value);
@@ -240,7 +240,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// Codes 0 to 7 follow the member order as listed here, and SuccessType.Deploy is 7. New
+	/// Codes 0 to 7 follow the member order as listed here, and SuccessType.WIN_BY_SHUTOUT_3_GOAL_DIFF is 7. New
 	/// members need a new, unused code added to both switches.
 	/// </summary>
 	private static void Write(SuccessType x, ProtoWriter dest)
@@ -248,28 +248,28 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case SuccessType.MatchVictory:
+			case SuccessType.ACCIDENT:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case SuccessType.ComebackWin:
+			case SuccessType.NICE:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case SuccessType.Kill:
+			case SuccessType.GREAT:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case SuccessType.ForceLv2:
+			case SuccessType.EXCELLENT:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case SuccessType.MatchVictoryForceLv2:
+			case SuccessType.WIN:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-			case SuccessType.ComebackVicForceLv2:
+			case SuccessType.WIN_BY_SHUTOUT:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-			case SuccessType.Supporter:
+			case SuccessType.WIN_BY_3_GOAL_DIFF:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
-			case SuccessType.Deploy:
+			case SuccessType.WIN_BY_SHUTOUT_3_GOAL_DIFF:
 				ProtoWriter.WriteInt32(7, dest);
 				break;
 			default:
@@ -283,28 +283,28 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = SuccessType.MatchVictory;
+				x = SuccessType.ACCIDENT;
 				break;
 			case 1:
-				x = SuccessType.ComebackWin;
+				x = SuccessType.NICE;
 				break;
 			case 2:
-				x = SuccessType.Kill;
+				x = SuccessType.GREAT;
 				break;
 			case 3:
-				x = SuccessType.ForceLv2;
+				x = SuccessType.EXCELLENT;
 				break;
 			case 4:
-				x = SuccessType.MatchVictoryForceLv2;
+				x = SuccessType.WIN;
 				break;
 			case 5:
-				x = SuccessType.ComebackVicForceLv2;
+				x = SuccessType.WIN_BY_SHUTOUT;
 				break;
 			case 6:
-				x = SuccessType.Supporter;
+				x = SuccessType.WIN_BY_3_GOAL_DIFF;
 				break;
 			case 7:
-				x = SuccessType.Deploy;
+				x = SuccessType.WIN_BY_SHUTOUT_3_GOAL_DIFF;
 				break;
 			default:
 				source.ThrowEnumException(typeof(SuccessType), value);
@@ -317,10 +317,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigMatchActivityType.START:
+			case ConfigMatchActivityType.STATS:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigMatchActivityType.DEPARTURE:
+			case ConfigMatchActivityType.LAST_SCORE:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -334,10 +334,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigMatchActivityType.START;
+				x = ConfigMatchActivityType.STATS;
 				break;
 			case 1:
-				x = ConfigMatchActivityType.DEPARTURE;
+				x = ConfigMatchActivityType.LAST_SCORE;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigMatchActivityType), value);
@@ -354,7 +354,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigCurrencyType.A:
+			case ConfigCurrencyType.COINS:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
 			default:
@@ -372,7 +372,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigCurrencyType.A;
+				x = ConfigCurrencyType.COINS;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigCurrencyType), value);
@@ -385,10 +385,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigRecoveryType.Atmospheric:
+			case ConfigRecoveryType.STAMINA:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigRecoveryType.Ground:
+			case ConfigRecoveryType.CHALLENGE_TICKETS:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -402,10 +402,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigRecoveryType.Atmospheric;
+				x = ConfigRecoveryType.STAMINA;
 				break;
 			case 1:
-				x = ConfigRecoveryType.Ground;
+				x = ConfigRecoveryType.CHALLENGE_TICKETS;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigRecoveryType), value);
@@ -414,18 +414,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// permanence is 0 and evanescence is 1. The lowercase names are used exactly as the enum
-	/// declares them.
+	/// EXPAND_DECK is 0 and EXPAND_CARD_INVENTORY is 1.
 	/// </summary>
 	private static void Write(ConfigIncreaseAttributeType x, ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigIncreaseAttributeType.permanence:
+			case ConfigIncreaseAttributeType.EXPAND_DECK:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigIncreaseAttributeType.evanescence:
+			case ConfigIncreaseAttributeType.EXPAND_CARD_INVENTORY:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -439,10 +438,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigIncreaseAttributeType.permanence;
+				x = ConfigIncreaseAttributeType.EXPAND_DECK;
 				break;
 			case 1:
-				x = ConfigIncreaseAttributeType.evanescence;
+				x = ConfigIncreaseAttributeType.EXPAND_CARD_INVENTORY;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigIncreaseAttributeType), value);
@@ -455,13 +454,13 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigPoint.Start:
+			case ConfigPoint.SCOUT:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigPoint.Goal:
+			case ConfigPoint.TRAINING:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ConfigPoint.Select:
+			case ConfigPoint.FIFA:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
 			default:
@@ -475,13 +474,13 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigPoint.Start;
+				x = ConfigPoint.SCOUT;
 				break;
 			case 1:
-				x = ConfigPoint.Goal;
+				x = ConfigPoint.TRAINING;
 				break;
 			case 2:
-				x = ConfigPoint.Select;
+				x = ConfigPoint.FIFA;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigPoint), value);
@@ -490,7 +489,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// none is code 0, so it is also what a zero in the data decodes to. The other six codes run 1
+	/// LESS_THAN is code 0, so it is also what a zero in the data decodes to. The other six codes run 1
 	/// to 6 in the order listed.
 	/// </summary>
 	private static void Write(ConfigKadaiOperatorType x, ProtoWriter dest)
@@ -498,25 +497,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigKadaiOperatorType.none:
+			case ConfigKadaiOperatorType.LESS_THAN:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigKadaiOperatorType.power:
+			case ConfigKadaiOperatorType.GREATER_THAN:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ConfigKadaiOperatorType.speed:
+			case ConfigKadaiOperatorType.LESS_EQUAL:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ConfigKadaiOperatorType.shot:
+			case ConfigKadaiOperatorType.GREATER_EQUAL:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case ConfigKadaiOperatorType.fire:
+			case ConfigKadaiOperatorType.NOT_EQUAL:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-			case ConfigKadaiOperatorType.drive:
+			case ConfigKadaiOperatorType.EQUAL:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-			case ConfigKadaiOperatorType.armor:
+			case ConfigKadaiOperatorType.INCLUDED_IN:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
 			default:
@@ -530,25 +529,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigKadaiOperatorType.none;
+				x = ConfigKadaiOperatorType.LESS_THAN;
 				break;
 			case 1:
-				x = ConfigKadaiOperatorType.power;
+				x = ConfigKadaiOperatorType.GREATER_THAN;
 				break;
 			case 2:
-				x = ConfigKadaiOperatorType.speed;
+				x = ConfigKadaiOperatorType.LESS_EQUAL;
 				break;
 			case 3:
-				x = ConfigKadaiOperatorType.shot;
+				x = ConfigKadaiOperatorType.GREATER_EQUAL;
 				break;
 			case 4:
-				x = ConfigKadaiOperatorType.fire;
+				x = ConfigKadaiOperatorType.NOT_EQUAL;
 				break;
 			case 5:
-				x = ConfigKadaiOperatorType.drive;
+				x = ConfigKadaiOperatorType.EQUAL;
 				break;
 			case 6:
-				x = ConfigKadaiOperatorType.armor;
+				x = ConfigKadaiOperatorType.INCLUDED_IN;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigKadaiOperatorType), value);
@@ -557,17 +556,17 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// not is 0 and plus is 1. No other operator can be stored.
+	/// not is 0 and SUBTRACT is 1. No other operator can be stored.
 	/// </summary>
 	private static void Write(ConfigKadaiArithmeticOperator x, ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigKadaiArithmeticOperator.not:
+			case ConfigKadaiArithmeticOperator.ADD:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigKadaiArithmeticOperator.plus:
+			case ConfigKadaiArithmeticOperator.SUBTRACT:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -581,10 +580,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigKadaiArithmeticOperator.not;
+				x = ConfigKadaiArithmeticOperator.ADD;
 				break;
 			case 1:
-				x = ConfigKadaiArithmeticOperator.plus;
+				x = ConfigKadaiArithmeticOperator.SUBTRACT;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigKadaiArithmeticOperator), value);
@@ -597,10 +596,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigKadaiConditionOperand.single:
+			case ConfigKadaiConditionOperand.SELF:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigKadaiConditionOperand.another:
+			case ConfigKadaiConditionOperand.OPPONENT:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -614,10 +613,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigKadaiConditionOperand.single;
+				x = ConfigKadaiConditionOperand.SELF;
 				break;
 			case 1:
-				x = ConfigKadaiConditionOperand.another;
+				x = ConfigKadaiConditionOperand.OPPONENT;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigKadaiConditionOperand), value);
@@ -626,24 +625,23 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// These codes are ordinal positions, not turn counts. OneTurn is stored as 2 and TwoTurn as 3,
-	/// so the raw code must not be read as a number of turns.
+	/// These codes are ordinal positions: ATTACK_PHASE is stored as 2 and DEFENSE_PHASE as 3.
 	/// </summary>
 	private static void Write(ConfigEffectDuration x, ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigEffectDuration.Indefinite:
+			case ConfigEffectDuration.WHOLE_MATCH:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigEffectDuration.Simple:
+			case ConfigEffectDuration.ONE_PHASE:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ConfigEffectDuration.OneTurn:
+			case ConfigEffectDuration.ATTACK_PHASE:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ConfigEffectDuration.TwoTurn:
+			case ConfigEffectDuration.DEFENSE_PHASE:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
 			default:
@@ -652,7 +650,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		}
 	}
 	/// <summary>
-	/// The mapping 0 Indefinite, 1 Simple, 2 OneTurn, 3 TwoTurn must match the Write overload
+	/// The mapping 0 WHOLE_MATCH, 1 ONE_PHASE, 2 ATTACK_PHASE, 3 DEFENSE_PHASE must match the Write overload
 	/// above.
 	/// </summary>
 	private static ConfigEffectDuration Read(ConfigEffectDuration x, ProtoReader source)
@@ -661,16 +659,16 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigEffectDuration.Indefinite;
+				x = ConfigEffectDuration.WHOLE_MATCH;
 				break;
 			case 1:
-				x = ConfigEffectDuration.Simple;
+				x = ConfigEffectDuration.ONE_PHASE;
 				break;
 			case 2:
-				x = ConfigEffectDuration.OneTurn;
+				x = ConfigEffectDuration.ATTACK_PHASE;
 				break;
 			case 3:
-				x = ConfigEffectDuration.TwoTurn;
+				x = ConfigEffectDuration.DEFENSE_PHASE;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigEffectDuration), value);
@@ -679,7 +677,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// Positions are coded ST 0, GK 1, DF 2, WG 3. This follows the order in the switch, not any
+	/// Positions are coded FW 0, MF 1, DF 2, GK 3. This follows the order in the switch, not any
 	/// alphabetical or field order.
 	/// </summary>
 	private static void Write(ConfigKadaiPosition x, ProtoWriter dest)
@@ -687,16 +685,16 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigKadaiPosition.ST:
+			case ConfigKadaiPosition.FW:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigKadaiPosition.GK:
+			case ConfigKadaiPosition.MF:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			case ConfigKadaiPosition.DF:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ConfigKadaiPosition.WG:
+			case ConfigKadaiPosition.GK:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
 			default:
@@ -710,16 +708,16 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigKadaiPosition.ST;
+				x = ConfigKadaiPosition.FW;
 				break;
 			case 1:
-				x = ConfigKadaiPosition.GK;
+				x = ConfigKadaiPosition.MF;
 				break;
 			case 2:
 				x = ConfigKadaiPosition.DF;
 				break;
 			case 3:
-				x = ConfigKadaiPosition.WG;
+				x = ConfigKadaiPosition.GK;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigKadaiPosition), value);
@@ -728,7 +726,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// SS is 0, S 1, I 2, K 3. The codes are independent of the letters and must match the Read
+	/// SHORT is 0, MEDIUM 1, LONG 2, ALL 3. The codes must match the Read
 	/// overload below.
 	/// </summary>
 	private static void Write(ConfigPlayerParameterDistance x, ProtoWriter dest)
@@ -736,16 +734,16 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigPlayerParameterDistance.SS:
+			case ConfigPlayerParameterDistance.SHORT:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigPlayerParameterDistance.S:
+			case ConfigPlayerParameterDistance.MEDIUM:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ConfigPlayerParameterDistance.I:
+			case ConfigPlayerParameterDistance.LONG:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ConfigPlayerParameterDistance.K:
+			case ConfigPlayerParameterDistance.ALL:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
 			default:
@@ -759,16 +757,16 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigPlayerParameterDistance.SS;
+				x = ConfigPlayerParameterDistance.SHORT;
 				break;
 			case 1:
-				x = ConfigPlayerParameterDistance.S;
+				x = ConfigPlayerParameterDistance.MEDIUM;
 				break;
 			case 2:
-				x = ConfigPlayerParameterDistance.I;
+				x = ConfigPlayerParameterDistance.LONG;
 				break;
 			case 3:
-				x = ConfigPlayerParameterDistance.K;
+				x = ConfigPlayerParameterDistance.ALL;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigPlayerParameterDistance), value);
@@ -777,26 +775,26 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// Codes 0 to 4 follow the order SP, AU, UN, SH, DI.
+	/// Codes 0 to 4 follow the order STAMINA, MENTAL, SPEED, LEFT_FOOT, RIGHT_FOOT.
 	/// </summary>
 	private static void Write(ConfigPlayerSubParameter x, ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigPlayerSubParameter.SP:
+			case ConfigPlayerSubParameter.STAMINA:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigPlayerSubParameter.AU:
+			case ConfigPlayerSubParameter.MENTAL:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ConfigPlayerSubParameter.UN:
+			case ConfigPlayerSubParameter.SPEED:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ConfigPlayerSubParameter.SH:
+			case ConfigPlayerSubParameter.LEFT_FOOT:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case ConfigPlayerSubParameter.DI:
+			case ConfigPlayerSubParameter.RIGHT_FOOT:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
 			default:
@@ -810,19 +808,19 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		switch (value)
 		{
 			case 0:
-				x = ConfigPlayerSubParameter.SP;
+				x = ConfigPlayerSubParameter.STAMINA;
 				break;
 			case 1:
-				x = ConfigPlayerSubParameter.AU;
+				x = ConfigPlayerSubParameter.MENTAL;
 				break;
 			case 2:
-				x = ConfigPlayerSubParameter.UN;
+				x = ConfigPlayerSubParameter.SPEED;
 				break;
 			case 3:
-				x = ConfigPlayerSubParameter.SH;
+				x = ConfigPlayerSubParameter.LEFT_FOOT;
 				break;
 			case 4:
-				x = ConfigPlayerSubParameter.DI;
+				x = ConfigPlayerSubParameter.RIGHT_FOOT;
 				break;
 			default:
 				source.ThrowEnumException(typeof(ConfigPlayerSubParameter), value);
@@ -831,7 +829,7 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		return x;
 	}
 	/// <summary>
-	/// enemy is written as 0 and self as 1. Reading must use the same pairing for stored targets to
+	/// SELF is written as 0 and OPPONENT as 1. Reading must use the same pairing for stored targets to
 	/// keep their meaning.
 	/// </summary>
 	private static void Write(ConfigTargetTeam x, ProtoWriter dest)
@@ -839,10 +837,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (x)
 		{
-			case ConfigTargetTeam.enemy:
+			case ConfigTargetTeam.SELF:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case ConfigTargetTeam.self:
+			case ConfigTargetTeam.OPPONENT:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:

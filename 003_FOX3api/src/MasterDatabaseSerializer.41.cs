@@ -4,7 +4,7 @@ using FOX3api;
 public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
-    /// Maps a stored number back to ConfigTargetTeam: 0 = Enemy, 1 = EnemyExceptTarget, anything
+    /// Maps a stored number back to ConfigTargetTeam: 0 = SELF, 1 = OPPONENT, anything
     /// else throws. Whatever writes this type has to use these same two numbers.
     /// </summary>
     private static global::FOX3api.ConfigTargetTeam Read(global::FOX3api.ConfigTargetTeam value, global::ProtoBuf.ProtoReader reader)
@@ -18,14 +18,14 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = ConfigTargetTeam.Enemy;
+            result = ConfigTargetTeam.SELF;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = ConfigTargetTeam.EnemyExceptTarget;
+                result = ConfigTargetTeam.OPPONENT;
             }
             else
             {
@@ -35,12 +35,12 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                 reader.ThrowEnumException(typeof(ConfigTargetTeam), num);
             }
         }
-        // Only reached with Enemy or EnemyExceptTarget, because every other number throws first.
+        // Only reached with SELF or OPPONENT, because every other number throws first.
         return result;
     }
     /// <summary>
     /// Writes the member as field 1 with varint wire type, using a fixed literal per member rather
-    /// than the enum's own underlying value: On = 0, Off = 1, Forever = 2. These numbers must match
+    /// than the enum's own underlying value: PERMANENT = 0, FIXED_PERIOD = 1, DURATION = 2. These numbers must match
     /// the Read below exactly, or stored data comes back as a different member. A new member needs
     /// the next unused number in both methods. Renumbering or reusing a number changes what
     /// existing stored data decodes to.
@@ -53,28 +53,28 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         // The comparison is against the member, and the number written is a literal. So the enum's
         // underlying values never reach the output: changing them in the enum declaration leaves
         // stored data as it was, while changing these literals does not.
-        bool flag = value == global::FOX3api.KadaiManagerContractType.On;
+        bool flag = value == global::FOX3api.KadaiManagerContractType.PERMANENT;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.KadaiManagerContractType.Off;
+            bool flag2 = value == global::FOX3api.KadaiManagerContractType.FIXED_PERIOD;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.KadaiManagerContractType.Forever;
+                bool flag3 = value == global::FOX3api.KadaiManagerContractType.DURATION;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    // Reached only for a member other than On, Off or Forever. It throws with the
+                    // Reached only for a member other than PERMANENT, FIXED_PERIOD or DURATION. It throws with the
                     // header for field 1 already in the output.
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                 }
@@ -82,7 +82,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         }
     }
     /// <summary>
-    /// Inverse of the Write above: 0 = On, 1 = Off, 2 = Forever. It must change whenever that Write
+    /// Inverse of the Write above: 0 = PERMANENT, 1 = FIXED_PERIOD, 2 = DURATION. It must change whenever that Write
     /// changes.
     /// </summary>
     private static global::FOX3api.KadaiManagerContractType Read(global::FOX3api.KadaiManagerContractType value, global::ProtoBuf.ProtoReader reader)
@@ -100,21 +100,21 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.KadaiManagerContractType.On;
+            result = global::FOX3api.KadaiManagerContractType.PERMANENT;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.KadaiManagerContractType.Off;
+                result = global::FOX3api.KadaiManagerContractType.FIXED_PERIOD;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.KadaiManagerContractType.Forever;
+                    result = global::FOX3api.KadaiManagerContractType.DURATION;
                 }
                 else
                 {
@@ -129,54 +129,54 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         return result;
     }
     /// <summary>
-    /// Writes ConfigCostType as field 1: CanteenCost = 0, MenuCost = 1, SoldierCost = 2,
-    /// SupportCost = 3, AmouthCurve = 4, MilitaryCurve = 5. The Read below must map the same
+    /// Writes ConfigCostType as field 1: COINS = 0, SCOUT = 1, FIFA = 2,
+    /// TRAINING = 3, TICKET = 4, PLAYER = 5. The Read below must map the same
     /// numbers back.
     /// </summary>
     private static void Write(global::FOX3api.ConfigCostType value, global::ProtoBuf.ProtoWriter writer)
     {
         // Field 1 with wire type Variant (0) encodes as the single byte (1 << 3) | 0 = 8. Every
         // number written here is below 128, so the value is one more byte. A stored ConfigCostType
-        // therefore always takes two bytes, e.g. MilitaryCurve is 8 then 5.
+        // therefore always takes two bytes, e.g. PLAYER is 8 then 5.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         // The branch order only decides how many comparisons a member costs. What is stored is the
         // literal in the branch, not the branch's position in the chain.
-        bool flag = value == global::FOX3api.ConfigCostType.CanteenCost;
+        bool flag = value == global::FOX3api.ConfigCostType.COINS;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.ConfigCostType.MenuCost;
+            bool flag2 = value == global::FOX3api.ConfigCostType.SCOUT;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.ConfigCostType.SoldierCost;
+                bool flag3 = value == global::FOX3api.ConfigCostType.FIFA;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    bool flag4 = value == global::FOX3api.ConfigCostType.SupportCost;
+                    bool flag4 = value == global::FOX3api.ConfigCostType.TRAINING;
                     if (flag4)
                     {
                         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     }
                     else
                     {
-                        bool flag5 = value == global::FOX3api.ConfigCostType.AmouthCurve;
+                        bool flag5 = value == global::FOX3api.ConfigCostType.TICKET;
                         if (flag5)
                         {
                             global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
                         else
                         {
-                            bool flag6 = value == global::FOX3api.ConfigCostType.MilitaryCurve;
+                            bool flag6 = value == global::FOX3api.ConfigCostType.PLAYER;
                             if (flag6)
                             {
                                 global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
@@ -194,8 +194,8 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         }
     }
     /// <summary>
-    /// Inverse of the Write above: 0 CanteenCost, 1 MenuCost, 2 SoldierCost, 3 SupportCost, 4
-    /// AmouthCurve, 5 MilitaryCurve. Any other number throws.
+    /// Inverse of the Write above: 0 COINS, 1 SCOUT, 2 FIFA, 3 TRAINING, 4
+    /// TICKET, 5 PLAYER. Any other number throws.
     /// </summary>
     private static global::FOX3api.ConfigCostType Read(global::FOX3api.ConfigCostType value, global::ProtoBuf.ProtoReader reader)
     {
@@ -208,42 +208,42 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.ConfigCostType.CanteenCost;
+            result = global::FOX3api.ConfigCostType.COINS;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.ConfigCostType.MenuCost;
+                result = global::FOX3api.ConfigCostType.SCOUT;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.ConfigCostType.SoldierCost;
+                    result = global::FOX3api.ConfigCostType.FIFA;
                 }
                 else
                 {
                     bool flag4 = num == 3;
                     if (flag4)
                     {
-                        result = global::FOX3api.ConfigCostType.SupportCost;
+                        result = global::FOX3api.ConfigCostType.TRAINING;
                     }
                     else
                     {
                         bool flag5 = num == 4;
                         if (flag5)
                         {
-                            result = global::FOX3api.ConfigCostType.AmouthCurve;
+                            result = global::FOX3api.ConfigCostType.TICKET;
                         }
                         else
                         {
                             bool flag6 = num == 5;
                             if (flag6)
                             {
-                                result = global::FOX3api.ConfigCostType.MilitaryCurve;
+                                result = global::FOX3api.ConfigCostType.PLAYER;
                             }
                             else
                             {
@@ -260,8 +260,8 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         return result;
     }
     /// <summary>
-    /// Writes KadaiManagerType as field 1: ContractFound 0, ContractAble 1, ContractDebt 2,
-    /// AmouthFlow 3, MilitaryPower 4, MouthOut 5, WinRank 6, RecruitCnt 7, MissionRecordCnt 8. This
+    /// Writes KadaiManagerType as field 1: PASS 0, DRIBBLE 1, SHOOT 2,
+    /// DEFENSE 3, PHYSICAL 4, COMBINATION 5, POTENTIAL 6, SPECIAL 7, LEGEND 8. This
     /// type has its own number space, separate from KadaiManagerContractType, which also starts at
     /// 0.
     /// </summary>
@@ -269,63 +269,63 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     {
         // Header byte 8 then one value byte, since every number here is at most 8.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        bool flag = value == global::FOX3api.KadaiManagerType.ContractFound;
+        bool flag = value == global::FOX3api.KadaiManagerType.PASS;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.KadaiManagerType.ContractAble;
+            bool flag2 = value == global::FOX3api.KadaiManagerType.DRIBBLE;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.KadaiManagerType.ContractDebt;
+                bool flag3 = value == global::FOX3api.KadaiManagerType.SHOOT;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    bool flag4 = value == global::FOX3api.KadaiManagerType.AmouthFlow;
+                    bool flag4 = value == global::FOX3api.KadaiManagerType.DEFENSE;
                     if (flag4)
                     {
                         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     }
                     else
                     {
-                        bool flag5 = value == global::FOX3api.KadaiManagerType.MilitaryPower;
+                        bool flag5 = value == global::FOX3api.KadaiManagerType.PHYSICAL;
                         if (flag5)
                         {
                             global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
                         else
                         {
-                            bool flag6 = value == global::FOX3api.KadaiManagerType.MouthOut;
+                            bool flag6 = value == global::FOX3api.KadaiManagerType.COMBINATION;
                             if (flag6)
                             {
                                 global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                             }
                             else
                             {
-                                bool flag7 = value == global::FOX3api.KadaiManagerType.WinRank;
+                                bool flag7 = value == global::FOX3api.KadaiManagerType.POTENTIAL;
                                 if (flag7)
                                 {
                                     global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                                 }
                                 else
                                 {
-                                    bool flag8 = value == global::FOX3api.KadaiManagerType.RecruitCnt;
+                                    bool flag8 = value == global::FOX3api.KadaiManagerType.SPECIAL;
                                     if (flag8)
                                     {
                                         global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                                     }
                                     else
                                     {
-                                        bool flag9 = value == global::FOX3api.KadaiManagerType.MissionRecordCnt;
+                                        bool flag9 = value == global::FOX3api.KadaiManagerType.LEGEND;
                                         if (flag9)
                                         {
                                             global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
@@ -347,7 +347,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Inverse of the Write above, 0 through 8. Each number has to give back the member Write
-    /// assigned it, e.g. 8 to MissionRecordCnt. Anything else throws.
+    /// assigned it, e.g. 8 to LEGEND. Anything else throws.
     /// </summary>
     private static global::FOX3api.KadaiManagerType Read(global::FOX3api.KadaiManagerType value, global::ProtoBuf.ProtoReader reader)
     {
@@ -359,63 +359,63 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.KadaiManagerType.ContractFound;
+            result = global::FOX3api.KadaiManagerType.PASS;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.KadaiManagerType.ContractAble;
+                result = global::FOX3api.KadaiManagerType.DRIBBLE;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.KadaiManagerType.ContractDebt;
+                    result = global::FOX3api.KadaiManagerType.SHOOT;
                 }
                 else
                 {
                     bool flag4 = num == 3;
                     if (flag4)
                     {
-                        result = global::FOX3api.KadaiManagerType.AmouthFlow;
+                        result = global::FOX3api.KadaiManagerType.DEFENSE;
                     }
                     else
                     {
                         bool flag5 = num == 4;
                         if (flag5)
                         {
-                            result = global::FOX3api.KadaiManagerType.MilitaryPower;
+                            result = global::FOX3api.KadaiManagerType.PHYSICAL;
                         }
                         else
                         {
                             bool flag6 = num == 5;
                             if (flag6)
                             {
-                                result = global::FOX3api.KadaiManagerType.MouthOut;
+                                result = global::FOX3api.KadaiManagerType.COMBINATION;
                             }
                             else
                             {
                                 bool flag7 = num == 6;
                                 if (flag7)
                                 {
-                                    result = global::FOX3api.KadaiManagerType.WinRank;
+                                    result = global::FOX3api.KadaiManagerType.POTENTIAL;
                                 }
                                 else
                                 {
                                     bool flag8 = num == 7;
                                     if (flag8)
                                     {
-                                        result = global::FOX3api.KadaiManagerType.RecruitCnt;
+                                        result = global::FOX3api.KadaiManagerType.SPECIAL;
                                     }
                                     else
                                     {
                                         bool flag9 = num == 8;
                                         if (flag9)
                                         {
-                                            result = global::FOX3api.KadaiManagerType.MissionRecordCnt;
+                                            result = global::FOX3api.KadaiManagerType.LEGEND;
                                         }
                                         else
                                         {
@@ -445,170 +445,170 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     {
         // Header byte 8 then one value byte, since 23 is below 128.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        bool flag = value == global::FOX3api.ConfigNaviConditionType.StoryProgress;
+        bool flag = value == global::FOX3api.ConfigNaviConditionType.LVL;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.ConfigNaviConditionType.StoryClear;
+            bool flag2 = value == global::FOX3api.ConfigNaviConditionType.CLUB_GRADE;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.ConfigNaviConditionType.FieldRate;
+                bool flag3 = value == global::FOX3api.ConfigNaviConditionType.PVP_RANK;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    // UpgradeArmyEquropment is stored as 3. The stored number is tied to this
+                    // NUM_REG_MATCH_TICKET is stored as 3. The stored number is tied to this
                     // member as spelled, and the Read below must map 3 back to the same member.
-                    bool flag4 = value == global::FOX3api.ConfigNaviConditionType.UpgradeArmyEquropment;
+                    bool flag4 = value == global::FOX3api.ConfigNaviConditionType.NUM_REG_MATCH_TICKET;
                     if (flag4)
                     {
                         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     }
                     else
                     {
-                        bool flag5 = value == global::FOX3api.ConfigNaviConditionType.Recruit;
+                        bool flag5 = value == global::FOX3api.ConfigNaviConditionType.CLUB_STAMINA;
                         if (flag5)
                         {
                             global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
                         else
                         {
-                            bool flag6 = value == global::FOX3api.ConfigNaviConditionType.Hire;
+                            bool flag6 = value == global::FOX3api.ConfigNaviConditionType.NUM_DAY_JOIN;
                             if (flag6)
                             {
                                 global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                             }
                             else
                             {
-                                bool flag7 = value == global::FOX3api.ConfigNaviConditionType.UnlockSoldierTable;
+                                bool flag7 = value == global::FOX3api.ConfigNaviConditionType.NUM_UNCHECKED_PRESENT;
                                 if (flag7)
                                 {
                                     global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                                 }
                                 else
                                 {
-                                    bool flag8 = value == global::FOX3api.ConfigNaviConditionType.UnlockUpgradeByExplore;
+                                    bool flag8 = value == global::FOX3api.ConfigNaviConditionType.DIV_STAT;
                                     if (flag8)
                                     {
                                         global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                                     }
                                     else
                                     {
-                                        bool flag9 = value == global::FOX3api.ConfigNaviConditionType.OpenMonster;
+                                        bool flag9 = value == global::FOX3api.ConfigNaviConditionType.COACH_CONTACTOR;
                                         if (flag9)
                                         {
                                             global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                                         }
                                         else
                                         {
-                                            bool flag10 = value == global::FOX3api.ConfigNaviConditionType.WeaponUnlockByExplore;
+                                            bool flag10 = value == global::FOX3api.ConfigNaviConditionType.NUM_PLAYER;
                                             if (flag10)
                                             {
                                                 global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                                             }
                                             else
                                             {
-                                                bool flag11 = value == global::FOX3api.ConfigNaviConditionType.FoundSupplyPerson;
+                                                bool flag11 = value == global::FOX3api.ConfigNaviConditionType.NUM_PLAYER_CAPACITY;
                                                 if (flag11)
                                                 {
                                                     global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                                                 }
                                                 else
                                                 {
-                                                    bool flag12 = value == global::FOX3api.ConfigNaviConditionType.FoundSupport;
+                                                    bool flag12 = value == global::FOX3api.ConfigNaviConditionType.POTENTIAL_RATING;
                                                     if (flag12)
                                                     {
                                                         global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
                                                     }
                                                     else
                                                     {
-                                                        bool flag13 = value == global::FOX3api.ConfigNaviConditionType.MasterLevel;
+                                                        bool flag13 = value == global::FOX3api.ConfigNaviConditionType.CLAIM_ITEM_EXPIRATION;
                                                         if (flag13)
                                                         {
                                                             global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
                                                         }
                                                         else
                                                         {
-                                                            bool flag14 = value == global::FOX3api.ConfigNaviConditionType.ChangeEquip;
+                                                            bool flag14 = value == global::FOX3api.ConfigNaviConditionType.USE_ITEM_EXPIRATION;
                                                             if (flag14)
                                                             {
                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
                                                             }
                                                             else
                                                             {
-                                                                bool flag15 = value == global::FOX3api.ConfigNaviConditionType.FieldState;
+                                                                bool flag15 = value == global::FOX3api.ConfigNaviConditionType.CLUB_STAMINA_PERCENT;
                                                                 if (flag15)
                                                                 {
                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(14, writer);
                                                                 }
                                                                 else
                                                                 {
-                                                                    bool flag16 = value == global::FOX3api.ConfigNaviConditionType.FieldSoldierCount;
+                                                                    bool flag16 = value == global::FOX3api.ConfigNaviConditionType.DAY_OF_WEEK;
                                                                     if (flag16)
                                                                     {
                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(15, writer);
                                                                     }
                                                                     else
                                                                     {
-                                                                        bool flag17 = value == global::FOX3api.ConfigNaviConditionType.FieldMonsterSoldierCount;
+                                                                        bool flag17 = value == global::FOX3api.ConfigNaviConditionType.MINUTES_OF_DAY;
                                                                         if (flag17)
                                                                         {
                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(16, writer);
                                                                         }
                                                                         else
                                                                         {
-                                                                            bool flag18 = value == global::FOX3api.ConfigNaviConditionType.FieldVehicleCount;
+                                                                            bool flag18 = value == global::FOX3api.ConfigNaviConditionType.IS_NEW_EVENT;
                                                                             if (flag18)
                                                                             {
                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(17, writer);
                                                                             }
                                                                             else
                                                                             {
-                                                                                bool flag19 = value == global::FOX3api.ConfigNaviConditionType.FieldMonsterVehicleCount;
+                                                                                bool flag19 = value == global::FOX3api.ConfigNaviConditionType.DATE;
                                                                                 if (flag19)
                                                                                 {
                                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(18, writer);
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    bool flag20 = value == global::FOX3api.ConfigNaviConditionType.CombatType;
+                                                                                    bool flag20 = value == global::FOX3api.ConfigNaviConditionType.MATCH_TRANSITION_SECTION;
                                                                                     if (flag20)
                                                                                     {
                                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(19, writer);
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        bool flag21 = value == global::FOX3api.ConfigNaviConditionType.UnlockUpgradeEquipByHire;
+                                                                                        bool flag21 = value == global::FOX3api.ConfigNaviConditionType.TURN_SECTION;
                                                                                         if (flag21)
                                                                                         {
                                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            bool flag22 = value == global::FOX3api.ConfigNaviConditionType.ArmyEquipLevel;
+                                                                                            bool flag22 = value == global::FOX3api.ConfigNaviConditionType.PVP_STAT;
                                                                                             if (flag22)
                                                                                             {
                                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(21, writer);
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                bool flag23 = value == global::FOX3api.ConfigNaviConditionType.MonsterArmyEquipLevel;
+                                                                                                bool flag23 = value == global::FOX3api.ConfigNaviConditionType.PVP_QUALIFICATION;
                                                                                                 if (flag23)
                                                                                                 {
                                                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(22, writer);
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    bool flag24 = value == global::FOX3api.ConfigNaviConditionType.PlayerEquipLevel;
+                                                                                                    bool flag24 = value == global::FOX3api.ConfigNaviConditionType.STATIC_VALUE_COMPARE;
                                                                                                     if (flag24)
                                                                                                     {
                                                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(23, writer);
@@ -644,7 +644,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         }
     }
     /// <summary>
-    /// Inverse of the Write above, 0 through 23. StoryProgress is 0 and PlayerEquipLevel is 23. Any
+    /// Inverse of the Write above, 0 through 23. LVL is 0 and STATIC_VALUE_COMPARE is 23. Any
     /// other number throws.
     /// </summary>
     private static global::FOX3api.ConfigNaviConditionType Read(global::FOX3api.ConfigNaviConditionType value, global::ProtoBuf.ProtoReader reader)
@@ -658,168 +658,168 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.ConfigNaviConditionType.StoryProgress;
+            result = global::FOX3api.ConfigNaviConditionType.LVL;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.ConfigNaviConditionType.StoryClear;
+                result = global::FOX3api.ConfigNaviConditionType.CLUB_GRADE;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.ConfigNaviConditionType.FieldRate;
+                    result = global::FOX3api.ConfigNaviConditionType.PVP_RANK;
                 }
                 else
                 {
                     bool flag4 = num == 3;
                     if (flag4)
                     {
-                        result = global::FOX3api.ConfigNaviConditionType.UpgradeArmyEquropment;
+                        result = global::FOX3api.ConfigNaviConditionType.NUM_REG_MATCH_TICKET;
                     }
                     else
                     {
                         bool flag5 = num == 4;
                         if (flag5)
                         {
-                            result = global::FOX3api.ConfigNaviConditionType.Recruit;
+                            result = global::FOX3api.ConfigNaviConditionType.CLUB_STAMINA;
                         }
                         else
                         {
                             bool flag6 = num == 5;
                             if (flag6)
                             {
-                                result = global::FOX3api.ConfigNaviConditionType.Hire;
+                                result = global::FOX3api.ConfigNaviConditionType.NUM_DAY_JOIN;
                             }
                             else
                             {
                                 bool flag7 = num == 6;
                                 if (flag7)
                                 {
-                                    result = global::FOX3api.ConfigNaviConditionType.UnlockSoldierTable;
+                                    result = global::FOX3api.ConfigNaviConditionType.NUM_UNCHECKED_PRESENT;
                                 }
                                 else
                                 {
                                     bool flag8 = num == 7;
                                     if (flag8)
                                     {
-                                        result = global::FOX3api.ConfigNaviConditionType.UnlockUpgradeByExplore;
+                                        result = global::FOX3api.ConfigNaviConditionType.DIV_STAT;
                                     }
                                     else
                                     {
                                         bool flag9 = num == 8;
                                         if (flag9)
                                         {
-                                            result = global::FOX3api.ConfigNaviConditionType.OpenMonster;
+                                            result = global::FOX3api.ConfigNaviConditionType.COACH_CONTACTOR;
                                         }
                                         else
                                         {
                                             bool flag10 = num == 9;
                                             if (flag10)
                                             {
-                                                result = global::FOX3api.ConfigNaviConditionType.WeaponUnlockByExplore;
+                                                result = global::FOX3api.ConfigNaviConditionType.NUM_PLAYER;
                                             }
                                             else
                                             {
                                                 bool flag11 = num == 10;
                                                 if (flag11)
                                                 {
-                                                    result = global::FOX3api.ConfigNaviConditionType.FoundSupplyPerson;
+                                                    result = global::FOX3api.ConfigNaviConditionType.NUM_PLAYER_CAPACITY;
                                                 }
                                                 else
                                                 {
                                                     bool flag12 = num == 11;
                                                     if (flag12)
                                                     {
-                                                        result = global::FOX3api.ConfigNaviConditionType.FoundSupport;
+                                                        result = global::FOX3api.ConfigNaviConditionType.POTENTIAL_RATING;
                                                     }
                                                     else
                                                     {
                                                         bool flag13 = num == 12;
                                                         if (flag13)
                                                         {
-                                                            result = global::FOX3api.ConfigNaviConditionType.MasterLevel;
+                                                            result = global::FOX3api.ConfigNaviConditionType.CLAIM_ITEM_EXPIRATION;
                                                         }
                                                         else
                                                         {
                                                             bool flag14 = num == 13;
                                                             if (flag14)
                                                             {
-                                                                result = global::FOX3api.ConfigNaviConditionType.ChangeEquip;
+                                                                result = global::FOX3api.ConfigNaviConditionType.USE_ITEM_EXPIRATION;
                                                             }
                                                             else
                                                             {
                                                                 bool flag15 = num == 14;
                                                                 if (flag15)
                                                                 {
-                                                                    result = global::FOX3api.ConfigNaviConditionType.FieldState;
+                                                                    result = global::FOX3api.ConfigNaviConditionType.CLUB_STAMINA_PERCENT;
                                                                 }
                                                                 else
                                                                 {
                                                                     bool flag16 = num == 15;
                                                                     if (flag16)
                                                                     {
-                                                                        result = global::FOX3api.ConfigNaviConditionType.FieldSoldierCount;
+                                                                        result = global::FOX3api.ConfigNaviConditionType.DAY_OF_WEEK;
                                                                     }
                                                                     else
                                                                     {
                                                                         bool flag17 = num == 16;
                                                                         if (flag17)
                                                                         {
-                                                                            result = global::FOX3api.ConfigNaviConditionType.FieldMonsterSoldierCount;
+                                                                            result = global::FOX3api.ConfigNaviConditionType.MINUTES_OF_DAY;
                                                                         }
                                                                         else
                                                                         {
                                                                             bool flag18 = num == 17;
                                                                             if (flag18)
                                                                             {
-                                                                                result = global::FOX3api.ConfigNaviConditionType.FieldVehicleCount;
+                                                                                result = global::FOX3api.ConfigNaviConditionType.IS_NEW_EVENT;
                                                                             }
                                                                             else
                                                                             {
                                                                                 bool flag19 = num == 18;
                                                                                 if (flag19)
                                                                                 {
-                                                                                    result = global::FOX3api.ConfigNaviConditionType.FieldMonsterVehicleCount;
+                                                                                    result = global::FOX3api.ConfigNaviConditionType.DATE;
                                                                                 }
                                                                                 else
                                                                                 {
                                                                                     bool flag20 = num == 19;
                                                                                     if (flag20)
                                                                                     {
-                                                                                        result = global::FOX3api.ConfigNaviConditionType.CombatType;
+                                                                                        result = global::FOX3api.ConfigNaviConditionType.MATCH_TRANSITION_SECTION;
                                                                                     }
                                                                                     else
                                                                                     {
                                                                                         bool flag21 = num == 20;
                                                                                         if (flag21)
                                                                                         {
-                                                                                            result = global::FOX3api.ConfigNaviConditionType.UnlockUpgradeEquipByHire;
+                                                                                            result = global::FOX3api.ConfigNaviConditionType.TURN_SECTION;
                                                                                         }
                                                                                         else
                                                                                         {
                                                                                             bool flag22 = num == 21;
                                                                                             if (flag22)
                                                                                             {
-                                                                                                result = global::FOX3api.ConfigNaviConditionType.ArmyEquipLevel;
+                                                                                                result = global::FOX3api.ConfigNaviConditionType.PVP_STAT;
                                                                                             }
                                                                                             else
                                                                                             {
                                                                                                 bool flag23 = num == 22;
                                                                                                 if (flag23)
                                                                                                 {
-                                                                                                    result = global::FOX3api.ConfigNaviConditionType.MonsterArmyEquipLevel;
+                                                                                                    result = global::FOX3api.ConfigNaviConditionType.PVP_QUALIFICATION;
                                                                                                 }
                                                                                                 else
                                                                                                 {
                                                                                                     bool flag24 = num == 23;
                                                                                                     if (flag24)
                                                                                                     {
-                                                                                                        result = global::FOX3api.ConfigNaviConditionType.PlayerEquipLevel;
+                                                                                                        result = global::FOX3api.ConfigNaviConditionType.STATIC_VALUE_COMPARE;
                                                                                                     }
                                                                                                     else
                                                                                                     {
@@ -854,81 +854,81 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         return result;
     }
     /// <summary>
-    /// Writes ConfigNaviOperatorType as field 1: Equal 0, NotEqual 1, MoreThan 2, Less 3,
-    /// MoreOrEqual 4, LessOrEqual 5, And 6, Exists 7, Null 8, IsNil 9. Null and IsNil are separate
+    /// Writes ConfigNaviOperatorType as field 1: LESS_THAN 0, GREATER_THAN 1, LESS_EQUAL 2, GREATER_EQUAL 3,
+    /// NOT_EQUAL 4, EQUAL 5, BETWEEN 6, IN 7, EVEN 8, ODD 9. EVEN and ODD are separate
     /// members with separate numbers, and the Read below must keep them apart.
     /// </summary>
     private static void Write(global::FOX3api.ConfigNaviOperatorType value, global::ProtoBuf.ProtoWriter writer)
     {
         // Header byte 8 then one value byte, since every number is at most 9.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        bool flag = value == global::FOX3api.ConfigNaviOperatorType.Equal;
+        bool flag = value == global::FOX3api.ConfigNaviOperatorType.LESS_THAN;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.ConfigNaviOperatorType.NotEqual;
+            bool flag2 = value == global::FOX3api.ConfigNaviOperatorType.GREATER_THAN;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.ConfigNaviOperatorType.MoreThan;
+                bool flag3 = value == global::FOX3api.ConfigNaviOperatorType.LESS_EQUAL;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    bool flag4 = value == global::FOX3api.ConfigNaviOperatorType.Less;
+                    bool flag4 = value == global::FOX3api.ConfigNaviOperatorType.GREATER_EQUAL;
                     if (flag4)
                     {
                         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     }
                     else
                     {
-                        bool flag5 = value == global::FOX3api.ConfigNaviOperatorType.MoreOrEqual;
+                        bool flag5 = value == global::FOX3api.ConfigNaviOperatorType.NOT_EQUAL;
                         if (flag5)
                         {
                             global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
                         else
                         {
-                            bool flag6 = value == global::FOX3api.ConfigNaviOperatorType.LessOrEqual;
+                            bool flag6 = value == global::FOX3api.ConfigNaviOperatorType.EQUAL;
                             if (flag6)
                             {
                                 global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                             }
                             else
                             {
-                                bool flag7 = value == global::FOX3api.ConfigNaviOperatorType.And;
+                                bool flag7 = value == global::FOX3api.ConfigNaviOperatorType.BETWEEN;
                                 if (flag7)
                                 {
                                     global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                                 }
                                 else
                                 {
-                                    bool flag8 = value == global::FOX3api.ConfigNaviOperatorType.Exists;
+                                    bool flag8 = value == global::FOX3api.ConfigNaviOperatorType.IN;
                                     if (flag8)
                                     {
                                         global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                                     }
                                     else
                                     {
-                                        // Null here is a member of ConfigNaviOperatorType, stored
+                                        // EVEN here is a member of ConfigNaviOperatorType, stored
                                         // as 8. It is not a null reference, and the test is an
                                         // ordinary enum comparison.
-                                        bool flag9 = value == global::FOX3api.ConfigNaviOperatorType.Null;
+                                        bool flag9 = value == global::FOX3api.ConfigNaviOperatorType.EVEN;
                                         if (flag9)
                                         {
                                             global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                                         }
                                         else
                                         {
-                                            bool flag10 = value == global::FOX3api.ConfigNaviOperatorType.IsNil;
+                                            bool flag10 = value == global::FOX3api.ConfigNaviOperatorType.ODD;
                                             if (flag10)
                                             {
                                                 global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
@@ -960,70 +960,70 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.ConfigNaviOperatorType.Equal;
+            result = global::FOX3api.ConfigNaviOperatorType.LESS_THAN;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.ConfigNaviOperatorType.NotEqual;
+                result = global::FOX3api.ConfigNaviOperatorType.GREATER_THAN;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.ConfigNaviOperatorType.MoreThan;
+                    result = global::FOX3api.ConfigNaviOperatorType.LESS_EQUAL;
                 }
                 else
                 {
                     bool flag4 = num == 3;
                     if (flag4)
                     {
-                        result = global::FOX3api.ConfigNaviOperatorType.Less;
+                        result = global::FOX3api.ConfigNaviOperatorType.GREATER_EQUAL;
                     }
                     else
                     {
                         bool flag5 = num == 4;
                         if (flag5)
                         {
-                            result = global::FOX3api.ConfigNaviOperatorType.MoreOrEqual;
+                            result = global::FOX3api.ConfigNaviOperatorType.NOT_EQUAL;
                         }
                         else
                         {
                             bool flag6 = num == 5;
                             if (flag6)
                             {
-                                result = global::FOX3api.ConfigNaviOperatorType.LessOrEqual;
+                                result = global::FOX3api.ConfigNaviOperatorType.EQUAL;
                             }
                             else
                             {
                                 bool flag7 = num == 6;
                                 if (flag7)
                                 {
-                                    result = global::FOX3api.ConfigNaviOperatorType.And;
+                                    result = global::FOX3api.ConfigNaviOperatorType.BETWEEN;
                                 }
                                 else
                                 {
                                     bool flag8 = num == 7;
                                     if (flag8)
                                     {
-                                        result = global::FOX3api.ConfigNaviOperatorType.Exists;
+                                        result = global::FOX3api.ConfigNaviOperatorType.IN;
                                     }
                                     else
                                     {
                                         bool flag9 = num == 8;
                                         if (flag9)
                                         {
-                                            result = global::FOX3api.ConfigNaviOperatorType.Null;
+                                            result = global::FOX3api.ConfigNaviOperatorType.EVEN;
                                         }
                                         else
                                         {
                                             bool flag10 = num == 9;
                                             if (flag10)
                                             {
-                                                result = global::FOX3api.ConfigNaviOperatorType.IsNil;
+                                                result = global::FOX3api.ConfigNaviOperatorType.ODD;
                                             }
                                             else
                                             {
@@ -1043,28 +1043,28 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         return result;
     }
     /// <summary>
-    /// Writes ConfigDspLocationType as field 1: NaturePath 0, DrofHole 1, Dumpster 2. The Read
+    /// Writes ConfigDspLocationType as field 1: STANDARD 0, DIALOG 1, OVERLAY 2. The Read
     /// below must use the same three numbers.
     /// </summary>
     private static void Write(global::FOX3api.ConfigDspLocationType value, global::ProtoBuf.ProtoWriter writer)
     {
         // Header byte 8 then one value byte.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        bool flag = value == global::FOX3api.ConfigDspLocationType.NaturePath;
+        bool flag = value == global::FOX3api.ConfigDspLocationType.STANDARD;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.ConfigDspLocationType.DrofHole;
+            bool flag2 = value == global::FOX3api.ConfigDspLocationType.DIALOG;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.ConfigDspLocationType.Dumpster;
+                bool flag3 = value == global::FOX3api.ConfigDspLocationType.OVERLAY;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
@@ -1079,7 +1079,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         }
     }
     /// <summary>
-    /// Inverse of the Write above: 0 NaturePath, 1 DrofHole, 2 Dumpster. Anything else throws.
+    /// Inverse of the Write above: 0 STANDARD, 1 DIALOG, 2 OVERLAY. Anything else throws.
     /// </summary>
     private static global::FOX3api.ConfigDspLocationType Read(global::FOX3api.ConfigDspLocationType value, global::ProtoBuf.ProtoReader reader)
     {
@@ -1089,21 +1089,21 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.ConfigDspLocationType.NaturePath;
+            result = global::FOX3api.ConfigDspLocationType.STANDARD;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.ConfigDspLocationType.DrofHole;
+                result = global::FOX3api.ConfigDspLocationType.DIALOG;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.ConfigDspLocationType.Dumpster;
+                    result = global::FOX3api.ConfigDspLocationType.OVERLAY;
                 }
                 else
                 {
@@ -1112,41 +1112,41 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        // Only reached with NaturePath, DrofHole or Dumpster.
+        // Only reached with STANDARD, DIALOG or OVERLAY.
         return result;
     }
     /// <summary>
-    /// Numbers are per enum, not shared. ConfigNaviEffectTarget.Enemy is stored as 2, while
-    /// ConfigTargetTeam.Enemy is stored as 0. Code that reads or writes one of these must never use
+    /// Numbers are per enum, not shared. ConfigNaviEffectTarget.SUBS_BUTTON is stored as 2, while
+    /// ConfigTargetTeam.SELF is stored as 0. Code that reads or writes one of these must never use
     /// the other type's method.
     /// </summary>
     private static void Write(global::FOX3api.ConfigNaviEffectTarget value, global::ProtoBuf.ProtoWriter writer)
     {
         // Header byte 8 then one value byte.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        // All is tested first and stored as 0.
-        bool flag = value == global::FOX3api.ConfigNaviEffectTarget.All;
+        // NONE is tested first and stored as 0.
+        bool flag = value == global::FOX3api.ConfigNaviEffectTarget.NONE;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.ConfigNaviEffectTarget.Player;
+            bool flag2 = value == global::FOX3api.ConfigNaviEffectTarget.GAUGE;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.ConfigNaviEffectTarget.Enemy;
+                bool flag3 = value == global::FOX3api.ConfigNaviEffectTarget.SUBS_BUTTON;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    // Reached only for a member other than All, Player or Enemy. The header is
+                    // Reached only for a member other than NONE, GAUGE or SUBS_BUTTON. The header is
                     // already written.
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                 }
@@ -1154,7 +1154,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         }
     }
     /// <summary>
-    /// Inverse of the Write above: 0 All, 1 Player, 2 Enemy. Anything else throws.
+    /// Inverse of the Write above: 0 NONE, 1 GAUGE, 2 SUBS_BUTTON. Anything else throws.
     /// </summary>
     private static global::FOX3api.ConfigNaviEffectTarget Read(global::FOX3api.ConfigNaviEffectTarget value, global::ProtoBuf.ProtoReader reader)
     {
@@ -1164,21 +1164,21 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.ConfigNaviEffectTarget.All;
+            result = global::FOX3api.ConfigNaviEffectTarget.NONE;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.ConfigNaviEffectTarget.Player;
+                result = global::FOX3api.ConfigNaviEffectTarget.GAUGE;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.ConfigNaviEffectTarget.Enemy;
+                    result = global::FOX3api.ConfigNaviEffectTarget.SUBS_BUTTON;
                 }
                 else
                 {
@@ -1188,33 +1188,33 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        // Only reached with All, Player or Enemy.
+        // Only reached with NONE, GAUGE or SUBS_BUTTON.
         return result;
     }
     /// <summary>
-    /// Writes ConfigNaviEffectType as field 1: Save 0, Clear 1, Always 2. The Read below must map
+    /// Writes ConfigNaviEffectType as field 1: NONE 0, ARROW 1, BOX 2. The Read below must map
     /// the same numbers back.
     /// </summary>
     private static void Write(global::FOX3api.ConfigNaviEffectType value, global::ProtoBuf.ProtoWriter writer)
     {
         // Header byte 8 then one value byte.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        // Save is tested first and stored as 0.
-        bool flag = value == global::FOX3api.ConfigNaviEffectType.Save;
+        // NONE is tested first and stored as 0.
+        bool flag = value == global::FOX3api.ConfigNaviEffectType.NONE;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.ConfigNaviEffectType.Clear;
+            bool flag2 = value == global::FOX3api.ConfigNaviEffectType.ARROW;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.ConfigNaviEffectType.Always;
+                bool flag3 = value == global::FOX3api.ConfigNaviEffectType.BOX;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
@@ -1229,7 +1229,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         }
     }
     /// <summary>
-    /// Inverse of the Write above: 0 Save, 1 Clear, 2 Always. Anything else throws.
+    /// Inverse of the Write above: 0 NONE, 1 ARROW, 2 BOX. Anything else throws.
     /// </summary>
     private static global::FOX3api.ConfigNaviEffectType Read(global::FOX3api.ConfigNaviEffectType value, global::ProtoBuf.ProtoReader reader)
     {
@@ -1239,21 +1239,21 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.ConfigNaviEffectType.Save;
+            result = global::FOX3api.ConfigNaviEffectType.NONE;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.ConfigNaviEffectType.Clear;
+                result = global::FOX3api.ConfigNaviEffectType.ARROW;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.ConfigNaviEffectType.Always;
+                    result = global::FOX3api.ConfigNaviEffectType.BOX;
                 }
                 else
                 {
@@ -1262,208 +1262,199 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        // Only reached with Save, Clear or Always.
+        // Only reached with NONE, ARROW or BOX.
         return result;
     }
     /// <summary>
-    /// Maps 26 destinations to 0 through 25. Related members don't sit together. Canteen,
-    /// CanteenReConstruct, CanteenCooking and CanteenMatyShell take 8 to 11 but CanteenHospital is
-    /// 22, and Tutorial is 3 while TutorialPlay is 23. Regrouping them would renumber stored data,
-    /// so a new member goes after BirthTrigger as 26, in both this method and the Read below.
+    /// Maps 26 destinations to 0 through 25. Reordering them would renumber stored data, so a
+    /// new member goes after SHOP_5 as 26, in both this method and the Read below.
     /// </summary>
     private static void Write(global::FOX3api.ConfigForwardToType value, global::ProtoBuf.ProtoWriter writer)
     {
         // Same framing as every Write here: one header byte (8), then one value byte, since the
         // largest number written, 25, is below 128.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        bool flag = value == global::FOX3api.ConfigForwardToType.ListMenu;
+        bool flag = value == global::FOX3api.ConfigForwardToType.NONE;
         if (flag)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         }
         else
         {
-            bool flag2 = value == global::FOX3api.ConfigForwardToType.PressRecord;
+            bool flag2 = value == global::FOX3api.ConfigForwardToType.HOME_1;
             if (flag2)
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
             else
             {
-                bool flag3 = value == global::FOX3api.ConfigForwardToType.Title;
+                bool flag3 = value == global::FOX3api.ConfigForwardToType.HOME_2;
                 if (flag3)
                 {
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 }
                 else
                 {
-                    bool flag4 = value == global::FOX3api.ConfigForwardToType.Tutorial;
+                    bool flag4 = value == global::FOX3api.ConfigForwardToType.HOME_3;
                     if (flag4)
                     {
                         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     }
                     else
                     {
-                        bool flag5 = value == global::FOX3api.ConfigForwardToType.NonTutorialStart;
+                        bool flag5 = value == global::FOX3api.ConfigForwardToType.HOME_4;
                         if (flag5)
                         {
                             global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                         }
                         else
                         {
-                            bool flag6 = value == global::FOX3api.ConfigForwardToType.Menu;
+                            bool flag6 = value == global::FOX3api.ConfigForwardToType.HOME_5;
                             if (flag6)
                             {
                                 global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                             }
                             else
                             {
-                                bool flag7 = value == global::FOX3api.ConfigForwardToType.GameSave;
+                                bool flag7 = value == global::FOX3api.ConfigForwardToType.MATCH_1;
                                 if (flag7)
                                 {
                                     global::ProtoBuf.ProtoWriter.WriteInt32(6, writer);
                                 }
                                 else
                                 {
-                                    bool flag8 = value == global::FOX3api.ConfigForwardToType.GameDelete;
+                                    bool flag8 = value == global::FOX3api.ConfigForwardToType.MATCH_2;
                                     if (flag8)
                                     {
                                         global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                                     }
                                     else
                                     {
-                                        bool flag9 = value == global::FOX3api.ConfigForwardToType.Canteen;
+                                        bool flag9 = value == global::FOX3api.ConfigForwardToType.MATCH_3;
                                         if (flag9)
                                         {
                                             global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                                         }
                                         else
                                         {
-                                            bool flag10 = value == global::FOX3api.ConfigForwardToType.CanteenReConstruct;
+                                            bool flag10 = value == global::FOX3api.ConfigForwardToType.MATCH_4;
                                             if (flag10)
                                             {
                                                 global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                                             }
                                             else
                                             {
-                                                bool flag11 = value == global::FOX3api.ConfigForwardToType.CanteenCooking;
+                                                bool flag11 = value == global::FOX3api.ConfigForwardToType.MATCH_5;
                                                 if (flag11)
                                                 {
                                                     global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                                                 }
                                                 else
                                                 {
-                                                    bool flag12 = value == global::FOX3api.ConfigForwardToType.CanteenMatyShell;
+                                                    bool flag12 = value == global::FOX3api.ConfigForwardToType.PLAYER_1;
                                                     if (flag12)
                                                     {
                                                         global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
                                                     }
                                                     else
                                                     {
-                                                        bool flag13 = value == global::FOX3api.ConfigForwardToType.Mission;
+                                                        bool flag13 = value == global::FOX3api.ConfigForwardToType.PLAYER_2;
                                                         if (flag13)
                                                         {
                                                             global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
                                                         }
                                                         else
                                                         {
-                                                            bool flag14 = value == global::FOX3api.ConfigForwardToType.Lobby;
+                                                            bool flag14 = value == global::FOX3api.ConfigForwardToType.PLAYER_3;
                                                             if (flag14)
                                                             {
                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
                                                             }
                                                             else
                                                             {
-                                                                bool flag15 = value == global::FOX3api.ConfigForwardToType.Kadai;
+                                                                bool flag15 = value == global::FOX3api.ConfigForwardToType.PLAYER_4;
                                                                 if (flag15)
                                                                 {
                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(14, writer);
                                                                 }
                                                                 else
                                                                 {
-                                                                    // IgvTutorial1 to IgvTutorial4 take the consecutive
+                                                                    // PLAYER_5 to TEAM_3 take the consecutive
                                                                     // numbers 15 to 18. The Read below maps them back in
                                                                     // the same order.
-                                                                    bool flag16 = value == global::FOX3api.ConfigForwardToType.IgvTutorial1;
+                                                                    bool flag16 = value == global::FOX3api.ConfigForwardToType.PLAYER_5;
                                                                     if (flag16)
                                                                     {
                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(15, writer);
                                                                     }
                                                                     else
                                                                     {
-                                                                        bool flag17 = value == global::FOX3api.ConfigForwardToType.IgvTutorial2;
+                                                                        bool flag17 = value == global::FOX3api.ConfigForwardToType.TEAM_1;
                                                                         if (flag17)
                                                                         {
                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(16, writer);
                                                                         }
                                                                         else
                                                                         {
-                                                                            bool flag18 = value == global::FOX3api.ConfigForwardToType.IgvTutorial3;
+                                                                            bool flag18 = value == global::FOX3api.ConfigForwardToType.TEAM_2;
                                                                             if (flag18)
                                                                             {
                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(17, writer);
                                                                             }
                                                                             else
                                                                             {
-                                                                                bool flag19 = value == global::FOX3api.ConfigForwardToType.IgvTutorial4;
+                                                                                bool flag19 = value == global::FOX3api.ConfigForwardToType.TEAM_3;
                                                                                 if (flag19)
                                                                                 {
                                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(18, writer);
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    bool flag20 = value == global::FOX3api.ConfigForwardToType.RegendMission;
+                                                                                    bool flag20 = value == global::FOX3api.ConfigForwardToType.TEAM_4;
                                                                                     if (flag20)
                                                                                     {
                                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(19, writer);
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        bool flag21 = value == global::FOX3api.ConfigForwardToType.GameEnd;
+                                                                                        bool flag21 = value == global::FOX3api.ConfigForwardToType.TEAM_5;
                                                                                         if (flag21)
                                                                                         {
                                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            bool flag22 = value == global::FOX3api.ConfigForwardToType.Exit;
+                                                                                            bool flag22 = value == global::FOX3api.ConfigForwardToType.SHOP_1;
                                                                                             if (flag22)
                                                                                             {
                                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(21, writer);
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                // CanteenHospital is stored as 22, apart from the
-                                                                                                // other Canteen members at 8 to 11. A reader that
-                                                                                                // assumed the Canteen members are contiguous would
-                                                                                                // be wrong.
-                                                                                                bool flag23 = value == global::FOX3api.ConfigForwardToType.CanteenHospital;
+                                                                                                bool flag23 = value == global::FOX3api.ConfigForwardToType.SHOP_2;
                                                                                                 if (flag23)
                                                                                                 {
                                                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(22, writer);
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    // TutorialPlay is 23, while Tutorial is 3 and
-                                                                                                    // NonTutorialStart is 4. The three have no numeric
-                                                                                                    // relation to rely on.
-                                                                                                    bool flag24 = value == global::FOX3api.ConfigForwardToType.TutorialPlay;
+                                                                                                    bool flag24 = value == global::FOX3api.ConfigForwardToType.SHOP_3;
                                                                                                     if (flag24)
                                                                                                     {
                                                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(23, writer);
                                                                                                     }
                                                                                                     else
                                                                                                     {
-                                                                                                        bool flag25 = value == global::FOX3api.ConfigForwardToType.DemoEndAlexa;
+                                                                                                        bool flag25 = value == global::FOX3api.ConfigForwardToType.SHOP_4;
                                                                                                         if (flag25)
                                                                                                         {
                                                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(24, writer);
                                                                                                         }
                                                                                                         else
                                                                                                         {
-                                                                                                            // BirthTrigger is the highest number written, 25. A
+                                                                                                            // SHOP_5 is the highest number written, 25. A
                                                                                                             // new member starts at 26.
-                                                                                                            bool flag26 = value == global::FOX3api.ConfigForwardToType.BirthTrigger;
+                                                                                                            bool flag26 = value == global::FOX3api.ConfigForwardToType.SHOP_5;
                                                                                                             if (flag26)
                                                                                                             {
                                                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(25, writer);
@@ -1504,7 +1495,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     }
     /// <summary>
     /// Inverse of the Write above, 0 through 25. Each number must decode to the member that Write
-    /// gives it, e.g. 22 to CanteenHospital and 25 to BirthTrigger. Anything else throws.
+    /// gives it, e.g. 22 to SHOP_2 and 25 to SHOP_5. Anything else throws.
     /// </summary>
     private static global::FOX3api.ConfigForwardToType Read(global::FOX3api.ConfigForwardToType value, global::ProtoBuf.ProtoReader reader)
     {
@@ -1516,177 +1507,177 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         bool flag = num == 0;
         if (flag)
         {
-            result = global::FOX3api.ConfigForwardToType.ListMenu;
+            result = global::FOX3api.ConfigForwardToType.NONE;
         }
         else
         {
             bool flag2 = num == 1;
             if (flag2)
             {
-                result = global::FOX3api.ConfigForwardToType.PressRecord;
+                result = global::FOX3api.ConfigForwardToType.HOME_1;
             }
             else
             {
                 bool flag3 = num == 2;
                 if (flag3)
                 {
-                    result = global::FOX3api.ConfigForwardToType.Title;
+                    result = global::FOX3api.ConfigForwardToType.HOME_2;
                 }
                 else
                 {
                     bool flag4 = num == 3;
                     if (flag4)
                     {
-                        result = global::FOX3api.ConfigForwardToType.Tutorial;
+                        result = global::FOX3api.ConfigForwardToType.HOME_3;
                     }
                     else
                     {
                         bool flag5 = num == 4;
                         if (flag5)
                         {
-                            result = global::FOX3api.ConfigForwardToType.NonTutorialStart;
+                            result = global::FOX3api.ConfigForwardToType.HOME_4;
                         }
                         else
                         {
                             bool flag6 = num == 5;
                             if (flag6)
                             {
-                                result = global::FOX3api.ConfigForwardToType.Menu;
+                                result = global::FOX3api.ConfigForwardToType.HOME_5;
                             }
                             else
                             {
                                 bool flag7 = num == 6;
                                 if (flag7)
                                 {
-                                    result = global::FOX3api.ConfigForwardToType.GameSave;
+                                    result = global::FOX3api.ConfigForwardToType.MATCH_1;
                                 }
                                 else
                                 {
                                     bool flag8 = num == 7;
                                     if (flag8)
                                     {
-                                        result = global::FOX3api.ConfigForwardToType.GameDelete;
+                                        result = global::FOX3api.ConfigForwardToType.MATCH_2;
                                     }
                                     else
                                     {
                                         bool flag9 = num == 8;
                                         if (flag9)
                                         {
-                                            result = global::FOX3api.ConfigForwardToType.Canteen;
+                                            result = global::FOX3api.ConfigForwardToType.MATCH_3;
                                         }
                                         else
                                         {
                                             bool flag10 = num == 9;
                                             if (flag10)
                                             {
-                                                result = global::FOX3api.ConfigForwardToType.CanteenReConstruct;
+                                                result = global::FOX3api.ConfigForwardToType.MATCH_4;
                                             }
                                             else
                                             {
                                                 bool flag11 = num == 10;
                                                 if (flag11)
                                                 {
-                                                    result = global::FOX3api.ConfigForwardToType.CanteenCooking;
+                                                    result = global::FOX3api.ConfigForwardToType.MATCH_5;
                                                 }
                                                 else
                                                 {
                                                     bool flag12 = num == 11;
                                                     if (flag12)
                                                     {
-                                                        result = global::FOX3api.ConfigForwardToType.CanteenMatyShell;
+                                                        result = global::FOX3api.ConfigForwardToType.PLAYER_1;
                                                     }
                                                     else
                                                     {
                                                         bool flag13 = num == 12;
                                                         if (flag13)
                                                         {
-                                                            result = global::FOX3api.ConfigForwardToType.Mission;
+                                                            result = global::FOX3api.ConfigForwardToType.PLAYER_2;
                                                         }
                                                         else
                                                         {
                                                             bool flag14 = num == 13;
                                                             if (flag14)
                                                             {
-                                                                result = global::FOX3api.ConfigForwardToType.Lobby;
+                                                                result = global::FOX3api.ConfigForwardToType.PLAYER_3;
                                                             }
                                                             else
                                                             {
                                                                 bool flag15 = num == 14;
                                                                 if (flag15)
                                                                 {
-                                                                    result = global::FOX3api.ConfigForwardToType.Kadai;
+                                                                    result = global::FOX3api.ConfigForwardToType.PLAYER_4;
                                                                 }
                                                                 else
                                                                 {
                                                                     bool flag16 = num == 15;
                                                                     if (flag16)
                                                                     {
-                                                                        result = global::FOX3api.ConfigForwardToType.IgvTutorial1;
+                                                                        result = global::FOX3api.ConfigForwardToType.PLAYER_5;
                                                                     }
                                                                     else
                                                                     {
                                                                         bool flag17 = num == 16;
                                                                         if (flag17)
                                                                         {
-                                                                            result = global::FOX3api.ConfigForwardToType.IgvTutorial2;
+                                                                            result = global::FOX3api.ConfigForwardToType.TEAM_1;
                                                                         }
                                                                         else
                                                                         {
                                                                             bool flag18 = num == 17;
                                                                             if (flag18)
                                                                             {
-                                                                                result = global::FOX3api.ConfigForwardToType.IgvTutorial3;
+                                                                                result = global::FOX3api.ConfigForwardToType.TEAM_2;
                                                                             }
                                                                             else
                                                                             {
                                                                                 bool flag19 = num == 18;
                                                                                 if (flag19)
                                                                                 {
-                                                                                    result = global::FOX3api.ConfigForwardToType.IgvTutorial4;
+                                                                                    result = global::FOX3api.ConfigForwardToType.TEAM_3;
                                                                                 }
                                                                                 else
                                                                                 {
                                                                                     bool flag20 = num == 19;
                                                                                     if (flag20)
                                                                                     {
-                                                                                        result = global::FOX3api.ConfigForwardToType.RegendMission;
+                                                                                        result = global::FOX3api.ConfigForwardToType.TEAM_4;
                                                                                     }
                                                                                     else
                                                                                     {
                                                                                         bool flag21 = num == 20;
                                                                                         if (flag21)
                                                                                         {
-                                                                                            result = global::FOX3api.ConfigForwardToType.GameEnd;
+                                                                                            result = global::FOX3api.ConfigForwardToType.TEAM_5;
                                                                                         }
                                                                                         else
                                                                                         {
                                                                                             bool flag22 = num == 21;
                                                                                             if (flag22)
                                                                                             {
-                                                                                                result = global::FOX3api.ConfigForwardToType.Exit;
+                                                                                                result = global::FOX3api.ConfigForwardToType.SHOP_1;
                                                                                             }
                                                                                             else
                                                                                             {
                                                                                                 bool flag23 = num == 22;
                                                                                                 if (flag23)
                                                                                                 {
-                                                                                                    // 22 decodes to CanteenHospital, matching the Write
+                                                                                                    // 22 decodes to SHOP_2, matching the Write
                                                                                                     // above. Keep the two in step if either changes.
-                                                                                                    result = global::FOX3api.ConfigForwardToType.CanteenHospital;
+                                                                                                    result = global::FOX3api.ConfigForwardToType.SHOP_2;
                                                                                                 }
                                                                                                 else
                                                                                                 {
                                                                                                     bool flag24 = num == 23;
                                                                                                     if (flag24)
                                                                                                     {
-                                                                                                        result = global::FOX3api.ConfigForwardToType.TutorialPlay;
+                                                                                                        result = global::FOX3api.ConfigForwardToType.SHOP_3;
                                                                                                     }
                                                                                                     else
                                                                                                     {
                                                                                                         bool flag25 = num == 24;
                                                                                                         if (flag25)
                                                                                                         {
-                                                                                                            result = global::FOX3api.ConfigForwardToType.DemoEndAlexa;
+                                                                                                            result = global::FOX3api.ConfigForwardToType.SHOP_4;
                                                                                                         }
                                                                                                         else
                                                                                                         {
@@ -1695,7 +1686,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                                                                                                             {
                                                                                                                 // 25 is the highest accepted number. Anything above
                                                                                                                 // it falls through to the throw.
-                                                                                                                result = global::FOX3api.ConfigForwardToType.BirthTrigger;
+                                                                                                                result = global::FOX3api.ConfigForwardToType.SHOP_5;
                                                                                                             }
                                                                                                             else
                                                                                                             {

@@ -13,25 +13,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		// their caller must already have read the header.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigScreenType.None: ProtoWriter.WriteInt32(0, dest); break;
-		// The numbers follow the order of this list, not the order of the names: TK03S0401 is 1
-		// and TK03S0101 is 2. Renumbering or inserting a case would make stored data decode to a
+		case ConfigScreenType.NONE: ProtoWriter.WriteInt32(0, dest); break;
+		// The numbers follow the order of this list, not the order of the names: ANY_HOME is 1
+		// and HOME is 2. Renumbering or inserting a case would make stored data decode to a
 		// different screen.
-		case ConfigScreenType.TK03S0401: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigScreenType.TK03S0101: ProtoWriter.WriteInt32(2, dest); break;
-		case ConfigScreenType.TK03S0201: ProtoWriter.WriteInt32(3, dest); break;
-		case ConfigScreenType.TK03S0301: ProtoWriter.WriteInt32(4, dest); break;
-		case ConfigScreenType.TK03S0501: ProtoWriter.WriteInt32(5, dest); break;
-		case ConfigScreenType.TK03S0601: ProtoWriter.WriteInt32(6, dest); break;
-		case ConfigScreenType.TK04P0101: ProtoWriter.WriteInt32(7, dest); break;
-		case ConfigScreenType.TK04S0101: ProtoWriter.WriteInt32(8, dest); break;
-		case ConfigScreenType.TK04S0201: ProtoWriter.WriteInt32(9, dest); break;
-		case ConfigScreenType.TK04S0301: ProtoWriter.WriteInt32(10, dest); break;
-		case ConfigScreenType.TK04S0401: ProtoWriter.WriteInt32(11, dest); break;
-		case ConfigScreenType.TK04S0501: ProtoWriter.WriteInt32(12, dest); break;
-		case ConfigScreenType.TK04S0601: ProtoWriter.WriteInt32(13, dest); break;
-		case ConfigScreenType.TK04S0801: ProtoWriter.WriteInt32(14, dest); break;
-		case ConfigScreenType.TK04S0901: ProtoWriter.WriteInt32(15, dest); break;
+		case ConfigScreenType.ANY_HOME: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigScreenType.HOME: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigScreenType.SHOP: ProtoWriter.WriteInt32(3, dest); break;
+		case ConfigScreenType.TEAM: ProtoWriter.WriteInt32(4, dest); break;
+		case ConfigScreenType.MATCH: ProtoWriter.WriteInt32(5, dest); break;
+		case ConfigScreenType.PLAYER: ProtoWriter.WriteInt32(6, dest); break;
+		case ConfigScreenType.SCOUT_RESULT: ProtoWriter.WriteInt32(7, dest); break;
+		case ConfigScreenType.PVP_RESULT: ProtoWriter.WriteInt32(8, dest); break;
+		case ConfigScreenType.LOGIN_BONUS: ProtoWriter.WriteInt32(9, dest); break;
+		case ConfigScreenType.TUTORIAL: ProtoWriter.WriteInt32(10, dest); break;
+		case ConfigScreenType.MATCH_RESULT: ProtoWriter.WriteInt32(11, dest); break;
+		case ConfigScreenType.EVENT_LIST: ProtoWriter.WriteInt32(12, dest); break;
+		case ConfigScreenType.PVP_RANKINGS: ProtoWriter.WriteInt32(13, dest); break;
+		case ConfigScreenType.PVP_SEASON_START: ProtoWriter.WriteInt32(14, dest); break;
+		case ConfigScreenType.PVP_SEASON_DAY_END: ProtoWriter.WriteInt32(15, dest); break;
 		// Any value not listed here, including an integer cast to the enum, goes to
 		// ThrowEnumException instead of being written.
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
@@ -47,22 +47,22 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		// Each value is read as a varint. Only 0 to 15 are known for this type.
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigScreenType.None; break;
-		case 1: result = ConfigScreenType.TK03S0401; break;
-		case 2: result = ConfigScreenType.TK03S0101; break;
-		case 3: result = ConfigScreenType.TK03S0201; break;
-		case 4: result = ConfigScreenType.TK03S0301; break;
-		case 5: result = ConfigScreenType.TK03S0501; break;
-		case 6: result = ConfigScreenType.TK03S0601; break;
-		case 7: result = ConfigScreenType.TK04P0101; break;
-		case 8: result = ConfigScreenType.TK04S0101; break;
-		case 9: result = ConfigScreenType.TK04S0201; break;
-		case 10: result = ConfigScreenType.TK04S0301; break;
-		case 11: result = ConfigScreenType.TK04S0401; break;
-		case 12: result = ConfigScreenType.TK04S0501; break;
-		case 13: result = ConfigScreenType.TK04S0601; break;
-		case 14: result = ConfigScreenType.TK04S0801; break;
-		case 15: result = ConfigScreenType.TK04S0901; break;
+		case 0: result = ConfigScreenType.NONE; break;
+		case 1: result = ConfigScreenType.ANY_HOME; break;
+		case 2: result = ConfigScreenType.HOME; break;
+		case 3: result = ConfigScreenType.SHOP; break;
+		case 4: result = ConfigScreenType.TEAM; break;
+		case 5: result = ConfigScreenType.MATCH; break;
+		case 6: result = ConfigScreenType.PLAYER; break;
+		case 7: result = ConfigScreenType.SCOUT_RESULT; break;
+		case 8: result = ConfigScreenType.PVP_RESULT; break;
+		case 9: result = ConfigScreenType.LOGIN_BONUS; break;
+		case 10: result = ConfigScreenType.TUTORIAL; break;
+		case 11: result = ConfigScreenType.MATCH_RESULT; break;
+		case 12: result = ConfigScreenType.EVENT_LIST; break;
+		case 13: result = ConfigScreenType.PVP_RANKINGS; break;
+		case 14: result = ConfigScreenType.PVP_SEASON_START; break;
+		case 15: result = ConfigScreenType.PVP_SEASON_DAY_END; break;
 		// Negative numbers and numbers above 15 match no case and go to ThrowEnumException, so
 		// they are never mapped to a nearby member.
 		default: source.ThrowEnumException(typeof(ConfigScreenType), number); break;
@@ -71,15 +71,15 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 	}
 
 	/// <summary>
-	/// The numbers belong to each type alone. Here None, My and Player are 0, 1 and 2, while
-	/// ConfigSkillTargetPlayerType below writes My as 0 and Player as 1.
+	/// The numbers belong to each type alone. Here LEFT, RIGHT and AMBIDEXTROUS are 0, 1 and 2, while
+	/// ConfigSkillTargetPlayerType below writes ALLY as 0 and ENEMY as 1.
 	/// </summary>
 	private static void Write(ConfigPerformanceFoot value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigPerformanceFoot.None: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigPerformanceFoot.My: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigPerformanceFoot.Player: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigPerformanceFoot.LEFT: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigPerformanceFoot.RIGHT: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigPerformanceFoot.AMBIDEXTROUS: ProtoWriter.WriteInt32(2, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -88,9 +88,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigPerformanceFoot result = default(ConfigPerformanceFoot);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigPerformanceFoot.None; break;
-		case 1: result = ConfigPerformanceFoot.My; break;
-		case 2: result = ConfigPerformanceFoot.Player; break;
+		case 0: result = ConfigPerformanceFoot.LEFT; break;
+		case 1: result = ConfigPerformanceFoot.RIGHT; break;
+		case 2: result = ConfigPerformanceFoot.AMBIDEXTROUS; break;
 		default: source.ThrowEnumException(typeof(ConfigPerformanceFoot), number); break;
 		}
 		return result;
@@ -103,12 +103,12 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 	private static void Write(ConfigPlayerItemType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigPlayerItemType.None: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigPlayerItemType.AllGoalTime: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigPlayerItemType.AllGoalSize: ProtoWriter.WriteInt32(2, dest); break;
-		case ConfigPlayerItemType.AllObjectAvoidance: ProtoWriter.WriteInt32(3, dest); break;
-		case ConfigPlayerItemType.AllBounceBack: ProtoWriter.WriteInt32(4, dest); break;
-		case ConfigPlayerItemType.AllClingingBall: ProtoWriter.WriteInt32(5, dest); break;
+		case ConfigPlayerItemType.PLAYER: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigPlayerItemType.EXP_COACH: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigPlayerItemType.SKILL_COACH: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigPlayerItemType.LIMIT_COACH: ProtoWriter.WriteInt32(3, dest); break;
+		case ConfigPlayerItemType.LVMAX_COACH: ProtoWriter.WriteInt32(4, dest); break;
+		case ConfigPlayerItemType.EVOLV_COACH: ProtoWriter.WriteInt32(5, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -117,25 +117,25 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigPlayerItemType result = default(ConfigPlayerItemType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigPlayerItemType.None; break;
-		case 1: result = ConfigPlayerItemType.AllGoalTime; break;
-		case 2: result = ConfigPlayerItemType.AllGoalSize; break;
-		case 3: result = ConfigPlayerItemType.AllObjectAvoidance; break;
-		case 4: result = ConfigPlayerItemType.AllBounceBack; break;
-		case 5: result = ConfigPlayerItemType.AllClingingBall; break;
+		case 0: result = ConfigPlayerItemType.PLAYER; break;
+		case 1: result = ConfigPlayerItemType.EXP_COACH; break;
+		case 2: result = ConfigPlayerItemType.SKILL_COACH; break;
+		case 3: result = ConfigPlayerItemType.LIMIT_COACH; break;
+		case 4: result = ConfigPlayerItemType.LVMAX_COACH; break;
+		case 5: result = ConfigPlayerItemType.EVOLV_COACH; break;
 		default: source.ThrowEnumException(typeof(ConfigPlayerItemType), number); break;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// This type has no None member. Zero is Value, so a stored zero reads back as Value.
+	/// This type has no None member. Zero is FIXED, so a stored zero reads back as FIXED.
 	/// </summary>
 	private static void Write(ConfigPlayerParameterValueType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigPlayerParameterValueType.Value: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigPlayerParameterValueType.FirstSpeed: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigPlayerParameterValueType.FIXED: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigPlayerParameterValueType.PERCENT: ProtoWriter.WriteInt32(1, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -144,69 +144,69 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigPlayerParameterValueType result = default(ConfigPlayerParameterValueType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigPlayerParameterValueType.Value; break;
-		case 1: result = ConfigPlayerParameterValueType.FirstSpeed; break;
+		case 0: result = ConfigPlayerParameterValueType.FIXED; break;
+		case 1: result = ConfigPlayerParameterValueType.PERCENT; break;
 		default: source.ThrowEnumException(typeof(ConfigPlayerParameterValueType), number); break;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// The stored number is the position in this list, not the number in the member name. D7 is
-	/// written as 3 and D180 as 10, so reading 3 yields D7.
+	/// The stored number is the position in this list. QUEST_STAGE_REWARD is
+	/// written as 3 and DIVERGENCE_MATCH as 10, so reading 3 yields QUEST_STAGE_REWARD.
 	/// </summary>
 	private static void Write(ConfigPresentBoxExpirationType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigPresentBoxExpirationType.None: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigPresentBoxExpirationType.D1: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigPresentBoxExpirationType.D3: ProtoWriter.WriteInt32(2, dest); break;
-		case ConfigPresentBoxExpirationType.D7: ProtoWriter.WriteInt32(3, dest); break;
-		case ConfigPresentBoxExpirationType.D14: ProtoWriter.WriteInt32(4, dest); break;
-		case ConfigPresentBoxExpirationType.D21: ProtoWriter.WriteInt32(5, dest); break;
-		case ConfigPresentBoxExpirationType.D30: ProtoWriter.WriteInt32(6, dest); break;
-		case ConfigPresentBoxExpirationType.D45: ProtoWriter.WriteInt32(7, dest); break;
-		case ConfigPresentBoxExpirationType.D60: ProtoWriter.WriteInt32(8, dest); break;
-		case ConfigPresentBoxExpirationType.D90: ProtoWriter.WriteInt32(9, dest); break;
-		case ConfigPresentBoxExpirationType.D180: ProtoWriter.WriteInt32(10, dest); break;
+		case ConfigPresentBoxExpirationType.GACHA: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigPresentBoxExpirationType.GACHA_OMAKE: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigPresentBoxExpirationType.QUEST_DIVISION_REWARD: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigPresentBoxExpirationType.QUEST_STAGE_REWARD: ProtoWriter.WriteInt32(3, dest); break;
+		case ConfigPresentBoxExpirationType.QUEST_AREA_REWARD: ProtoWriter.WriteInt32(4, dest); break;
+		case ConfigPresentBoxExpirationType.QUEST_WORLD_REWARD: ProtoWriter.WriteInt32(5, dest); break;
+		case ConfigPresentBoxExpirationType.PVP_RANK_REWARD: ProtoWriter.WriteInt32(6, dest); break;
+		case ConfigPresentBoxExpirationType.PVP_JOIN_REWARD: ProtoWriter.WriteInt32(7, dest); break;
+		case ConfigPresentBoxExpirationType.SPECIAL_MATCH: ProtoWriter.WriteInt32(8, dest); break;
+		case ConfigPresentBoxExpirationType.MISSION: ProtoWriter.WriteInt32(9, dest); break;
+		case ConfigPresentBoxExpirationType.DIVERGENCE_MATCH: ProtoWriter.WriteInt32(10, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
 
 	/// <summary>
-	/// This must mirror the Write list above: 0 is None and 1 to 10 run from D1 to D180 in the same
+	/// This must mirror the Write list above: 0 is GACHA and 1 to 10 run from GACHA_OMAKE to DIVERGENCE_MATCH in the same
 	/// order.
 	/// </summary>
 	private static ConfigPresentBoxExpirationType Read(ConfigPresentBoxExpirationType value, ProtoReader source) {
 		ConfigPresentBoxExpirationType result = default(ConfigPresentBoxExpirationType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigPresentBoxExpirationType.None; break;
-		case 1: result = ConfigPresentBoxExpirationType.D1; break;
-		case 2: result = ConfigPresentBoxExpirationType.D3; break;
-		case 3: result = ConfigPresentBoxExpirationType.D7; break;
-		case 4: result = ConfigPresentBoxExpirationType.D14; break;
-		case 5: result = ConfigPresentBoxExpirationType.D21; break;
-		case 6: result = ConfigPresentBoxExpirationType.D30; break;
-		case 7: result = ConfigPresentBoxExpirationType.D45; break;
-		case 8: result = ConfigPresentBoxExpirationType.D60; break;
-		case 9: result = ConfigPresentBoxExpirationType.D90; break;
-		case 10: result = ConfigPresentBoxExpirationType.D180; break;
+		case 0: result = ConfigPresentBoxExpirationType.GACHA; break;
+		case 1: result = ConfigPresentBoxExpirationType.GACHA_OMAKE; break;
+		case 2: result = ConfigPresentBoxExpirationType.QUEST_DIVISION_REWARD; break;
+		case 3: result = ConfigPresentBoxExpirationType.QUEST_STAGE_REWARD; break;
+		case 4: result = ConfigPresentBoxExpirationType.QUEST_AREA_REWARD; break;
+		case 5: result = ConfigPresentBoxExpirationType.QUEST_WORLD_REWARD; break;
+		case 6: result = ConfigPresentBoxExpirationType.PVP_RANK_REWARD; break;
+		case 7: result = ConfigPresentBoxExpirationType.PVP_JOIN_REWARD; break;
+		case 8: result = ConfigPresentBoxExpirationType.SPECIAL_MATCH; break;
+		case 9: result = ConfigPresentBoxExpirationType.MISSION; break;
+		case 10: result = ConfigPresentBoxExpirationType.DIVERGENCE_MATCH; break;
 		default: source.ThrowEnumException(typeof(ConfigPresentBoxExpirationType), number); break;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// Normal is 0 here and in the environment and lighting types that follow. A zero on the wire
-	/// always decodes to Normal for these three types.
+	/// The first member is 0 here and in the environment and lighting types that follow. A zero on the wire
+	/// always decodes to that member for these three types.
 	/// </summary>
 	private static void Write(ConfigStadium value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigStadium.Normal: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigStadium.Wide: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigStadium.Narrow: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigStadium.GENERIC_GERMAN_SMALL_176: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigStadium.GENERIC_SPANISH_SEGUNDAA_MEDIUM_183: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigStadium.GENERIC_BRITISH_LARGE_194: ProtoWriter.WriteInt32(2, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -215,9 +215,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigStadium result = default(ConfigStadium);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigStadium.Normal; break;
-		case 1: result = ConfigStadium.Wide; break;
-		case 2: result = ConfigStadium.Narrow; break;
+		case 0: result = ConfigStadium.GENERIC_GERMAN_SMALL_176; break;
+		case 1: result = ConfigStadium.GENERIC_SPANISH_SEGUNDAA_MEDIUM_183; break;
+		case 2: result = ConfigStadium.GENERIC_BRITISH_LARGE_194; break;
 		default: source.ThrowEnumException(typeof(ConfigStadium), number); break;
 		}
 		return result;
@@ -226,8 +226,8 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 	private static void Write(ConfigStadiumEnvironment value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigStadiumEnvironment.Normal: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigStadiumEnvironment.ExtremeCold: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigStadiumEnvironment.MATCH: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigStadiumEnvironment.PRACTICE: ProtoWriter.WriteInt32(1, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -236,8 +236,8 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigStadiumEnvironment result = default(ConfigStadiumEnvironment);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigStadiumEnvironment.Normal; break;
-		case 1: result = ConfigStadiumEnvironment.ExtremeCold; break;
+		case 0: result = ConfigStadiumEnvironment.MATCH; break;
+		case 1: result = ConfigStadiumEnvironment.PRACTICE; break;
 		default: source.ThrowEnumException(typeof(ConfigStadiumEnvironment), number); break;
 		}
 		return result;
@@ -246,9 +246,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 	private static void Write(ConfigStadiumLighting value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigStadiumLighting.Normal: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigStadiumLighting.Dark: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigStadiumLighting.VeryDark: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigStadiumLighting.SUNNY: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigStadiumLighting.EVENING: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigStadiumLighting.NIGHT: ProtoWriter.WriteInt32(2, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -257,22 +257,22 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigStadiumLighting result = default(ConfigStadiumLighting);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigStadiumLighting.Normal; break;
-		case 1: result = ConfigStadiumLighting.Dark; break;
-		case 2: result = ConfigStadiumLighting.VeryDark; break;
+		case 0: result = ConfigStadiumLighting.SUNNY; break;
+		case 1: result = ConfigStadiumLighting.EVENING; break;
+		case 2: result = ConfigStadiumLighting.NIGHT; break;
 		default: source.ThrowEnumException(typeof(ConfigStadiumLighting), number); break;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// Only Charge is known, so every other value of this type throws here. Any new member needs a
+	/// Only CURRENCY is known, so every other value of this type throws here. Any new member needs a
 	/// case in both this method and the Read below.
 	/// </summary>
 	private static void Write(ConfigShopCostType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigShopCostType.Charge: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigShopCostType.CURRENCY: ProtoWriter.WriteInt32(0, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -284,23 +284,23 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigShopCostType result = default(ConfigShopCostType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigShopCostType.Charge; break;
+		case 0: result = ConfigShopCostType.CURRENCY; break;
 		default: source.ThrowEnumException(typeof(ConfigShopCostType), number); break;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// AttackingSituation, not Standard, takes 0. The numbers follow this list, so sorting the
+	/// POWER, not TECHNIQUE, takes 0. The numbers follow this list, so sorting the
 	/// cases would change what stored data means.
 	/// </summary>
 	private static void Write(ConfigTactic value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigTactic.AttackingSituation: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigTactic.Standard: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigTactic.DefensiveBattle: ProtoWriter.WriteInt32(2, dest); break;
-		case ConfigTactic.SinglePoint: ProtoWriter.WriteInt32(3, dest); break;
+		case ConfigTactic.POWER: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigTactic.TECHNIQUE: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigTactic.SPEED: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigTactic.BALANCE: ProtoWriter.WriteInt32(3, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -309,10 +309,10 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigTactic result = default(ConfigTactic);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigTactic.AttackingSituation; break;
-		case 1: result = ConfigTactic.Standard; break;
-		case 2: result = ConfigTactic.DefensiveBattle; break;
-		case 3: result = ConfigTactic.SinglePoint; break;
+		case 0: result = ConfigTactic.POWER; break;
+		case 1: result = ConfigTactic.TECHNIQUE; break;
+		case 2: result = ConfigTactic.SPEED; break;
+		case 3: result = ConfigTactic.BALANCE; break;
 		default: source.ThrowEnumException(typeof(ConfigTactic), number); break;
 		}
 		return result;
@@ -324,9 +324,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 	private static void Write(TrainingType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case TrainingType.Category: ProtoWriter.WriteInt32(0, dest); break;
-		case TrainingType.SpecialTrainingCourse: ProtoWriter.WriteInt32(1, dest); break;
-		case TrainingType.BasicTraining: ProtoWriter.WriteInt32(2, dest); break;
+		case TrainingType.TRAINING: ProtoWriter.WriteInt32(0, dest); break;
+		case TrainingType.REST: ProtoWriter.WriteInt32(1, dest); break;
+		case TrainingType.MATCH: ProtoWriter.WriteInt32(2, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -335,9 +335,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		TrainingType result = default(TrainingType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = TrainingType.Category; break;
-		case 1: result = TrainingType.SpecialTrainingCourse; break;
-		case 2: result = TrainingType.BasicTraining; break;
+		case 0: result = TrainingType.TRAINING; break;
+		case 1: result = TrainingType.REST; break;
+		case 2: result = TrainingType.MATCH; break;
 		default: source.ThrowEnumException(typeof(TrainingType), number); break;
 		}
 		return result;
@@ -346,9 +346,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 	private static void Write(ConfigSkillEffectType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigSkillEffectType.AbilityUp: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigSkillEffectType.SizeUp: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigSkillEffectType.FootPositioning: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigSkillEffectType.PARAM_CHANGE_PERCENT: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigSkillEffectType.PARAM_CHANGE_ABSOLUTE: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigSkillEffectType.SPECIAL: ProtoWriter.WriteInt32(2, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -357,9 +357,9 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigSkillEffectType result = default(ConfigSkillEffectType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigSkillEffectType.AbilityUp; break;
-		case 1: result = ConfigSkillEffectType.SizeUp; break;
-		case 2: result = ConfigSkillEffectType.FootPositioning; break;
+		case 0: result = ConfigSkillEffectType.PARAM_CHANGE_PERCENT; break;
+		case 1: result = ConfigSkillEffectType.PARAM_CHANGE_ABSOLUTE; break;
+		case 2: result = ConfigSkillEffectType.SPECIAL; break;
 		default: source.ThrowEnumException(typeof(ConfigSkillEffectType), number); break;
 		}
 		return result;
@@ -372,12 +372,12 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 	private static void Write(ConfigSkillTargetAreaType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigSkillTargetAreaType.Center: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigSkillTargetAreaType.CenterFW: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigSkillTargetAreaType.CenterDF: ProtoWriter.WriteInt32(2, dest); break;
-		case ConfigSkillTargetAreaType.Side: ProtoWriter.WriteInt32(3, dest); break;
-		case ConfigSkillTargetAreaType.GoalArea: ProtoWriter.WriteInt32(4, dest); break;
-		case ConfigSkillTargetAreaType.Any: ProtoWriter.WriteInt32(5, dest); break;
+		case ConfigSkillTargetAreaType.SELF: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigSkillTargetAreaType.SAME_GRID: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigSkillTargetAreaType.LINE_HORIZONTAL: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigSkillTargetAreaType.LINE_VERTICAL: ProtoWriter.WriteInt32(3, dest); break;
+		case ConfigSkillTargetAreaType.ADJACENT: ProtoWriter.WriteInt32(4, dest); break;
+		case ConfigSkillTargetAreaType.FIELD: ProtoWriter.WriteInt32(5, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -386,33 +386,33 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigSkillTargetAreaType result = default(ConfigSkillTargetAreaType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigSkillTargetAreaType.Center; break;
-		case 1: result = ConfigSkillTargetAreaType.CenterFW; break;
-		case 2: result = ConfigSkillTargetAreaType.CenterDF; break;
-		case 3: result = ConfigSkillTargetAreaType.Side; break;
-		case 4: result = ConfigSkillTargetAreaType.GoalArea; break;
-		case 5: result = ConfigSkillTargetAreaType.Any; break;
+		case 0: result = ConfigSkillTargetAreaType.SELF; break;
+		case 1: result = ConfigSkillTargetAreaType.SAME_GRID; break;
+		case 2: result = ConfigSkillTargetAreaType.LINE_HORIZONTAL; break;
+		case 3: result = ConfigSkillTargetAreaType.LINE_VERTICAL; break;
+		case 4: result = ConfigSkillTargetAreaType.ADJACENT; break;
+		case 5: result = ConfigSkillTargetAreaType.FIELD; break;
 		default: source.ThrowEnumException(typeof(ConfigSkillTargetAreaType), number); break;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// The names are kept exactly as the enum declares them. Ncc is 0 and Df is 8, and the stored
+	/// The names are kept exactly as the enum declares them. OFFENSE is 0 and PASS_CUT is 8, and the stored
 	/// numbers run from 0 to 8 in this order.
 	/// </summary>
 	private static void Write(ConfigSkillParameterType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigSkillParameterType.Ncc: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigSkillParameterType.Concentration: ProtoWriter.WriteInt32(1, dest); break;
-		case ConfigSkillParameterType.Positivity: ProtoWriter.WriteInt32(2, dest); break;
-		case ConfigSkillParameterType.Positioning: ProtoWriter.WriteInt32(3, dest); break;
-		case ConfigSkillParameterType.Tornado: ProtoWriter.WriteInt32(4, dest); break;
-		case ConfigSkillParameterType.Prospecting: ProtoWriter.WriteInt32(5, dest); break;
-		case ConfigSkillParameterType.ScoringRate: ProtoWriter.WriteInt32(6, dest); break;
-		case ConfigSkillParameterType.First: ProtoWriter.WriteInt32(7, dest); break;
-		case ConfigSkillParameterType.Df: ProtoWriter.WriteInt32(8, dest); break;
+		case ConfigSkillParameterType.OFFENSE: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigSkillParameterType.DEFENSE: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigSkillParameterType.STAMINA: ProtoWriter.WriteInt32(2, dest); break;
+		case ConfigSkillParameterType.SHOOT: ProtoWriter.WriteInt32(3, dest); break;
+		case ConfigSkillParameterType.SHOOT_BLOCK: ProtoWriter.WriteInt32(4, dest); break;
+		case ConfigSkillParameterType.DRIBBLE: ProtoWriter.WriteInt32(5, dest); break;
+		case ConfigSkillParameterType.TACKLE: ProtoWriter.WriteInt32(6, dest); break;
+		case ConfigSkillParameterType.PASS: ProtoWriter.WriteInt32(7, dest); break;
+		case ConfigSkillParameterType.PASS_CUT: ProtoWriter.WriteInt32(8, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}
@@ -421,29 +421,29 @@ public sealed partial class MasterDatabaseSerializer : TypeModel {
 		ConfigSkillParameterType result = default(ConfigSkillParameterType);
 		int number = source.ReadInt32();
 		switch (number) {
-		case 0: result = ConfigSkillParameterType.Ncc; break;
-		case 1: result = ConfigSkillParameterType.Concentration; break;
-		case 2: result = ConfigSkillParameterType.Positivity; break;
-		case 3: result = ConfigSkillParameterType.Positioning; break;
-		case 4: result = ConfigSkillParameterType.Tornado; break;
-		case 5: result = ConfigSkillParameterType.Prospecting; break;
-		case 6: result = ConfigSkillParameterType.ScoringRate; break;
-		case 7: result = ConfigSkillParameterType.First; break;
-		case 8: result = ConfigSkillParameterType.Df; break;
+		case 0: result = ConfigSkillParameterType.OFFENSE; break;
+		case 1: result = ConfigSkillParameterType.DEFENSE; break;
+		case 2: result = ConfigSkillParameterType.STAMINA; break;
+		case 3: result = ConfigSkillParameterType.SHOOT; break;
+		case 4: result = ConfigSkillParameterType.SHOOT_BLOCK; break;
+		case 5: result = ConfigSkillParameterType.DRIBBLE; break;
+		case 6: result = ConfigSkillParameterType.TACKLE; break;
+		case 7: result = ConfigSkillParameterType.PASS; break;
+		case 8: result = ConfigSkillParameterType.PASS_CUT; break;
 		default: source.ThrowEnumException(typeof(ConfigSkillParameterType), number); break;
 		}
 		return result;
 	}
 
 	/// <summary>
-	/// My and Player are numbered from 0 here, unlike ConfigPerformanceFoot above, where None takes
+	/// ALLY and ENEMY are numbered from 0 here, unlike ConfigPerformanceFoot above, where LEFT takes
 	/// 0.
 	/// </summary>
 	private static void Write(ConfigSkillTargetPlayerType value, ProtoWriter dest) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (value) {
-		case ConfigSkillTargetPlayerType.My: ProtoWriter.WriteInt32(0, dest); break;
-		case ConfigSkillTargetPlayerType.Player: ProtoWriter.WriteInt32(1, dest); break;
+		case ConfigSkillTargetPlayerType.ALLY: ProtoWriter.WriteInt32(0, dest); break;
+		case ConfigSkillTargetPlayerType.ENEMY: ProtoWriter.WriteInt32(1, dest); break;
 		default: ProtoWriter.ThrowEnumException(dest, value); break;
 		}
 	}

@@ -18,10 +18,10 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = FOX3api.ConfigSkillTargetPlayerType.PLAYER_TARGET;
+                result = FOX3api.ConfigSkillTargetPlayerType.ALLY;
                 break;
             case 1:
-                result = FOX3api.ConfigSkillTargetPlayerType.TARGET_HIMSELF;
+                result = FOX3api.ConfigSkillTargetPlayerType.ENEMY;
                 break;
             default:
                 b.ThrowEnumException(typeof(FOX3api.ConfigSkillTargetPlayerType), num);
@@ -35,20 +35,20 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         FOX3api.ConfigKitType key = a.Key;
         // The key is always written, even when its wire value is 0, unlike the scalar fields below
         // that drop zeros. Every entry therefore carries its key.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         switch (key)
         {
             // These wire numbers are fixed here and are not taken from the enum's underlying
             // values. The same mapping appears in the pair reader and in the standalone enum Write
             // and Read, and all of them must change together. A member left out of this switch
             // throws on write.
-            case FOX3api.ConfigKitType.CONFIG_KIT_SPEAR:
+            case FOX3api.ConfigKitType.HOME:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case FOX3api.ConfigKitType.CONFIG_KIT_SWAMP_BOAT:
+            case FOX3api.ConfigKitType.AWAY:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case FOX3api.ConfigKitType.CONFIG_KIT_NETHER_LINK:
+            case FOX3api.ConfigKitType.GOALIE_HOME:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
             default:
@@ -104,13 +104,13 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                 switch (num3)
                 {
                     case 0:
-                        key = FOX3api.ConfigKitType.CONFIG_KIT_SPEAR;
+                        key = FOX3api.ConfigKitType.HOME;
                         break;
                     case 1:
-                        key = FOX3api.ConfigKitType.CONFIG_KIT_SWAMP_BOAT;
+                        key = FOX3api.ConfigKitType.AWAY;
                         break;
                     case 2:
-                        key = FOX3api.ConfigKitType.CONFIG_KIT_NETHER_LINK;
+                        key = FOX3api.ConfigKitType.GOALIE_HOME;
                         break;
                     default:
                         b.ThrowEnumException(typeof(FOX3api.ConfigKitType), num3);
@@ -213,7 +213,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         // in.
         if (lightmapIndex != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
             ProtoBuf.ProtoWriter.WriteInt32(lightmapIndex, b);
         }
         UnityVector4 lightmapScaleOffset = a.LightmapScaleOffset;
@@ -298,7 +298,7 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         {
             // This is written as a plain varint. A negative AdvancePixels such as -1 takes ten
             // bytes, because negative int32 values are sign-extended to 64 bits.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(80, WireType.Varint, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(80, WireType.Variant, b);
             ProtoBuf.ProtoWriter.WriteInt32(advancePixels, b);
         }
         UnityVector2 offsetPixels = a.OffsetPixels;
@@ -426,16 +426,16 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(FOX3api.ConfigKitType a, ProtoBuf.ProtoWriter b)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         switch (a)
         {
-            case FOX3api.ConfigKitType.CONFIG_KIT_SPEAR:
+            case FOX3api.ConfigKitType.HOME:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case FOX3api.ConfigKitType.CONFIG_KIT_SWAMP_BOAT:
+            case FOX3api.ConfigKitType.AWAY:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case FOX3api.ConfigKitType.CONFIG_KIT_NETHER_LINK:
+            case FOX3api.ConfigKitType.GOALIE_HOME:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
             default:
@@ -454,13 +454,13 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = FOX3api.ConfigKitType.CONFIG_KIT_SPEAR;
+                result = FOX3api.ConfigKitType.HOME;
                 break;
             case 1:
-                result = FOX3api.ConfigKitType.CONFIG_KIT_SWAMP_BOAT;
+                result = FOX3api.ConfigKitType.AWAY;
                 break;
             case 2:
-                result = FOX3api.ConfigKitType.CONFIG_KIT_NETHER_LINK;
+                result = FOX3api.ConfigKitType.GOALIE_HOME;
                 break;
             default:
                 b.ThrowEnumException(typeof(FOX3api.ConfigKitType), num);
@@ -694,13 +694,13 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(System.Collections.Generic.KeyValuePair<FOX3api.ConfigKitHotspotsType, ClientKitPiece> a, ProtoBuf.ProtoWriter b)
     {
         FOX3api.ConfigKitHotspotsType key = a.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         switch (key)
         {
-            case FOX3api.ConfigKitHotspotsType.CONFIG_KIT_CENTER:
+            case FOX3api.ConfigKitHotspotsType.JERSEY:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case FOX3api.ConfigKitHotspotsType.CONFIG_KIT_PADDLE:
+            case FOX3api.ConfigKitHotspotsType.SHORTS:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
             default:
@@ -749,10 +749,10 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                 switch (num3)
                 {
                     case 0:
-                        key = FOX3api.ConfigKitHotspotsType.CONFIG_KIT_CENTER;
+                        key = FOX3api.ConfigKitHotspotsType.JERSEY;
                         break;
                     case 1:
-                        key = FOX3api.ConfigKitHotspotsType.CONFIG_KIT_PADDLE;
+                        key = FOX3api.ConfigKitHotspotsType.SHORTS;
                         break;
                     default:
                         b.ThrowEnumException(typeof(FOX3api.ConfigKitHotspotsType), num3);
@@ -766,13 +766,13 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     }
     private static void Write(FOX3api.ConfigKitHotspotsType a, ProtoBuf.ProtoWriter b)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         switch (a)
         {
-            case FOX3api.ConfigKitHotspotsType.CONFIG_KIT_CENTER:
+            case FOX3api.ConfigKitHotspotsType.JERSEY:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case FOX3api.ConfigKitHotspotsType.CONFIG_KIT_PADDLE:
+            case FOX3api.ConfigKitHotspotsType.SHORTS:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
             default:
@@ -791,10 +791,10 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 0:
-                result = FOX3api.ConfigKitHotspotsType.CONFIG_KIT_CENTER;
+                result = FOX3api.ConfigKitHotspotsType.JERSEY;
                 break;
             case 1:
-                result = FOX3api.ConfigKitHotspotsType.CONFIG_KIT_PADDLE;
+                result = FOX3api.ConfigKitHotspotsType.SHORTS;
                 break;
             default:
                 b.ThrowEnumException(typeof(FOX3api.ConfigKitHotspotsType), num);
@@ -894,28 +894,28 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(System.Collections.Generic.KeyValuePair<FOX3api.ConfigKitHotspotType, ClientKitHotspot> a, ProtoBuf.ProtoWriter b)
     {
         FOX3api.ConfigKitHotspotType key = a.Key;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         switch (key)
         {
-            case FOX3api.ConfigKitHotspotType.CONFIG_KIT_WEDGE_HEAD:
+            case FOX3api.ConfigKitHotspotType.TEAM:
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 break;
-            case FOX3api.ConfigKitHotspotType.CONFIG_KIT_STRIKE_PLATE:
+            case FOX3api.ConfigKitHotspotType.NUMBER:
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
                 break;
-            case FOX3api.ConfigKitHotspotType.CONFIG_KIT_NOCK:
+            case FOX3api.ConfigKitHotspotType.NAME:
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
                 break;
-            case FOX3api.ConfigKitHotspotType.CONFIG_KIT_LINK_STAND:
+            case FOX3api.ConfigKitHotspotType.NUMBER_BACK:
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
                 break;
-            case FOX3api.ConfigKitHotspotType.CONFIG_KIT_FISH_MARKER:
+            case FOX3api.ConfigKitHotspotType.NUMBER_FRONT:
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
                 break;
-            case FOX3api.ConfigKitHotspotType.CONFIG_KIT_VEHICLE_STICK:
+            case FOX3api.ConfigKitHotspotType.NAME_ARC_CENTER:
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
                 break;
-            case FOX3api.ConfigKitHotspotType.CONFIG_KIT_GROUND:
+            case FOX3api.ConfigKitHotspotType.NAME_ARC_TANGENT:
                 ProtoBuf.ProtoWriter.WriteInt32(6, b);
                 break;
             default:
@@ -965,25 +965,25 @@ public sealed partial class MasterDatabaseSerializer : ProtoBuf.Meta.TypeModel
                 switch (num3)
                 {
                     case 0:
-                        key = FOX3api.ConfigKitHotspotType.CONFIG_KIT_WEDGE_HEAD;
+                        key = FOX3api.ConfigKitHotspotType.TEAM;
                         break;
                     case 1:
-                        key = FOX3api.ConfigKitHotspotType.CONFIG_KIT_STRIKE_PLATE;
+                        key = FOX3api.ConfigKitHotspotType.NUMBER;
                         break;
                     case 2:
-                        key = FOX3api.ConfigKitHotspotType.CONFIG_KIT_NOCK;
+                        key = FOX3api.ConfigKitHotspotType.NAME;
                         break;
                     case 3:
-                        key = FOX3api.ConfigKitHotspotType.CONFIG_KIT_LINK_STAND;
+                        key = FOX3api.ConfigKitHotspotType.NUMBER_BACK;
                         break;
                     case 4:
-                        key = FOX3api.ConfigKitHotspotType.CONFIG_KIT_FISH_MARKER;
+                        key = FOX3api.ConfigKitHotspotType.NUMBER_FRONT;
                         break;
                     case 5:
-                        key = FOX3api.ConfigKitHotspotType.CONFIG_KIT_VEHICLE_STICK;
+                        key = FOX3api.ConfigKitHotspotType.NAME_ARC_CENTER;
                         break;
                     case 6:
-                        key = FOX3api.ConfigKitHotspotType.CONFIG_KIT_GROUND;
+                        key = FOX3api.ConfigKitHotspotType.NAME_ARC_TANGENT;
                         break;
                     default:
                         b.ThrowEnumException(typeof(FOX3api.ConfigKitHotspotType), num3);

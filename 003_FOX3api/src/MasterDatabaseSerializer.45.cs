@@ -8,19 +8,15 @@ using UnityEngine;
 public sealed partial class MasterDatabaseSerializer : TypeModel
 	{
 		/// <summary>
-		/// Writes one object as a length-delimited sub-item of dest, choosing the writer from key.
+		/// Writes one object to dest, choosing the writer from key.
 		/// The key must name the same type as value's runtime type. The cast in each case is a
 		/// direct cast, so a mismatched pair throws InvalidCastException instead of writing the
 		/// wrong layout.
 		/// </summary>
-		protected internal void Serialize(int key, object value, ProtoWriter dest)
+		protected override void Serialize(int key, object value, ProtoWriter dest)
 		{	
-			// The sub-item is opened before the switch, so every case, and a key with no case,
-			// writes inside one sub-item. The token must be handed back unchanged to EndSubItem
-			// below.
-			var token = ProtoWriter.StartSubItem(value, dest);
-			// There is no default branch. A key outside 0 to 232 writes nothing, but the empty
-			// sub-item is still opened and closed, and no error is raised.
+			// There is no default branch. A key outside 0 to 232 writes nothing, and no error is
+			// raised.
 			switch(key)
 			{
 				// Keys 0 to 111 cover the FOX3api configuration tables and their row types. Each
@@ -279,9 +275,6 @@ public sealed partial class MasterDatabaseSerializer : TypeModel
 				case 231: Write((FOX3api.ConfigKitHotspotType)value, dest); break;
 				case 232: Write((ClientKitHotspot)value, dest); break;
 			}
-			// This closes the sub-item opened above and needs the same token. If a cast or a Write
-			// call throws, this line is skipped and dest is left with the sub-item still open.
-			ProtoWriter.EndSubItem(token, dest);
 		}
 
 	}

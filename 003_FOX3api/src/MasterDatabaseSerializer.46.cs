@@ -13,7 +13,7 @@ public sealed partial class MasterDatabaseSerializer : proto.Meta.TypeModel {
         /// cast below throws InvalidCastException for a non-null value, or the stream is parsed
         /// with the wrong field layout.
         /// </summary>
-        protected internal override object Deserialize(int num, object value, global::ProtoBuf.ProtoReader reader)
+        protected override object Deserialize(int num, object value, global::ProtoBuf.ProtoReader reader)
         {
             switch(num)
             {

@@ -162,9 +162,9 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             // A negative reward is still valid, but as a varint it takes ten bytes on the wire.
             global::ProtoBuf.ProtoWriter.WriteInt32(obj.reward, writer);
         }
-        // Absolute is treated as the default and omitted. The reader never resets rewardType, so
-        // this relies on a fresh instance already holding Absolute.
-        if (obj.rewardType != global::FOX3api.ConfigPlayerParameterValueType.Absolute)
+        // FIXED is treated as the default and omitted. The reader never resets rewardType, so
+        // this relies on a fresh instance already holding FIXED.
+        if (obj.rewardType != global::FOX3api.ConfigPlayerParameterValueType.FIXED)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             // The wire numbers are fixed by this switch, not by the enum's own values. Reordering
@@ -174,10 +174,10 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             {
                 // This branch cannot be reached because of the check above. It keeps the mapping
                 // complete.
-                case global::FOX3api.ConfigPlayerParameterValueType.Absolute:
+                case global::FOX3api.ConfigPlayerParameterValueType.FIXED:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::FOX3api.ConfigPlayerParameterValueType.Relative:
+                case global::FOX3api.ConfigPlayerParameterValueType.PERCENT:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 // A value outside the known members, such as a cast integer or a member added to
@@ -254,16 +254,16 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
                         global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         instance = obj;
                     }
-                    // Must mirror the writer's mapping: 0 is Absolute and 1 is Relative.
+                    // Must mirror the writer's mapping: 0 is FIXED and 1 is PERCENT.
                     int num2 = reader.ReadInt32();
                     global::FOX3api.ConfigPlayerParameterValueType rewardType;
                     switch (num2)
                     {
                         case 0:
-                            rewardType = global::FOX3api.ConfigPlayerParameterValueType.Absolute;
+                            rewardType = global::FOX3api.ConfigPlayerParameterValueType.FIXED;
                             break;
                         case 1:
-                            rewardType = global::FOX3api.ConfigPlayerParameterValueType.Relative;
+                            rewardType = global::FOX3api.ConfigPlayerParameterValueType.PERCENT;
                             break;
                         // Unknown wire values throw, so a record never holds an undefined enum
                         // member.
@@ -295,7 +295,7 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
                 }
             }
         }
-        // An empty payload still produces a default rarity record: reward 0, Absolute, and null
+        // An empty payload still produces a default rarity record: reward 0, FIXED, and null
         // strings.
         if (instance == null)
         {
@@ -611,28 +611,28 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(text, writer);
         }
-        // Strength is the default and is omitted. A missing field 2 therefore reads back as
-        // whatever the instance held, which is Strength only for a fresh object.
-        if (obj.type != global::FOX3api.ConfigPlayerPrimaryParameter.Strength)
+        // PASS is the default and is omitted. A missing field 2 therefore reads back as
+        // whatever the instance held, which is PASS only for a fresh object.
+        if (obj.type != global::FOX3api.ConfigPlayerPrimaryParameter.PASS)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-            // The explicit wire numbers are Strength 0, Stamina 1, Special 2, Defense 3 and
-            // KeeperSkill 4. The reader's switch must stay identical.
+            // The explicit wire numbers are PASS 0, DRIBBLE 1, SHOOT 2, DEFENSE 3 and
+            // PHYSICAL 4. The reader's switch must stay identical.
             switch (obj.type)
             {
-                case global::FOX3api.ConfigPlayerPrimaryParameter.Strength:
+                case global::FOX3api.ConfigPlayerPrimaryParameter.PASS:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::FOX3api.ConfigPlayerPrimaryParameter.Stamina:
+                case global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::FOX3api.ConfigPlayerPrimaryParameter.Special:
+                case global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case global::FOX3api.ConfigPlayerPrimaryParameter.Defense:
+                case global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
-                case global::FOX3api.ConfigPlayerPrimaryParameter.KeeperSkill:
+                case global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
                 // Enum values with no case here throw, so a newly added member needs a case in
@@ -693,19 +693,19 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
                     switch (num2)
                     {
                         case 0:
-                            type = global::FOX3api.ConfigPlayerPrimaryParameter.Strength;
+                            type = global::FOX3api.ConfigPlayerPrimaryParameter.PASS;
                             break;
                         case 1:
-                            type = global::FOX3api.ConfigPlayerPrimaryParameter.Stamina;
+                            type = global::FOX3api.ConfigPlayerPrimaryParameter.DRIBBLE;
                             break;
                         case 2:
-                            type = global::FOX3api.ConfigPlayerPrimaryParameter.Special;
+                            type = global::FOX3api.ConfigPlayerPrimaryParameter.SHOOT;
                             break;
                         case 3:
-                            type = global::FOX3api.ConfigPlayerPrimaryParameter.Defense;
+                            type = global::FOX3api.ConfigPlayerPrimaryParameter.DEFENSE;
                             break;
                         case 4:
-                            type = global::FOX3api.ConfigPlayerPrimaryParameter.KeeperSkill;
+                            type = global::FOX3api.ConfigPlayerPrimaryParameter.PHYSICAL;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(global::FOX3api.ConfigPlayerPrimaryParameter), num2);
@@ -742,30 +742,30 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(text, writer);
         }
-        // Default is omitted, just as the other enums omit their zero member.
-        if (obj.effect != global::FOX3api.ConfigScreenEffectType.Default)
+        // NONE is omitted, just as the other enums omit their zero member.
+        if (obj.effect != global::FOX3api.ConfigScreenEffectType.NONE)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             // Six members map to 0 through 5. A seventh needs a case here and in Read, or writing
             // it throws.
             switch (obj.effect)
             {
-                case global::FOX3api.ConfigScreenEffectType.Default:
+                case global::FOX3api.ConfigScreenEffectType.NONE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::FOX3api.ConfigScreenEffectType.BlueWithBlack:
+                case global::FOX3api.ConfigScreenEffectType.SNOW:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::FOX3api.ConfigScreenEffectType.BlueWithYellow:
+                case global::FOX3api.ConfigScreenEffectType.SAKURA:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case global::FOX3api.ConfigScreenEffectType.BlueWithRed:
+                case global::FOX3api.ConfigScreenEffectType.MOMIZI:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
-                case global::FOX3api.ConfigScreenEffectType.YellowWithBlack:
+                case global::FOX3api.ConfigScreenEffectType.RAIN:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                     break;
-                case global::FOX3api.ConfigScreenEffectType.YellowWithGreen:
+                case global::FOX3api.ConfigScreenEffectType.CONFETTI:
                     global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                     break;
                 default:
@@ -835,22 +835,22 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
                     switch (num2)
                     {
                         case 0:
-                            effect = global::FOX3api.ConfigScreenEffectType.Default;
+                            effect = global::FOX3api.ConfigScreenEffectType.NONE;
                             break;
                         case 1:
-                            effect = global::FOX3api.ConfigScreenEffectType.BlueWithBlack;
+                            effect = global::FOX3api.ConfigScreenEffectType.SNOW;
                             break;
                         case 2:
-                            effect = global::FOX3api.ConfigScreenEffectType.BlueWithYellow;
+                            effect = global::FOX3api.ConfigScreenEffectType.SAKURA;
                             break;
                         case 3:
-                            effect = global::FOX3api.ConfigScreenEffectType.BlueWithRed;
+                            effect = global::FOX3api.ConfigScreenEffectType.MOMIZI;
                             break;
                         case 4:
-                            effect = global::FOX3api.ConfigScreenEffectType.YellowWithBlack;
+                            effect = global::FOX3api.ConfigScreenEffectType.RAIN;
                             break;
                         case 5:
-                            effect = global::FOX3api.ConfigScreenEffectType.YellowWithGreen;
+                            effect = global::FOX3api.ConfigScreenEffectType.CONFETTI;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(global::FOX3api.ConfigScreenEffectType), num2);
@@ -879,7 +879,7 @@ public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.Typ
                 }
             }
         }
-        // An empty message yields a default background: null strings and the Default effect.
+        // An empty message yields a default background: null strings and the NONE effect.
         if (instance == null)
         {
             global::FOX3api.ConfigBackgroundParams obj = new global::FOX3api.ConfigBackgroundParams();

@@ -2,9 +2,9 @@ using UnityEngine;
 
 namespace Torravan
 {
-	public class GameObjectHelper : MonoBehaviour
+	public static class GameObjectHelper
 	{
-        public static void ChangeLayer(GameObject go, int layer)
+        public static void ChangeLayer(this GameObject go, int layer)
         {
             go.layer = layer;
             // Recursive, so a very deep hierarchy recurses to the same depth.
@@ -35,7 +35,17 @@ namespace Torravan
         // Instantiate
         public static GameObject Instantiate (GameObject prf)
         {
-            return Instantiate<GameObject>(prf);
+            return Object.Instantiate<GameObject>(prf);
+        }
+
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            return Object.Instantiate<T>(original);
+        }
+
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        {
+            return (T)Object.Instantiate(original, position, rotation);
         }
 
         // destroy
@@ -45,7 +55,7 @@ namespace Torravan
             DestroyAllChildren(obj.transform);
         }
 
-        public static void DestroyAllChildren(Transform t)
+        public static void DestroyAllChildren(this Transform t)
         {
             // The child count is taken once; this is valid because Destroy is deferred until the
             // end of the frame, so the children stay in place during the loop.
@@ -122,7 +132,7 @@ namespace Torravan
         }
 
 		// add component
-		public static T TryAddComponent<T> (GameObject go) where T:Component
+		public static T TryAddComponent<T> (this GameObject go) where T:Component
 		{
 			// The == null check uses Unity's overload, so a destroyed component counts as missing.
 			T com = go.GetComponent<T>();

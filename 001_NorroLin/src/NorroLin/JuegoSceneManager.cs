@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Collections;
 using FOX3api;
 using System.Text.RegularExpressions;
-using Serializer;
 
 namespace NorroLin
 {
@@ -155,7 +154,7 @@ namespace NorroLin
 					var kf = fs.focusSceneKadais[j];
 					// For the own side all four challenge effects are preloaded for the player.
 					// For the other side only the firing effect is preloaded, for the opponent.
-					if (focusSeq.side == GoalSide.Own)
+					if (focusSeq.side == GoalSide.USER)
 					{
 						if ((kf.kadaiEffect == KadaiEffect.OccurrenceEffect)
 						 || (kf.kadaiEffect == KadaiEffect.AchievementEffect)
@@ -974,7 +973,7 @@ namespace NorroLin
 		private bool IsNeedShootScene(FocusSequence focusSeq)
 		{
 			// シュートのシーンが絡む加工かどうかの判定
-			if (focusSeq.side == GoalSide.Own)
+			if (focusSeq.side == GoalSide.USER)
 			{
 				for (int i = 0; i < focusSeq.focusScenes.Count; ++i)
 				{

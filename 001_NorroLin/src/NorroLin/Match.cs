@@ -447,7 +447,7 @@ namespace NorroLin
       int homeScore = ms.GetScore(MatchDef.Side.Home);
       int awayScore = ms.GetScore(MatchDef.Side.Away);
 
-      if (SingletonMono<SceneManager>.instance.GetPrevSceneName() == SceneDef.SceneName.Edit)
+      if (SingletonMono<MatchWork>.instance.playeMode == MatchWork.PlayMode.Edit)
       {
         BackToPreviousScreen();
       }

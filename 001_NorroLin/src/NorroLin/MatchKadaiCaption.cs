@@ -1,5 +1,5 @@
 using UnityEngine;
-using TeamSide = MatchDef.TeamSide;
+using TeamSide = NorroLin.MatchDef.TeamSide;
 using FOX3api;
 
 namespace NorroLin {

@@ -718,18 +718,18 @@ namespace NorroLin
 			MatchDef.MatchPhase phase;
 			bool isOpponent = false;
 			MatchTime time = SingletonMono<TurnSummary>.instance.currentScenarioTime;
-			// Phase and opponent flag depend on period. The AWAY side means Offense in both
+			// Phase and opponent flag depend on period. The USER side means Offense in both
 			// halves, but in the second half the play belongs to the opponent. For example, second
-			// period with HOME gives Defense for the player.
-			if (time.MatchPeriod == MatchDef.MatchPeriod.FirstPeriod) {
-				if (sequence.side == FOX3api.GoalSide.AWAY) {
+			// period with OPPONENT gives Defense for the player.
+			if (time.MatchPeriod == MatchDef.MatchPeriod.FirstHalf) {
+				if (sequence.side == FOX3api.GoalSide.USER) {
 					phase = MatchDef.MatchPhase.Offense;
 				} else {
 					phase = MatchDef.MatchPhase.Defense;
 					isOpponent = true;
 				}
 			} else {
-				if (sequence.side == FOX3api.GoalSide.AWAY) {
+				if (sequence.side == FOX3api.GoalSide.USER) {
 					phase = MatchDef.MatchPhase.Offense;
 					isOpponent = true;
 				} else {

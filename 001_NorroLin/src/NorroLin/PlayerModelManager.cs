@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using FOX3api;
-using TeamSide = MatchDef.TeamSide;
+using TeamSide = NorroLin.MatchDef.TeamSide;
 using Torravan;
 
 namespace NorroLin

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using FOX3api;
-using MatchPhase = MatchDef.MatchPhase;
+using MatchPhase = NorroLin.MatchDef.MatchPhase;
 
 namespace NorroLin
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-using FINEGAFOX;
 using FOX3api;
-using FOX3dat;
 
 using Torravan;
 using NorroLin.MatchSummary;

@@ -723,7 +723,7 @@ namespace NorroLin {
 			TurnData td = new TurnData();
 			turnData[scenarioNo][turnNo] = td;
 			//攻め側
-            if (st.side == GoalSide.Attack) {
+            if (st.side == GoalSide.USER) {
                 td.teamSide = MatchDef.TeamSide.Player;
             }
             else {
@@ -893,7 +893,7 @@ namespace NorroLin {
 			TurnData td = turnData[scenarioNo][turnNo];
 
 			//攻撃側
-			if (st.side == GoalSide.Attack) {
+			if (st.side == GoalSide.USER) {
 				td.teamSide = MatchDef.TeamSide.Player;
 			}
 			else {
@@ -1903,7 +1903,7 @@ namespace NorroLin {
 
 		public void MoveMatchupPlayer(MatchupData matchupData) {
 			if (matchupData != null && matchupData.matchUp == null) {
-				DebugUtils.Break();
+				DebugUtils.LogAndBreak();
 			}
 			if (matchupData.matchUp.outcome == Outcome.Success) {
 				return;

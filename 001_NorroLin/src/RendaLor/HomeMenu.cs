@@ -320,7 +320,7 @@ namespace RendaLor
 			}
 
 			var options = new MultipleBigPlayerWidget.Options();
-			options.players = PlayerProxy.instance.GetLocalRegularPlayersInDeck(DeckProxy.instance.EditingDeckId);
+			options.players = PlayerProxy.instance.GetLocalRegularPlayersInDeck(DeckProxy.instance.EditingDeckId, true);
 			options.loadedCallback = OnPlayerLoadComplete;
 			options.playerSwippedCallback = OnPlayerSwiped;
 			// The same handler serves both swipe start and finish, so the text updates at both

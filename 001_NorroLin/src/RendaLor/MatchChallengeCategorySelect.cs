@@ -3,6 +3,7 @@ using FOX3api;
 using System.Collections.Generic;
 using UnityEngine;
 using Torravan;
+using Menu;
 
 namespace RendaLor
 {

@@ -2,7 +2,6 @@ using Menu;
 using FOX3api;
 using UnityEngine;
 using Torravan;
-using UnityEngine.EventSystems;
 
 namespace RendaLor
 {

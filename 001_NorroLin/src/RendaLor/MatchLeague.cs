@@ -110,7 +110,7 @@ namespace RendaLor
 			}
 			
 			//抜け対策
-			if(MatchProxy.MatchTypes.Official == SingletonMono<MatchProxy>.instance.matchType )
+			if(MatchProxy.MatchTypes.QuestLeague == SingletonMono<MatchProxy>.instance.matchType )
 			{
 				SingletonMono<Menu.MenuCollisionMask>.instance.On();
 			}

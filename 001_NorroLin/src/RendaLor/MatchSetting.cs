@@ -61,8 +61,8 @@ namespace RendaLor
 			opt.middleButtonPressed     = OnMiddleButtonPressed;
 			opt.nextButtonPressed       = OnNextButtonPressed;
 			opt.nextButtonLabel         = SingletonMono<LocalizationProxy>.instance.GetKey("MatchSetting.OnNextButtonPressed");
-			opt.backgroundType          = isFirstVisited ? PlayerItemEnums.BackgroundTypes.White
-			                                             : PlayerItemEnums.BackgroundTypes.Black
+			opt.backgroundType          = isFirstVisited ? PlayerItemEnums.BackgroundTypes.BLUE
+			                                             : PlayerItemEnums.BackgroundTypes.RED
 			                                             ;
 
 			// The widget is reused when present, so toggling sides re-inits it instead of spawning

@@ -31,7 +31,7 @@ namespace Torravan
         /// <summary>
         /// Clamps to 0..10: negatives give the empty entry and 12 gives "Ⅹ".
         /// </summary>
-        public static string ToRomanString(int number)
+        public static string ToRomanString(this int number)
         {
             if (number < 0)
                 number = 0;

@@ -231,7 +231,7 @@ namespace Torravan {
 		/// GETでURLにアクセスします
 		/// </summary>
 		/// <param name="url">URL</param>
-		public void Get( string url, bool isGzip )
+		public void Get( string url, bool isGzip = true )
 		{
 			DebugUtils.LogWithHeader("HttpClient Getting to:", url);
 			SendRequest(url, isGzip);

@@ -60,7 +60,9 @@ namespace Torravan
 #if FOX_DEBUG
 			DebugMenu,
 			[BundleResource.LoadParam(LoadFilter = BundleResource.LoadFilterType.Path, LoadPath = "Assets/System/Debug/Resources/")]
+#endif
 			Achievement,
+#if FOX_DEBUG
 			[BundleResource.LoadParam(LoadFilter = BundleResource.LoadFilterType.Path, LoadPath = "Assets/System/Debug/Resources/")]
 			BundleUI,
 #endif

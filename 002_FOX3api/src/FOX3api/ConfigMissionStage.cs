@@ -1,7 +1,6 @@
 using FOX3api;
 using UnityEngine;
 
-using Torravan.Common.Utils;
 
 namespace FOX3api
 {

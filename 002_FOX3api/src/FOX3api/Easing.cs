@@ -50,6 +50,16 @@ namespace FOX3api
 		ACTIVATABLE,
 		ACTIVATED,
 		EXPIRED,
+		Charging = 6,
+		Suspended = 7,
+		TimeLimited = 8,
+		DONE = 9,
+		CAUGHT = 10,
+		ACCIDENT = 11,
+		PENDING = 12,
+		Locked = LOCKED,
+		Unlocked = UNLOCKED,
+		Activated = ACTIVATED,
 	}
 
 	public enum ChallengeEndRewardConditionType
@@ -57,6 +67,7 @@ namespace FOX3api
 		CLEARED,
 		EXCELLENT_COUNT,
 		WON_MATCHES,
+		STORY_CLEAR = CLEARED,
 	}
 
 	/// <summary>
@@ -103,6 +114,9 @@ namespace FOX3api
 		CLEAR_STAGE_ACHIEVEMENTS,
 		AREA_SIMPLE_CLEAR,
 		WORLD_SIMPLE_CLEAR,
+		LoseClear = LOSE,
+		DrawClear = DRAW,
+		WinClear = WIN,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -110,8 +124,12 @@ namespace FOX3api
 	{
 		ORDER,
 		UNIQUE,
+		NORMAL = ORDER,
+		SPECIAL = UNIQUE,
+		Skill = UNIQUE,
 	}
 
+#if FOX3API_DUPLICATE_CONFIG_BALANCE // Built from 003_FOX3api/src/FOX3api/ConfigBalance.cs; this copy stays out.
 	/// <summary>
 	/// Values with the _GK suffix are 4 to 6 and pair with FORWARD, MIDFIELD and DEFENSE at 0, 2
 	/// and 3, so no fixed offset links each base value to its GK variant.
@@ -127,6 +145,7 @@ namespace FOX3api
 		MIDFIELD_GK,
 		DEFENSE_GK,
 	}
+#endif
 
 	public enum ConfigBillboardType
 	{
@@ -160,6 +179,15 @@ namespace FOX3api
 		TRAINING,
 		TICKET,
 		PLAYER,
+		COIN = COINS,
+		GOLD_COIN = COINS,
+		MONEY = COINS,
+		SOCCERCOIN = COINS,
+		SCOUT_POINTS = SCOUT,
+		FIFA_POINTS = FIFA,
+		TRAINING_POINTS = TRAINING,
+		TP = TRAINING,
+		PT = TRAINING,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -207,6 +235,7 @@ namespace FOX3api
 		STANDARD,
 		DIALOG,
 		OVERLAY,
+		TOP = STANDARD,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -224,6 +253,9 @@ namespace FOX3api
 		PICKUP,
 		FEATURED,
 		STANDARD,
+		PickUpEvent = PICKUP,
+		SpecialEvent = FEATURED,
+		PermanentEvent = STANDARD,
 	}
 
 	public enum ConfigEventType
@@ -254,6 +286,8 @@ namespace FOX3api
 		KADAI_MANAGER,
 		ACHIEVEMENT,
 		PVP,
+		GachaTicket = GACHA,
+		COUNT_LIMITED = SPECIAL_MATCH,
 	}
 
 	/// <summary>
@@ -289,6 +323,32 @@ namespace FOX3api
 		SHOP_3,
 		SHOP_4,
 		SHOP_5,
+		WEBVIEW = 26,
+		INVENTORY = HOME_1,
+		ACHIEVEMENT = HOME_2,
+		CHEER_LETTER = HOME_3,
+		EVENT_SELECT = HOME_4,
+		EVENT_COLLABORATION = HOME_5,
+		LEAGUE = MATCH_1,
+		EXHIBITION = MATCH_2,
+		CLUB = MATCH_3,
+		EVENT = MATCH_4,
+		CHALLENGE = MATCH_5,
+		PLAYER_TRAINING = PLAYER_1,
+		PLAYER_EVOLUSION = PLAYER_2,
+		PLAYER_SEAL = PLAYER_3,
+		PLAYER_TERMSHIP = PLAYER_4,
+		PLAYER_RETRAINING = PLAYER_5,
+		TEAM_DECK = TEAM_1,
+		HEAD_COACH = TEAM_2,
+		TEAM_LIST = TEAM_3,
+		PLAYER_LIST = TEAM_4,
+		TEAM_SETTING = TEAM_5,
+		SHOP_GACHA = SHOP_1,
+		COIN_TOP = SHOP_2,
+		POINT_EXCHANGE_TOP = SHOP_3,
+		PREMIUM_ITEM = SHOP_4,
+		SHOP_RECOMMEND = SHOP_5,
 	}
 
 	public enum ConfigGachaCategoryType
@@ -297,6 +357,14 @@ namespace FOX3api
 		POINTS,
 		TICKET,
 		COINS,
+		Event = 4,
+		Premium = 5,
+		SUNMOON = 6,
+		EVEING = 7,
+		NIGHT = 8,
+		FUTURE = 9,
+		Standard = COINS,
+		Trade = PLAYER,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -304,6 +372,8 @@ namespace FOX3api
 	{
 		EXPAND_DECK,
 		EXPAND_CARD_INVENTORY,
+		DECK = EXPAND_DECK,
+		PLAYER = EXPAND_CARD_INVENTORY,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -378,6 +448,9 @@ namespace FOX3api
 		HOME,
 		AWAY,
 		GOALIE_HOME,
+		Home = HOME,
+		Away = AWAY,
+		Keeper = GOALIE_HOME,
 	}
 
 	public enum ConfigLimitType
@@ -387,6 +460,10 @@ namespace FOX3api
 		DAILY,
 		WEEKLY,
 		MONTHLY,
+		LEAGUE = 5,
+		INFINITE = NONE,
+		LIMIT_TYPE_DEFAULT = NONE,
+		ONE_TIME = ONCE,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -423,6 +500,29 @@ namespace FOX3api
 		PVP_STAT,
 		PVP_QUALIFICATION,
 		STATIC_VALUE_COMPARE,
+		LAST_MATCH_WIN_METHOD = 24,
+		IS_NEW_MAIL = 25,
+		HAS_ACTIVATED_TICKET = 26,
+		MATCH_VEHICLE_HP = 27,
+		TUTORIAL_KEY = 28,
+		DEBUG_TUTORIAL_STRONG = 29,
+		PLAYER_LEVEL = LVL,
+		PLAYER_GRADE = CLUB_GRADE,
+		STAMINA = CLUB_STAMINA,
+		CHALLENGE_TICKET = NUM_REG_MATCH_TICKET,
+		CONSECUTIVE_LOGIN_DAYS = NUM_DAY_JOIN,
+		IS_NEW_PRESENT = NUM_UNCHECKED_PRESENT,
+		KADAI_EXPIRATION = COACH_CONTACTOR,
+		DRIVER_COUNT = NUM_PLAYER,
+		MAX_DRIVER_COUNT = NUM_PLAYER_CAPACITY,
+		PRESENT_EXPIRATION = CLAIM_ITEM_EXPIRATION,
+		MINIMUM_RECOVER_EXPIRATION = USE_ITEM_EXPIRATION,
+		STAMINA_GAGE = CLUB_STAMINA_PERCENT,
+		CURRENT_DAY = DAY_OF_WEEK,
+		CURRENT_TIME = MINUTES_OF_DAY,
+		NEW_EVENT_BANNER_DISPLAY = IS_NEW_EVENT,
+		UNIX_TIME = DATE,
+		MATCH_RESULT = DIV_STAT,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -431,6 +531,7 @@ namespace FOX3api
 		NONE,
 		GAUGE,
 		SUBS_BUTTON,
+		PROSPECT = GAUGE,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -458,6 +559,12 @@ namespace FOX3api
 		IN,
 		EVEN,
 		ODD,
+		LESS_THAN_OR_EQUAL = LESS_EQUAL,
+		GREATER_THAN_OR_EQUAL = GREATER_EQUAL,
+		RANGE = BETWEEN,
+		INCLUDE = IN,
+		IS_EVEN_NUMBER = EVEN,
+		IS_ODD_NUMBER = ODD,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -466,6 +573,7 @@ namespace FOX3api
 		LEFT,
 		RIGHT,
 		AMBIDEXTROUS,
+		DOUBLE = AMBIDEXTROUS,
 	}
 
 	public enum ConfigPlayerBonusEventType
@@ -482,6 +590,15 @@ namespace FOX3api
 		GIVE_LIMITED_CLUB,
 		GIVE_LIMITED_LEAGUE,
 		GIVE_LIMITED_NATIONALITY,
+		TimeLimited = 12,
+		PurchaseLimited = 13,
+		ScoutingLimited = 14,
+		TimeLimitedSupport = 15,
+		PurchaseLimitedSupport = 16,
+		ScoutingLimitedSupport = 17,
+		Team = RECV_CLUB,
+		League = RECV_LEAGUE,
+		Country = RECV_NATIONALITY,
 	}
 
 	public enum ConfigPlayerBoostEventType
@@ -511,6 +628,12 @@ namespace FOX3api
 		LIMIT_COACH,
 		LVMAX_COACH,
 		EVOLV_COACH,
+		Coach1 = EXP_COACH,
+		Coach2 = SKILL_COACH,
+		Coach3 = LIMIT_COACH,
+		Coach4 = LVMAX_COACH,
+		CoachOfensive = EVOLV_COACH,
+		maxWfExp = LVMAX_COACH,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -527,6 +650,10 @@ namespace FOX3api
 	{
 		FIXED,
 		PERCENT,
+		_NONE_ = 2,
+		PLAYER_PARAMETER_VALUE_TYPE_ADDITIONAL = FIXED,
+		PERCENTAGE = PERCENT,
+		Rate = PERCENT,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -537,6 +664,31 @@ namespace FOX3api
 		SHOOT,
 		DEFENSE,
 		PHYSICAL,
+		param1 = PASS,
+		param2 = DRIBBLE,
+		param3 = SHOOT,
+		param4 = DEFENSE,
+		param5 = PHYSICAL,
+		PAS = PASS,
+		DRI = DRIBBLE,
+		SHO = SHOOT,
+		DEF = DEFENSE,
+		PHY = PHYSICAL,
+		passing = PASS,
+		dribbling = DRIBBLE,
+		shooting = SHOOT,
+		defense = DEFENSE,
+		physical = PHYSICAL,
+		controlling = DRIBBLE,
+		blocking = DEFENSE,
+		strengt = PHYSICAL,
+		OFFENCE = PHYSICAL,
+		DEFENCE = DEFENSE,
+		Speed = PASS,
+		Technique = DRIBBLE,
+		Goalkeeping = SHOOT,
+		Defense = DEFENSE,
+		Power = PHYSICAL,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -547,6 +699,7 @@ namespace FOX3api
 		SPEED,
 		LEFT_FOOT,
 		RIGHT_FOOT,
+		FITNESS = STAMINA,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -587,6 +740,10 @@ namespace FOX3api
 	{
 		STAMINA,
 		CHALLENGE_TICKETS,
+		HP_RECOVERY = STAMINA,
+		NORMAL = STAMINA,
+		TRAIN_TICKET_RECOVERY = CHALLENGE_TICKETS,
+		GACHA_TICKET_RECOVERY = CHALLENGE_TICKETS,
 	}
 
 	public enum ConfigRedirectType
@@ -604,6 +761,21 @@ namespace FOX3api
 		MATCH,
 		MATCH_PVP,
 		PLAYER,
+		EVENT = 13,
+		CHALLENGE = 14,
+		SHOP = 15,
+		SHOP_BUNDLE = 16,
+		URI = URL,
+		GACHA_TOP = SCOUT,
+		GACHA_EVENT = SCOUT_GACHA,
+		POINT = SCOUT_POINTS,
+		POINT_EXCHANGE = SCOUT_POINTS,
+		ITEM = SCOUT_ITEMS,
+		COIN = SCOUT_COINS,
+		TEAM_MEMBER = TEAM,
+		TEAM_EVENT = TEAM_FORMATION,
+		OFFICIAL = MATCH,
+		ENHANCE = PLAYER,
 	}
 
 	/// <summary>
@@ -618,6 +790,13 @@ namespace FOX3api
 		MOMIZI,
 		RAIN,
 		CONFETTI,
+		SCREEN_EFFECT_NONE = NONE,
+		EFFECT_SNOW = SNOW,
+		EFFECT_CHERRY = SAKURA,
+		EFFECT_PAULOWNIA = MOMIZI,
+		EFFECT_RAIN = RAIN,
+		EFFECT_CONFETTI = CONFETTI,
+		winParticle01 = CONFETTI,
 	}
 
 	/// <summary>
@@ -643,12 +822,21 @@ namespace FOX3api
 		PVP_RANKINGS,
 		PVP_SEASON_START,
 		PVP_SEASON_DAY_END,
+		HOME_RECOVERY_ITEM = 16,
+		HOME_DECK_UP = 17,
+		HOME_GACHA = 18,
+		HOME_EVENT = 19,
+		HOME_TOP = HOME,
+		TUTORIAL_BUTTON = TUTORIAL,
+		MATCH_LEAGUE_RESULT = MATCH_RESULT,
+		EventList = EVENT_LIST,
 	}
 
 	[ProtoBuf.ProtoContract]
 	public enum ConfigShopCostType
 	{
 		CURRENCY,
+		SoccerCoin = CURRENCY,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -708,6 +896,9 @@ namespace FOX3api
 		GENERIC_GERMAN_SMALL_176,
 		GENERIC_SPANISH_SEGUNDAA_MEDIUM_183,
 		GENERIC_BRITISH_LARGE_194,
+		FUSSBALLPARK_GERMANY = GENERIC_GERMAN_SMALL_176,
+		FUSSBALLPARK_SPAIN = GENERIC_SPANISH_SEGUNDAA_MEDIUM_183,
+		FUSSBALLPARK_ENGLAND = GENERIC_BRITISH_LARGE_194,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -715,6 +906,8 @@ namespace FOX3api
 	{
 		MATCH,
 		PRACTICE,
+		UPPER = MATCH,
+		LOWER = PRACTICE,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -723,6 +916,8 @@ namespace FOX3api
 		SUNNY,
 		EVENING,
 		NIGHT,
+		DAY = SUNNY,
+		TWILIGHT = EVENING,
 	}
 
 	public enum ConfigStepLoopType
@@ -739,6 +934,11 @@ namespace FOX3api
 		TECHNIQUE,
 		SPEED,
 		BALANCE,
+		STYLE01_INFERNO = POWER,
+		STYLE02_COMBINAZIONE = TECHNIQUE,
+		STYLE03_VIRTUOSO = SPEED,
+		BALANCED = BALANCE,
+		EMPTY = BALANCE,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -746,6 +946,7 @@ namespace FOX3api
 	{
 		SELF,
 		OPPONENT,
+		MY = SELF,
 	}
 
 	public enum ConfigTeamConditionType
@@ -781,12 +982,17 @@ namespace FOX3api
 		SKILL_UP,
 		EVOLUTION_UP,
 		LIMITBREAK_SUPERSUCCESS_UP,
+		ConfigTrainingEventType_normal = TP_COST,
+		RarityEvolutionCost = TP_COST_EVOLUTION,
+		TRAINING_POINT_LIMITBREAK_CHEAPER = TP_COST_LIMITBREAK,
 	}
 
 	public enum DeviceType
 	{
 		ANDROID,
 		IOS,
+		NA = 2,
+		OTHER = 3,
 	}
 
 	public enum DivergenceCountType
@@ -803,6 +1009,7 @@ namespace FOX3api
 		ACTION_LOG,
 		ANALYTIC,
 		ALL,
+		None = 4,
 	}
 
 	public enum FriendCurrentUserOperation
@@ -812,6 +1019,10 @@ namespace FOX3api
 		APPROVE_RECEIVED_REQUEST,
 		REJECT_RECEIVED_REQUEST,
 		REMOVE_FRIEND,
+		REQUEST = SEND_REQUEST,
+		APPROVE = APPROVE_RECEIVED_REQUEST,
+		REJECT = REJECT_RECEIVED_REQUEST,
+		REMOVE = REMOVE_FRIEND,
 	}
 
 	public enum FriendStatus
@@ -820,6 +1031,7 @@ namespace FOX3api
 		FRIEND,
 		REQUEST_SENT,
 		REQUEST_RECEIVED,
+		REQUESTED = REQUEST_RECEIVED,
 	}
 
 	/// <summary>
@@ -846,6 +1058,11 @@ namespace FOX3api
 		PROGRESSING,
 		COMPLETING,
 		FIRING,
+		Intercept = 5,
+		OccurrenceEffect = DROP,
+		ProgressionEffect = PROGRESSING,
+		AchievementEffect = COMPLETING,
+		FiringEffect = FIRING,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -854,6 +1071,10 @@ namespace FOX3api
 		PERMANENT,
 		FIXED_PERIOD,
 		DURATION,
+		NONE = PERMANENT,
+		noContract = PERMANENT,
+		TERM = FIXED_PERIOD,
+		PERIOD = DURATION,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -868,6 +1089,15 @@ namespace FOX3api
 		POTENTIAL,
 		SPECIAL,
 		LEGEND,
+		pass = PASS,
+		dribble = DRIBBLE,
+		shoot = SHOOT,
+		defense = DEFENSE,
+		physical = PHYSICAL,
+		combination = COMBINATION,
+		potential = POTENTIAL,
+		special = SPECIAL,
+		legend = LEGEND,
 	}
 
 	/// <summary>
@@ -900,6 +1130,10 @@ namespace FOX3api
 		DIVERGENCE_MATCH,
 		CHALLENGE_MATCH,
 		DEBUG_AUTO_MATCH_SIMULATION,
+		EXHIBITION = CHALLENGE_MATCH,
+		FRIENDLY = FRIEND,
+		SPECIAL = SPECIAL_MATCH,
+		DIVERGENCE = DIVERGENCE_MATCH,
 	}
 
 	public enum NaviStatus
@@ -919,12 +1153,15 @@ namespace FOX3api
 	public enum OptimizationType
 	{
 		ALL_PARAMS,
+		CONVERTED_ATTRIBUTES = 1,
 	}
 
 	public enum Outcome
 	{
 		SUCCESS,
 		STEAL,
+		Success = SUCCESS,
+		Fail = STEAL,
 	}
 
 	public enum PlayerActionType
@@ -937,6 +1174,14 @@ namespace FOX3api
 		PHYSICAL,
 		GOALKEEPING,
 		SUPPORT,
+		OnestepSteal = 8,
+		Feint = 9,
+		KadaiMatch = 10,
+		STEAL = 11,
+		Shoot = SHOOT,
+		Pass = PASS,
+		Dribble = DRIBBLE,
+		Guard = KEEP,
 	}
 
 	public enum Progress
@@ -954,6 +1199,9 @@ namespace FOX3api
 		NEW_SEASON,
 		NEW_SEASON_NO_REWARD,
 		SEASON_IN_PROGRESS,
+		OPEN_ENTRYABLE = 4,
+		OPEN_BEFORE_ENTRY = 5,
+		OPEN_NOT_ENTRYABLE = 6,
 	}
 
 	public enum RankingType
@@ -979,6 +1227,9 @@ namespace FOX3api
 		PROMOTION,
 		STAY,
 		DEMOTION,
+		Promote = PROMOTION,
+		Stay = STAY,
+		Demotion = DEMOTION,
 	}
 
 	/// <summary>
@@ -990,6 +1241,7 @@ namespace FOX3api
 		HALF,
 		SCENE,
 		NONE,
+		WIN = 4,
 	}
 
 	public enum SpentType
@@ -1049,6 +1301,16 @@ namespace FOX3api
 		FINAL,
 		COMPLETED_LOST,
 		COMPLETED_WIN,
+		None = 5,
+		Promoted = 6,
+		ePhase_2 = 7,
+		ePhase_Final = 8,
+		QuarterFinal = QUARTER,
+		SemiFinal = SEMI,
+		Final = FINAL,
+		Eliminated = COMPLETED_LOST,
+		Victory = COMPLETED_WIN,
+		COMPLETED = COMPLETED_WIN,
 	}
 
 	[ProtoBuf.ProtoContract]
@@ -1057,5 +1319,6 @@ namespace FOX3api
 		TRAINING,
 		REST,
 		MATCH,
+		Rest = REST,
 	}
 }

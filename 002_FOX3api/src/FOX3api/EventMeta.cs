@@ -1,4 +1,3 @@
-using Torravan.Common.Utils;
 
 namespace FOX3api
 {

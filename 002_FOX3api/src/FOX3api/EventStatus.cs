@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Torravan.Common.Utils;
 
 
 namespace FOX3api

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Torravan.Common.Utils;
 
 namespace FOX3api
 {

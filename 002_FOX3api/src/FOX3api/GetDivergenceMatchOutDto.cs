@@ -1,5 +1,4 @@
 using System;
-using FOX3models;
 using System.Collections.Generic;
 
 namespace FOX3api {

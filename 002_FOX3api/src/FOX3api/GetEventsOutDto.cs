@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FOX3models;
 
 namespace FOX3api {
 

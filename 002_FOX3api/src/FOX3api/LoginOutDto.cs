@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FOX3models;
 
 namespace FOX3api {
 	/// <summary>

@@ -1,4 +1,3 @@
-using FOX3models;
 
 namespace FOX3api {
 	public class PlayerTrainingOutDto: SingleFoxUserOutDto {

@@ -1,5 +1,4 @@
 using System;
-using FOX3models;
 
 namespace FOX3api {
 	/// <summary>

@@ -1,4 +1,3 @@
-using FOX3models;
 using System.Collections.Generic;
 
 namespace FOX3api {

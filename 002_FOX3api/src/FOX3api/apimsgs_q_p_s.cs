@@ -716,6 +716,7 @@ namespace FOX3api
         public int technique { get; set; }
     }
 
+#if FOX3API_DUPLICATE_TEAM_META // Built from 003_FOX3api/src/FOX3api/MasterDatabaseTypes.cs; this copy stays out.
     /// <summary>
     /// This subtype adds no members of its own. It exists so that payloads tagged 100 in
     /// ConfigTeamMetaBase deserialize as this type.
@@ -727,6 +728,7 @@ namespace FOX3api
         {
         }
     }
+#endif
 
     [ProtoBuf.ProtoContract]
     public class ConfigTeamItemPlayers : ConfigBaseObject
@@ -822,6 +824,7 @@ namespace FOX3api
         public List<ConfigTeamKit> configTeamKit { get; set; }
     }
 
+#if FOX3API_DUPLICATE_TEAM_META // Built from 003_FOX3api/src/FOX3api/MasterDatabaseTypes.cs; this copy stays out.
     /// <summary>
     /// Tag 100 marks ConfigTeamItemMeta data inside this base contract. It must not collide with
     /// member tags 1 to 15 and must keep its number, or stored subtype payloads lose their derived
@@ -884,6 +887,7 @@ namespace FOX3api
         [ProtoBuf.ProtoMember(15)]
         public string teamName { get; set; }
     }
+#endif
 
     [ProtoBuf.ProtoContract]
     public class ConfigTeamStrategy : ConfigBaseLocalization

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace FOX3api
 {
     [ProtoContract()]
-    public partial class ConfigClubEmblemItem : global::ProtoBuf.IExtensible
+    public partial class ConfigClubEmblemItem : ConfigItem, global::ProtoBuf.IExtensible
     {
         /// <summary>
         /// A club emblem carries both a club id and a league id. Each is optional on the wire, and

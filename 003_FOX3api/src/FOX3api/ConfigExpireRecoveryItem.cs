@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace FOX3api
 {
     [ProtoContract()]
-    public partial class ConfigExpireRecoveryItem : global::ProtoBuf.IExtensible
+    public partial class ConfigExpireRecoveryItem : ConfigItem, global::ProtoBuf.IExtensible
     {
         /// <summary>
         /// The starting value of zero is never written out, so a reader cannot tell a stored zero
@@ -23,9 +23,9 @@ namespace FOX3api
         /// writer omits the field when it equals its default, and readers fall back to this
         /// starting value.
         /// </summary>
-        private ConfigRecoveryType _type = FOX3api.ConfigRecoveryType.TEST_PLAY;
+        private ConfigRecoveryType _type = FOX3api.ConfigRecoveryType.STAMINA;
         [ProtoMember(2, IsRequired = false, Name = @"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(FOX3api.ConfigRecoveryType.TEST_PLAY)]
+        [global::System.ComponentModel.DefaultValue(FOX3api.ConfigRecoveryType.STAMINA)]
         public ConfigRecoveryType type
         {
             get { return _type; }

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace FOX3api
 {
     [ProtoContract()]
-    public partial class ConfigGachaTicketItem : global::ProtoBuf.IExtensible
+    public partial class ConfigGachaTicketItem : ConfigItem, global::ProtoBuf.IExtensible
     {
         /// <summary>
         /// The string starts empty rather than null, so a record with no type field still yields a

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace FOX3api
 {
     [ProtoContract()]
-    public partial class ConfigItemReward : global::ProtoBuf.IExtensible
+    public partial class ConfigItemReward : ConfigBaseObject, global::ProtoBuf.IExtensible
     {
         private float _dropProbability = default(float);
         /// <summary>

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace FOX3api
 {
     [ProtoContract()]
-    public partial class ConfigItemRewards : global::ProtoBuf.IExtensible
+    public partial class ConfigItemRewards : ConfigBaseObject, global::ProtoBuf.IExtensible
     {
         /// <summary>
         /// The three drop tables share one pattern: an odd field number holds the table id and the

@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace FOX3api
 {
     [ProtoContract()]
-    public partial class ConfigItemTableReward : global::ProtoBuf.IExtensible
+    public partial class ConfigItemTableReward : ConfigBaseObject, global::ProtoBuf.IExtensible
     {
         /// <summary>
         /// An item id of zero is the default, so the writer omits it. A reader gets zero back

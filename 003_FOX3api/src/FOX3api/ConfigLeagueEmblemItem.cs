@@ -3,7 +3,7 @@ using ProtoBuf;
 namespace FOX3api
 {
     [ProtoContract()]
-    public partial class ConfigLeagueEmblemItem : global::ProtoBuf.IExtensible
+    public partial class ConfigLeagueEmblemItem : ConfigItem, global::ProtoBuf.IExtensible
     {
         /// <summary>
         /// In this record the league id is field 1, while ConfigClubEmblemItem uses field 2 for its

@@ -10,7 +10,7 @@ public partial class Gacha3DLightingData : MasterData
     /// Reference-type members start null and are created on first read of the property, so a fresh
     /// instance costs no allocations for members it never uses.
     /// </summary>
-    private UnityColor _BackgroundColor = null;
+    private UnityColor _BackgroundColor;
     /// <summary>
     /// Field numbers are the wire identity of each member; renumbering or reusing one makes
     /// previously written data decode into the wrong member or be skipped.
@@ -18,11 +18,8 @@ public partial class Gacha3DLightingData : MasterData
     [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"BackgroundColor", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public UnityColor BackgroundColor
     {
-      // The getter never returns null: a null field is replaced by a new empty UnityColor and that
-      // instance is kept, so two reads return the same object.
-      get { return this._BackgroundColor ?? (this._BackgroundColor = new UnityColor()); }
-      // The setter accepts null, but the next get replaces it with a fresh UnityColor, so callers
-      // cannot observe null through the property.
+      // UnityColor is a struct: an unset colour reads as all four channels zero.
+      get { return this._BackgroundColor; }
       set { this._BackgroundColor = value; }
     }
 
@@ -83,24 +80,22 @@ public partial class Gacha3DLightingData : MasterData
   {
     
     /// <summary>
-    /// Every UnityColor member of this class is lazily created on get, so serializing always finds
-    /// a non-null value to write.
+    /// Every UnityColor member of this class is a struct value, so serializing always has a colour
+    /// to write.
     /// </summary>
-    private UnityColor _AmbientEquatorColor = null;
+    private UnityColor _AmbientEquatorColor;
     [global::ProtoBuf.ProtoMember(20, IsRequired = false, Name=@"AmbientEquatorColor", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public UnityColor AmbientEquatorColor
     {
-      // A get allocates and stores an empty UnityColor when the field is null; the writer relies
-      // on this to emit the member unconditionally.
-      get { return this._AmbientEquatorColor ?? (this._AmbientEquatorColor = new UnityColor()); }
+      get { return this._AmbientEquatorColor; }
       set { this._AmbientEquatorColor = value; }
     }
 
-    private UnityColor _AmbientGroundColor = null;
+    private UnityColor _AmbientGroundColor;
     [global::ProtoBuf.ProtoMember(30, IsRequired = false, Name=@"AmbientGroundColor", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public UnityColor AmbientGroundColor
     {
-      get { return this._AmbientGroundColor ?? (this._AmbientGroundColor = new UnityColor()); }
+      get { return this._AmbientGroundColor; }
       set { this._AmbientGroundColor = value; }
     }
 
@@ -121,11 +116,11 @@ public partial class Gacha3DLightingData : MasterData
       set { this._AmbientIntensity = value; }
     }
 
-    private UnityColor _AmbientLight = null;
+    private UnityColor _AmbientLight;
     [global::ProtoBuf.ProtoMember(50, IsRequired = false, Name=@"AmbientLight", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public UnityColor AmbientLight
     {
-      get { return this._AmbientLight ?? (this._AmbientLight = new UnityColor()); }
+      get { return this._AmbientLight; }
       set { this._AmbientLight = value; }
     }
 
@@ -144,11 +139,11 @@ public partial class Gacha3DLightingData : MasterData
       set { this._AmbientMode = value; }
     }
 
-    private UnityColor _AmbientSkyColor = null;
+    private UnityColor _AmbientSkyColor;
     [global::ProtoBuf.ProtoMember(70, IsRequired = false, Name=@"AmbientSkyColor", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public UnityColor AmbientSkyColor
     {
-      get { return this._AmbientSkyColor ?? (this._AmbientSkyColor = new UnityColor()); }
+      get { return this._AmbientSkyColor; }
       set { this._AmbientSkyColor = value; }
     }
 
@@ -256,7 +251,18 @@ public partial class Gacha3DLightingData : MasterData
     New = 1,
     
     [ProtoEnum(Name=@"Updated", Value=2)]
-    Updated = 2
+    Updated = 2,
+
+    // The version managers name the three states their own way: up to date, needing an update, and
+    // to be deleted. They share the wire values above, so only 0 to 2 are ever stored.
+    DOWNLOADED = Updated,
+    SKIP = Updated,
+    NEED_DOWNLOADING = Updated,
+    NEEDS_UPDATE = New,
+    DOWNLOAD = New,
+    MIGHT_UPDATED = New,
+    DELETE = None,
+    NEED_DELETE = None
   }
 
   }
@@ -270,7 +276,7 @@ namespace FOX3api
   
   [Serializable, ProtoContract(Name=@"ConfigTeamMetaBase")]
   [ProtoInclude(100, typeof(ConfigTeamItemMeta))]
-  public partial class ConfigTeamMetaBase : MasterData
+  public partial class ConfigTeamMetaBase : ConfigBaseObject
     
   {
     

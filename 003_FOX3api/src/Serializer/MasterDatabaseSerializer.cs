@@ -1,6 +1,4 @@
 #pragma warning disable CS1591, CS0612, NV1051
-namespace Serializer
-{
     public sealed partial class MasterDatabaseSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -308,5 +306,4 @@ namespace Serializer
         }
         
     }
-}
 #pragma warning restore CS1591, CS0612, NV1051

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Torravan;
 using FOX3api;
-using JuegoCommon;
 
 namespace NorroLin.MatchAdvertise
 {

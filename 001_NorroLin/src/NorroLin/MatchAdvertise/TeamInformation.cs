@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FOX3api;
-using JuegoCommon;
 using Torravan;
 using UnityEngine;
 
@@ -163,7 +162,7 @@ namespace NorroLin.MatchAdvertise
 			if (allMatchGroupKadais != null && 0 < allMatchGroupKadais.Count)
 			{
 				// This assumes TeamSide value 0 is the home side.
-				GoalSide teamSide = (int)side == 0 ? GoalSide.HOME : GoalSide.AWAY;
+				GoalSide teamSide = (int)side == 0 ? GoalSide.USER : GoalSide.OPPONENT;
 
 				for (int i = 0, max = allMatchGroupKadais.Count; i < max; ++i)
 				{

@@ -391,8 +391,8 @@ namespace NorroLin.MatchSummary
 			mPlayerManager.ShowKadaiCompletion(playerItem.InventoryId, kadai.kadaiId);
 
 			KadaiItem.ShowType showType = (SingletonMono<KadaiProxy>.instance.IsUniqueAbility(player,kadai.kadaiId))
-					? KadaiItem.ShowType.UniqueAbility
-					: KadaiItem.ShowType.Complete;
+					? KadaiItem.ShowType.UniqueAchieved
+					: KadaiItem.ShowType.OrderAchieved;
 
 			SingletonMono<MatchUIManager>.instance.ShowSummaryKadaiComplete(kadai.kadaiId, showType, playerItem.KadaiInvokeIconsRoot, 0.0f, null, true, () =>
 			{

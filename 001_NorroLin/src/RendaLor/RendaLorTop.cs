@@ -1,0 +1,203 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Torravan;
+using Menu;
+using FOX3api;
+
+namespace RendaLor
+{
+	/// <summary>
+	/// Top of the home screen: the page menus under it (shop, match, home, team), one shown at a
+	/// time and switched by the swipe footer, plus the navigator and the buttons the tutorial points
+	/// at.
+	/// </summary>
+	public class RendaLorTop : GameMenuBase
+	{
+		private Dictionary<Page, GameMenuBase> menus;
+		private WidgetHomeFooter footer;
+
+		/// <summary>
+		/// Sets up every page, the footer and, after the tutorial, the navigator; the page left last
+		/// time (SceneHome.nowPage) comes first.
+		/// </summary>
+		public override void Setup()
+		{
+			CollectMenus();
+			foreach (KeyValuePair<Page, GameMenuBase> pair in menus)
+			{
+				pair.Value.gameObject.SetActive(pair.Key == SceneHome.nowPage);
+			}
+			foreach (GameMenuBase menu in menus.Values)
+			{
+				menu.Setup();
+			}
+
+			if (footer == null)
+			{
+				WidgetHomeFooter.Options options = new WidgetHomeFooter.Options();
+				options.startPage = SceneHome.nowPage;
+				options.callbackChange = OnPageChanged;
+				footer = WidgetHomeFooter.Create(gameObject, options);
+			}
+			ShowPage(SceneHome.nowPage);
+
+			if (SingletonMono<TutorialProxy>.instance.IsTutorialFinished)
+			{
+				SetupNavi();
+			}
+		}
+
+		public void EventsReady()
+		{
+			CollectMenus();
+			foreach (GameMenuBase menu in menus.Values)
+			{
+				menu.BuildHomeBanners();
+			}
+		}
+
+		public void HomeDataReady()
+		{
+			CollectMenus();
+			GameMenuBase shop;
+			if (menus.TryGetValue(Page.Shop, out shop))
+			{
+				((ShopMenu)shop).HomeDataReady();
+			}
+		}
+
+		public bool IsMenusReady()
+		{
+			CollectMenus();
+			foreach (GameMenuBase menu in menus.Values)
+			{
+				if (!menu.IsMenuReady())
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		public void EnableSwipe()
+		{
+			if (footer != null)
+			{
+				footer.EnableSwipe(true);
+			}
+		}
+
+		public void SetupNavi()
+		{
+			if (MenuNavi.instance != null)
+			{
+				return;
+			}
+			MenuNavi.Options options = new MenuNavi.Options();
+			options.tapProgress = true;
+			MenuNavi navi = MenuNavi.Create(gameObject, options, MenuNavi.Mode.Common);
+			navi.UpdateFromScreen(ConfigScreenType.HOME_TOP);
+		}
+
+		#region Tutorial targets
+
+		public UIWidget GetTeamFooterButton()
+		{
+			return (footer != null) ? footer.TeamFooterButton : null;
+		}
+
+		public UIWidget GetManagerButton()
+		{
+			return GetMenuButton(Page.Team, "MenuTeamPanel/ButtonPanel02");
+		}
+
+		public UIWidget GetTeamButton()
+		{
+			return GetMenuButton(Page.Team, "MenuTeamPanel/ButtonPanel01");
+		}
+
+		public UIWidget GetMatchButton()
+		{
+			return GetMenuButton(Page.Match, "MenuMatchPanel/ButtonPanel01");
+		}
+
+		public UIWidget GetExhibitionButton()
+		{
+			return GetMenuButton(Page.Match, "MenuMatchPanel/ButtonPanel02");
+		}
+
+		public UIWidget GetGachaButton()
+		{
+			return GetMenuButton(Page.Home, "MenuUnderPanel/IconButtons/ButtonScout");
+		}
+
+		private UIWidget GetMenuButton(Page page, string path)
+		{
+			CollectMenus();
+			GameMenuBase menu;
+			if (!menus.TryGetValue(page, out menu))
+			{
+				return null;
+			}
+			Transform t = menu.transform.FindChild(path);
+			return (t != null) ? SimpleButtonUtility.GetButtonWidget(t.gameObject) : null;
+		}
+
+		#endregion
+
+		/// <summary>
+		/// The page menus are the GameMenuBase components under this object.
+		/// </summary>
+		private void CollectMenus()
+		{
+			if (menus != null)
+			{
+				return;
+			}
+			menus = new Dictionary<Page, GameMenuBase>();
+			foreach (GameMenuBase menu in GetComponentsInChildren<GameMenuBase>(true))
+			{
+				if (menu is ShopMenu)
+				{
+					menus[Page.Shop] = menu;
+				}
+				else if (menu is MatchMenu)
+				{
+					menus[Page.Match] = menu;
+				}
+				else if (menu is HomeMenu)
+				{
+					menus[Page.Home] = menu;
+				}
+				else if (menu is TeamMenu)
+				{
+					menus[Page.Team] = menu;
+				}
+			}
+		}
+
+		private void OnPageChanged(int now, int prev, GameObject nowObj, GameObject prevObj)
+		{
+			ShowPage((Page)now);
+		}
+
+		private void ShowPage(Page page)
+		{
+			SceneHome.nowPage = page;
+			foreach (KeyValuePair<Page, GameMenuBase> pair in menus)
+			{
+				pair.Value.gameObject.SetActive(pair.Key == page);
+			}
+			GameMenuBase menu;
+			if (menus.TryGetValue(page, out menu))
+			{
+				menu.PreparePageIn();
+			}
+			string bg = SceneHome.GetBgFilename(page);
+			if (bg != null && SingletonMono<MenuBG>.instance != null)
+			{
+				SingletonMono<MenuBG>.instance.ShowBackground(bg, true);
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace FOX3api
+{
+	/// <summary>
+	/// Subcategory of a client log event.
+	/// </summary>
+	public interface ISubcategory
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace FOX3api
+{
+	/// <summary>
+	/// The user's result of a past pvp season.
+	/// </summary>
+	public class PvpSeasonSummary
+	{
+		public PvpSeasonSummary()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace FOX3api
+{
+	/// <summary>
+	/// The user's quest state.
+	/// </summary>
+	public class Quest : AbstractChangeableObject
+	{
+		public Quest()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace FOX3api
+{
+	/// <summary>
+	/// Match statistics of a division.
+	/// </summary>
+	public class Statistics
+	{
+		public Statistics()
+		{
+		}
+	}
+}

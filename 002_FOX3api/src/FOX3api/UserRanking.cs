@@ -1,0 +1,12 @@
+namespace FOX3api
+{
+	/// <summary>
+	/// The user's place in a ranking.
+	/// </summary>
+	public class UserRanking
+	{
+		public UserRanking()
+		{
+		}
+	}
+}

@@ -1,0 +1,101 @@
+// Stand-in for the NGUI library's EventDelegate: a callback or a target + method name, run by Execute.
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public class EventDelegate
+{
+	public delegate void Callback();
+
+	private MonoBehaviour mTarget;
+	private string mMethodName;
+	private Callback mCallback;
+
+	public EventDelegate(Callback call)
+	{
+		mCallback = call;
+	}
+
+	public EventDelegate(MonoBehaviour target, string methodName)
+	{
+		mTarget = target;
+		mMethodName = methodName;
+	}
+
+	public bool Execute()
+	{
+		if (mCallback != null)
+		{
+			mCallback();
+			return true;
+		}
+		if (mTarget == null || string.IsNullOrEmpty(mMethodName))
+		{
+			return false;
+		}
+		MethodInfo method = mTarget.GetType().GetMethod(mMethodName,
+			BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
+		if (method == null)
+		{
+			Debug.LogError("EventDelegate: " + mTarget.GetType().Name + "." + mMethodName + "() not found");
+			return false;
+		}
+		method.Invoke(mTarget, null);
+		return true;
+	}
+
+	private bool Matches(Callback call)
+	{
+		return mCallback != null && mCallback.Equals(call);
+	}
+
+	// Runs the delegates in order; ones removed by an earlier delegate are skipped, ones added run next time.
+	public static void Execute(List<EventDelegate> list)
+	{
+		if (list == null || list.Count == 0)
+		{
+			return;
+		}
+		EventDelegate[] copy = list.ToArray();
+		for (int i = 0; i < copy.Length; i++)
+		{
+			EventDelegate del = copy[i];
+			if (del != null && list.Contains(del))
+			{
+				del.Execute();
+			}
+		}
+	}
+
+	// Adds the callback unless the list already holds it.
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+	{
+		if (list == null)
+		{
+			return null;
+		}
+		for (int i = 0; i < list.Count; i++)
+		{
+			if (list[i] != null && list[i].Matches(callback))
+			{
+				return list[i];
+			}
+		}
+		EventDelegate del = new EventDelegate(callback);
+		list.Add(del);
+		return del;
+	}
+
+	public static void Set(List<EventDelegate> list, Callback callback)
+	{
+		if (list == null)
+		{
+			return;
+		}
+		list.Clear();
+		if (callback != null)
+		{
+			list.Add(new EventDelegate(callback));
+		}
+	}
+}

@@ -1,0 +1,94 @@
+// Stand-in for the UniWebView plugin's web view: holds the URL it is told to load and reports the load complete on the next frame; shows nothing.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UniWebView : MonoBehaviour
+{
+	public delegate void LoadCompleteDelegate(UniWebView webView, bool success, string errorMessage);
+	public delegate void ReceivedMessageDelegate(UniWebView webView, UniWebViewMessage message);
+	public delegate void EvalJavaScriptFinishedDelegate(UniWebView webView, string result);
+	public delegate bool WebViewShouldCloseDelegate(UniWebView webView);
+
+	public event LoadCompleteDelegate OnLoadComplete;
+	// Raised by a page or by the device's back key; neither exists here.
+	public event ReceivedMessageDelegate OnReceivedMessage;
+	public event EvalJavaScriptFinishedDelegate OnEvalJavaScriptFinished;
+	public event WebViewShouldCloseDelegate OnWebViewShouldClose;
+
+	public string url;
+	public UniWebViewEdgeInsets insets = new UniWebViewEdgeInsets(0, 0, 0, 0);
+	public bool backButtonEnable = true;
+
+	private bool isShowing;
+	private bool isToolBarShowing;
+
+	private readonly List<string> history = new List<string>();
+	private int historyIndex = -1;
+	private bool loadPending;
+
+	public void Load()
+	{
+		history.RemoveRange(historyIndex + 1, history.Count - historyIndex - 1);
+		history.Add(url);
+		historyIndex = history.Count - 1;
+		loadPending = true;
+	}
+
+	public void GoBack()
+	{
+		if (historyIndex > 0)
+		{
+			historyIndex--;
+			url = history[historyIndex];
+			loadPending = true;
+		}
+	}
+
+	public void GoForward()
+	{
+		if (historyIndex < history.Count - 1)
+		{
+			historyIndex++;
+			url = history[historyIndex];
+			loadPending = true;
+		}
+	}
+
+	public void Show()
+	{
+		isShowing = true;
+	}
+
+	public void Hide()
+	{
+		isShowing = false;
+	}
+
+	public void ShowToolBar(bool animate)
+	{
+		isToolBarShowing = true;
+	}
+
+	public void HideToolBar(bool animate)
+	{
+		isToolBarShowing = false;
+	}
+
+	// A load completes one frame after it was asked for, as a page load never finishes inside the call.
+	void Update()
+	{
+		if (!loadPending)
+		{
+			return;
+		}
+		loadPending = false;
+		Uri uri;
+		bool success = Uri.TryCreate(url, UriKind.Absolute, out uri);
+		Debug.Log("UniWebView load " + url + (success ? "" : " (not a valid URL)"));
+		if (OnLoadComplete != null)
+		{
+			OnLoadComplete(this, success, success ? null : "Invalid URL: " + url);
+		}
+	}
+}

@@ -1,0 +1,311 @@
+// Stands in for the Unity engine: audio, animation, physics and particle components (they hold what is set, play and simulate nothing).
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+	public enum AudioRolloffMode { Logarithmic = 0, Linear = 1 }
+
+	public class AudioClip : Object
+	{
+		internal AudioClip() { }
+
+		public float length { get; internal set; }
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip { get; set; }
+		public float volume { get; set; } = 1f;
+		public bool loop { get; set; }
+		public float minDistance { get; set; } = 1f;
+		public float maxDistance { get; set; } = 500f;
+		public AudioRolloffMode rolloffMode { get; set; }
+		public float spatialBlend { get; set; }
+		public bool bypassEffects { get; set; }
+		public bool bypassListenerEffects { get; set; }
+		public bool bypassReverbZones { get; set; }
+		public void Play() { }
+
+		public void PlayScheduled(double time) { }
+
+		public void PlayOneShot(AudioClip clip) { }
+
+		public void Stop() { }
+	}
+
+	public class AudioListener : Behaviour { }
+
+	public static class AudioSettings
+	{
+		static readonly Stopwatch clock = Stopwatch.StartNew();
+
+		public static double dspTime { get { return clock.Elapsed.TotalSeconds; } }
+	}
+
+	public enum HumanBodyBones { Hips = 0, Head = 10 }
+
+	public enum AnimatorUpdateMode { Normal = 0 }
+
+	public class AnimationEvent
+	{
+		public string stringParameter { get; set; } = "";
+		public float time { get; set; }
+	}
+
+	public class AnimationClip : Object
+	{
+		internal AnimationClip() { }
+
+		public float length { get; internal set; }
+		public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+	}
+
+	public class RuntimeAnimatorController : Object
+	{
+		internal RuntimeAnimatorController() { }
+
+		public AnimationClip[] animationClips { get; internal set; } = new AnimationClip[0];
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal string stateName;
+
+		public float normalizedTime { get; internal set; }
+
+		public int fullPathHash { get { return Animator.Hash(stateName ?? ""); } }
+
+		public bool IsName(string name)
+		{
+			var s = stateName ?? "";
+			return s == name || s.EndsWith("." + name) || name.EndsWith("." + s);
+		}
+	}
+
+	public class Animator : Behaviour
+	{
+		const float DefaultStateLength = 1f;
+		static readonly Dictionary<int, string> names = new Dictionary<int, string>();
+		Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		string state = "";
+		float markNormalized, markTime, speedValue = 1f;
+		bool manual;
+
+		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+		public bool applyRootMotion { get; set; }
+		public AnimatorUpdateMode updateMode { get; set; }
+
+		public float speed
+		{
+			get { return speedValue; }
+			set { Mark(); speedValue = value; }
+		}
+
+		internal static int Hash(string name)
+		{
+			unchecked
+			{
+				int h = (int)2166136261;
+				foreach (var c in name) h = (h ^ c) * 16777619;
+				lock (names) names[h] = name;
+				return h;
+			}
+		}
+
+		float StateLength()
+		{
+			if (runtimeAnimatorController != null)
+				foreach (var clip in runtimeAnimatorController.animationClips)
+					if (clip != null && clip.name == state && clip.length > 0f) return clip.length;
+			return DefaultStateLength;
+		}
+
+		float Current
+		{
+			get
+			{
+				if (manual || !isActiveAndEnabled) return markNormalized;
+				return markNormalized + (Time.time - markTime) * speedValue / StateLength();
+			}
+		}
+
+		void Mark()
+		{
+			markNormalized = Current;
+			markTime = Time.time;
+		}
+
+		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
+
+		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
+
+		public void Play(string stateName, int layer, float normalizedTime)
+		{
+			Hash(stateName);
+			if (stateName != state || !float.IsNegativeInfinity(normalizedTime))
+				markNormalized = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime;
+			else markNormalized = Current;
+			state = stateName;
+			markTime = Time.time;
+			manual = false;
+		}
+
+		public void Play(int stateNameHash, int layer, float normalizedTime)
+		{
+			string n;
+			lock (names) names.TryGetValue(stateNameHash, out n);
+			Play(n ?? stateNameHash.ToString(), layer, normalizedTime);
+		}
+
+		public void Update(float deltaTime)
+		{
+			Mark();
+			markNormalized += deltaTime * speedValue / StateLength();
+			manual = true;
+		}
+
+		public void Rebind()
+		{
+			state = "";
+			markNormalized = 0f;
+			markTime = Time.time;
+			bools.Clear();
+		}
+
+		public void SetBool(string name, bool value) { bools[name] = value; }
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			return new AnimatorStateInfo { stateName = state, normalizedTime = Current };
+		}
+
+		public Transform GetBoneTransform(HumanBodyBones humanBoneId)
+		{
+			var bone = humanBoneId.ToString();
+			foreach (var t in GetComponentsInChildren<Transform>(true))
+				if (t.name.EndsWith(bone, StringComparison.OrdinalIgnoreCase)) return t;
+			return null;
+		}
+
+		internal override void AfterClone()
+		{
+			bools = new Dictionary<string, bool>(bools);
+		}
+	}
+
+	public class PhysicMaterial : Object
+	{
+		internal PhysicMaterial() { }
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled { get; set; } = true;
+		public bool isTrigger { get; set; }
+		public PhysicMaterial material { get; set; }
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public Vector3 size { get; set; } = Vector3.one;
+	}
+
+	public class SphereCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+	}
+
+	public class CapsuleCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public float radius { get; set; } = 0.5f;
+		public float height { get; set; } = 2f;
+		public int direction { get; set; } = 1;
+	}
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity { get; set; }
+		public Vector3 angularVelocity { get; set; }
+		public bool isKinematic { get; set; }
+
+		public void MovePosition(Vector3 position) { transform.position = position; }
+	}
+
+	public class Collision
+	{
+		public Collider collider { get; internal set; }
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider { get; internal set; }
+		public Vector3 point { get; internal set; }
+	}
+
+	public struct Plane
+	{
+		Vector3 normalValue;
+		float distanceValue;
+
+		public void SetNormalAndPosition(Vector3 inNormal, Vector3 inPoint)
+		{
+			normalValue = inNormal.normalized;
+			distanceValue = -Vector3.Dot(normalValue, inPoint);
+		}
+
+		public bool Raycast(Ray ray, out float enter)
+		{
+			float vdot = Vector3.Dot(ray.direction, normalValue);
+			float ndot = -Vector3.Dot(ray.origin, normalValue) - distanceValue;
+			if (Mathf.Approximately(vdot, 0f)) { enter = 0f; return false; }
+			enter = ndot / vdot;
+			return enter > 0f;
+		}
+	}
+
+	public static class Physics
+	{
+		static readonly HashSet<long> ignoredLayerPairs = new HashSet<long>();
+
+		public static bool Raycast(Ray ray) { return false; }
+
+		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
+
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return new RaycastHit[0]; }
+
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
+		{
+			long key = ((long)Math.Min(layer1, layer2) << 32) | (uint)Math.Max(layer1, layer2);
+			if (ignore) ignoredLayerPairs.Add(key);
+			else ignoredLayerPairs.Remove(key);
+		}
+	}
+
+	public struct ClothSphereColliderPair
+	{
+		public SphereCollider first { get; set; }
+		public SphereCollider second { get; set; }
+	}
+
+	public class Cloth : Component
+	{
+		public bool enabled { get; set; } = true;
+		public ClothSphereColliderPair[] sphereColliders { get; set; } = new ClothSphereColliderPair[0];
+
+		public void ClearTransformMotion() { }
+	}
+
+	public class ParticleSystem : Component
+	{
+		public float duration { get; set; } = 5f;
+		public bool enableEmission { get; set; } = true;
+		public void Play() { }
+
+		public void Stop() { }
+	}
+}
