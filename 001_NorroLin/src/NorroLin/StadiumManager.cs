@@ -59,14 +59,14 @@ namespace NorroLin
 				var db = MasterData.GetDatabase();
 
 				TransformData td;
-				if ( !db.GoalTransformDataSet.TryGet( "GoalHome", out td ) )
+				if ( !db.GoalTransformDataSet.TryGetValue( "GoalHome", out td ) )
 				{
 					DebugUtils.LogError("Transform Data for goal home doesn't exist !");
 				}
 				// When the lookup fails td keeps its default value and the goal is still created.
 				StadiumLoader.InstantiateGoalModel(m_stadiumTransform.parent, td);
 
-				if ( !db.GoalTransformDataSet.TryGet( "GoalAway", out td ) )
+				if ( !db.GoalTransformDataSet.TryGetValue( "GoalAway", out td ) )
 				{
 					DebugUtils.LogError("Transform Data for goal away doesn't exist !");
 				}

@@ -42,7 +42,7 @@ namespace NorroLin.MatchSummary
 		private Camera m_Camera;
 		private Transform m_KadaiIconsRoot;
 		private UILabel m_ActionName;
-		private UISprite m_StaminaGauge;
+		private Renderer m_StaminaGauge;
 		private UISprite m_ChanceGauge;
 		private GameObject m_GroupFrontLight;
 		private int m_Stamina;
@@ -70,7 +70,12 @@ namespace NorroLin.MatchSummary
 				m_Stamina = value;
 				if (m_StaminaGauge != null)
 				{
-					m_StaminaGauge.fillAmount = Mathf.Clamp01(value / 100f);
+					// The bar is as long (along x) as the rate and takes its colour.
+					float rate = SummaryPlayerStamina.CalcStaminaRate(value);
+					Vector3 scale = m_StaminaGauge.transform.localScale;
+					scale.x = rate;
+					m_StaminaGauge.transform.localScale = scale;
+					m_StaminaGauge.material.SetTextureOffset("_MainTex", SummaryPlayerStamina.CalcMaterialOffset(rate));
 				}
 			}
 		}
@@ -120,7 +125,7 @@ namespace NorroLin.MatchSummary
 			KadaiInvokeIconsRoot = FindOrAddChild("KadaiInvokeIcons", KadaiInvokeIconsOffset);
 			m_KadaiIconsRoot = FindOrAddChild("KadaiIcons", KadaiIconsOffset);
 			m_ActionName = FindComponent<UILabel>("ActionName");
-			m_StaminaGauge = FindComponent<UISprite>("Stamina");
+			m_StaminaGauge = FindComponent<Renderer>("Stamina");
 			m_ChanceGauge = FindComponent<UISprite>("ChanceGauge");
 			if (m_ActionName != null)
 			{
