@@ -15,7 +15,7 @@ namespace Pathfinding.Serialization.JsonFx
 		public static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
 		{
 			ContractResolver = new JsonFxContractResolver(),
-			Converters = new List<Newtonsoft.Json.JsonConverter> { new StringEnumConverter(), new PlainObjectConverter() },
+			Converters = new List<Newtonsoft.Json.JsonConverter> { new DeclaredNameEnumConverter(), new PlainObjectConverter() },
 			DateParseHandling = DateParseHandling.None,
 			FloatParseHandling = FloatParseHandling.Double,
 			NullValueHandling = NullValueHandling.Include,
@@ -116,6 +116,22 @@ namespace Pathfinding.Serialization.JsonFx
 		private static bool IsNamed(MemberInfo member)
 		{
 			return member.IsDefined(typeof(JsonNameAttribute), true);
+		}
+	}
+
+	// An enum value with several names (the aliases beside the server's names) is written under
+	// the name declared first, the one the server knows.
+	internal class DeclaredNameEnumConverter : StringEnumConverter
+	{
+		public override void WriteJson(Newtonsoft.Json.JsonWriter writer, object value, JsonSerializer serializer)
+		{
+			FieldInfo first = value == null ? null : Array.Find(value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static), f => f.GetValue(null).Equals(value));
+			if (first == null)
+			{
+				base.WriteJson(writer, value, serializer);
+				return;
+			}
+			writer.WriteValue(first.Name);
 		}
 	}
 
