@@ -56,7 +56,7 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
-		internal AnimationClip() { }
+		public AnimationClip() { }
 
 		public float length { get; internal set; }
 		public AnimationEvent[] events { get; set; } = new AnimationEvent[0];

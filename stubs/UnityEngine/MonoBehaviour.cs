@@ -122,6 +122,11 @@ namespace UnityEngine
 
 		public static bool QuitRequested { get; internal set; }
 
+		internal static int requestsInFlight;
+
+		// WWW requests sent and not yet answered (a host that runs frames faster than real time waits while any is out).
+		public static int RequestsInFlight { get { return requestsInFlight; } }
+
 		internal sealed class InvokeEntry
 		{
 			internal MonoBehaviour target;

@@ -95,11 +95,11 @@ namespace UnityEngine
 
 		internal static Object CreatePlaceholder(Type type, string name)
 		{
-			if (type == typeof(GameObject)) return new GameObject(name, true);
-			if (typeof(Component).IsAssignableFrom(type))
+			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
-				var go = new GameObject(name, true);
-				return go.AddComponent(type);
+				var go = new GameObject(name, true) { placeholderDepth = 0 };
+				Placeholders.AddNamedParts(go, Path.GetFileNameWithoutExtension(name));
+				return type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
 			}
 			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract || type == typeof(Object)) return null;
 			var asset = (Object)Activator.CreateInstance(type, true);

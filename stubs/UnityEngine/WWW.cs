@@ -30,6 +30,7 @@ namespace UnityEngine
 		{
 			this.url = url;
 			var sendHeaders = headers == null ? new Dictionary<string, string>() : new Dictionary<string, string>(headers);
+			Interlocked.Increment(ref Engine.requestsInFlight);
 			Task.Run(() => Run(url, postData, sendHeaders));
 		}
 
@@ -131,6 +132,7 @@ namespace UnityEngine
 			{
 				progressValue = 1f;
 				done = true;
+				Interlocked.Decrement(ref Engine.requestsInFlight);
 			}
 		}
 

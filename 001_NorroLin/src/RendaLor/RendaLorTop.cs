@@ -146,7 +146,7 @@ namespace RendaLor
 		#endregion
 
 		/// <summary>
-		/// The page menus are the GameMenuBase components under this object.
+		/// The page menus are the children of this object named after their menu class.
 		/// </summary>
 		private void CollectMenus()
 		{
@@ -155,24 +155,19 @@ namespace RendaLor
 				return;
 			}
 			menus = new Dictionary<Page, GameMenuBase>();
-			foreach (GameMenuBase menu in GetComponentsInChildren<GameMenuBase>(true))
+			AddMenu<ShopMenu>(Page.Shop);
+			AddMenu<MatchMenu>(Page.Match);
+			AddMenu<HomeMenu>(Page.Home);
+			AddMenu<TeamMenu>(Page.Team);
+		}
+
+		private void AddMenu<T>(Page page) where T : GameMenuBase
+		{
+			Transform t = transform.FindChild(typeof(T).Name);
+			T menu = (t != null) ? t.GetComponent<T>() : null;
+			if (menu != null)
 			{
-				if (menu is ShopMenu)
-				{
-					menus[Page.Shop] = menu;
-				}
-				else if (menu is MatchMenu)
-				{
-					menus[Page.Match] = menu;
-				}
-				else if (menu is HomeMenu)
-				{
-					menus[Page.Home] = menu;
-				}
-				else if (menu is TeamMenu)
-				{
-					menus[Page.Team] = menu;
-				}
+				menus[page] = menu;
 			}
 		}
 

@@ -78,6 +78,7 @@ namespace Torravan
         {
             m_thread = new Thread( () => ThreadLoop() );
             m_thread.Priority   = System.Threading.ThreadPriority.Lowest;
+            m_thread.IsBackground = true;
             m_thread.Start();
 
             m_owner                 = owner;
@@ -88,7 +89,7 @@ namespace Torravan
         {
             if (m_thread != null)
             {
-                m_thread.Abort();
+                m_thread.Interrupt();
                 m_thread = null;
             }
         }
@@ -179,7 +180,7 @@ namespace Torravan
         }
 
         /// <summary>
-        /// Runs on the worker thread created in the constructor until Destroy aborts it.
+        /// Runs on the worker thread created in the constructor until Destroy interrupts it.
         /// </summary>
         private void    ThreadLoop()
         {

@@ -73,7 +73,7 @@ namespace Torravan {
 		}
 		
 		private void ThreadProcess() {
-			while(true) {
+			while(threadProcess != null) {
 				Thread.Sleep(0);
 				
 				// タスクがあれば実行
@@ -111,8 +111,9 @@ namespace Torravan {
 		}
 		
 		private void OnApplicationQuit() {
-			// The worker loops forever, so it is aborted on quit.
-			threadProcess.Abort();
+			// The worker loops until the thread is let go on quit.
+			threadProcess = null;
+			wakeupEvent.Set();
 		}
 	}
 }

@@ -1,0 +1,197 @@
+// Game server stand-in: what the start-up and download steps fetch. The server list (SceneLanguageSelect),
+// the manifest service and the mother of manifests, asset manifest and asset bundles
+// (AssetBundleSequence, AssetBundleLoader), the master data list and tables (MasterDataSequence), and
+// the news page the download screen shows. Asset bundles are zip archives (as the engine stand-in reads
+// them) holding no art: the engine gives blank placeholders for what they would hold.
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using FOX3api;
+using Torravan;
+
+namespace GameServer
+{
+	public class DownloadServices : ServiceSet
+	{
+		const string ManifestName = "init";
+
+		/// <summary>The bundles the client mounts up to Home and for a match (PreloadSequence's lists).</summary>
+		public static readonly List<string> Bundles = new List<string>
+		{
+			"init/sound/se.unity3d",
+			"init/matchbundles/players/prefabs.unity3d",
+			"init/matchbundles/players/models/hair.unity3d",
+			"init/matchbundles/players/models/body.unity3d",
+			"init/matchbundles/players/textures/shoe.unity3d",
+			"init/matchbundles/players/textures/glove.unity3d",
+			"init/matchbundles/players/textures/normalmap/head.unity3d",
+			"init/matchbundles/players/textures/normalmap/all.unity3d",
+			"init/matchbundles/players/textures/hair.unity3d",
+			"init/matchbundles/players/textures/body.unity3d",
+			"init/matchbundles/players/materials.unity3d",
+			"init/matchbundles/balls.unity3d",
+			"init/matchbundles/goals.unity3d",
+			"init/matchbundles/match.unity3d",
+			"init/matchbundles/matchsummary.unity3d",
+			"init/matchbundles/stadiums/animatedmodels/adboard.unity3d",
+			"init/matchbundles/stadiums/controllers/adboard.unity3d",
+			"init/matchbundles/stadiums/models/common_model.unity3d",
+			"init/matchbundles/stadiums/models/common_model/challenge_accesory.unity3d",
+			"init/matchbundles/stadiums/models/common_model/spectators.unity3d",
+			"init/matchbundles/stadiums/models/sky.unity3d",
+			"init/matchbundles/juegoanimations/103000000.unity3d",
+			"init/matchbundles/juegoanimations/203000001.unity3d",
+			"init/matchbundles/juegoanimations/411000001.unity3d",
+		};
+
+		readonly Dictionary<string, byte[]> bundleData = new Dictionary<string, byte[]>();
+
+		[Fetch("server-select/live/servers.json")]
+		Answer ServerList(FetchCall call)
+		{
+			var entries = new Dictionary<string, object>
+			{
+				{ "Singapore_English", new Dictionary<string, string> { { "name", "Singapore_English" }, { "url", Server.BaseUrl }, { "language", "eng" }, { "message", "Connect to the English server?" } } },
+				{ "Japan_Japanese", new Dictionary<string, string> { { "name", "Japan_Japanese" }, { "url", Server.BaseUrl }, { "language", "jpn" }, { "message", "Connect to the Japanese server?" } } },
+			};
+			return Answer.Json(new Dictionary<string, object> { { Server.ClientVersion, entries } });
+		}
+
+		[Service(HttpCommand.manifest, Anonymous = true)]
+		BaseDto Manifest(Call call)
+		{
+			var input = call.Input<DeviceInDto>();
+			Server.Log("manifest for client " + input.clientVersion + (input.isFirstTimeDownload ? " (first download)" : ""));
+			return new GetManifestOutDto
+			{
+				defaultLanguage = new Language { name = "eng" },
+				supportedLanguages = new List<Language> { new Language { name = "eng" }, new Language { name = "jpn" } },
+				manifestUrlBase = Server.BaseUrl + "assets/{lang}/mother_of_manifests.json",
+				downloadNewsUrl = Server.BaseUrl + "news/download.html",
+				downloadNewsUrls = new Dictionary<string, string> { { "eng", Server.BaseUrl + "news/download.html?lang=eng" }, { "jpn", Server.BaseUrl + "news/download.html?lang=jpn" } },
+			};
+		}
+
+		public static AssetBundleConfig BundleConfig()
+		{
+			return new AssetBundleConfig
+			{
+				assetBundleNameRules = new List<AssetBundleNameRule>(),
+				assetBundleInfoRules = new List<AssetBundleInfoRule>
+				{
+					new AssetBundleInfoRule { filter = new List<AssetBundleFilter> { new AssetBundleFilter { tag = AssetBundleFilter.FilterTag.startsWith, param = new List<string> { "init/" } } }, category = "init", compressOnDisk = false, compressOnTransfer = false },
+					new AssetBundleInfoRule { filter = null, category = "jit", compressOnDisk = false, compressOnTransfer = false },
+				},
+			};
+		}
+
+		string MotherOfManifests()
+		{
+			var mom = new HttpGetMotherOfManifestResponse
+			{
+				MoM = new Dictionary<string, HttpGetMotherOfManifestResponse.ManifestInfo>
+				{
+					{ ManifestName, new HttpGetMotherOfManifestResponse.ManifestInfo { url = Server.BaseUrl + "assets/manifests/" + ManifestName + ".json", md5 = MasterData.Md5(Encoding.UTF8.GetBytes(AssetManifest())) } },
+				},
+				asset_bundle_config = BundleConfig(),
+			};
+			return Pathfinding.Serialization.JsonFx.JsonWriter.Serialize(mom);
+		}
+
+		string AssetManifest()
+		{
+			var manifest = new HttpGetAssetManifestResponse
+			{
+				url = Server.BaseUrl + "assets/bundles",
+				resources = Bundles.Select(b => { var data = Bundle(b); return new HttpGetAssetManifestResponse.Resources { name = "/" + b, md5 = MasterData.Md5(data), size = data.Length }; }).ToList(),
+			};
+			return Pathfinding.Serialization.JsonFx.JsonWriter.Serialize(manifest);
+		}
+
+		/// <summary>A bundle: a zip archive with one entry telling what it stands for.</summary>
+		byte[] Bundle(string name)
+		{
+			byte[] data;
+			if (bundleData.TryGetValue(name, out data)) return data;
+			using (var ms = new MemoryStream())
+			{
+				using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
+				{
+					var entry = zip.CreateEntry(Path.GetFileNameWithoutExtension(name) + ".txt");
+					using (var w = new StreamWriter(entry.Open())) w.Write("asset bundle " + name + " (no art)");
+				}
+				data = ms.ToArray();
+			}
+			bundleData[name] = data;
+			return data;
+		}
+
+		[Fetch("assets/")]
+		Answer Assets(FetchCall call)
+		{
+			string path = call.Path.Substring("assets/".Length);
+			if (path.StartsWith("bundles/"))
+			{
+				string name = path.Substring("bundles/".Length);
+				return Bundles.Contains(name) ? Answer.Binary(Bundle(name)) : Answer.NotFound();
+			}
+			if (path == "manifests/" + ManifestName + ".json") return Answer.Json(AssetManifest());
+			if (path.EndsWith("/mother_of_manifests.json.md5")) return Answer.Text(MasterData.Md5(Encoding.UTF8.GetBytes(MotherOfManifests())));
+			if (path.EndsWith("/mother_of_manifests.json")) return Answer.Json(MotherOfManifests());
+			return Answer.NotFound();
+		}
+
+		[Fetch("describe-master-data")]
+		Answer DescribeMasterData(FetchCall call)
+		{
+			var answer = new HttpGetMasterDataResponse
+			{
+				version = Master.Version,
+				masterDataNameToDescriptor = new Dictionary<string, HttpGetMasterDataItem>(),
+				masterDataNameToMd5 = new Dictionary<string, string>(),
+			};
+			foreach (var name in Master.Names)
+			{
+				var item = Master.Describe(name);
+				answer.masterDataNameToDescriptor[name] = item;
+				answer.masterDataNameToMd5[name] = item.md5;
+			}
+			return Answer.Json(answer);
+		}
+
+		[Fetch("get-master-data")]
+		Answer GetMasterData(FetchCall call)
+		{
+			string name;
+			call.Query.TryGetValue("name", out name);
+			string lang;
+			call.Query.TryGetValue("lang", out lang);
+			var json = name != null ? Master.File(name, lang) : null;
+			return json != null ? Answer.Json(json) : Answer.NotFound();
+		}
+
+		/// <summary>The pages of ConfigLinks (terms, privacy policy, help...): a title and the server's name.</summary>
+		[Fetch("pages/")]
+		Answer Page(FetchCall call)
+		{
+			string name = System.IO.Path.GetFileNameWithoutExtension(call.Path);
+			if (System.Array.IndexOf(MasterData.LinkNames, name) < 0) return Answer.NotFound();
+			var answer = Answer.Text("<html><body><h1>" + System.Net.WebUtility.HtmlEncode(name) + "</h1><p>Game server stand-in on " + Server.BaseUrl + "</p></body></html>");
+			answer.ContentType = "text/html; charset=utf-8";
+			return answer;
+		}
+
+		[Fetch("news/")]
+		Answer News(FetchCall call)
+		{
+			var sb = new StringBuilder("<html><body><h1>News</h1><ul>");
+			foreach (var gacha in Server.Events.GachaEvents) sb.Append("<li>").Append(System.Net.WebUtility.HtmlEncode(gacha.eventMeta.titleText)).Append(" is open</li>");
+			sb.Append("</ul></body></html>");
+			var answer = Answer.Text(sb.ToString());
+			answer.ContentType = "text/html; charset=utf-8";
+			return answer;
+		}
+	}
+}

@@ -1,0 +1,223 @@
+// Game server stand-in: the PvP league (pvp_get_status, pvp_join_league, pvp_get_tournament,
+// pvp_get_opponent, pvp_get_ranking, pvp_leave_league). A PvP league is a soccer league (the user's
+// FoxUser.leagueId); its divisions are the quest divisions (QuestHeader.division). A season lasts
+// seven days from the server's start; each division plays a knockout tournament of eight: the users
+// of that division and computer teams filling the other places, the user's own side of the bracket
+// first.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using FOX3api;
+
+namespace GameServer
+{
+	public static class PvpMaster
+	{
+		public const int SeasonId = 1;
+		public const int SeasonDays = 7;
+
+		/// <summary>The PvP master records: the league of the soccer league 1, its three divisions (Bronze, Silver, Gold) and season 1.</summary>
+		public static void Build(ConfigPvp c)
+		{
+			c.configPvpLeagueDefinition = new List<ConfigPvpLeagueDefinition>
+			{
+				new ConfigPvpLeagueDefinition { id = 1, soccerLeagueId = 1, leagueName = "Stand-in PvP League", divisonsIdInCsv = "1,2,3", seasonsIdInCsv = "1", maxDemoteAllowed = 1 },
+			};
+			string[] names = { "Bronze1", "Silver1", "Gold1" };
+			c.configPvpLeagueDivision = new List<ConfigPvpLeagueDivision>();
+			for (int i = 0; i < names.Length; i++)
+				c.configPvpLeagueDivision.Add(new ConfigPvpLeagueDivision { id = i + 1, leagueName = names[i], matchWinPoint = 3, matchWinByPkPoint = 2, matchLossByPkPoint = 1, matchLossPoint = 0, scorePoint = 1, numberOfUsersToRankUp = 2, numberOfUsersToRankDown = 2 });
+			c.configPvpSeason = new List<ConfigPvpSeason> { new ConfigPvpSeason { id = SeasonId, seasonName = "Season 1", seasonsIdInCsv = "1" } };
+		}
+	}
+
+	public class PvpServices : ServiceSet
+	{
+		class Entry
+		{
+			public int LeagueId;
+			public int DeckId;
+			public int Points;
+		}
+
+		static readonly ConditionalWeakTable<GameUser, Entry> entries = new ConditionalWeakTable<GameUser, Entry>();
+
+		static readonly long seasonStart = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+		/// <summary>The user's id in rankings and brackets (LightUser.id): the client id as a number.</summary>
+		public static int Id(GameUser user)
+		{
+			int id;
+			return int.TryParse(user.ClientId, out id) ? id : user.ClientId.GetHashCode() & 0x7fffffff;
+		}
+
+		static Entry EntryOf(GameUser user)
+		{
+			return entries.GetValue(user, u => new Entry { LeagueId = u.Fox.leagueId });
+		}
+
+		int Day()
+		{
+			return (int)Math.Min(PvpMaster.SeasonDays, 1 + (Server.Now() - seasonStart) / 86400000L);
+		}
+
+		static int Division(GameUser user)
+		{
+			return user.Fox.questHeader != null && user.Fox.questHeader.division > 0 ? user.Fox.questHeader.division : 1;
+		}
+
+		ConfigPvpLeagueDefinition Definition(int leagueId)
+		{
+			var def = Master.Database.ConfigPvp.configPvpLeagueDefinition.FirstOrDefault(d => d.soccerLeagueId == leagueId);
+			if (def == null) throw new ServiceError("PVP_LEAGUE_NOT_FOUND", HttpResponseError.Handling.OK_DIALOG, "no PvP league " + leagueId);
+			return def;
+		}
+
+		[Service(HttpCommand.pvp_get_status)]
+		BaseDto GetStatus(Call call)
+		{
+			return Status(call.User);
+		}
+
+		[Service(HttpCommand.pvp_join_league)]
+		BaseDto Join(Call call)
+		{
+			var input = call.Input<PvpJoinLeagueInDto>();
+			var user = call.User;
+			Definition(input.leagueId);
+			if (!user.Fox.players.decks.ContainsKey(input.deckId)) throw new ServiceError("DECK_NOT_FOUND", HttpResponseError.Handling.OK_DIALOG, "no deck " + input.deckId);
+			var entry = EntryOf(user);
+			entry.LeagueId = input.leagueId;
+			entry.DeckId = input.deckId;
+			Server.Log("pvp: " + user.ClientId + " joins league " + input.leagueId);
+			return new PvpJoinLeagueInDto { leagueId = entry.LeagueId, deckId = entry.DeckId };
+		}
+
+		[Service(HttpCommand.pvp_leave_league)]
+		BaseDto Leave(Call call)
+		{
+			var user = call.User;
+			EntryOf(user).LeagueId = 0;
+			return Status(user);
+		}
+
+		[Service(HttpCommand.pvp_get_tournament)]
+		BaseDto GetTournament(Call call)
+		{
+			var input = call.Input<PvpLeagueInDto>();
+			var user = call.User;
+			Definition(input.leagueId);
+			var bracket = Bracket(user, input.leagueId);
+			var matchings = new List<PvpTournamentMatchingData>();
+			for (int i = 0; i + 1 < bracket.Count; i += 2)
+				matchings.Add(new PvpTournamentMatchingData { userId1 = bracket[i].id, userId2 = bracket[i + 1].id, scores = new List<Score>() });
+			var dto = new PvpGetTournamentOutDto
+			{
+				foxUser = user.Fox,
+				season = Season(),
+				tournamentNameId = 1,
+				tournamentUserDetails = bracket.ToDictionary(u => u.id, u => u),
+				userData = new PvpLeagueData
+				{
+					currentTournamentPhase = TournamentPhase.QUARTER,
+					matchRound = 0,
+					tournament = new Dictionary<TournamentPhase, List<PvpTournamentMatchingData>> { { TournamentPhase.QUARTER, matchings } },
+				},
+			};
+			return Blank.Fill(dto, false);
+		}
+
+		[Service(HttpCommand.pvp_get_opponent)]
+		BaseDto GetOpponent(Call call)
+		{
+			var input = call.Input<PvpLeagueInDto>();
+			var user = call.User;
+			Definition(input.leagueId);
+			int division = Division(user);
+			var rival = Server.Users.All.Where(u => u != user && Division(u) == division && EntryOf(u).LeagueId == input.leagueId).OrderBy(u => u.ClientId).FirstOrDefault();
+			PublicUser opponent = rival != null
+				? new PublicUser { clientId = rival.ClientId, name = rival.Fox.profile.clubName, divisionId = division, level = rival.Fox.level, players = rival.Fox.players, loadedFields = new List<string>() }
+				: League.Opponent(Server, division, 0);
+			return Blank.Fill(new PvpOpponentOutputDto { foxUser = user.Fox, opponent = opponent }, false);
+		}
+
+		[Service(HttpCommand.pvp_get_ranking)]
+		BaseDto GetRanking(Call call)
+		{
+			var input = call.Input<PvpRankingInDto>();
+			var user = call.User;
+			Definition(input.leagueId);
+			var ranking = Ranking(input.leagueId, null);
+			var mine = ranking.FirstOrDefault(r => r.id == Id(user));
+			int at = mine != null ? ranking.IndexOf(mine) : -1;
+			var dto = new RankingOutDto
+			{
+				ranking = ranking.Take(10).ToList(), size = ranking.Count,
+				rank = mine != null ? mine.rank : 0, points = mine != null ? mine.points : 0,
+				rankingAroundUser = at >= 0 ? ranking.Skip(Math.Max(0, at - 2)).Take(5).ToList() : new List<DetailedRankingData>(),
+			};
+			return Blank.Fill(dto, false);
+		}
+
+		PvpGetStatusOutDto Status(GameUser user)
+		{
+			var entry = EntryOf(user);
+			int leagueId = user.Fox.leagueId;
+			var all = Ranking(leagueId, null);
+			var mine = all.FirstOrDefault(r => r.id == Id(user));
+			var friends = new HashSet<string>(Friendships.Of(Server).Of(user).Where(t => t.Value == FriendStatus.FRIEND).Select(t => t.Key));
+			var dto = new PvpGetStatusOutDto
+			{
+				foxUser = user.Fox,
+				season = Season(),
+				userData = new PvpSeasonData { dayOfSeason = Day(), globalRankingPosition = mine != null ? mine.rank : all.Count + 1, globalRankingSize = all.Count },
+				friendsRankingPerLeague = new Dictionary<int, List<DetailedRankingData>> { { leagueId, Ranking(leagueId, friends) } },
+				previousSeasonResult = new PvpPreviousSeasonResult(),
+			};
+			return Blank.Fill(dto, false);
+		}
+
+		PvpSeason Season()
+		{
+			var season = Master.Database.ConfigPvp.configPvpSeason.First(s => s.id == PvpMaster.SeasonId);
+			var leagues = new Dictionary<int, FOX3api.PvpLeague>();
+			foreach (var def in Master.Database.ConfigPvp.configPvpLeagueDefinition)
+			{
+				var divisions = def.divisonsIdInCsv.Split(',').Select(int.Parse).ToList();
+				leagues[def.soccerLeagueId] = new FOX3api.PvpLeague { minDivision = divisions.Min(), maxDivision = divisions.Max() };
+			}
+			return new PvpSeason { seasonName = season.seasonName, leagues = leagues };
+		}
+
+		/// <summary>The users of the league by points (only those of only, when given), ranked from 1.</summary>
+		List<DetailedRankingData> Ranking(int leagueId, HashSet<string> only)
+		{
+			var users = Server.Users.All.Where(u => !u.ClientId.StartsWith("cpu-") && EntryOf(u).LeagueId == leagueId && (only == null || only.Contains(u.ClientId)))
+				.OrderByDescending(u => EntryOf(u).Points).ThenBy(u => u.Fox.name).ToList();
+			var list = new List<DetailedRankingData>();
+			for (int i = 0; i < users.Count; i++) list.Add(Ranked(users[i], i + 1));
+			return list;
+		}
+
+		static DetailedRankingData Ranked(GameUser u, int rank)
+		{
+			return new DetailedRankingData { id = Id(u), name = u.Fox.profile.clubName, level = u.Fox.level, leagueId = u.Fox.leagueId, divisionId = Division(u), pvpDivisionId = Division(u), points = EntryOf(u).Points, rank = rank, seasonResult = SeasonResult.STAY };
+		}
+
+		/// <summary>The eight of the user's division: the user first, then the other users of the division, then computer teams.</summary>
+		List<LightUser> Bracket(GameUser user, int leagueId)
+		{
+			int division = Division(user);
+			var bracket = new List<LightUser> { Ranked(user, 1) };
+			foreach (var other in Server.Users.All.Where(u => u != user && !u.ClientId.StartsWith("cpu-") && Division(u) == division && EntryOf(u).LeagueId == leagueId).OrderBy(u => u.ClientId).Take(7))
+				bracket.Add(Ranked(other, bracket.Count + 1));
+			for (int i = 0; bracket.Count < 8; i++)
+			{
+				var cpu = League.Opponent(Server, division, i % League.MatchesPerDivision);
+				bracket.Add(new LightUser { id = -(division * 10 + bracket.Count), name = cpu.name + (i >= League.MatchesPerDivision ? " B" : ""), level = cpu.level, divisionId = division, leagueId = leagueId });
+			}
+			return bracket;
+		}
+	}
+}

@@ -1,0 +1,75 @@
+using System.Linq;
+using Torravan;
+using UnityEngine;
+using Xunit;
+
+namespace NorroLin.Tests
+{
+	// The start (issue 8) and the screens on its path to Home: ProgramFixture.Reach taps each
+	// screen's own buttons (server select and its confirm dialog, title start, age slider and agree).
+	[Collection(ProgramFixture.Collection)]
+	public class BootTests
+	{
+		readonly ProgramFixture program;
+
+		public BootTests(ProgramFixture program) { this.program = program; }
+
+		int Opened(SceneManager.SceneName scene)
+		{
+			return program.Opened.FindIndex(p => p.Key == scene);
+		}
+
+		void Started()
+		{
+			Assert.True(Opened(SceneManager.SceneName.Home) >= 0 || program.Reach(SceneManager.SceneName.Home), "the start did not reach Home");
+		}
+
+		[Fact]
+		public void Boot_OpensLanguageSelectWithItsComponent()
+		{
+			Assert.True(program.RunUntil(() => program.Opened.Count > 0));
+			Assert.Equal(SceneManager.SceneName.LanguageSelect, program.Opened[0].Key);
+			Assert.True(program.Opened[0].Value);
+		}
+
+		[Fact]
+		public void LanguageSelect_ServerFromTheDownloadedListLeadsToLicenses()
+		{
+			Started();
+			Assert.Contains("server-select/live/servers.json", program.Server.Received);
+			Assert.Equal(program.Server.BaseUrl, SingletonMono<UserData>.instance.serverUrl);
+			Assert.Equal("1.1.2", SingletonMono<UserData>.instance.serverUrlVersion);
+			Assert.Equal(Opened(SceneManager.SceneName.LanguageSelect) + 1, Opened(SceneManager.SceneName.Licenses));
+		}
+
+		[Fact]
+		public void Licenses_LeadToTitleAndTitleStartToDownload()
+		{
+			Started();
+			Assert.Equal(Opened(SceneManager.SceneName.Licenses) + 1, Opened(SceneManager.SceneName.Title));
+			Assert.Equal(Opened(SceneManager.SceneName.Title) + 1, Opened(SceneManager.SceneName.Download));
+		}
+
+		[Fact]
+		public void Download_NewUserLogsInWithMasterDataAndBundles()
+		{
+			Started();
+			var clientId = SingletonMono<UserData>.instance.clientId;
+			Assert.False(string.IsNullOrEmpty(clientId));
+			Assert.NotNull(program.Server.Users.Find(clientId));
+			Assert.True(program.Server.Received.IndexOf("create_user") < program.Server.Received.IndexOf("login"));
+			Assert.Contains(program.Server.Received, r => r.EndsWith(".unity3d"));
+			Assert.NotNull(ServerMasterData.GetDatabase());
+		}
+
+		[Fact]
+		public void TutorialAgreement_AgeAndAgreeLeadToHome()
+		{
+			Started();
+			Assert.Equal(Opened(SceneManager.SceneName.Download) + 1, Opened(SceneManager.SceneName.TutorialAgreement));
+			Assert.Equal(30, PlayerPrefs.GetInt("age"));
+			Assert.Equal(Opened(SceneManager.SceneName.TutorialAgreement) + 1, Opened(SceneManager.SceneName.Home));
+			Assert.True(program.Opened[Opened(SceneManager.SceneName.Home)].Value);
+		}
+	}
+}
