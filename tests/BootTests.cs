@@ -71,5 +71,22 @@ namespace NorroLin.Tests
 			Assert.Equal(Opened(SceneManager.SceneName.TutorialAgreement) + 1, Opened(SceneManager.SceneName.Home));
 			Assert.True(program.Opened[Opened(SceneManager.SceneName.Home)].Value);
 		}
+
+		// The tutorial's name input, opened as the tutorial resumes at that step: the name typed,
+		// checked by the server (check_ngword), confirmed in the dialog and saved (change_username).
+		[Fact]
+		public void TutorialInputName_CheckedConfirmedAndSaved()
+		{
+			Assert.True(program.StandAtHome());
+			TutorialProxy.instance.CurrentStep = TutorialProxy.TUTORIAL_STEP.TUTORIAL_INPUT_NAME_1;
+			SceneManager.instance.ChangeScene(TutorialHelper.instance.ResumeAndReturnSceneName(), true);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TutorialInputName));
+			ProgramFixture.SceneUI("Window/Input").GetComponent<UIInput>().value = "Tester";
+			Assert.True(ProgramFixture.TapIfActive(ProgramFixture.SceneUI("Window/Tutorial/Ok")));
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
+			Assert.True(program.RunUntil(() => GameWork.instance.foxUser.name == "Tester"));
+			Assert.Equal("Tester", program.Server.Users.Find(SingletonMono<UserData>.instance.clientId).Fox.name);
+			Assert.Contains("check_ngword", program.Server.Received);
+		}
 	}
 }

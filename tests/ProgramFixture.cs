@@ -98,9 +98,11 @@ namespace NorroLin.Tests
 			}
 		}
 
+		// The scene is open and idle, with no request out for 10 frames (answers are handed on over a few frames).
 		public bool ReachIdle(SceneManager.SceneName scene, int maxFrames = 3000)
 		{
-			return Reach(scene, maxFrames) && RunUntil(() => Scene == scene && Idle, maxFrames);
+			int quiet = 0;
+			return Reach(scene, maxFrames) && RunUntil(() => (quiet = Engine.RequestsInFlight == 0 ? quiet + 1 : 0) > 10 && Scene == scene && Idle, maxFrames);
 		}
 
 		// Home, logged in with master data, and the tutorials done as a returning player has them:
@@ -142,12 +144,15 @@ namespace NorroLin.Tests
 			return true;
 		}
 
-		// Taps a button of the newest open dialog.
+		// Taps a button of the newest open dialog once it has opened (it drops clicks while animating).
 		public static bool TapDialog(string path)
 		{
-			var dialogs = UnityEngine.Object.FindObjectsOfType<DialogBase>();
-			if (dialogs.Length == 0 || dialogs[dialogs.Length - 1].GetDialogUI() == null) return false;
-			var t = dialogs[dialogs.Length - 1].GetDialogUI().transform.Find(path);
+			DialogBase dialog = null;
+			for (int i = 0; i < NGUIDialogManager.instance.GetDialogCount(); i++)
+				if (NGUIDialogManager.instance.GetDialog(i) != null && NGUIDialogManager.instance.GetDialog(i).gameObject.activeInHierarchy) dialog = NGUIDialogManager.instance.GetDialog(i);
+			if (dialog == null || dialog.GetDialogUI() == null) return false;
+			if (typeof(DialogBase).GetField("step", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog).ToString() != "Update") return false;
+			var t = dialog.GetDialogUI().transform.Find(path);
 			return t != null && TapIfActive(t.gameObject);
 		}
 

@@ -163,10 +163,6 @@ public class PvpLeagueProxy : BaseProxy<PvpLeagueProxy>
         m_HttpSendRequest.Send<RankingOutDto>(HttpCommand.pvp_get_ranking, dto);
     }
 
-    /// <summary>
-    /// Sends pvp_get_status, not pvp_leave_league, so the reply is routed to the status case:
-    /// m_GetStatusCallback runs and m_LeaveLeagueCallback is not called from here.
-    /// </summary>
     public void LeaveLeague(int leagueId, Action<PvpGetStatusOutDto> success, Action failure = null)
     {
         m_LeaveLeagueCallback = success;
@@ -174,7 +170,7 @@ public class PvpLeagueProxy : BaseProxy<PvpLeagueProxy>
 
         var dto = new PvpLeagueInDto() { leagueId = leagueId };
 
-        m_HttpSendRequest.Send<PvpGetStatusOutDto>(HttpCommand.pvp_get_status, dto);
+        m_HttpSendRequest.Send<PvpGetStatusOutDto>(HttpCommand.pvp_leave_league, dto);
     }
 
     /// <summary>
@@ -195,6 +191,7 @@ public class PvpLeagueProxy : BaseProxy<PvpLeagueProxy>
                 break;
             case HttpCommand.pvp_get_tournament:
                 m_GetTournamentResponseDto = (PvpGetTournamentOutDto)param;
+                m_LastUserDetails = null;
                 if (m_GetTournamentCallback != null) m_GetTournamentCallback(m_GetTournamentResponseDto);
                 break;
             case HttpCommand.pvp_get_opponent:
@@ -309,8 +306,7 @@ public class PvpLeagueProxy : BaseProxy<PvpLeagueProxy>
     }
 
     /// <summary>
-    /// Static, so it outlives the proxy and is filled from the first tournament response only;
-    /// later GetTournament results are not read here.
+    /// Static, so it outlives the proxy; filled from the latest tournament response.
     /// </summary>
     private static Dictionary<int, LightUser> m_LastUserDetails = null;
     /// <summary>
@@ -413,13 +409,13 @@ public class PvpLeagueProxy : BaseProxy<PvpLeagueProxy>
 
         for (int i = 0, c = matchCount; i < c; ++i) {
             Score score = matching.scores[i];
-            // The win flag is always user 1's view, even when the client is user 2; a loss adds 1
-            // to LossPoints, which also collects conceded goals.
+            // The win flag is the client's view, as user 1 or user 2.
             bool isWin = IsUser1Win(score);
+            if (!isUser1) isWin = (HasPk(score) ? (score.user2Pk > score.user1Pk) : (score.user2Goals > score.user1Goals));
             if (isWin) {
                 history.WinCount += 1;
             } else {
-                history.LossPoints += 1;
+                history.LoseCount += 1;
             }
             if (isUser1) {
                 history.GoalPoints += score.user1Goals;

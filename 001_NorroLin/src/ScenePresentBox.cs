@@ -217,11 +217,10 @@ public class ScenePresentBox : SceneTop<ScenePresentBox>
 	void InitList( PresentsOutDto presentsOutDto )
 	{
 		notExpiredPresents = presentsOutDto.presents;
-		// Sorts newest first. The difference is cast to int, so timestamp gaps larger than the int
-		// range change sign.
-		notExpiredPresents.Sort((Present a, Present b) => ( (int)(b.timestamp - a.timestamp) ));
+		// Sorts newest first.
+		notExpiredPresents.Sort((Present a, Present b) => ( b.timestamp.CompareTo(a.timestamp) ));
 		expiredPresents = presentsOutDto.expiredPresents;
-		expiredPresents.Sort((Present a, Present b) => ( (int)(b.timestamp - a.timestamp) ));
+		expiredPresents.Sort((Present a, Present b) => ( b.timestamp.CompareTo(a.timestamp) ));
 		
 		SetNextStep();
 	}

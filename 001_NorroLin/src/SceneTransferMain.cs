@@ -22,7 +22,6 @@ public class SceneTransferMain : SceneTop<SceneTransferMain> {
 
 	public override void Awake() {
 		base.Awake ();
-		InitVisuals();
 	}
 	
 	public override void Start() {
@@ -34,6 +33,7 @@ public class SceneTransferMain : SceneTop<SceneTransferMain> {
 	}
 	
 	protected override void InitScene() {
+		InitVisuals();
 	}
 
 	/// <summary>

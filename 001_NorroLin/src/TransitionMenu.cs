@@ -41,7 +41,7 @@ public class TransitionMenu : TransitionBase {
 			animClips = transitionAnimator.runtimeAnimatorController.animationClips;
 		}
 
-		currentAnimClip = AnimatorHelper.GetAnimationClip(animClips, statName) ?? new AnimationClip();
+		currentAnimClip = AnimatorHelper.GetAnimationClip(animClips, statName);
 		currentStateName = statName;
 
 		

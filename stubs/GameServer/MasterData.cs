@@ -29,6 +29,7 @@ namespace GameServer
 			Version = 1;
 			Database = Build();
 			TeamKits = new ConfigTeamKits { configTeamKit = new List<ConfigTeamKit> { new ConfigTeamKit { teamId = 1, configKit = new List<ConfigKit>() } } };
+			MatchMaster.Build(Database, TeamKits);
 			Render();
 		}
 
@@ -152,14 +153,16 @@ namespace GameServer
 		}
 
 		// One formation (4-4-2): positions 1 GK, 2-5 DF, 6-9 MF, 10-11 FW.
+		// The client takes position group 4 for the goalkeepers (PlayerProxy.IsGoalKeeperByPositionId), so the
+		// group (and subgroup) id of a RoleOf role is 5 - role.
 		static void BuildFormation(ConfigFormation f)
 		{
 			f.configPlayerPositionGroup = new List<ConfigPlayerPositionGroup>
 			{
-				new ConfigPlayerPositionGroup { id = 1, name = "Goalkeeper", shortName = "GK" },
-				new ConfigPlayerPositionGroup { id = 2, name = "Defender", shortName = "DF" },
-				new ConfigPlayerPositionGroup { id = 3, name = "Midfielder", shortName = "MF" },
-				new ConfigPlayerPositionGroup { id = 4, name = "Forward", shortName = "FW" },
+				new ConfigPlayerPositionGroup { id = 4, name = "Goalkeeper", shortName = "GK" },
+				new ConfigPlayerPositionGroup { id = 3, name = "Defender", shortName = "DF" },
+				new ConfigPlayerPositionGroup { id = 2, name = "Midfielder", shortName = "MF" },
+				new ConfigPlayerPositionGroup { id = 1, name = "Forward", shortName = "FW" },
 			};
 			f.configPlayerPositionSubGroup = new List<ConfigPlayerPositionSubGroup>();
 			foreach (var g in f.configPlayerPositionGroup)
@@ -173,7 +176,7 @@ namespace GameServer
 			};
 			f.configPlayerPosition = new List<ConfigPlayerPosition>();
 			for (int i = 0; i < 11; i++)
-				f.configPlayerPosition.Add(new ConfigPlayerPosition { id = i + 1, subGroupId = RoleOf(i + 1), screenX = xy[i][0], screenY = xy[i][1] });
+				f.configPlayerPosition.Add(new ConfigPlayerPosition { id = i + 1, subGroupId = 5 - RoleOf(i + 1), screenX = xy[i][0], screenY = xy[i][1] });
 			f.configFormationDefinition = new List<ConfigFormationDefinition>
 			{
 				new ConfigFormationDefinition
@@ -222,7 +225,7 @@ namespace GameServer
 				{
 					id = 1001 + i, name = playerNames[i], nameShort = playerNames[i], playerJerseyName = playerNames[i].Substring(3).ToUpperInvariant(),
 					teamId = 1, leagueId = 1, nationalityId = 1, teamJerseyNumber = i + 1, growthType = 1, initialRating = strength,
-					position1 = positions[i], height = 180, weight = 75, birthday = "1990-01-01", releaseDate = "2015-01-01",
+					position1 = positions[i], position2 = -1, position3 = -1, position4 = -1, position5 = -1, height = 180, weight = 75, birthday = "1990-01-01", releaseDate = "2015-01-01",
 					param1 = ConfigPlayerPrimaryParameter.PASS, param1Init = strength, param1Max = strength + 40,
 					param2 = ConfigPlayerPrimaryParameter.DRIBBLE, param2Init = strength, param2Max = strength + 40,
 					param3 = ConfigPlayerPrimaryParameter.SHOOT, param3Init = strength + (RoleOf(positions[i]) == 4 ? 10 : 0), param3Max = strength + 50,
@@ -315,7 +318,7 @@ namespace GameServer
 		{
 			c.configNaviCondition = new List<ConfigNaviCondition>
 			{
-				new ConfigNaviCondition { id = 1, name = "level 1 or more", condition = ConfigNaviConditionType.PLAYER_LEVEL, operatorType = default(ConfigNaviOperatorType), value = "1" },
+				new ConfigNaviCondition { id = 1, name = "level 1 or more", condition = ConfigNaviConditionType.PLAYER_LEVEL, operatorType = ConfigNaviOperatorType.GREATER_THAN_OR_EQUAL, value = "1" },
 			};
 			c.configNavigatorDetail = new List<ConfigNavigatorDetail>
 			{
@@ -435,7 +438,7 @@ namespace GameServer
 						{
 							id = byPlace[place] = nextId++;
 							moreRoles[id] = role;
-							f.configPlayerPosition.Add(new ConfigPlayerPosition { id = id, subGroupId = role, screenX = x, screenY = y });
+							f.configPlayerPosition.Add(new ConfigPlayerPosition { id = id, subGroupId = 5 - role, screenX = x, screenY = y });
 						}
 						ids.Add(id);
 					}

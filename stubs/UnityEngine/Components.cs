@@ -50,6 +50,7 @@ namespace UnityEngine
 
 	public class AnimationEvent
 	{
+		public string functionName { get; set; } = "";
 		public string stringParameter { get; set; } = "";
 		public float time { get; set; }
 	}
@@ -92,6 +93,9 @@ namespace UnityEngine
 		string state = "";
 		float markNormalized, markTime, speedValue = 1f;
 		bool manual;
+
+		float eventTime;
+		string eventState;
 
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 		public bool applyRootMotion { get; set; }
@@ -192,6 +196,23 @@ namespace UnityEngine
 		internal override void AfterClone()
 		{
 			bools = new Dictionary<string, bool>(bools);
+		}
+
+		// Each frame: the events of the playing state's clip whose time was passed since the last
+		// frame are sent to the object, as the engine sends animation events.
+		internal void FireEvents()
+		{
+			if (destroyed || go == null || !isActiveAndEnabled || runtimeAnimatorController == null) return;
+			AnimationClip clip = null;
+			foreach (var c in runtimeAnimatorController.animationClips)
+				if (c != null && c.name == state) clip = c;
+			float now = clip == null ? 0f : Current * clip.length;
+			if (state != eventState || now < eventTime) eventTime = -1f;
+			eventState = state;
+			if (clip != null)
+				foreach (var e in clip.events)
+					if (e.time > eventTime && e.time <= now) go.SendMessage(e.functionName, string.IsNullOrEmpty(e.stringParameter) ? null : e.stringParameter, SendMessageOptions.RequireReceiver);
+			eventTime = now;
 		}
 	}
 

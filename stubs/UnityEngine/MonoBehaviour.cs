@@ -164,6 +164,9 @@ namespace UnityEngine
 			foreach (var mb in snapshot)
 				if (!mb.destroyed && mb.started && mb.onEnabled) Call(mb, Methods(mb).Update, null);
 			RunInvokes();
+			foreach (var go in gameObjects.ToArray())
+				foreach (var c in go.components.ToArray())
+					if (c is Animator) ((Animator)c).FireEvents();
 			foreach (var co in coroutines.ToArray())
 				if (!co.done && !(co.wait is WaitForEndOfFrame) && Ready(co)) Step(co);
 			foreach (var mb in behaviours.ToArray())

@@ -242,7 +242,8 @@ namespace UnityEngine
 
 	public static class SystemInfo
 	{
-		public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
+		// the device the game is built for (an Android phone), running on this host
+		public static string operatingSystem { get { return "Android OS (stand-in on " + System.Runtime.InteropServices.RuntimeInformation.OSDescription + ")"; } }
 		public static string deviceModel { get { return Environment.MachineName; } }
 
 		public static bool SupportsRenderTextureFormat(RenderTextureFormat format) { return true; }

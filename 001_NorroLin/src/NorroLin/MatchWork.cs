@@ -40,8 +40,6 @@ namespace NorroLin
 			{ MatchDef.TeamSide.Opponent, new Dictionary<int, MatchPlayerData>() },
 		};
 
-		private Dictionary<MatchDef.TeamSide, Deck> useDeck = new Dictionary<MatchDef.TeamSide, Deck>();
-
 		public static MatchWork Create(GameObject go)
 		{
 			return go.AddComponent<MatchWork>();
@@ -53,14 +51,12 @@ namespace NorroLin
 		/// </summary>
 		public void UpdateDeck()
 		{
-			MatchProxy matchProxy = SingletonMono<MatchProxy>.instance;
-			SetDeck(MatchDef.TeamSide.Player, matchProxy.GetChosenDeck());
-			SetDeck(MatchDef.TeamSide.Opponent, matchProxy.GetOpponentDeck());
+			SetDeck(MatchDef.TeamSide.Player, GetUseDeck(MatchDef.TeamSide.Player));
+			SetDeck(MatchDef.TeamSide.Opponent, GetUseDeck(MatchDef.TeamSide.Opponent));
 		}
 
 		private void SetDeck(MatchDef.TeamSide teamSide, Deck deck)
 		{
-			useDeck[teamSide] = deck;
 			matchPlayerData[teamSide].Clear();
 			subPlayerData[teamSide].Clear();
 			if (deck == null)
@@ -98,14 +94,17 @@ namespace NorroLin
 		}
 
 		/// <summary>
-		/// The deck the team plays with; null when no match deck has been taken (the ready
-		/// sequence).
+		/// The deck the team plays with: the user's chosen deck, or the away deck of the selected
+		/// opponent; null when no opponent is selected.
 		/// </summary>
 		public Deck GetUseDeck(MatchDef.TeamSide teamSide)
 		{
-			Deck deck = null;
-			useDeck.TryGetValue(teamSide, out deck);
-			return deck;
+			MatchProxy matchProxy = SingletonMono<MatchProxy>.instance;
+			if (teamSide == MatchDef.TeamSide.Player)
+			{
+				return matchProxy.GetChosenDeck();
+			}
+			return matchProxy.GetSelectOpponent() != null ? matchProxy.GetOpponentDeck() : null;
 		}
 
 		/// <summary>

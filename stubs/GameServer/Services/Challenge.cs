@@ -480,21 +480,32 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>Today's three trainings, drawn by weight from the training settings (none on a match day).</summary>
+		/// <summary>
+		/// Today's three options (none on a match day): trainings drawn by weight from the training
+		/// settings, the last one a rest day whenever stamina is not full.
+		/// </summary>
 		void Draw(ChallengeState state)
 		{
 			state.Menu = new List<TrainingOption>();
 			if (state.MatchTurns.Contains(state.Turn) || state.Turn > state.TotalTurns) return;
-			var pool = Kadai.configTrainingSettings.ToList();
-			for (int i = 0; i < 3 && pool.Count > 0; i++)
+			bool tired = state.Power < ChallengeMaster.FullPower;
+			var pool = Kadai.configTrainingSettings.Where(s => s.trainingType == TrainingType.TRAINING).ToList();
+			for (int i = 0; i < (tired ? 2 : 3) && pool.Count > 0; i++)
 			{
 				int roll = random.Next(pool.Sum(s => s.weight));
 				var pick = pool.First(s => (roll -= s.weight) < 0);
 				pool.Remove(pick);
-				int level;
-				if (!state.TrainingLevels.TryGetValue(pick.id, out level)) level = 1;
-				state.Menu.Add(new TrainingOption { id = pick.id, title = pick.title, achievementText = pick.achievementText, trainingType = pick.trainingType, requiredPower = pick.requiredPower, grantXP = pick.expBase * level, trainingLevel = level });
+				state.Menu.Add(Option(state, pick));
 			}
+			var rest = Kadai.configTrainingSettings.FirstOrDefault(s => s.trainingType == TrainingType.REST);
+			if (tired && rest != null) state.Menu.Add(Option(state, rest));
+		}
+
+		static TrainingOption Option(ChallengeState state, ConfigTrainingSettings s)
+		{
+			int level;
+			if (!state.TrainingLevels.TryGetValue(s.id, out level)) level = 1;
+			return new TrainingOption { id = s.id, title = s.title, achievementText = s.achievementText, trainingType = s.trainingType, requiredPower = s.requiredPower, grantXP = s.expBase * level, trainingLevel = level };
 		}
 
 		ChallengeStatusOutDto StatusDto(GameUser user, ChallengeState state)

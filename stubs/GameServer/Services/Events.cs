@@ -59,7 +59,7 @@ namespace GameServer
 			return new EventMeta
 			{
 				eventId = eventId, titleText = title, subtitleText = "", detailsText = title, priority = priority, eventListType = listType,
-				start = now - 86400000L, end = now + 7L * 86400000L, gateOpen = now - 86400000L, gateClose = now + 7L * 86400000L,
+				start = now - 86400000L, end = now + 60L * 86400000L, gateOpen = now - 86400000L, gateClose = now + 60L * 86400000L,
 			};
 		}
 

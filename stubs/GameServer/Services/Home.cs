@@ -19,13 +19,13 @@ namespace GameServer
 			var user = call.User;
 			var ev = Home.Achievements.FirstOrDefault(a => a.id == input.id);
 			if (ev == null || !Home.Open(ev.eventMeta))
-				throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.OK_DIALOG, "no achievement " + input.id);
+				throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.OK_DIALOG, "This achievement is not running.");
 			var progress = Home.Progress(user, ev);
 			ClientAchievementStage stage;
 			if (!ev.stages.TryGetValue(progress.lastClaimedStage + 1, out stage))
-				throw new ServiceError("LIMIT_REACHED", HttpResponseError.Handling.OK_DIALOG, "every stage is claimed");
+				throw new ServiceError("LIMIT_REACHED", HttpResponseError.Handling.OK_DIALOG, "Every reward of this achievement was received.");
 			if (progress.count < stage.req)
-				throw new ServiceError("EVENT_CONDITION_NOT_MEET", HttpResponseError.Handling.OK_DIALOG, progress.count + " of " + stage.req);
+				throw new ServiceError("EVENT_CONDITION_NOT_MEET", HttpResponseError.Handling.OK_DIALOG, "This achievement is not reached yet (" + progress.count + "/" + stage.req + ").");
 			progress.lastClaimedStage = stage.stage;
 			user.AddItem(stage.rewardId, 1);
 			Home.Count(user);
@@ -39,16 +39,16 @@ namespace GameServer
 			var user = call.User;
 			var ev = Home.SerialCodes.FirstOrDefault(e => e.id == input.eventId);
 			if (ev == null || !Home.Open(ev.eventMeta))
-				throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.OK_DIALOG, "no serial code event " + input.eventId);
+				throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.OK_DIALOG, "This serial code campaign is not running.");
 			string code = (input.code ?? "").Trim().ToUpperInvariant();
 			HashSet<string> usedBy;
 			if (!Home.Codes.TryGetValue(code, out usedBy) || Home.CodeEvent[code] != ev.id)
-				throw new ServiceError("SERIAL_CODE_WRONG_CODE", HttpResponseError.Handling.OK_DIALOG, "unknown code");
+				throw new ServiceError("SERIAL_CODE_WRONG_CODE", HttpResponseError.Handling.OK_DIALOG, "This serial code is not valid.");
 			var state = Home.State(user);
 			if (state.SerialEvents.Contains(ev.id))
-				throw new ServiceError("SERIAL_CODE_MULTIPLE_CLAIM_RESTRICTION", HttpResponseError.Handling.OK_DIALOG, "this campaign's reward was already received");
+				throw new ServiceError("SERIAL_CODE_MULTIPLE_CLAIM_RESTRICTION", HttpResponseError.Handling.OK_DIALOG, "You already received this campaign's reward.");
 			if (ev.codeToUser == ConfigCodeToUserType.ONE_TO_ONE && usedBy.Count > 0)
-				throw new ServiceError("SERIAL_CODE_ALREADY_USED", HttpResponseError.Handling.OK_DIALOG, "this code was already used");
+				throw new ServiceError("SERIAL_CODE_ALREADY_USED", HttpResponseError.Handling.OK_DIALOG, "This serial code was already used.");
 			usedBy.Add(user.ClientId);
 			state.SerialEvents.Add(ev.id);
 			user.AddPresent(ev.configId, 1, ev.presentTitle, ev.presentMessage);
@@ -62,12 +62,12 @@ namespace GameServer
 			var user = call.User;
 			var other = Server.Users.Find((input.otherUserId ?? "").Trim());
 			if (other == null)
-				throw new ServiceError("USER_DOES_NOT_EXIST", HttpResponseError.Handling.OK_DIALOG, "no user with this id");
+				throw new ServiceError("USER_DOES_NOT_EXIST", HttpResponseError.Handling.OK_DIALOG, "No manager has this ID.");
 			if (other == user)
-				throw new ServiceError("INVALID_UID", HttpResponseError.Handling.OK_DIALOG, "this is your own id");
+				throw new ServiceError("INVALID_UID", HttpResponseError.Handling.OK_DIALOG, "This is your own ID.");
 			var state = Home.State(user);
 			if (state.InvitedBy != null)
-				throw new ServiceError("LIMIT_REACHED", HttpResponseError.Handling.OK_DIALOG, "an invitation was already accepted");
+				throw new ServiceError("LIMIT_REACHED", HttpResponseError.Handling.OK_DIALOG, "You already accepted an invitation.");
 			state.InvitedBy = other.ClientId;
 			user.AddPresent(HomeEvents.InviteRewardItemId, 1, "Invitation", "A reward for joining on " + other.Fox.name + "'s invitation");
 			other.AddPresent(HomeEvents.InviteRewardItemId, 1, "Invitation", "A reward for inviting " + user.Fox.name);

@@ -34,16 +34,25 @@ namespace GameServer
 
 	public class PvpServices : ServiceSet
 	{
-		class Entry
+		/// <summary>A user's place in the PvP league.</summary>
+		public class Entry
 		{
 			public int LeagueId;
 			public int DeckId;
 			public int Points;
 		}
 
-		static readonly ConditionalWeakTable<GameUser, Entry> entries = new ConditionalWeakTable<GameUser, Entry>();
+		/// <summary>The knockout of one division in one season.</summary>
+		public class Tournament
+		{
+			public int Season;
+			public List<LightUser> Entrants = new List<LightUser>();
+			public List<PvpTournamentMatchingData> Quarter = new List<PvpTournamentMatchingData>();
+		}
 
-		static readonly long seasonStart = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		static readonly ConditionalWeakTable<GameUser, Entry> entries = new ConditionalWeakTable<GameUser, Entry>();
+		static readonly ConditionalWeakTable<Server, Dictionary<string, Tournament>> tournaments = new ConditionalWeakTable<Server, Dictionary<string, Tournament>>();
+		static readonly ConditionalWeakTable<Server, StrongBox<long>> seasonStarts = new ConditionalWeakTable<Server, StrongBox<long>>();
 
 		/// <summary>The user's id in rankings and brackets (LightUser.id): the client id as a number.</summary>
 		public static int Id(GameUser user)
@@ -52,19 +61,64 @@ namespace GameServer
 			return int.TryParse(user.ClientId, out id) ? id : user.ClientId.GetHashCode() & 0x7fffffff;
 		}
 
-		static Entry EntryOf(GameUser user)
+		public static Entry EntryOf(GameUser user)
 		{
 			return entries.GetValue(user, u => new Entry { LeagueId = u.Fox.leagueId });
 		}
 
-		int Day()
+		static long DaysSinceStart(Server server)
 		{
-			return (int)Math.Min(PvpMaster.SeasonDays, 1 + (Server.Now() - seasonStart) / 86400000L);
+			long start = seasonStarts.GetValue(server, s => new StrongBox<long>(s.Now())).Value;
+			return Math.Max(0, server.Now() - start) / 86400000L;
 		}
+
+		public static int Season(Server server) { return 1 + (int)(DaysSinceStart(server) / PvpMaster.SeasonDays); }
+
+		static int Day(Server server) { return 1 + (int)(DaysSinceStart(server) % PvpMaster.SeasonDays); }
 
 		static int Division(GameUser user)
 		{
 			return user.Fox.questHeader != null && user.Fox.questHeader.division > 0 ? user.Fox.questHeader.division : 1;
+		}
+
+		static bool Plays(GameUser u, int leagueId)
+		{
+			return !u.ClientId.StartsWith("cpu-") && EntryOf(u).LeagueId == leagueId;
+		}
+
+		/// <summary>This season's knockout of the user's division, drawn when first asked for.</summary>
+		public static Tournament TournamentOf(Server server, GameUser user, int leagueId)
+		{
+			int season = Season(server), division = Division(user);
+			var table = tournaments.GetValue(server, s => new Dictionary<string, Tournament>());
+			string key = season + "/" + leagueId + "/" + division;
+			Tournament t;
+			if (table.TryGetValue(key, out t)) return t;
+			t = new Tournament { Season = season };
+			foreach (var u in server.Users.All.Where(u => Plays(u, leagueId) && Division(u) == division).OrderByDescending(u => EntryOf(u).Points).ThenBy(u => u.ClientId).Take(8))
+				t.Entrants.Add(Ranked(u, t.Entrants.Count + 1));
+			for (int i = 0; t.Entrants.Count < 8; i++)
+			{
+				var cpu = League.Opponent(server, division, i % League.MatchesPerDivision);
+				t.Entrants.Add(new LightUser { id = -(division * 10 + t.Entrants.Count), name = cpu.name + (i >= League.MatchesPerDivision ? " B" : ""), level = cpu.level, divisionId = division, leagueId = leagueId });
+			}
+			for (int i = 0; i < 8; i += 2)
+				t.Quarter.Add(new PvpTournamentMatchingData { userId1 = t.Entrants[i].id, userId2 = t.Entrants[i + 1].id, scores = new List<Score>() });
+			table[key] = t;
+			return t;
+		}
+
+		/// <summary>Records a leg the user played in this season's knockout (goals as the user sees them).</summary>
+		public static Score AddLeg(Server server, GameUser user, int leagueId, int goals, int conceded, int pk = 0, int concededPk = 0)
+		{
+			int id = Id(user);
+			var matching = TournamentOf(server, user, leagueId).Quarter.First(m => m.userId1 == id || m.userId2 == id);
+			bool first = matching.userId1 == id;
+			var score = first
+				? new Score { user1Goals = goals, user2Goals = conceded, user1Pk = pk, user2Pk = concededPk }
+				: new Score { user1Goals = conceded, user2Goals = goals, user1Pk = concededPk, user2Pk = pk };
+			matching.scores.Add(score);
+			return score;
 		}
 
 		ConfigPvpLeagueDefinition Definition(int leagueId)
@@ -108,21 +162,20 @@ namespace GameServer
 			var input = call.Input<PvpLeagueInDto>();
 			var user = call.User;
 			Definition(input.leagueId);
-			var bracket = Bracket(user, input.leagueId);
-			var matchings = new List<PvpTournamentMatchingData>();
-			for (int i = 0; i + 1 < bracket.Count; i += 2)
-				matchings.Add(new PvpTournamentMatchingData { userId1 = bracket[i].id, userId2 = bracket[i + 1].id, scores = new List<Score>() });
+			var t = TournamentOf(Server, user, input.leagueId);
+			int id = Id(user);
+			var mine = t.Quarter.FirstOrDefault(m => m.userId1 == id || m.userId2 == id);
 			var dto = new PvpGetTournamentOutDto
 			{
 				foxUser = user.Fox,
-				season = Season(),
+				season = SeasonDto(),
 				tournamentNameId = 1,
-				tournamentUserDetails = bracket.ToDictionary(u => u.id, u => u),
+				tournamentUserDetails = t.Entrants.ToDictionary(u => u.id, u => u),
 				userData = new PvpLeagueData
 				{
-					currentTournamentPhase = TournamentPhase.QUARTER,
-					matchRound = 0,
-					tournament = new Dictionary<TournamentPhase, List<PvpTournamentMatchingData>> { { TournamentPhase.QUARTER, matchings } },
+					currentTournamentPhase = mine != null ? TournamentPhase.QUARTER : TournamentPhase.None,
+					matchRound = mine != null ? mine.scores.Count : 0,
+					tournament = new Dictionary<TournamentPhase, List<PvpTournamentMatchingData>> { { TournamentPhase.QUARTER, t.Quarter } },
 				},
 			};
 			return Blank.Fill(dto, false);
@@ -134,11 +187,15 @@ namespace GameServer
 			var input = call.Input<PvpLeagueInDto>();
 			var user = call.User;
 			Definition(input.leagueId);
-			int division = Division(user);
-			var rival = Server.Users.All.Where(u => u != user && Division(u) == division && EntryOf(u).LeagueId == input.leagueId).OrderBy(u => u.ClientId).FirstOrDefault();
+			var t = TournamentOf(Server, user, input.leagueId);
+			int id = Id(user);
+			var mine = t.Quarter.FirstOrDefault(m => m.userId1 == id || m.userId2 == id);
+			if (mine == null) throw new ServiceError("PVP_NOT_IN_TOURNAMENT", HttpResponseError.Handling.OK_DIALOG, "no match for you this season");
+			int other = mine.userId1 == id ? mine.userId2 : mine.userId1;
+			var rival = Server.Users.All.FirstOrDefault(u => Plays(u, input.leagueId) && Id(u) == other);
 			PublicUser opponent = rival != null
-				? new PublicUser { clientId = rival.ClientId, name = rival.Fox.profile.clubName, divisionId = division, level = rival.Fox.level, players = rival.Fox.players, loadedFields = new List<string>() }
-				: League.Opponent(Server, division, 0);
+				? new PublicUser { clientId = rival.ClientId, name = rival.Fox.profile.clubName, divisionId = Division(rival), level = rival.Fox.level, players = rival.Fox.players, loadedFields = new List<string>() }
+				: League.Opponent(Server, Division(user), t.Entrants.FindIndex(e => e.id == other) % League.MatchesPerDivision);
 			return Blank.Fill(new PvpOpponentOutputDto { foxUser = user.Fox, opponent = opponent }, false);
 		}
 
@@ -162,39 +219,38 @@ namespace GameServer
 
 		PvpGetStatusOutDto Status(GameUser user)
 		{
-			var entry = EntryOf(user);
 			int leagueId = user.Fox.leagueId;
 			var all = Ranking(leagueId, null);
 			var mine = all.FirstOrDefault(r => r.id == Id(user));
-			var friends = new HashSet<string>(Friendships.Of(Server).Of(user).Where(t => t.Value == FriendStatus.FRIEND).Select(t => t.Key));
+			// The user's own row is among the friends' (the league top's own division lists it).
+			var friends = new HashSet<string>(Friendships.Of(Server).Of(user).Where(t => t.Value == FriendStatus.FRIEND).Select(t => t.Key)) { user.ClientId };
 			var dto = new PvpGetStatusOutDto
 			{
 				foxUser = user.Fox,
-				season = Season(),
-				userData = new PvpSeasonData { dayOfSeason = Day(), globalRankingPosition = mine != null ? mine.rank : all.Count + 1, globalRankingSize = all.Count },
+				season = SeasonDto(),
+				userData = new PvpSeasonData { dayOfSeason = Day(Server), globalRankingPosition = mine != null ? mine.rank : all.Count + 1, globalRankingSize = all.Count },
 				friendsRankingPerLeague = new Dictionary<int, List<DetailedRankingData>> { { leagueId, Ranking(leagueId, friends) } },
 				previousSeasonResult = new PvpPreviousSeasonResult(),
 			};
 			return Blank.Fill(dto, false);
 		}
 
-		PvpSeason Season()
+		PvpSeason SeasonDto()
 		{
-			var season = Master.Database.ConfigPvp.configPvpSeason.First(s => s.id == PvpMaster.SeasonId);
 			var leagues = new Dictionary<int, FOX3api.PvpLeague>();
 			foreach (var def in Master.Database.ConfigPvp.configPvpLeagueDefinition)
 			{
 				var divisions = def.divisonsIdInCsv.Split(',').Select(int.Parse).ToList();
 				leagues[def.soccerLeagueId] = new FOX3api.PvpLeague { minDivision = divisions.Min(), maxDivision = divisions.Max() };
 			}
-			return new PvpSeason { seasonName = season.seasonName, leagues = leagues };
+			return new PvpSeason { seasonName = "Season " + Season(Server), leagues = leagues };
 		}
 
 		/// <summary>The users of the league by points (only those of only, when given), ranked from 1.</summary>
 		List<DetailedRankingData> Ranking(int leagueId, HashSet<string> only)
 		{
-			var users = Server.Users.All.Where(u => !u.ClientId.StartsWith("cpu-") && EntryOf(u).LeagueId == leagueId && (only == null || only.Contains(u.ClientId)))
-				.OrderByDescending(u => EntryOf(u).Points).ThenBy(u => u.Fox.name).ToList();
+			var users = Server.Users.All.Where(u => Plays(u, leagueId) && (only == null || only.Contains(u.ClientId)))
+				.OrderByDescending(u => EntryOf(u).Points).ThenBy(u => u.ClientId).ToList();
 			var list = new List<DetailedRankingData>();
 			for (int i = 0; i < users.Count; i++) list.Add(Ranked(users[i], i + 1));
 			return list;
@@ -203,21 +259,6 @@ namespace GameServer
 		static DetailedRankingData Ranked(GameUser u, int rank)
 		{
 			return new DetailedRankingData { id = Id(u), name = u.Fox.profile.clubName, level = u.Fox.level, leagueId = u.Fox.leagueId, divisionId = Division(u), pvpDivisionId = Division(u), points = EntryOf(u).Points, rank = rank, seasonResult = SeasonResult.STAY };
-		}
-
-		/// <summary>The eight of the user's division: the user first, then the other users of the division, then computer teams.</summary>
-		List<LightUser> Bracket(GameUser user, int leagueId)
-		{
-			int division = Division(user);
-			var bracket = new List<LightUser> { Ranked(user, 1) };
-			foreach (var other in Server.Users.All.Where(u => u != user && !u.ClientId.StartsWith("cpu-") && Division(u) == division && EntryOf(u).LeagueId == leagueId).OrderBy(u => u.ClientId).Take(7))
-				bracket.Add(Ranked(other, bracket.Count + 1));
-			for (int i = 0; bracket.Count < 8; i++)
-			{
-				var cpu = League.Opponent(Server, division, i % League.MatchesPerDivision);
-				bracket.Add(new LightUser { id = -(division * 10 + bracket.Count), name = cpu.name + (i >= League.MatchesPerDivision ? " B" : ""), level = cpu.level, divisionId = division, leagueId = leagueId });
-			}
-			return bracket;
 		}
 	}
 }
