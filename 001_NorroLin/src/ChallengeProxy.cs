@@ -148,7 +148,7 @@ public class ChallengeProxy : BaseProxy<ChallengeProxy>
 		{
 			finalizeChallengeOutDto = (FinalizeChallengeOutDto)param;
 		}
-		if (command == HttpCommand.discontinue_challenge)
+		if (command == HttpCommand.discontinue_challenge || command == HttpCommand.finalize_challenge)
 		{
 			// The challenge is over: its player is free again.
 			selectedChallengeKadaiList = new List<ChallengeKadai>();
@@ -213,6 +213,15 @@ public class ChallengeProxy : BaseProxy<ChallengeProxy>
 	public void RequestDiscontinueChallenge()
 	{
 		httpSendRequest.Send<FinalizeChallengeOutDto>(HttpCommand.discontinue_challenge, null);
+	}
+
+	/// <summary>
+	/// Ends the challenge whose last day is over or whose kadai is mastered; the kadai keeps the XP
+	/// the challenge brought.
+	/// </summary>
+	public void RequestFinalizeChallenge()
+	{
+		httpSendRequest.Send<FinalizeChallengeOutDto>(HttpCommand.finalize_challenge, null);
 	}
 
 	#endregion

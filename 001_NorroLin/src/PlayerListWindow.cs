@@ -309,6 +309,8 @@ public class PlayerListWindow : SingletonMono<PlayerListWindow>
 			item.AddTapCallback(OnItemTapped);
 			item.IconSetup = iconSetup;
 			ApplyTapMode(item);
+			// The tutorial drags the scouted player's card from this list onto the deck.
+			TutorialHelper.instance.SetTutorialDragPlayerItem(item);
 			items.Add(item);
 		}
 		ApplyDisabledAndChecked();
@@ -451,9 +453,10 @@ public class PlayerListWindow : SingletonMono<PlayerListWindow>
 			WidgetTeamPlayerWindow.Create(gameObject, options);
 		}
 
+		// The scenes take a single-choice check as a check (their handlers know SINGLE_TAP and CHECKING).
 		if (tapActionCallback != null)
 		{
-			tapActionCallback(mode);
+			tapActionCallback(mode == TapMode.SINGLE_TAP_CHECKING ? TapMode.CHECKING : mode);
 		}
 	}
 

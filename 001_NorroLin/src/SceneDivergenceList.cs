@@ -95,11 +95,10 @@ public class SceneDivergenceList : SceneTop<SceneDivergenceList> {
 
         SimpleButtonUtility.GetOrCreate<SimpleSpriteButton>(this.paramsTop.infoButtonObj, this.OnPressInformationButton, null);
 
-        // SetupHistory may set bPrepEnd back to false while it downloads banners, so the flag is
-        // set before that call.
+        // The status is fetched again first; its answer builds the list (SetupHistory).
         this.bPrepEnd = true;
         if (this.bPrepEnd == true) {
-            this.SetupHistory();
+            this.PrepRequest();
         }
     }
 

@@ -129,6 +129,7 @@ namespace GameServer
 			ChallengeMaster.Build(db.ConfigKadaiSystem);
 			PvpMaster.Build(db.ConfigPvp);
 			BuildNavigators(db.ConfigNavigators);
+			TutorialMaster.Build(db.ConfigNavigators);
 			BuildItems(db.ConfigItems);
 			BuildStore(db.ConfigStore);
 			BuildShops(db.ConfigShops);
@@ -147,6 +148,12 @@ namespace GameServer
 				new ConfigTeamTactic { id = 2, tactic = ConfigTactic.TECHNIQUE, advantage = ConfigTactic.POWER, threshold = 0, physicalCoefficient = 1f, shootCoefficient = 1f, passCoefficient = 1f, dribbleCoefficient = 1.1f, defenseCoefficient = 1f },
 				new ConfigTeamTactic { id = 3, tactic = ConfigTactic.SPEED, advantage = ConfigTactic.TECHNIQUE, threshold = 0, physicalCoefficient = 1f, shootCoefficient = 1f, passCoefficient = 1.1f, dribbleCoefficient = 1f, defenseCoefficient = 1f },
 			};
+			// What a mastered kadai adds to the deck's tactic (DeckProxy.DeckTacticAfterSwap): its stars, to the
+			// tactic of its action's parameter (the one ConfigTeamTactic favours).
+			db.ConfigTeamStrategy.configTacticPoint = new List<ConfigTacticPoint>();
+			foreach (ConfigPlayerPrimaryParameter action in new[] { ConfigPlayerPrimaryParameter.PASS, ConfigPlayerPrimaryParameter.DRIBBLE, ConfigPlayerPrimaryParameter.SHOOT, ConfigPlayerPrimaryParameter.DEFENSE, ConfigPlayerPrimaryParameter.PHYSICAL })
+				for (int stars = 1; stars <= 5; stars++)
+					db.ConfigTeamStrategy.configTacticPoint.Add(new ConfigTacticPoint { id = db.ConfigTeamStrategy.configTacticPoint.Count + 1, kadaiType = action, stars = stars, power = action == ConfigPlayerPrimaryParameter.PHYSICAL ? stars : 0, technique = action == ConfigPlayerPrimaryParameter.DRIBBLE ? stars : 0, speed = action == ConfigPlayerPrimaryParameter.PASS ? stars : 0, balance = action == ConfigPlayerPrimaryParameter.SHOOT || action == ConfigPlayerPrimaryParameter.DEFENSE ? stars : 0 });
 
 			Blank.Fill(db);
 			return db;

@@ -14,6 +14,9 @@ namespace GameServer
 
 		internal UserStore(Server server) { this.server = server; }
 
+		// Client ids are numbers, as the client reads them (PvpLeagueProxy parses FoxUser.clientId).
+		int lastClientNumber = 100000;
+
 		public IEnumerable<GameUser> All { get { return byClientId.Values; } }
 
 		public GameUser Find(string clientId)
@@ -25,7 +28,7 @@ namespace GameServer
 		/// <summary>A new user with the initial team, items and presents of the master data (ConfigUser, ConfigInitialTeam).</summary>
 		public GameUser Create(string name, int chosenTeamId, string deviceId)
 		{
-			var user = new GameUser(server, Guid.NewGuid().ToString("N"), Guid.NewGuid().ToString("N"), name, chosenTeamId);
+			var user = new GameUser(server, System.Threading.Interlocked.Increment(ref lastClientNumber).ToString(), Guid.NewGuid().ToString("N"), name, chosenTeamId);
 			user.DeviceId = deviceId;
 			byClientId[user.ClientId] = user;
 			return user;
@@ -113,6 +116,16 @@ namespace GameServer
 
 		public string DeviceId { get; set; }
 
+		/// <summary>The password set for a device transfer (set_password); null until one is set.</summary>
+		public string Password { get; set; }
+
+		/// <summary>A new session token (the old one no longer answers), as a device transfer gives.</summary>
+		public void NewToken()
+		{
+			Token = Guid.NewGuid().ToString("N");
+			Fox.auth.token = Token;
+		}
+
 		/// <summary>The user as the client sees it; services change it and answer it whole.</summary>
 		public FoxUser Fox { get; private set; }
 
@@ -182,7 +195,7 @@ namespace GameServer
 		/// </summary>
 		public Present AddPresent(int itemId, int count, string title, string text, long expirationTime = 0, int rarityId = 0, int level = 0)
 		{
-			var present = new Present { presentId = nextPresentId++, itemId = itemId, level = level, rarityId = rarityId, title = title, text = text, timestamp = server.Now(), expirationTime = expirationTime, statsBoost = Blank.Fill(new PlayerStats(), false) };
+			var present = new Present { presentId = nextPresentId++, itemId = itemId, level = level, rarityId = rarityId, title = title, text = text, timestamp = server.Now(), expirationTime = expirationTime };
 			presentCounts[present.presentId] = count;
 			Presents.Add(present);
 			Fox.status.presentCount = Presents.Count;
@@ -245,7 +258,7 @@ namespace GameServer
 					Fox.points.fifa -= amount;
 					break;
 				case ConfigCostType.TRAINING:
-					if (Fox.points.training < amount) throw new ServiceError("INSUFFICIENT_POINTS_BALANCE", HttpResponseError.Handling.OK_DIALOG, "not enough training points");
+					if (Fox.points.training < amount) throw new ServiceError("UNSUFFICIENT_TRAINING_POINTS", HttpResponseError.Handling.OK_DIALOG, "not enough training points");
 					Fox.points.training -= amount;
 					break;
 				case ConfigCostType.TICKET:

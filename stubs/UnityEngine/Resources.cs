@@ -104,6 +104,9 @@ namespace UnityEngine
 			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract || type == typeof(Object)) return null;
 			var asset = (Object)Activator.CreateInstance(type, true);
 			asset.name = name;
+			// an animator controller plays at least one clip: a blank one of a second
+			var controller = asset as RuntimeAnimatorController;
+			if (controller != null) controller.animationClips = new[] { new AnimationClip { name = Path.GetFileNameWithoutExtension(name), length = 1f } };
 			return asset;
 		}
 	}

@@ -99,11 +99,6 @@ namespace RendaLor
 		
 		public void Setup()
 		{
-			// Setup can come before this page's first Update, which is where sceneTop is taken.
-			if (sceneTop == null)
-			{
-				sceneTop = SingletonMono<Torravan.SceneManager>.instance.GetNowSceneGameObject().GetComponent<SceneMatchTop>();
-			}
 			UpdatePanelText();
 		}
 

@@ -126,9 +126,15 @@ namespace RendaLor
 			return GetMenuButton(Page.Match, "MenuMatchPanel/ButtonPanel02");
 		}
 
+		/// <summary>
+		/// The tutorial scouts on the shop page (SceneHome.nowPage is Shop), whose gacha panel opens
+		/// the free gacha.
+		/// </summary>
 		public UIWidget GetGachaButton()
 		{
-			return GetMenuButton(Page.Home, "MenuUnderPanel/IconButtons/ButtonScout");
+			CollectMenus();
+			GameMenuBase menu;
+			return menus.TryGetValue(Page.Shop, out menu) ? ((ShopMenu)menu).GetGachaPanelWidget() : null;
 		}
 
 		private UIWidget GetMenuButton(Page page, string path)

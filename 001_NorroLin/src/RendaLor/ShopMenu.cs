@@ -242,6 +242,14 @@ namespace RendaLor
       }
     }
 
+    /// <summary>
+    /// The panel that opens the free gacha during the tutorial.
+    /// </summary>
+    public UIWidget GetGachaPanelWidget()
+    {
+      return SimpleButtonUtility.GetButtonWidget(panelButtonsObjTbl[(int)ButtonType.Panel02]);
+    }
+
     public void HomeDataReady()
     {
       SetupEventLabels();

@@ -47,8 +47,10 @@ namespace GameServer
 				eventsMd5 = Server.Events.Md5(),
 				lifetimeLoginDayCount = user.LoginCount,
 				pvpCurrentSeason = 1,
+				pvpState = PvpServices.EntryState(Server, user),
 				currentQuestStatus = League.QuestStatus(Server, user),
 				leagueDivisions = League.Leagues(),
+				matchTypeInProgress = MatchPlay.InProgress(user),
 				pointsExchangeStatus = ShopServices.ExchangeStatus(Server, user),
 			};
 			Blank.Fill(dto, false);

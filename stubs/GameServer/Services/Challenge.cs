@@ -1,8 +1,9 @@
 // Game server stand-in: head coaches and their kadais (change_manager, delete_kadai_from_slot) and the
 // challenge mode (challenge_status, start_challenge, kadai_training, rest_challenge,
-// challenge_shuffling, discontinue_challenge). A head coach deals its kadai items (ConfigKadaiFilter)
+// challenge_shuffling, discontinue_challenge, finalize_challenge). A head coach deals its kadai items (ConfigKadaiFilter)
 // to the players of the current deck whose position fits; a challenge trains one of those kadais over
-// the turns of a story, with the stamina (power), accidents and specials of the story.
+// the turns of a story, with the stamina (power), accidents and specials of the story, and its match
+// days (start_exhibition_match, end_exhibition_match, played by MatchPlay).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -262,8 +263,10 @@ namespace GameServer
 
 			state.StoryId = story.id;
 			state.Turn = 1;
-			state.TotalTurns = story.trainingTurns;
-			state.MatchTurns = Csv(story.matchesPositionsCSV);
+			// The tutorial's challenge is three training days (TutorialProxy's CHALLENGE steps) and no match.
+			bool tutorial = user.TutorialStep < (int)TutorialProxy.TUTORIAL_STEP.FINISH;
+			state.TotalTurns = tutorial ? 3 : story.trainingTurns;
+			state.MatchTurns = tutorial ? new List<int>() : Csv(story.matchesPositionsCSV);
 			state.Power = ChallengeMaster.FullPower;
 			state.AccidentRatio = 0;
 			state.Balls = state.Tickets = state.Points = state.ConsecutiveTrainings = state.Successes = state.Trainings = state.RecoveryCount = 0;
@@ -374,18 +377,40 @@ namespace GameServer
 		[Service(HttpCommand.discontinue_challenge)]
 		BaseDto Discontinue(Call call)
 		{
+			var state = ChallengeState.Of(call.User);
+			if (!state.Running) throw new ServiceError("CHALLENGE_NOT_STARTED", HttpResponseError.Handling.OK_DIALOG, "no challenge is running");
+			return Close(call.User, state, false);
+		}
+
+		/// <summary>The end of a challenge whose last day is over or whose kadai is mastered: the kadai keeps the challenge's XP.</summary>
+		[Service(HttpCommand.finalize_challenge)]
+		BaseDto Finalize(Call call)
+		{
 			var user = call.User;
 			var state = ChallengeState.Of(user);
 			if (!state.Running) throw new ServiceError("CHALLENGE_NOT_STARTED", HttpResponseError.Handling.OK_DIALOG, "no challenge is running");
+			if (state.Turn <= state.TotalTurns && !TrainedKadai(user, state).psuedoXpAchieved)
+				throw new ServiceError("CHALLENGE_NOT_FINISHED", HttpResponseError.Handling.OK_DIALOG, "the challenge has days left");
+			return Close(user, state, true);
+		}
+
+		/// <summary>Ends the challenge: its balls are the reward, and the kadai goes back to a slot, with the pseudo XP made real (kept) or lost.</summary>
+		BaseDto Close(GameUser user, ChallengeState state, bool keepXp)
+		{
 			var report = new FinalizedChallengeReport { ballRewards = new List<int>(), ticketRewards = new List<PlayerReward>(), conditionalRewards = new List<ConditionalRewardStatus>(), highestPts = state.Points };
 			if (state.Balls > 0) report.ballRewards.Add(state.Balls);
-			// The kadai goes back to a slot with its real XP; the challenge's pseudo XP is lost.
 			Player player;
 			if (user.Fox.players.playersByInventoryId.TryGetValue(state.Trainee.playerInvId, out player) && player.inTrainingKadai != null)
 			{
 				var kadai = player.inTrainingKadai;
 				player.inTrainingKadai = null;
 				kadai.inChallenge = false;
+				if (keepXp)
+				{
+					int needed = KadaiRarity(kadai.id).xpToActivate;
+					kadai.xp = Math.Min(needed, kadai.xp + kadai.psuedoXp);
+					kadai.achieved = kadai.xp >= needed;
+				}
 				kadai.psuedoXp = 0;
 				kadai.psuedoXpAchieved = false;
 				int slot = 1;
@@ -396,9 +421,52 @@ namespace GameServer
 			state.StoryId = 0;
 			state.Menu = fresh.Menu;
 			state.Specials = fresh.Specials;
-			Server.Log("challenge discontinued for " + user.ClientId);
+			Server.Log("challenge " + (keepXp ? "finalized" : "discontinued") + " for " + user.ClientId);
 			return Blank.Fill(new FinalizeChallengeOutDto { foxUser = user.Fox, report = report }, false);
 		}
+
+		[Service(HttpCommand.start_exhibition_match)]
+		BaseDto StartMatch(Call call)
+		{
+			var input = call.Input<StartExhibitionMatchInDto>();
+			var user = call.User;
+			var state = Running(user, input.storyId);
+			if (input.turn != state.Turn || !state.MatchTurns.Contains(state.Turn) || input.matchId != MatchId(state))
+				throw new ServiceError("CHALLENGE_WRONG_TURN", HttpResponseError.Handling.OK_DIALOG, "today is not match " + input.matchId);
+			var match = MatchPlay.Start(Server, user, HttpCommand.start_exhibition_match, input.matchId, input.deckId, Opponent(state));
+			return new StartMatchOutDto { foxUser = user.Fox, scenarios = match.Scenarios, stadium = MatchPlay.Stadium(), stamina = user.Fox.status.stamina, expectedResult = new SimpleMatchResult(), allMatchGroupKadais = new List<GroupKadai>() };
+		}
+
+		/// <summary>The match day of a challenge: a win brings balls and, as a training does, XP to the challenge kadai.</summary>
+		[Service(HttpCommand.end_exhibition_match)]
+		BaseDto EndMatch(Call call)
+		{
+			var input = call.Input<EndExhibitionMatchInDto>();
+			var user = call.User;
+			var state = Running(user, input.storyId);
+			var end = MatchPlay.End(Server, user, HttpCommand.start_exhibition_match, input.matchId, input.match);
+			var kadai = TrainedKadai(user, state);
+			var xpConfig = Kadai.configKadaiXP;
+			int xp = end.Cleared == ClearedType.WIN ? xpConfig.winMatch : end.Cleared == ClearedType.DRAW ? xpConfig.drawMatch : xpConfig.lossMatch;
+			kadai.psuedoXp += xp;
+			bool completed = !kadai.psuedoXpAchieved && kadai.xp + kadai.psuedoXp >= KadaiRarity(kadai.id).xpToActivate;
+			if (completed) kadai.psuedoXpAchieved = true;
+			int balls = end.Cleared == ClearedType.WIN ? 5 : end.Cleared == ClearedType.DRAW ? 2 : 0;
+			state.Balls += balls;
+			state.Points += xp;
+			state.Turn++;
+			Draw(state);
+			return Blank.Fill(new EndExhibitionDivisionMatchOutDto
+			{
+				foxUser = user.Fox, clearedType = end.Cleared, levelUpInfo = end.LevelUp, matchReport = end.Report, reward = end.Reward,
+				balls = balls, tickets = 0, psuedoKadaiCompleted = completed,
+				upgradedKadaiList = new List<UpgradedKadai> { new UpgradedKadai { kadaiId = kadai.id, playerInvId = state.Trainee.playerInvId, xp = kadai.xp + kadai.psuedoXp, achieved = kadai.psuedoXpAchieved } },
+			}, false);
+		}
+
+		static int MatchId(ChallengeState state) { return state.StoryId * 100 + state.Turn; }
+
+		PublicUser Opponent(ChallengeState state) { return League.Opponent(Server, 1, state.MatchTurns.IndexOf(state.Turn) % League.MatchesPerDivision); }
 
 		ChallengeState Running(GameUser user, int storyId)
 		{
@@ -521,7 +589,7 @@ namespace GameServer
 					kadaiSelectedForTraining = trainee, trainingMenu = state.Menu, trainingLevel = new Dictionary<int, int>(state.TrainingLevels),
 					challengeSpecialStatuses = state.Specials, pseudoKadaiXpCompleted = TrainedKadai(user, state).psuedoXpAchieved,
 					turnSchedule = new TurnSchedule { currentTurn = state.Turn, totalTurns = state.TotalTurns, matchPositions = state.MatchTurns },
-					matchTurns = state.MatchTurns.Contains(state.Turn) ? new List<MatchTurn> { new MatchTurn { id = state.StoryId * 100 + state.Turn, opponent = League.Opponent(Server, 1, state.MatchTurns.IndexOf(state.Turn)) } } : new List<MatchTurn>(),
+					matchTurns = state.MatchTurns.Contains(state.Turn) ? new List<MatchTurn> { new MatchTurn { id = MatchId(state), opponent = Opponent(state) } } : new List<MatchTurn>(),
 				};
 			}
 			return Blank.Fill(dto, false);

@@ -1,5 +1,5 @@
 // Game server stand-in: the divergence event (get_divergence_status, select_divergence_difficulty,
-// select_divergence_stage). The event of MatchEvents has two difficulties: "Normal" with one league,
+// select_divergence_stage, and its matches: start_divergence_match, end_divergence_match). The event of MatchEvents has two difficulties: "Normal" with one league,
 // open from the start, and "Hard" with two leagues, which opens once a stage of "Normal" is won. Each
 // league is a road of stages: an entry stage and the stages it leads to. The user's place on the road
 // is the game's own DivergenceMatchStatus in FoxUser.eventStatus.
@@ -78,6 +78,50 @@ namespace GameServer
 			status.stagePlayed = false;
 			status.stagesRouteLocked = true;
 			return Answer(user, ev);
+		}
+
+		[Service(HttpCommand.start_divergence_match)]
+		BaseDto StartMatch(Call call)
+		{
+			var input = call.Input<StartDivergenceMatchInDto>();
+			var user = call.User;
+			var ev = Event(input.eventId);
+			var status = Status(user, ev);
+			var road = roads.FirstOrDefault(r => r.League == status.currentLeague);
+			if (road == null || !status.stageSelected || status.stagePlayed)
+				throw new ServiceError("DIVERGENCE_NOT_SELECTED", HttpResponseError.Handling.OK_DIALOG, "choose a stage first");
+			var stage = Stage(road, status.currentStage);
+			League.SpendStamina(Server, user, stage.stage.requiredStaminaPoints);
+			var match = MatchPlay.Start(Server, user, HttpCommand.start_divergence_match, status.currentStage, input.deckId, stage.opponent);
+			return new StartMatchOutDto { foxUser = user.Fox, scenarios = match.Scenarios, stadium = MatchPlay.Stadium(), stamina = user.Fox.status.stamina, expectedResult = new SimpleMatchResult(), allMatchGroupKadais = new List<GroupKadai>() };
+		}
+
+		/// <summary>The stage counts as played (won on a win); after the last stage of its road the road is free again.</summary>
+		[Service(HttpCommand.end_divergence_match)]
+		BaseDto EndMatch(Call call)
+		{
+			var input = call.Input<EndDivergenceMatchInDto>();
+			var user = call.User;
+			var ev = Event(input.eventId);
+			var status = Status(user, ev);
+			var end = MatchPlay.End(Server, user, HttpCommand.start_divergence_match, status.currentStage, input.match);
+			var road = roads.First(r => r.League == status.currentLeague);
+			status.stagePlayed = true;
+			status.stagesPlayed.Add(status.currentStage);
+			if (end.Cleared == ClearedType.WIN) status.stagesWon.Add(status.currentStage);
+			if (input.match != null) { status.previousMatchUserScore = input.match.homeScore; status.previousMatchOpponentScore = input.match.awayScore; }
+			bool roadEnd = end.Cleared != ClearedType.WIN || road.Next[status.currentStage].Length == 0;
+			if (roadEnd)
+			{
+				status.stagesRouteLocked = false;
+				status.inProgress = false;
+			}
+			status.stageSelected = false;
+			return Blank.Fill(new EndDivergenceMatchOuput
+			{
+				foxUser = user.Fox, clearedType = end.Cleared, levelUpInfo = end.LevelUp, matchReport = end.Report, reward = end.Reward,
+				eventEnded = false, webview = roadEnd ? Server.BaseUrl + "news/divergence-league" + road.League + ".html" : "",
+			}, false);
 		}
 
 		ClientDivergentMatchEvent Event(int eventId)

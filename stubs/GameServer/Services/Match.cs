@@ -1,10 +1,12 @@
-// Game server stand-in: the official league and its matches. get_quest_status answers the user's
+// Game server stand-in: the official league and the matches. get_quest_status answers the user's
 // division, its official matches and their opponents; start_official_match (and start_tutorial_match,
 // the same for a user still in the tutorial) works the match out from the user's chosen deck and the
 // opponent's away deck as a list of SimulationScenarios (chances, each a few turns of both teams'
 // players and a focus sequence of 3D scenes); substitute_players works the rest of the match out again
 // with the changed deck; end_official_match (end_tutorial_match) takes the score the client played,
-// answers its report and reward and moves the user on in the league.
+// answers its report and reward and moves the user on in the league. Friendly and special matches
+// (start/end_friendly_match, start/end_special_quest) are played the same way (MatchPlay), against a
+// friend's deck and the event's opponent.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,66 +26,111 @@ namespace GameServer
 		[Service(HttpCommand.start_official_match)]
 		BaseDto StartOfficialMatch(Call call)
 		{
-			return Start(call, call.Input<StartDivisionMatchInDto>());
+			return StartDivisionMatch(call, call.Input<StartDivisionMatchInDto>());
 		}
 
 		[Service(HttpCommand.start_tutorial_match)]
 		BaseDto StartTutorialMatch(Call call)
 		{
-			return Start(call, call.Input<StartDivisionMatchInDto>());
+			return StartDivisionMatch(call, call.Input<StartDivisionMatchInDto>());
 		}
 
 		[Service(HttpCommand.end_official_match)]
 		BaseDto EndOfficialMatch(Call call)
 		{
-			return End(call, call.Input<EndDivisionMatchInDto>());
+			return EndDivisionMatch(call, call.Input<EndDivisionMatchInDto>());
 		}
 
 		[Service(HttpCommand.end_tutorial_match)]
 		BaseDto EndTutorialMatch(Call call)
 		{
-			return End(call, call.Input<EndDivisionMatchInDto>());
+			return EndDivisionMatch(call, call.Input<EndDivisionMatchInDto>());
 		}
 
 		/// <summary>Plays the match in the user's current division slot against that slot's opponent.</summary>
-		BaseDto Start(Call call, StartDivisionMatchInDto input)
+		BaseDto StartDivisionMatch(Call call, StartDivisionMatchInDto input)
 		{
 			var user = call.User;
 			var state = League.State(Server, user);
 			if (input.divisionId != state.DivisionId || input.matchId != League.MatchId(state.DivisionId, state.MatchIndex))
 				throw new ServiceError("INVALID_MATCH", HttpResponseError.Handling.OK_DIALOG, "match " + input.matchId + " of division " + input.divisionId + " is not the next one");
-			Deck deck;
-			if (!user.Fox.players.decks.TryGetValue(input.deckId, out deck))
-				throw new ServiceError("INVALID_DECK", HttpResponseError.Handling.OK_DIALOG, "no deck " + input.deckId);
-			var opponent = League.Opponent(Server, state.DivisionId, state.MatchIndex);
 			League.SpendStamina(Server, user, League.RequiredStamina);
-
-			var match = new PlayedMatch
-			{
-				DivisionId = input.divisionId,
-				MatchId = input.matchId,
-				DeckId = input.deckId,
-				Opponent = opponent,
-				RemainingSubs = 3,
-				Simulation = new Simulation(Server, user.Fox.players, deck, opponent.players, opponent.players.decks[opponent.players.awayTeamDeckId], Seed(user, state)),
-			};
-			match.Scenarios = match.Simulation.Play(0);
-			state.Playing = match;
-			Server.Log("match " + input.matchId + " against " + opponent.name + ": " + match.Scenarios.Count + " scenarios");
+			var match = MatchPlay.Start(Server, user, HttpCommand.start_official_match, input.matchId, input.deckId, League.Opponent(Server, state.DivisionId, state.MatchIndex));
 			return new StartMatchOutDto
 			{
 				foxUser = user.Fox,
 				scenarios = match.Scenarios,
-				stadium = new Stadium { stadium = ConfigStadium.FUSSBALLPARK_ENGLAND, stadiumEnvironment = ConfigStadiumEnvironment.UPPER, stadiumLighting = ConfigStadiumLighting.DAY },
+				stadium = MatchPlay.Stadium(),
 				stamina = user.Fox.status.stamina,
 				expectedResult = new SimpleMatchResult(),
 				allMatchGroupKadais = new List<GroupKadai>(),
 			};
 		}
 
-		static int Seed(GameUser user, League.UserState state)
+		/// <summary>Records the score the client played, gives the reward of the result and moves the user to the next match.</summary>
+		BaseDto EndDivisionMatch(Call call, EndDivisionMatchInDto input)
 		{
-			return user.ClientId.GetHashCode() ^ (state.DivisionId * 1000 + state.MatchIndex * 10 + state.Played);
+			var user = call.User;
+			var state = League.State(Server, user);
+			var end = MatchPlay.End(Server, user, HttpCommand.start_official_match, input.matchId, input.match);
+			League.Record(Server, user, state, end.Cleared, Master.Database.ConfigGame.configQuests);
+			return Blank.Fill(new EndOfficialDivisionMatchOutDto
+			{
+				foxUser = user.Fox,
+				clearedType = end.Cleared,
+				levelUpInfo = end.LevelUp,
+				matchReport = end.Report,
+				reward = end.Reward,
+				droppedKadaiList = new List<DroppedKadai>(),
+				unlockedKadaiManagers = new List<int>(),
+				nextDivisionId = state.DivisionId,
+				nextLeagueDivisionId = League.LeagueId,
+				nextMatchId = League.MatchId(state.DivisionId, state.MatchIndex),
+			}, false);
+		}
+
+		/// <summary>A match against a friend's current deck (the friend's own players).</summary>
+		[Service(HttpCommand.start_friendly_match)]
+		BaseDto StartFriendlyMatch(Call call)
+		{
+			var input = call.Input<StartFriendlyMatchInDto>();
+			var friend = Server.Users.Find(input.friendId);
+			if (friend == null) throw new ServiceError("USER_NOT_FOUND", HttpResponseError.Handling.OK_DIALOG, "no user " + input.friendId);
+			var fox = friend.Fox;
+			var opponent = new PublicUser { clientId = friend.ClientId, name = fox.profile.clubName, divisionId = fox.questHeader.division, level = fox.level, players = fox.players, loadedFields = new List<string>() };
+			var match = MatchPlay.Start(Server, call.User, HttpCommand.start_friendly_match, 0, input.deckId, opponent, fox.players.currentTeamDeckId);
+			return new StartFriendlyMatchOutDto { foxUser = call.User.Fox, scenarios = match.Scenarios, stadium = MatchPlay.Stadium(), friendId = input.friendId, expectedResult = new SimpleMatchResult() };
+		}
+
+		[Service(HttpCommand.end_friendly_match)]
+		BaseDto EndFriendlyMatch(Call call)
+		{
+			var input = call.Input<InteractiveMatchInDto>();
+			var end = MatchPlay.End(Server, call.User, HttpCommand.start_friendly_match, 0, input.match);
+			var reward = new BaseReward { experience = end.Reward.experience, trainingPoints = end.Reward.trainingPoints, scoutPoints = end.Reward.scoutPoints, playerExp = end.Reward.playerExp, eventPoints = new List<EventPoint>(), overflowPresents = new List<PresentedItem>() };
+			return new EndFriendlyMatchOutDto { foxUser = call.User.Fox, friendlyReward = new FriendlyMatchEndReport { matchReport = end.Report, reward = reward, levelUpInfo = end.LevelUp } };
+		}
+
+		/// <summary>A special match of the event list: its opponent, for its stamina.</summary>
+		[Service(HttpCommand.start_special_quest)]
+		BaseDto StartSpecialQuest(Call call)
+		{
+			var input = call.Input<StartQuestStageInDto>();
+			var ev = Server.Events.Matches.SpecialMatches.FirstOrDefault(e => e.eventMeta.eventId == input.stageId);
+			long now = Server.Now();
+			if (ev == null || now < ev.eventMeta.start || now > ev.eventMeta.end)
+				throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.OK_DIALOG, "this event is not open");
+			League.SpendStamina(Server, call.User, ev.requiredStaminaPoints);
+			var match = MatchPlay.Start(Server, call.User, HttpCommand.start_special_quest, input.stageId, input.deckId, ev.opponent);
+			return Blank.Fill(new StartSpecialQuestStageOutDto { foxUser = call.User.Fox, scenarios = match.Scenarios, stadium = MatchPlay.Stadium(), stamina = call.User.Fox.status.stamina, expectedResult = new SimpleMatchResult() }, false);
+		}
+
+		[Service(HttpCommand.end_special_quest)]
+		BaseDto EndSpecialQuest(Call call)
+		{
+			var input = call.Input<EndQuestStageInDto>();
+			var end = MatchPlay.End(Server, call.User, HttpCommand.start_special_quest, input.stageId, input.match);
+			return Blank.Fill(new EndComMatchOutDto { foxUser = call.User.Fox, clearedType = end.Cleared, levelUpInfo = end.LevelUp, matchReport = end.Report, reward = end.Reward }, false);
 		}
 
 		/// <summary>Takes the substitutions the user made during the summary and plays the match on from that scenario with them.</summary>
@@ -91,9 +138,7 @@ namespace GameServer
 		BaseDto SubstitutePlayers(Call call)
 		{
 			var input = call.Input<SubstitutePlayersInDto>();
-			var state = League.State(Server, call.User);
-			var match = state.Playing;
-			if (match == null) throw new ServiceError("NO_MATCH_IN_PROGRESS", HttpResponseError.Handling.OK_DIALOG, "no match is being played");
+			var match = MatchPlay.Playing(Server, call.User);
 			var positions = input.playersInvIdToPositions ?? new Dictionary<int, int>();
 			var players = call.User.Fox.players.playersByInventoryId;
 			if (positions.Keys.Any(inv => !players.ContainsKey(inv)))
@@ -118,45 +163,130 @@ namespace GameServer
 			match.Scenarios = match.Scenarios.Take(from).Concat(rest).ToList();
 			return new SubstitutePlayersOutDto { scenarios = rest, remainingSubs = match.RemainingSubs, expectedResult = new SimpleMatchResult() };
 		}
+	}
 
-		/// <summary>Records the score the client played, gives the reward of the result and moves the user to the next match.</summary>
-		BaseDto End(Call call, EndDivisionMatchInDto input)
+	/// <summary>
+	/// A match being played: begun by a start service with the user's deck and an opponent, it is
+	/// ended by the matching end service with the score the client played. Other services (events,
+	/// challenge, PvP) start and end their matches with Start and End.
+	/// </summary>
+	public static class MatchPlay
+	{
+		static readonly ConditionalWeakTable<GameUser, PlayedMatch> playing = new ConditionalWeakTable<GameUser, PlayedMatch>();
+		static int started;
+
+		public class PlayedMatch
 		{
-			var user = call.User;
-			var state = League.State(Server, user);
-			var match = state.Playing;
-			if (match == null || match.MatchId != input.matchId)
-				throw new ServiceError("NO_MATCH_IN_PROGRESS", HttpResponseError.Handling.OK_DIALOG, "match " + input.matchId + " was not started");
-			var played = input.match ?? new Match();
-			var quests = Master.Database.ConfigGame.configQuests;
+			/// <summary>The start service that began it, and the match (stage, event...) id it named.</summary>
+			public HttpCommand Kind;
+			public int MatchId;
+			public PublicUser Opponent;
+			public int RemainingSubs;
+			internal Simulation Simulation;
+			public List<SimulationScenario> Scenarios;
+		}
+
+		public class Ending
+		{
+			public ClearedType Cleared;
+			public MatchReport Report;
+			public PlayersAndItemsReward Reward;
+			public LevelUpInfo LevelUp;
+		}
+
+		public static Stadium Stadium()
+		{
+			return new Stadium { stadium = ConfigStadium.FUSSBALLPARK_ENGLAND, stadiumEnvironment = ConfigStadiumEnvironment.UPPER, stadiumLighting = ConfigStadiumLighting.DAY };
+		}
+
+		/// <summary>Works the match out from the user's deck and the opponent's away deck (or opponentDeckId).</summary>
+		public static PlayedMatch Start(Server server, GameUser user, HttpCommand kind, int matchId, int deckId, PublicUser opponent, int opponentDeckId = 0)
+		{
+			Deck deck;
+			if (!user.Fox.players.decks.TryGetValue(deckId, out deck))
+				throw new ServiceError("INVALID_DECK", HttpResponseError.Handling.OK_DIALOG, "no deck " + deckId);
+			Deck opponentDeck;
+			if (!opponent.players.decks.TryGetValue(opponentDeckId != 0 ? opponentDeckId : opponent.players.awayTeamDeckId, out opponentDeck))
+				throw new ServiceError("INVALID_DECK", HttpResponseError.Handling.OK_DIALOG, "the opponent has no deck to play");
+			int seed = user.ClientId.GetHashCode() ^ (matchId * 31 + System.Threading.Interlocked.Increment(ref started));
+			var match = new PlayedMatch
+			{
+				Kind = kind,
+				MatchId = matchId,
+				Opponent = opponent,
+				RemainingSubs = 3,
+				Simulation = new Simulation(server, user.Fox.players, deck, opponent.players, opponentDeck, seed),
+			};
+			match.Scenarios = match.Simulation.Play(0);
+			playing.Remove(user);
+			playing.Add(user, match);
+			server.Log(kind + " " + matchId + " against " + opponent.name + ": " + match.Scenarios.Count + " scenarios");
+			return match;
+		}
+
+		/// <summary>The kind of the match the user left unfinished (LoginOutDto.matchTypeInProgress); NONE when none runs.</summary>
+		public static MatchType InProgress(GameUser user)
+		{
+			PlayedMatch match;
+			if (!playing.TryGetValue(user, out match)) return MatchType.NONE;
+			switch (match.Kind)
+			{
+				case HttpCommand.start_official_match: return MatchType.QUEST;
+				case HttpCommand.start_friendly_match: return MatchType.FRIEND;
+				case HttpCommand.start_special_quest: return MatchType.SPECIAL_MATCH;
+				case HttpCommand.start_exhibition_match: return MatchType.CHALLENGE_MATCH;
+				case HttpCommand.start_divergence_match: return MatchType.DIVERGENCE_MATCH;
+				case HttpCommand.pvp_start_match: return MatchType.PVP;
+				default: return MatchType.NONE;
+			}
+		}
+
+		/// <summary>The match the user is playing; the error answer when none runs.</summary>
+		public static PlayedMatch Playing(Server server, GameUser user)
+		{
+			PlayedMatch match;
+			if (!playing.TryGetValue(user, out match)) throw new ServiceError("NO_MATCH_IN_PROGRESS", HttpResponseError.Handling.OK_DIALOG, "no match is being played");
+			return match;
+		}
+
+		/// <summary>
+		/// Ends the match begun by kind with matchId: the report of the score the client played, and the
+		/// reward of its result (user and player experience, training and scout points) given to the user.
+		/// </summary>
+		public static Ending End(Server server, GameUser user, HttpCommand kind, int matchId, Match played)
+		{
+			var match = Playing(server, user);
+			if (match.Kind != kind || match.MatchId != matchId)
+				throw new ServiceError("NO_MATCH_IN_PROGRESS", HttpResponseError.Handling.OK_DIALOG, "match " + matchId + " was not started");
+			playing.Remove(user);
+			played = played ?? new Match();
+			var quests = server.Master.Database.ConfigGame.configQuests;
+			var config = server.Master.Database.ConfigGame.configMatch;
 			ClearedType cleared = played.homeScore > played.awayScore ? ClearedType.WIN : played.homeScore == played.awayScore ? ClearedType.DRAW : ClearedType.LOSE;
 			float xpPerLevel = cleared == ClearedType.WIN ? quests.winXpEarnedPerOpponentLevel : cleared == ClearedType.DRAW ? quests.drawXpEarnedPerOpponentLevel : quests.loseXpEarnedPerOpponentLevel;
-			var matchConfig = Master.Database.ConfigGame.configMatch;
 			var reward = new PlayersAndItemsReward
 			{
 				experience = (int)(xpPerLevel * Math.Max(1, match.Opponent.level)),
+				playerExp = 20 * (1 + (int)cleared),
 				trainingPoints = 10 * (1 + (int)cleared),
-				scoutPoints = cleared == ClearedType.WIN ? matchConfig.baseScoutPointsEarnedWhenWin : cleared == ClearedType.DRAW ? matchConfig.baseScoutPointsEarnedWhenDraw : matchConfig.baseScoutPointsEarnedWhenLose,
+				scoutPoints = cleared == ClearedType.WIN ? config.baseScoutPointsEarnedWhenWin : cleared == ClearedType.DRAW ? config.baseScoutPointsEarnedWhenDraw : config.baseScoutPointsEarnedWhenLose,
 				items = new List<int>(),
 				configPlayerIds = new List<PlayerReturnType>(),
 				presents = new List<PresentedItem>(),
 				eventPoints = new List<EventPoint>(),
 				overflowPresents = new List<PresentedItem>(),
 			};
-			var levelUp = League.GainExperience(Server, user, reward.experience);
+			var levelUp = League.GainExperience(server, user, reward.experience);
+			GainPlayerExperience(server, user, match.Simulation.UserDeck, reward.playerExp);
 			user.Fox.points.training += reward.trainingPoints;
 			user.Fox.points.scout += reward.scoutPoints;
-
-			var prev = League.QuestStatus(Server, user);
-			League.Record(Server, user, state, cleared, quests);
-			state.Playing = null;
-			Server.Log("match " + input.matchId + " ended " + played.homeScore + "-" + played.awayScore + " (" + cleared + ")");
-			return new EndOfficialDivisionMatchOutDto
+			server.Log(kind + " " + matchId + " ended " + played.homeScore + "-" + played.awayScore + " (" + cleared + ")");
+			return new Ending
 			{
-				foxUser = user.Fox,
-				clearedType = cleared,
-				levelUpInfo = levelUp,
-				matchReport = new MatchReport
+				Cleared = cleared,
+				LevelUp = levelUp,
+				Reward = reward,
+				Report = new MatchReport
 				{
 					userScore = played.homeScore,
 					opponentScore = played.awayScore,
@@ -164,27 +294,25 @@ namespace GameServer
 					opponentPK = played.awayPkScore,
 					firedKadaisByPlayerInvId = new Dictionary<int, Dictionary<int, Count>>(),
 				},
-				reward = reward,
-				droppedKadaiList = new List<DroppedKadai>(),
-				unlockedKadaiManagers = new List<int>(),
-				nextDivisionId = state.DivisionId,
-				nextLeagueDivisionId = League.LeagueId,
-				nextMatchId = League.MatchId(state.DivisionId, state.MatchIndex),
-				navigatorComment = "",
-				navigatorImage = "",
-				leagueEmblemsConverted = new Dictionary<string, Dictionary<int, JsonCompatibleMutableInt>>(),
 			};
 		}
 
-		internal class PlayedMatch
+		/// <summary>The players who played gain experience and levels by their rarity's level table (ConfigCardLevelsPerRarity).</summary>
+		static void GainPlayerExperience(Server server, GameUser user, Deck deck, int experience)
 		{
-			public int DivisionId;
-			public int MatchId;
-			public int DeckId;
-			public PublicUser Opponent;
-			public int RemainingSubs;
-			public Simulation Simulation;
-			public List<SimulationScenario> Scenarios;
+			var levels = server.Master.Database.ConfigCardTable.configCardLevelsPerRarity;
+			foreach (int inventoryId in deck.playersInvIdToPositions.Keys)
+			{
+				Player player;
+				if (!user.Fox.players.playersByInventoryId.TryGetValue(inventoryId, out player)) continue;
+				player.experience += experience;
+				while (true)
+				{
+					var next = levels.FirstOrDefault(l => l.rarity == player.rarity && l.level == player.level + 1);
+					if (next == null || player.experience < next.experience) break;
+					player.level++;
+				}
+			}
 		}
 	}
 
@@ -213,7 +341,6 @@ namespace GameServer
 			public int Draw;
 			public int Lost;
 			public Dictionary<int, ClearedType> Results = new Dictionary<int, ClearedType>();
-			internal MatchServices.PlayedMatch Playing;
 		}
 
 		public static UserState State(Server server, GameUser user)
@@ -574,7 +701,7 @@ namespace GameServer
 
 		/// <summary>
 		/// One chance: the midfielder passes to the forward (turn 0), the forward takes on the nearest
-		/// defender (turn 1) and, when he gets past, shoots at the keeper (turn 2).
+		/// defender (turn 1) and, when he gets past, shoots at the keeper (a scene of the focus sequence).
 		/// </summary>
 		SimulationScenario Chance(int index, Random rnd, Team user, Team opponent)
 		{
@@ -602,16 +729,12 @@ namespace GameServer
 			turns.Add(duel);
 			var scenes = new List<FocusScene> { Scene(DuelScene, duelUp, attack, new List<int> { midfielder, forward }, defence, new List<int> { defender }) };
 
+			// Past the defender the forward shoots; the shot itself is played in the 3D scene.
 			if (duelUp.outcome == Outcome.SUCCESS)
 			{
-				var shot = Turn(attack, user, opponent, 6, -2, time + 40, rnd, gaugeUser + 40, gaugeOpponent);
 				int shoot = Param(attack, forward, ConfigPlayerPrimaryParameter.SHOOT), save = Param(defence, keeper, ConfigPlayerPrimaryParameter.DEFENSE);
 				int shotRate = Clamp(100 * shoot / (shoot + save) - 20, 5, 80);
 				var shotUp = new MatchUp { action = PlayerActionType.SHOOT, target = keeper, successRate = shotRate, outcome = rnd.Next(100) < shotRate ? Outcome.SUCCESS : Outcome.STEAL, offKadaiIds = new List<int>(), defKadaiIds = new List<int>(), matchUpUpgradedKadais = new List<MatchUpUpgradedKadai>() };
-				var shooter = Statuses(shot, attack)[forward];
-				shooter.active = new PlayerAction { action = PlayerActionType.DRIBBLE, target = forward };
-				shooter.matchUp = shotUp;
-				turns.Add(shot);
 				scenes.Add(Scene(ShotScene, shotUp, attack, new List<int> { forward }, defence, new List<int> { keeper, defender }));
 			}
 

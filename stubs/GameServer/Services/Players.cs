@@ -305,8 +305,9 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Sets the player's parameters for its level and rarity: from% of the way from init to max at level 1
-		/// up to to% at the rarity's highest level, raised by the rebirth effects (percent) of each grade reached.
+		/// Sets the player's base parameters for its level and rarity (from% of the way from the ConfigPlayer init
+		/// to max value at level 1, to% at the rarity's highest level) and its parameters: the base raised by the
+		/// rebirth effect (percent, floored) of the grade it has reached, as the rebirth screen previews it.
 		/// </summary>
 		void Grow(Player player)
 		{
@@ -314,15 +315,22 @@ namespace GameServer
 			var rarity = Rarity(player.rarity);
 			float along = rarity.maxLevel > 1 ? (player.level - 1) / (float)(rarity.maxLevel - 1) : 1f;
 			float percent = rarity.from + (rarity.to - rarity.from) * along;
-			float rebirth = Master.Database.ConfigTraining.configRebirthEffect.Where(e => e.grade >= 1 && e.grade <= player.rebirths).Sum(e => e.coefficient);
+			var effect = Master.Database.ConfigTraining.configRebirthEffect.LastOrDefault(e => e.grade == player.rebirths);
+			float coefficient = effect == null ? 0f : effect.coefficient / 100f;
+			var bases = new Dictionary<ConfigPlayerPrimaryParameter, int>();
 			var parameters = new Dictionary<ConfigPlayerPrimaryParameter, int>();
 			Action<ConfigPlayerPrimaryParameter, int, int> set = (p, init, max) =>
-				parameters[p] = (int)Math.Round((init + (max - init) * percent / 100f) * (1f + rebirth / 100f));
+			{
+				bases[p] = init + (int)Math.Round((max - init) * percent / 100f);
+				parameters[p] = bases[p] + (int)Math.Floor(bases[p] * coefficient);
+			};
 			set(config.param1, config.param1Init, config.param1Max);
 			set(config.param2, config.param2Init, config.param2Max);
 			set(config.param3, config.param3Init, config.param3Max);
 			set(config.param4, config.param4Init, config.param4Max);
 			set(config.param5, config.param5Init, config.param5Max);
+			player.baseParameters.parameters = bases;
+			player.baseParameters.paramsSum = bases.Values.Sum();
 			player.parameters.parameters = parameters;
 			player.parameters.paramsSum = parameters.Values.Sum();
 			player.potentialRating = player.parameters.paramsSum / parameters.Count;

@@ -1,9 +1,10 @@
 // Game server stand-in: the PvP league (pvp_get_status, pvp_join_league, pvp_get_tournament,
-// pvp_get_opponent, pvp_get_ranking, pvp_leave_league). A PvP league is a soccer league (the user's
-// FoxUser.leagueId); its divisions are the quest divisions (QuestHeader.division). A season lasts
-// seven days from the server's start; each division plays a knockout tournament of eight: the users
-// of that division and computer teams filling the other places, the user's own side of the bracket
-// first.
+// pvp_get_opponent, pvp_get_ranking, pvp_leave_league, and its matches: pvp_start_match,
+// pvp_end_match). A PvP league is a soccer league (the user's FoxUser.leagueId); its divisions are the
+// quest divisions (QuestHeader.division). A season lasts seven days from the server's first PvP call;
+// each division plays a knockout of eight per season: the division's users when the season's bracket
+// is first asked for, by points (the best first), and computer teams in the other places; a leg
+// played is recorded with AddLeg.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,6 +41,8 @@ namespace GameServer
 			public int LeagueId;
 			public int DeckId;
 			public int Points;
+			/// <summary>The season the user entered last (pvp_join_league); 0 before any entry.</summary>
+			public int Season;
 		}
 
 		/// <summary>The knockout of one division in one season.</summary>
@@ -73,6 +76,13 @@ namespace GameServer
 		}
 
 		public static int Season(Server server) { return 1 + (int)(DaysSinceStart(server) / PvpMaster.SeasonDays); }
+
+		/// <summary>The user's PvP state at login and on home (LoginOutDto.pvpState): in the season once entered, else the season takes the entry.</summary>
+		public static PvpEntryState EntryState(Server server, GameUser user)
+		{
+			int entered = EntryOf(user).Season;
+			return entered > 0 && entered == Season(server) ? PvpEntryState.SEASON_IN_PROGRESS : PvpEntryState.OPEN_ENTRYABLE;
+		}
 
 		static int Day(Server server) { return 1 + (int)(DaysSinceStart(server) % PvpMaster.SeasonDays); }
 
@@ -144,6 +154,7 @@ namespace GameServer
 			var entry = EntryOf(user);
 			entry.LeagueId = input.leagueId;
 			entry.DeckId = input.deckId;
+			entry.Season = Season(Server);
 			Server.Log("pvp: " + user.ClientId + " joins league " + input.leagueId);
 			return new PvpJoinLeagueInDto { leagueId = entry.LeagueId, deckId = entry.DeckId };
 		}
@@ -187,16 +198,47 @@ namespace GameServer
 			var input = call.Input<PvpLeagueInDto>();
 			var user = call.User;
 			Definition(input.leagueId);
-			var t = TournamentOf(Server, user, input.leagueId);
+			return Blank.Fill(new PvpOpponentOutputDto { foxUser = user.Fox, opponent = Opponent(user, input.leagueId) }, false);
+		}
+
+		/// <summary>The user's opponent in this season's knockout: the other user's team, or a computer team.</summary>
+		PublicUser Opponent(GameUser user, int leagueId)
+		{
+			var t = TournamentOf(Server, user, leagueId);
 			int id = Id(user);
 			var mine = t.Quarter.FirstOrDefault(m => m.userId1 == id || m.userId2 == id);
 			if (mine == null) throw new ServiceError("PVP_NOT_IN_TOURNAMENT", HttpResponseError.Handling.OK_DIALOG, "no match for you this season");
 			int other = mine.userId1 == id ? mine.userId2 : mine.userId1;
-			var rival = Server.Users.All.FirstOrDefault(u => Plays(u, input.leagueId) && Id(u) == other);
-			PublicUser opponent = rival != null
+			var rival = Server.Users.All.FirstOrDefault(u => Plays(u, leagueId) && Id(u) == other);
+			return rival != null
 				? new PublicUser { clientId = rival.ClientId, name = rival.Fox.profile.clubName, divisionId = Division(rival), level = rival.Fox.level, players = rival.Fox.players, loadedFields = new List<string>() }
 				: League.Opponent(Server, Division(user), t.Entrants.FindIndex(e => e.id == other) % League.MatchesPerDivision);
-			return Blank.Fill(new PvpOpponentOutputDto { foxUser = user.Fox, opponent = opponent }, false);
+		}
+
+		[Service(HttpCommand.pvp_start_match)]
+		BaseDto StartMatch(Call call)
+		{
+			var input = call.Input<PvpStartMatchInDto>();
+			var user = call.User;
+			Definition(input.leagueId);
+			var entry = EntryOf(user);
+			var match = MatchPlay.Start(Server, user, HttpCommand.pvp_start_match, input.leagueId, entry.DeckId != 0 ? entry.DeckId : user.Fox.players.currentTeamDeckId, Opponent(user, input.leagueId));
+			return Blank.Fill(new StartSpecialQuestStageOutDto { foxUser = user.Fox, scenarios = match.Scenarios, stadium = MatchPlay.Stadium(), stamina = user.Fox.status.stamina, expectedResult = new SimpleMatchResult() }, false);
+		}
+
+		/// <summary>A leg of the knockout: recorded in the bracket, and its points (ConfigPvpLeagueDivision) to the user.</summary>
+		[Service(HttpCommand.pvp_end_match)]
+		BaseDto EndMatch(Call call)
+		{
+			var input = call.Input<PvpEndMatchInDto>();
+			var user = call.User;
+			var end = MatchPlay.End(Server, user, HttpCommand.pvp_start_match, input.leagueId, input.match);
+			var played = input.match ?? new Match();
+			AddLeg(Server, user, input.leagueId, played.homeScore, played.awayScore, played.homePkScore, played.awayPkScore);
+			var division = Master.Database.ConfigPvp.configPvpLeagueDivision.First(d => d.id == Division(user));
+			bool pk = played.homeScore == played.awayScore, won = pk ? played.homePkScore > played.awayPkScore : played.homeScore > played.awayScore;
+			EntryOf(user).Points += (won ? (pk ? division.matchWinByPkPoint : division.matchWinPoint) : (pk ? division.matchLossByPkPoint : division.matchLossPoint)) + played.homeScore * division.scorePoint;
+			return Blank.Fill(new EndComMatchOutDto { foxUser = user.Fox, clearedType = end.Cleared, levelUpInfo = end.LevelUp, matchReport = end.Report, reward = end.Reward }, false);
 		}
 
 		[Service(HttpCommand.pvp_get_ranking)]

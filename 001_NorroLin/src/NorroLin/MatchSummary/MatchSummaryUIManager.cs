@@ -55,33 +55,18 @@ namespace NorroLin.MatchSummary
 			GameObject go = NGUITools.AddChild(sceneUI, BundleResource.Load<GameObject>(PrefabPath));
 			go.name = "MatchSummaryUI";
 			MatchSummaryUIManager component = go.GetComponent<MatchSummaryUIManager>();
-			if (component == null)
-			{
-				component = go.AddComponent<MatchSummaryUIManager>();
-			}
 			component.Init();
 			return component;
 		}
 
 		private void Init()
 		{
-			Contents = FindOrAddChild(transform, "Contents");
-			JuegoTimeout = FindOrAddChild(Contents, "JuegoTimeout");
-			m_Footer = FindOrAddChild(Contents, "Footer");
+			Contents = transform.FindChild("Contents");
+			JuegoTimeout = Contents.FindChild("JuegoTimeout");
+			m_Footer = Contents.FindChild("Footer");
 			SimpleButtonUtility.GetOrCreate<SimpleSpriteButton>(JuegoTimeout.gameObject, OnClickTimeout);
 			JuegoTimeout.gameObject.SetActive(false);
 			gameObject.SetActive(false);
-		}
-
-		private static Transform FindOrAddChild(Transform parent, string name)
-		{
-			Transform child = parent.FindChild(name);
-			if (child == null)
-			{
-				child = NGUITools.AddChild(parent.gameObject).transform;
-				child.name = name;
-			}
-			return child;
 		}
 
 		/// <summary>
@@ -91,10 +76,6 @@ namespace NorroLin.MatchSummary
 		{
 			GameObject go = NGUITools.AddChild(gameObject, BundleResource.Load<GameObject>(PlayerItemsCreatorPath));
 			go.name = "SummaryPlayerItemsCreator";
-			if (go.GetComponent<SummaryPlayerItemsCreator>() == null)
-			{
-				go.AddComponent<SummaryPlayerItemsCreator>();
-			}
 			m_PlayerItemsCreator = SummaryPlayerItemsCreator.Create(go);
 		}
 
@@ -312,11 +293,6 @@ namespace NorroLin.MatchSummary
 			{
 				GameObject go = NGUITools.AddChild(gameObject, BundleResource.Load<GameObject>(SubstitutionScreenPath));
 				go.name = "SummarySubstitutionScreen";
-				if (go.GetComponent<SummarySubstitutionScreen>() == null)
-				{
-					go.AddComponent<SummarySubstitutionScreen>();
-				}
-				FindOrAddChild(go.transform, "decks");
 				m_SubstitutionScreen = SummarySubstitutionScreen.Create(go);
 			}
 			m_SubstitutionScreen.Show(() =>

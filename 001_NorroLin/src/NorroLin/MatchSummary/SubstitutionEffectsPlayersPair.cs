@@ -22,12 +22,7 @@ namespace NorroLin.MatchSummary
 		public static SubstitutionEffectsPlayersPair Create(GameObject parent, GameObject prefab)
 		{
 			GameObject go = NGUITools.AddChild(parent, prefab);
-			SubstitutionEffectsPlayersPair pair = go.GetComponent<SubstitutionEffectsPlayersPair>();
-			if (pair == null)
-			{
-				pair = go.AddComponent<SubstitutionEffectsPlayersPair>();
-			}
-			return pair;
+			return go.GetComponent<SubstitutionEffectsPlayersPair>();
 		}
 
 		/// <summary>

@@ -103,10 +103,6 @@ namespace NorroLin.MatchSummary
 			go.transform.localRotation = Quaternion.identity;
 			go.transform.localScale = Vector3.one;
 			SummaryPlayer player = go.GetComponent<SummaryPlayer>();
-			if (player == null)
-			{
-				player = go.AddComponent<SummaryPlayer>();
-			}
 			player.Init(side, camera);
 			return player;
 		}

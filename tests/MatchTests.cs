@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using FOX3api;
+using NorroLin;
+using Torravan;
+using UnityEngine;
+using Xunit;
+
+namespace NorroLin.Tests
+{
+	// The match (issue 11): the official league's match top and setting, a match played back from
+	// the server's start-match answer (the NorroLin scene: summaries, turns, 3D scenes), and its
+	// result screens, driven with the screens' own buttons.
+	[Collection(ProgramFixture.Collection)]
+	public class MatchTests
+	{
+		readonly ProgramFixture program;
+
+		public MatchTests(ProgramFixture program) { this.program = program; }
+
+		GameServer.GameUser User { get { return program.Server.Users.Find(SingletonMono<UserData>.instance.clientId); } }
+
+		static T Private<T>(object target, string field)
+		{
+			for (var t = target.GetType(); t != null; t = t.BaseType)
+			{
+				var f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (f != null) return (T)f.GetValue(target);
+			}
+			throw new MissingFieldException(target.GetType().Name, field);
+		}
+
+		static WidgetCommonFooter Footer()
+		{
+			return UnityEngine.Object.FindObjectsOfType<WidgetCommonFooter>().Last(f => f.gameObject.activeInHierarchy);
+		}
+
+		bool Idle(SceneManager.SceneName scene, int frames = 600)
+		{
+			return program.RunUntil(() => program.Scene == scene && program.Idle && Engine.RequestsInFlight == 0, frames);
+		}
+
+		// The official league's match top, with the user's stamina full on the server (the quest
+		// status answer brings it to the client).
+		void OpenMatchTop()
+		{
+			Assert.True(program.StandAtHome());
+			var stamina = User.Fox.status.stamina;
+			stamina.currentValue = stamina.maxValue;
+			MatchProxy.instance.matchType = MatchProxy.MatchTypes.QuestLeague;
+			SceneManager.instance.ChangeScene(SceneManager.SceneName.MatchTop);
+			Assert.True(Idle(SceneManager.SceneName.MatchTop));
+		}
+
+		RendaLor.MatchQuestLeagueSetting OpenMatchSetting()
+		{
+			OpenMatchTop();
+			var league = UnityEngine.Object.FindObjectsOfType<RendaLor.MatchLeague>().Single();
+			ProgramFixture.Tap(league.goBtn);
+			Assert.True(Idle(SceneManager.SceneName.MatchSetting));
+			return UnityEngine.Object.FindObjectsOfType<RendaLor.MatchQuestLeagueSetting>().Single();
+		}
+
+		// Next on the match setting (or the download screen before a match) starts the match; frames
+		// run (as fast as they go while no request is out) until the result screen idles. onFrame
+		// sees every frame of the playback.
+		void PlayMatch(Action onFrame = null, bool fromDownload = false)
+		{
+			if (fromDownload)
+			{
+				OpenMatchTop();
+				SceneManager.instance.ChangeScene(SceneManager.SceneName.DownloadBeforeMatch);
+			}
+			else
+			{
+				var setting = OpenMatchSetting();
+				ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.NextButton);
+			}
+			Assert.True(program.RunUntil(() =>
+			{
+				if (onFrame != null && program.Scene == SceneManager.SceneName.NorroLin) onFrame();
+				return program.Scene == SceneManager.SceneName.MatchResult;
+			}, 6000));
+			Assert.True(Idle(SceneManager.SceneName.MatchResult));
+			// The score, then the rewards one after another, then the footer.
+			var result = SceneManager.instance.GetNowSceneGameObject().GetComponent<SceneMatchResult>();
+			Assert.True(program.RunUntil(() => Private<object>(result, "m_Step").ToString() == "Finish", 600));
+		}
+
+		static string Digits(Transform locator)
+		{
+			return string.Concat(locator.Cast<Transform>().Select(t => t.name.Substring("Num_R_".Length, 1)));
+		}
+
+		[Fact]
+		public void MatchTopAndSetting_ShowTheNextOfficialMatchAndItsOpponent()
+		{
+			var setting = OpenMatchSetting();
+
+			var state = GameServer.League.State(program.Server, User);
+			var match = MatchProxy.instance.selectQuestLeagueMatch;
+			Assert.Equal(GameServer.League.MatchId(state.DivisionId, state.MatchIndex), match.config.id);
+			Assert.Equal(GameServer.League.Opponent(program.Server, state.DivisionId, state.MatchIndex).name, match.opponent.name);
+			// The setting first shows the opponent's decks, read only.
+			Assert.Equal(match.opponent.players.decks.Keys, setting.widgetTeamDeck.Decks.Keys);
+		}
+
+		[Fact]
+		public void Match_PlayedFromTheStartAnswer_ResultShowsTheScoreOfTheEndAnswer()
+		{
+			int played = GameServer.League.State(program.Server, User).Played;
+			int startCount = program.Server.Received.Count;
+			int scenarios = 0, reached = 0;
+
+			PlayMatch(() =>
+			{
+				var turns = SingletonMono<TurnSummary>.instance;
+				if (turns != null) { scenarios = turns.maxScenario; reached = turns.currentScenario; }
+			});
+
+			var received = program.Server.Received.Skip(startCount).ToList();
+			Assert.Contains("start_official_match", received);
+			Assert.Contains("end_official_match", received);
+			// Every scenario of the start answer was played through.
+			Assert.Equal(MatchProxy.instance.StartMatchOutDto.scenarios.Count, scenarios);
+			Assert.Equal(scenarios, reached);
+
+			var report = ((EndComMatchOutDto)MatchProxy.instance.EndMatchOutDto).matchReport;
+			var score = UnityEngine.Object.FindObjectsOfType<MatchResult.MatchResultScoreAnimation>().Single();
+			Assert.Equal(report.userScore.ToString(), Digits(Private<Transform>(score, "m_ScoreHomeLocator")));
+			Assert.Equal(report.opponentScore.ToString(), Digits(Private<Transform>(score, "m_ScoreAwayLocator")));
+			// The server took the result into the user's season.
+			Assert.Equal(played + 1, GameServer.League.State(program.Server, User).Played);
+
+			// Next shows the team after the match, its abilities list, and then the match top again.
+			ProgramFixture.Tap(Footer().NextButton);
+			Assert.True(Idle(SceneManager.SceneName.MatchResultFormation));
+			ProgramFixture.Tap(Footer().MiddleButton);
+			Assert.True(Idle(SceneManager.SceneName.MatchResultAbility));
+			ProgramFixture.Tap(Footer().BackButton);
+			Assert.True(Idle(SceneManager.SceneName.MatchResultFormation));
+			ProgramFixture.Tap(Footer().NextButton);
+			Assert.True(Idle(SceneManager.SceneName.MatchTop));
+		}
+
+		[Fact]
+		public void Playback_SecondHalfScenarios_ShowTheSecondPeriodAndTheOpponentsHalfTimeSubstitution()
+		{
+			// Started from the download screen before a match, which starts it once nothing is left to download.
+			var clock = new Dictionary<int, string>();
+			PlayMatch(() =>
+			{
+				var summary = SingletonMono<TurnSummary>.instance;
+				var timer = SingletonMono<MatchRemainingTimer>.instance;
+				if (summary == null || timer == null || summary.currentScenario == 0 || summary.currentScenario >= summary.maxScenario || clock.ContainsKey(summary.currentScenario)) return;
+				clock[summary.currentScenario] = Private<UILabel>(timer, "m_Period").text + " " + Private<UILabel>(timer, "m_Minutes").text;
+			}, true);
+
+			// Scenario times 900, 2100, 2700, 3300, 4500 s: from 2700 on the second half, counted from its start.
+			var times = MatchProxy.instance.StartMatchOutDto.scenarios.Skip(1).Select(s => s.time).ToArray();
+			Assert.Equal(new[] { 900, 2100, 2700, 3300, 4500 }, times);
+			Assert.Equal(new[] { "1st 15", "1st 35", "2nd 00", "2nd 10", "2nd 30" }, clock.OrderBy(p => p.Key).Select(p => p.Value).ToArray());
+
+			// The opponent's substitution of the half-time scenario went into its deck.
+			var sub = MatchProxy.instance.StartMatchOutDto.scenarios.SelectMany(s => s.opponentSubs).Single();
+			var lineup = MatchProxy.instance.GetOpponentDeck().playersInvIdToPositions;
+			Assert.True(lineup.ContainsKey(sub.inInvId));
+			Assert.False(lineup.ContainsKey(sub.outInvId));
+		}
+
+		[Fact]
+		public void MatchSetting_WithoutStamina_AsksForStaminaAndDoesNotStart()
+		{
+			var setting = OpenMatchSetting();
+			// The user runs out of stamina; the client learns it with the next answer that carries the user.
+			User.Fox.status.stamina.currentValue = 0;
+			User.Fox.status.stamina.lastRestoreTime = program.Server.Now();
+			MatchProxy.instance.RequestQuestStatus();
+			Assert.True(program.RunUntil(() => UserProxy.instance.GetNowStamina() == 0 && Engine.RequestsInFlight == 0, 300));
+			int startCount = program.Server.Received.Count;
+
+			ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.NextButton);
+			program.RunUntil(() => false, 60);
+
+			Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<DialogYesNo>());
+			Assert.Equal(SceneManager.SceneName.MatchSetting, program.Scene);
+			Assert.DoesNotContain("start_official_match", program.Server.Received.Skip(startCount));
+			ProgramFixture.TapDialog("Dialog/Button/ButtonLeft");
+			User.Fox.status.stamina.currentValue = User.Fox.status.stamina.maxValue;
+		}
+	}
+}

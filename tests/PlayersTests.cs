@@ -1,0 +1,346 @@
+using System.Collections.Generic;
+using System.Linq;
+using Torravan;
+using UnityEngine;
+using Xunit;
+
+namespace NorroLin.Tests
+{
+	// Team deck, formation and auto preview; players: list and detail, training, evolution, rebirth,
+	// transfer; inventory (issue 10). Each test gives the shared user the players it needs on the server,
+	// lets Home fetch the user again, then drives the screens with their own buttons and cards.
+	[Collection(ProgramFixture.Collection)]
+	public class PlayersTests
+	{
+		readonly ProgramFixture program;
+
+		public PlayersTests(ProgramFixture program) { this.program = program; }
+
+		GameServer.GameUser User { get { return program.Server.Users.Find(SingletonMono<UserData>.instance.clientId); } }
+
+		Dictionary<int, FOX3api.Player> ServerPlayers { get { return User.Fox.players.playersByInventoryId; } }
+
+		void Frames(int n) { program.RunUntil(() => false, n); }
+
+		// Frames until no request has been out for ten frames: the answers have reached the screen.
+		void Settle()
+		{
+			int quiet = 0;
+			Assert.True(program.RunUntil(() => (quiet = UnityEngine.Engine.RequestsInFlight == 0 ? quiet + 1 : 0) > 10));
+		}
+
+		void Open(SceneManager.SceneName scene)
+		{
+			SceneManager.instance.ChangeScene(scene, true);
+			Assert.True(program.ReachIdle(scene), "did not reach " + scene);
+		}
+
+		// Home again: its get_home_data hands the client the user as the server now has it.
+		void HomeFetchesUser()
+		{
+			Open(SceneManager.SceneName.Home);
+		}
+
+		// The player list as the global menu's player list button opens it (the list is filled first).
+		void OpenPlayerList()
+		{
+			PlayerListWindow.SetPlayersOnList(PlayerProxy.instance.GetLocalPlayers(true), false);
+			Open(SceneManager.SceneName.PlayerList);
+		}
+
+		static T InScene<T>() where T : Component
+		{
+			return SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<T>(true).First();
+		}
+
+		static WidgetCommonFooter Footer { get { return InScene<WidgetCommonFooter>(); } }
+
+		static string Label(Transform parent, string path) { return parent.Find(path).GetComponent<UILabel>().text; }
+
+		static GameObject Card(int inventoryId)
+		{
+			return PlayerListWindow.instance.GetComponentsInChildren<BasePlayerItem>(true).First(i => i.player != null && i.player.inventoryId == inventoryId).gameObject;
+		}
+
+		// The UI camera hands a touch to the card under the finger before the frame's updates (the card
+		// times its press against Time.time there); the release comes frames later.
+		class Finger : MonoBehaviour
+		{
+			public GameObject target;
+
+			void Start()
+			{
+				target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+				Destroy(gameObject);
+			}
+		}
+
+		void Press(GameObject card, int holdFrames = 1)
+		{
+			new GameObject("Finger").AddComponent<Finger>().target = card;
+			Frames(holdFrames);
+			card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			Frames(1);
+		}
+
+		[Fact]
+		public void TeamDeck_AutoPreviewAcceptedThenANewFormationIsSaved()
+		{
+			Assert.True(program.StandAtHome());
+			Open(SceneManager.SceneName.TeamDeck);
+			ProgramFixture.Tap(InScene<WidgetTeamDeck>().transform.Find("buttonAuto").gameObject);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TeamAutoPreview));
+			var picked = InScene<WidgetTeamDeck>().Decks.Values.Single().playersInvIdToPositions.Keys.OrderBy(i => i).ToList();
+			Assert.Equal(User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i), picked);
+
+			ProgramFixture.Tap(Footer.NextButton);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TeamDeck));
+			int formation = User.Fox.players.decks[1].formationId == 2 ? 1 : 2;
+			var deck = InScene<WidgetTeamDeck>();
+			ProgramFixture.Tap(deck.transform.Find("buttonFormation").gameObject);
+			Frames(5);
+			ProgramFixture.Tap(deck.transform.Find("teamWindow/WidgetTeamFormation/FormationScroller/Grid/F" + formation).gameObject);
+			Frames(20);
+			ProgramFixture.Tap(Footer.NextButton);
+
+			Assert.True(program.ReachIdle(SceneManager.SceneName.Home), "the team deck did not go back after saving");
+			Assert.Equal(formation, User.Fox.players.decks[1].formationId);
+			Assert.Equal(picked, User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i));
+		}
+
+		[Fact]
+		public void PlayerList_ShowsTheSquadAndALongPressOpensThePlayersDetail()
+		{
+			Assert.True(program.StandAtHome());
+			var legend = User.AddPlayer(1016);
+			HomeFetchesUser();
+			OpenPlayerList();
+			Assert.Equal(ServerPlayers.Count, PlayerListWindow.GetPlayersInsideList().Length);
+
+			Press(Card(legend.inventoryId), 20);
+			var detail = WidgetPlayerListDetail.CurrentWidget.transform;
+			Assert.Equal("P. Legend", Label(detail, "DetailHeader/PlayerName"));
+			Assert.Equal("Lv.1/20", Label(detail, "Tabs/LevelText"));
+			Assert.Equal(legend.potentialRating.ToString(), Label(detail, "Tabs/PotentialLabel"));
+		}
+
+		[Fact]
+		public void Training_FromTheListTheChosenPartnersRaiseThePlayer()
+		{
+			Assert.True(program.StandAtHome());
+			var a = User.AddPlayer(1012);
+			var b = User.AddPlayer(1013);
+			var target = ServerPlayers.Values.First(p => p.rarity == 1 && p.level == 1 && p.id == 1001);
+			int points = User.Fox.points.training;
+			HomeFetchesUser();
+			OpenPlayerList();
+			Press(Card(target.inventoryId));
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Footer/TrainingBtn")));
+			Assert.True(program.ReachIdle(SceneManager.SceneName.PlayerTraining));
+
+			var training = InScene<TrainingInterface>();
+			Press(training.partnerPlayers[0].gameObject);
+			Press(Card(a.inventoryId));
+			Press(Card(b.inventoryId));
+			ProgramFixture.Tap(Footer.NextButton);
+			Settle();
+			Assert.Contains("player_training_preview", program.Server.Received);
+			Assert.Equal("-20", training.requiredTP.text);
+			Assert.Equal("200", training.experience.text);
+
+			ProgramFixture.Tap(Footer.NextButton);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TrainingResult));
+			Assert.Equal(points - 20, User.Fox.points.training);
+			Assert.Equal(3, target.level);
+			Assert.False(ServerPlayers.ContainsKey(a.inventoryId) || ServerPlayers.ContainsKey(b.inventoryId));
+			var ui = SceneManager.instance.GetNowSceneUI().transform;
+			Assert.Equal("+200", Label(ui, "NewExpLevel"));
+			Assert.True(program.RunUntil(() => Label(ui, "resultText") == "3"), "the result did not count up to the new level");
+
+			// The stats are still growing: the first tap ends the show, the second leaves for the next training.
+			var tap = ui.GetComponentsInChildren<UIAnimTraining>(true).First().transform.Find("TapButton").gameObject;
+			ProgramFixture.Tap(tap);
+			Frames(1);
+			ProgramFixture.Tap(tap);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.PlayerTraining));
+			Assert.Equal(target.inventoryId, TrainingProxy.instance.TrainedPlayerInventoryId);
+		}
+
+		// The training screen as the global menu opens it: the player and one partner chosen on its list, then Go.
+		TrainingInterface TrainingWith(FOX3api.Player target, FOX3api.Player partner)
+		{
+			Open(SceneManager.SceneName.PlayerTraining);
+			Press(Card(target.inventoryId));
+			var training = InScene<TrainingInterface>();
+			Press(training.partnerPlayers[0].gameObject);
+			Press(Card(partner.inventoryId));
+			ProgramFixture.Tap(Footer.NextButton);
+			Settle();
+			return training;
+		}
+
+		int Sent(string service) { return program.Server.Received.Count(s => s == service); }
+
+		static string OpenDialogText(string part)
+		{
+			var manager = NGUIDialogManager.instance;
+			var dialog = Enumerable.Range(0, manager.GetDialogCount()).Select(manager.GetDialog).Last(d => d != null && !d.IsClosed() && d.GetDialogUI() != null);
+			return Label(dialog.GetDialogUI().transform, "Dialog/" + part);
+		}
+
+		[Fact]
+		public void Training_ShortOfPointsTheScreenWarnsAndARefusalKeepsThePartner()
+		{
+			Assert.True(program.StandAtHome());
+			var target = User.AddPlayer(1013);
+			var partner = User.AddPlayer(1014);
+			int points = User.Fox.points.training;
+			try
+			{
+				// The client sees the points are short (10 needed): the preview warns, and Train sends nothing.
+				User.Fox.points.training = 5;
+				HomeFetchesUser();
+				int trainings = Sent("player_training");
+				var training = TrainingWith(target, partner);
+				Assert.Equal("-10", training.requiredTP.text);
+				Assert.Equal("Not enough training points", OpenDialogText("Title"));
+				Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
+				ProgramFixture.Tap(Footer.NextButton);
+				Settle();
+				Assert.Equal(trainings, Sent("player_training"));
+
+				// The server has spent the points meanwhile: it refuses, and the screen stays with the partner.
+				User.Fox.points.training = 50;
+				HomeFetchesUser();
+				TrainingWith(target, partner);
+				User.Fox.points.training = 5;
+				ProgramFixture.Tap(Footer.NextButton);
+				Settle();
+				Assert.Equal(trainings + 1, Sent("player_training"));
+				Assert.Equal("Insufficient TP", OpenDialogText("Title"));
+				Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
+				Frames(5);
+				Assert.Equal(SceneManager.SceneName.PlayerTraining, program.Scene);
+				Assert.True(ServerPlayers.ContainsKey(partner.inventoryId));
+				Assert.Equal(1, ServerPlayers[target.inventoryId].level);
+				Assert.Equal(new List<int> { partner.inventoryId }, TrainingProxy.instance.GetTrainingPartners());
+			}
+			finally
+			{
+				User.Fox.points.training = points;
+			}
+		}
+
+		[Fact]
+		public void Evolution_PartnersAtTheirHighestLevelRaiseTheRarity()
+		{
+			Assert.True(program.StandAtHome());
+			var target = User.AddPlayer(1012, 1, 20);
+			var a = User.AddPlayer(1013, 1, 20);
+			var b = User.AddPlayer(1014, 1, 20);
+			int points = User.Fox.points.training;
+			HomeFetchesUser();
+			Open(SceneManager.SceneName.PlayerEvolution);
+			Press(Card(target.inventoryId));
+			var widget = InScene<WidgetPlayerEvolution>();
+			Assert.Equal("-100", Label(widget.transform, "needTP/TPCostLabel"));
+			ProgramFixture.Tap(widget.GetComponentsInChildren<PlayerItemEmpty>(true).First().gameObject);
+			Press(Card(a.inventoryId));
+			Press(Card(b.inventoryId));
+			ProgramFixture.Tap(Footer.NextButton);
+			ProgramFixture.Tap(Footer.NextButton);
+
+			Assert.True(program.RunUntil(() => program.Server.Received.Contains("player_evolve") && EvolutionProxy.instance.EvolutionSuccess));
+			Assert.Equal(2, ServerPlayers[target.inventoryId].rarity);
+			Assert.Equal(1, ServerPlayers[target.inventoryId].level);
+			Assert.Equal(points - 100, User.Fox.points.training);
+			Assert.False(ServerPlayers.ContainsKey(a.inventoryId) || ServerPlayers.ContainsKey(b.inventoryId));
+			var skip = SceneManager.instance.GetNowSceneUI().transform.Find("finishBtn/BtnBg14").gameObject;
+			Press(skip);
+			Press(skip);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.PlayerEvolution));
+
+			Open(SceneManager.SceneName.EvolutionResult);
+			Assert.Equal(2, InScene<PlayerItemBig>().player.rarity);
+			ProgramFixture.Tap(Footer.BackButton);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.PlayerEvolution));
+			Assert.Null(EvolutionProxy.instance.trainedPlayer);
+		}
+
+		[Fact]
+		public void Rebirth_TheSamePlayerAsMaterialAddsARebirthAsPreviewed()
+		{
+			Assert.True(program.StandAtHome());
+			var target = User.AddPlayer(1011);
+			var material = User.AddPlayer(1011);
+			int points = User.Fox.points.training;
+			HomeFetchesUser();
+			Open(SceneManager.SceneName.PlayerRebirth);
+			Press(Card(target.inventoryId));
+			var widget = InScene<WidgetPlayerRebirth>();
+			widget.transform.Find("player/PartnerIcon").gameObject.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			Frames(1);
+			Press(Card(material.inventoryId));
+			Assert.Equal("100%", Label(PlayerListWindow.instance.GetInfoHeader(), "successRate"));
+			ProgramFixture.Tap(Footer.NextButton);
+			Frames(1);
+			Assert.Equal("-100", Label(widget.transform, "need_tp/required_tp"));
+			var preview = RebirthProxy.instance.PreviewStats.after.parameters;
+			ProgramFixture.Tap(Footer.NextButton);
+
+			Assert.True(program.RunUntil(() => program.Server.Received.Contains("player_rebirth") && RebirthProxy.instance.GetResult() == RebirthProxy.RebirthResult.SUCCESS));
+			Assert.Equal(1, ServerPlayers[target.inventoryId].rebirths);
+			Assert.Equal(preview, ServerPlayers[target.inventoryId].parameters.parameters);
+			Assert.Equal(points - 100, User.Fox.points.training);
+			Assert.False(ServerPlayers.ContainsKey(material.inventoryId));
+		}
+
+		[Fact]
+		public void Transfer_CheckedPlayersTurnIntoThePointsShown()
+		{
+			Assert.True(program.StandAtHome());
+			var a = User.AddPlayer(1012);
+			var b = User.AddPlayer(1013, 1, 5);
+			var star = User.AddPlayer(1015, 3);
+			int points = User.Fox.points.training;
+			HomeFetchesUser();
+			OpenPlayerList();
+			ProgramFixture.Tap(Footer.NextButton);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TransferMain));
+			Press(Card(a.inventoryId));
+			Press(Card(b.inventoryId));
+			Assert.Equal("130", Label(PlayerListWindow.instance.GetInfoHeader(), "cost"));
+			ProgramFixture.Tap(Footer.NextButton);
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
+			Settle();
+			Assert.False(ServerPlayers.ContainsKey(a.inventoryId));
+			Assert.Equal(ServerPlayers.Count, PlayerListWindow.GetPlayersInsideList().Length);
+			Assert.Equal(points + 130, User.Fox.points.training);
+
+			// A player of three stars goes through the confirmation screen's warning, and brings an item.
+			int stamina = User.Fox.items.recoveryItems[FOX3api.ConfigRecoveryType.STAMINA];
+			Press(Card(star.inventoryId));
+			Open(SceneManager.SceneName.TransferConfirm);
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
+			Settle();
+			Assert.False(ServerPlayers.ContainsKey(star.inventoryId));
+			Assert.Equal(points + 130 + 165, User.Fox.points.training);
+			Assert.Equal(stamina + 1, User.Fox.items.recoveryItems[FOX3api.ConfigRecoveryType.STAMINA]);
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TransferMain));
+		}
+
+		[Fact]
+		public void Inventory_ListsEveryItemTheUserHolds()
+		{
+			Assert.True(program.StandAtHome());
+			User.AddItem(11, 2);
+			HomeFetchesUser();
+			Open(SceneManager.SceneName.Inventory);
+			var rows = SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<WidgetPresentBox>(true);
+			var held = User.Fox.items.gachaTicketItems.Values.Concat(User.Fox.items.recoveryItems.Values).Where(n => n > 0).ToList();
+			Assert.Equal(held.Count, rows.Length);
+			Assert.Equal(held.Select(n => "×" + n).OrderBy(s => s), rows.Select(r => Label(r.transform, "Amount")).OrderBy(s => s));
+		}
+	}
+}
