@@ -84,9 +84,13 @@ namespace NorroLin.Tests
 				return program.Scene == SceneManager.SceneName.MatchResult;
 			}, 6000));
 			Assert.True(Idle(SceneManager.SceneName.MatchResult));
-			// The score, then the rewards one after another, then the footer.
+			// The score, then the rewards one after another (a level-up dialog waits for its OK), then the footer.
 			var result = SceneManager.instance.GetNowSceneGameObject().GetComponent<SceneMatchResult>();
-			Assert.True(program.RunUntil(() => Private<object>(result, "m_Step").ToString() == "Finish", 600));
+			Assert.True(program.RunUntil(() =>
+			{
+				ProgramFixture.TapDialog("Dialog/Button/ButtonCenter");
+				return Private<object>(result, "m_Step").ToString() == "Finish";
+			}, 600));
 		}
 
 		static string Digits(Transform locator)

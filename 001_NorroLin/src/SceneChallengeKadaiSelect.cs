@@ -52,13 +52,9 @@ public class SceneChallengeKadaiSelect : SceneTop<SceneChallengeKadaiSelect> {
         // The row's object is passed, since the list reuses rows for other items.
         SimpleButtonUtility.GetOrCreate<SimpleSpriteButton>(widget.gameObject, OnSelectKadai, go);
 
-        // Only the first loaded row drives the tutorial: the story's plate tapped on the match top,
-        // the step is this screen's, which points at the kadai.
+        // Only the first loaded row is pointed at by the tutorial.
         if (tutorialPlate == null && !TutorialProxy.instance.IsTutorialFinished) {
             tutorialPlate = widget.GetComponent<UIWidget>();
-            if (TutorialProxy.instance.CurrentStep == TutorialProxy.TUTORIAL_STEP.CHALLENGE_START_2) {
-                TutorialProxy.instance.ProgressTutorial();
-            }
             TutorialHelper.instance.ProgressTutorial(tutorialPlate);
         }
     }
@@ -73,10 +69,6 @@ public class SceneChallengeKadaiSelect : SceneTop<SceneChallengeKadaiSelect> {
         ChallengeProxy.instance.SelectedChallengeKadaiList.Clear();
         ChallengeProxy.instance.SelectedChallengeKadaiList.Add(new ChallengeProxy.ChallengeKadai(kadaiList[index]));
 
-        // The highlighted kadai taken, the tutorial goes on to the ready screen's steps.
-        if (!TutorialProxy.instance.IsTutorialFinished) {
-            TutorialProxy.instance.ProgressTutorial();
-        }
         nextSceneName = SceneManager.SceneName.ChallengeKadaiReady;
         isFinish = true;
     }

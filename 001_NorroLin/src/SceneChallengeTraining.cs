@@ -5,8 +5,8 @@ using Torravan;
 
 /// <summary>
 /// A training day of a challenge (AEP KadaiPlayer): the training's result, or its accident, with the
-/// XP it brought to the kadai; then the next day's training select, or the finish when the kadai
-/// was mastered or the day trained was the last.
+/// XP it brought to the kadai; then the next day's training select, or the finish when the day
+/// trained was the last.
 /// </summary>
 public class SceneChallengeTraining : SceneTop<SceneChallengeTraining> {
     private EndTrainingReport report;
@@ -59,11 +59,7 @@ public class SceneChallengeTraining : SceneTop<SceneChallengeTraining> {
         bool animationEnd = report.successLevel == SuccessType.ACCIDENT ? accident.IsAnimationEnd : playSequence.IsAnimationEnd;
         if (!isFinish && animationEnd) {
             // The status is still the one of the day trained.
-            if (report.kadaiCompleted) {
-                nextSceneName = SceneManager.SceneName.ChallengeTrainingFinish;
-            } else {
-                nextSceneName = ChallengeUtil.GetNextSceneName(ChallengeProxy.instance.challengeStatusOutDto.report);
-            }
+            nextSceneName = ChallengeUtil.GetNextSceneName(ChallengeProxy.instance.challengeStatusOutDto.report);
             isFinish = true;
         }
         return isFinish;
