@@ -1,5 +1,5 @@
-// Game server stand-in: the client's texts beyond its built-in ones, read from the localisation data
-// that ships with the game (Resources/Localization/<lang>.json, key to text).
+// Game server stand-in: the client's texts beyond its built-in ones, read from the server's
+// localisation data (Localization/<lang>.json beside it, key to text).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,7 +23,7 @@ namespace GameServer
 
 		static string PathOf(string lang)
 		{
-			return Path.Combine(AppContext.BaseDirectory, "Resources", "Localization", lang + ".json");
+			return Path.Combine(AppContext.BaseDirectory, "Localization", lang + ".json");
 		}
 
 		static Dictionary<string, string> Read(string lang)
