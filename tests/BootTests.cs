@@ -73,15 +73,27 @@ namespace NorroLin.Tests
 		}
 
 		// The tutorial's name input, opened as the tutorial resumes at that step: the name typed,
-		// checked by the server (check_ngword), confirmed in the dialog and saved (change_username).
+		// checked by the server (check_ngword), confirmed in the dialog and saved (change_username);
+		// an empty or blank name refused.
 		[Fact]
-		public void TutorialInputName_CheckedConfirmedAndSaved()
+		public void TutorialInputName_BlankNameRefused_ANameCheckedConfirmedAndSaved()
 		{
 			Assert.True(program.StandAtHome());
 			TutorialProxy.instance.CurrentStep = TutorialProxy.TUTORIAL_STEP.TUTORIAL_INPUT_NAME_1;
 			SceneManager.instance.ChangeScene(TutorialHelper.instance.ResumeAndReturnSceneName(), true);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TutorialInputName));
-			ProgramFixture.SceneUI("Window/Input").GetComponent<UIInput>().value = "Tester";
+			var input = ProgramFixture.SceneUI("Window/Input").GetComponent<UIInput>();
+			int checks = program.Server.Received.Count(s => s == "check_ngword");
+
+			// An empty name leaves OK disabled; a name of spaces alone is refused there, never sent.
+			input.value = "";
+			Assert.False(ProgramFixture.SceneUI("Window/Tutorial/Ok/Button").GetComponent<UIButton>().isEnabled);
+			input.value = "   ";
+			Assert.True(ProgramFixture.TapIfActive(ProgramFixture.SceneUI("Window/Tutorial/Ok")));
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
+			Assert.Equal(checks, program.Server.Received.Count(s => s == "check_ngword"));
+
+			input.value = "Tester";
 			Assert.True(ProgramFixture.TapIfActive(ProgramFixture.SceneUI("Window/Tutorial/Ok")));
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
 			Assert.True(program.RunUntil(() => GameWork.instance.foxUser.name == "Tester"));

@@ -273,6 +273,7 @@ namespace NorroLin.Tests
 			Assert.Equal(tickets - story.requiredTickets, User.Fox.status.challengeTickets.currentValue);
 			var trained = User.Fox.players.playersByInventoryId[kadai.player.inventoryId].inTrainingKadai;
 			Assert.Equal(kadai.kadaiId, trained.id);
+			trained.xp = 0; // XP from an earlier test would let a lucky first day complete the kadai
 			Assert.True(Reached(SceneManager.SceneName.ChallengeTrainingSelect));
 			Assert.Equal(state.Menu.Select(o => o.title), Widgets<ChallengeTrainingSelectPlateWidget>().Where(w => w.gameObject.activeSelf).Select(w => w.transform.Find("titleLabel").GetComponent<UILabel>().text));
 

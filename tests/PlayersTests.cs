@@ -314,7 +314,7 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
 			Settle();
 			Assert.False(ServerPlayers.ContainsKey(a.inventoryId));
-			Assert.Equal(ServerPlayers.Count, PlayerListWindow.GetPlayersInsideList().Length);
+			Assert.True(program.RunUntil(() => ServerPlayers.Count == PlayerListWindow.GetPlayersInsideList().Length));
 			Assert.Equal(points + 130, User.Fox.points.training);
 
 			// A player of three stars goes through the confirmation screen's warning, and brings an item.
