@@ -288,7 +288,6 @@ public class ChallengeProxy : BaseProxy<ChallengeProxy>
 			ConfigKadaiItem configKadaiItem = kadaiProxy.GetConfigKadaiItemById(kadaiId);
 			found.player = player;
 			found.kadaiId = kadaiId;
-			found.isSkill = isSkill;
 			found.slotId = KadaiProxy.TRAINING_SLOT;
 			found.kadai = kadaiProxy.GetKadaiFromPlayerKadais(player, kadaiId);
 			if (configKadaiItem != null)

@@ -339,35 +339,29 @@ public class EventProxy : BaseProxy<EventProxy>
 	public List<BannerProperty> GetHomeScoutMainBannerSortedList()
 	{
 		List<BannerProperty> ret = GachaBanners(d => d.showScoutTop, d => d.scoutTopPriority, d => d.scoutTopRedirectType);
-		foreach (var pair in BannerEvents())
-		{
-			EventMeta meta = MetaOf(pair.Key);
-			if (meta != null && pair.Key.showScoutTop)
-			{
-				BannerProperty.Options options = new BannerProperty.Options();
-				options.priority = pair.Key.scoutTopPriority;
-				options.imageUrl = meta.bannerImage;
-				options.titleText = pair.Key.titleText;
-				options.configRedirectType = pair.Key.scoutTopRedirectType;
-				options.configEventListType = meta.eventListType;
-				options.eventMeta = meta;
-				options.eventType = pair.Value;
-				ret.Add(new BannerProperty(options));
-			}
-		}
+		AddEventBanners(ret, e => e.showScoutTop, (e, meta) => e.scoutTopPriority, e => e.scoutTopRedirectType);
 		return SortByPriority(ret);
 	}
 
 	private List<BannerProperty> MatchBanners(Func<ConfigEventMeta, bool> show, Func<ConfigEventMeta, ConfigRedirectType> redirect)
 	{
 		List<BannerProperty> ret = new List<BannerProperty>();
+		AddEventBanners(ret, show, (e, meta) => meta.priority, redirect);
+		return SortByPriority(ret);
+	}
+
+	/// <summary>
+	/// Adds a banner for each event with banners that shows at the place.
+	/// </summary>
+	private void AddEventBanners(List<BannerProperty> ret, Func<ConfigEventMeta, bool> show, Func<ConfigEventMeta, EventMeta, int> priority, Func<ConfigEventMeta, ConfigRedirectType> redirect)
+	{
 		foreach (var pair in BannerEvents())
 		{
 			EventMeta meta = MetaOf(pair.Key);
 			if (meta != null && show(pair.Key))
 			{
 				BannerProperty.Options options = new BannerProperty.Options();
-				options.priority = meta.priority;
+				options.priority = priority(pair.Key, meta);
 				options.imageUrl = meta.bannerImage;
 				options.titleText = pair.Key.titleText;
 				options.configRedirectType = redirect(pair.Key);
@@ -377,7 +371,6 @@ public class EventProxy : BaseProxy<EventProxy>
 				ret.Add(new BannerProperty(options));
 			}
 		}
-		return SortByPriority(ret);
 	}
 
 	public List<BannerProperty> GetHomeMatchTopBannerSortedList()

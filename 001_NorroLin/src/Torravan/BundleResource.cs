@@ -379,17 +379,26 @@ namespace Torravan
 		{
 			string resourcePath = ToResourcePath(path);
 			string assetBundleName = GetAssetBundleName(resourcePath);
+			AssetBundle bundle = null;
 			if (assetBundleName != null)
 			{
 				RecordListUp(assetBundleName);
-				AssetBundle bundle = GetBundle(assetBundleName, true);
-				if (bundle != null)
+				bundle = GetBundle(assetBundleName, true);
+			}
+			return LoadFromBundleOrResources<T>(bundle, resourcePath);
+		}
+
+		/// <summary>
+		/// The asset from the bundle when it is there, else from Resources.
+		/// </summary>
+		private static T LoadFromBundleOrResources<T>(AssetBundle bundle, string resourcePath) where T : UnityEngine.Object
+		{
+			if (bundle != null)
+			{
+				T asset = bundle.LoadAsset<T>(AssetBundleConstants.ASSET_BUNDLE_SRC_ROOT + resourcePath);
+				if (asset != null)
 				{
-					T asset = bundle.LoadAsset<T>(AssetBundleConstants.ASSET_BUNDLE_SRC_ROOT + resourcePath);
-					if (asset != null)
-					{
-						return asset;
-					}
+					return asset;
 				}
 			}
 			return Resources.Load<T>(PathUtility.GetPathWithoutExtension(resourcePath));
@@ -427,15 +436,7 @@ namespace Torravan
 			}
 			entry.count++;
 			RecordListUp(assetBundleName);
-			if (entry.bundle != null)
-			{
-				T asset = entry.bundle.LoadAsset<T>(AssetBundleConstants.ASSET_BUNDLE_SRC_ROOT + ToResourcePath(path));
-				if (asset != null)
-				{
-					return asset;
-				}
-			}
-			return Resources.Load<T>(PathUtility.GetPathWithoutExtension(ToResourcePath(path)));
+			return LoadFromBundleOrResources<T>(entry.bundle, ToResourcePath(path));
 		}
 
 		/// <summary>
@@ -471,17 +472,7 @@ namespace Torravan
 			MountAssetBundle(assetBundleName, () =>
 			{
 				RecordListUp(assetBundleName);
-				AssetBundle bundle = GetBundle(assetBundleName, false);
-				T asset = null;
-				if (bundle != null)
-				{
-					asset = bundle.LoadAsset<T>(AssetBundleConstants.ASSET_BUNDLE_SRC_ROOT + ToResourcePath(path));
-				}
-				if (asset == null)
-				{
-					asset = Resources.Load<T>(PathUtility.GetPathWithoutExtension(ToResourcePath(path)));
-				}
-				callback(asset);
+				callback(LoadFromBundleOrResources<T>(GetBundle(assetBundleName, false), ToResourcePath(path)));
 			});
 		}
 

@@ -1,21 +1,17 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 namespace Torravan
 {
 	/// <summary>
-	/// The debug menu: a list of pages (debug panels) that scenes add and remove.
+	/// The debug menu: the pages (debug panels) that scenes remove.
 	/// </summary>
 	public class DebugScrollMenu : SingletonMono<DebugScrollMenu>
 	{
-		private List<GameObject> pages = new List<GameObject>();
-
 		/// <summary>
-		/// Removes the page from the menu and destroys it.
+		/// Destroys the page.
 		/// </summary>
 		public void DelPage(GameObject page)
 		{
-			pages.Remove(page);
 			if (page != null)
 			{
 				Destroy(page);
