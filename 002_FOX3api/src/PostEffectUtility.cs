@@ -46,12 +46,7 @@ public static class PostEffectUtility
 
   public static void SafeDestroyImmediate(Object obj)
   {
-    if (null == obj)
-    {
-      return;
-    }
-
-    Object.DestroyImmediate(obj);
+    Torravan.GameObjectHelper.SafeDestroyImmediate(obj);
   }
 
   /// <summary>
@@ -59,13 +54,6 @@ public static class PostEffectUtility
   /// </summary>
   public static T TryAddComponent<T>(GameObject gameObject) where T : Component
   {
-    T component = gameObject.GetComponent<T>();
-
-    if (null == component)
-    {
-      component = gameObject.AddComponent<T>();
-    }
-
-    return component;
+    return Torravan.GameObjectHelper.TryAddComponent<T>(gameObject);
   }
 }
