@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Torravan;
 using UnityEngine;
 using Xunit;
@@ -15,8 +14,6 @@ namespace NorroLin.Tests
 		readonly ProgramFixture program;
 
 		public EventsAndLeagueTests(ProgramFixture program) { this.program = program; }
-
-		GameServer.GameUser User { get { return program.Server.Users.Find(SingletonMono<UserData>.instance.clientId); } }
 
 		bool Reached(SceneManager.SceneName scene)
 		{
@@ -53,8 +50,7 @@ namespace NorroLin.Tests
 		// A footer button of the open screen (field backButton, middleButton or nextButton of its WidgetCommonFooter).
 		static GameObject Footer(string button)
 		{
-			var footer = Widgets<WidgetCommonFooter>().Single();
-			return (GameObject)typeof(WidgetCommonFooter).GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(footer);
+			return ProgramFixture.Field<GameObject>(Widgets<WidgetCommonFooter>().Single(), button);
 		}
 
 		static string Text(Transform t, string path) { return t.Find(path).GetComponent<UILabel>().text; }
@@ -62,11 +58,10 @@ namespace NorroLin.Tests
 		// Taps a button of the newest dialog once its opening animation is over (taps during it are dropped).
 		bool TapDialog(string button)
 		{
-			var step = typeof(DialogBase).GetField("step", BindingFlags.Instance | BindingFlags.NonPublic);
 			program.RunUntil(() =>
 			{
 				var dialogs = UnityEngine.Object.FindObjectsOfType<DialogBase>();
-				return dialogs.Length > 0 && step.GetValue(dialogs[dialogs.Length - 1]).ToString() == "Update";
+				return dialogs.Length > 0 && ProgramFixture.DialogReady(dialogs[dialogs.Length - 1]);
 			}, 300);
 			return ProgramFixture.TapDialog("Dialog/Button/" + button);
 		}
@@ -113,7 +108,7 @@ namespace NorroLin.Tests
 			// Normal has one road, so the list goes straight to its road map, which offers the road's entry stage.
 			ProgramFixture.Tap(plates[0].transform.Find("buttonObj").gameObject);
 			Assert.True(Reached(SceneManager.SceneName.DivergenceRoadMap));
-			var status = User.Fox.eventStatus.divergenceMatchStatus[GameServer.MatchEvents.DivergenceEventId];
+			var status = program.User.Fox.eventStatus.divergenceMatchStatus[GameServer.MatchEvents.DivergenceEventId];
 			Assert.Equal(1, status.currentDifficulty);
 			Assert.Equal(11, status.currentLeague);
 			var entry = Widgets<WidgetRoadMapPlate>().Single();
@@ -145,7 +140,7 @@ namespace NorroLin.Tests
 			var result = UI("animCtrl").GetComponent<UIAnimDivergenceUnlock>();
 			Assert.Equal("Main road", result.nowRouteLabel.text);
 			Assert.True(program.RunUntil(() => result.IsShowTapButton));
-			program.RunUntil(() => false, 2);
+			program.Frames(2);
 			ProgramFixture.Tap(result.buttonObj);
 			Assert.True(Reached(SceneManager.SceneName.DivergenceList));
 
@@ -192,17 +187,17 @@ namespace NorroLin.Tests
 
 			ProgramFixture.Tap(other.gameObject);
 			Assert.True(Reached(SceneManager.SceneName.KadaiHeadCoachCompare));
-			int points = User.Fox.points.training;
+			int points = program.User.Fox.points.training;
 			ProgramFixture.Tap(Footer("nextButton"));
 			Assert.True(TapDialog("ButtonRight"));
 			Assert.True(Reached(SceneManager.SceneName.KadaiHeadCoach));
 
-			Assert.Equal(coach.id, User.Fox.players.kadaiManager.managerId);
-			Assert.Equal(points - coach.cost, User.Fox.points.training);
+			Assert.Equal(coach.id, program.User.Fox.players.kadaiManager.managerId);
+			Assert.Equal(points - coach.cost, program.User.Fox.points.training);
 			var header = UI("WidgetKadaiHeadCoachStatusBig(Clone)");
 			Assert.Equal(coach.name, Text(header, "Name"));
 			// The kadai items of the coach that no player of the deck could take.
-			var dealt = User.Fox.players.kadaiManager.playersInvIdImpactedByManagerToKadaiList.Values.Sum(l => l.Count);
+			var dealt = program.User.Fox.players.kadaiManager.playersInvIdImpactedByManagerToKadaiList.Values.Sum(l => l.Count);
 			int items = program.Server.Master.Database.ConfigKadaiSystem.configKadaiFilter.Count(f => f.kadaiManagerId == coach.id);
 			Assert.Equal((items - dealt).ToString(), Text(header, "RemainingAbility/WidgetCoachRemainingAbility/m_RemainingCount"));
 		}
@@ -211,7 +206,7 @@ namespace NorroLin.Tests
 		public void KadaiPlayer_ListsEveryPlayer_AndTheDetailErasesTheKadaiShown()
 		{
 			Assert.True(program.StandAtHome());
-			var players = User.Fox.players.playersByInventoryId.Values;
+			var players = program.User.Fox.players.playersByInventoryId.Values;
 			var player = players.Where(p => p.kadais != null && p.kadais.ContainsKey(1)).OrderBy(p => p.inventoryId).First();
 			var item = program.Server.Master.Database.ConfigKadaiSystem.configKadaiItem.Single(i => i.id == player.kadais[1].id);
 			Open(SceneManager.SceneName.KadaiPlayer);
@@ -237,22 +232,22 @@ namespace NorroLin.Tests
 		public void Challenge_KadaiSelectReadyAndStart_TrainingAndRestDaysPass_AndTheLastDayEndsInTheResult()
 		{
 			Assert.True(program.StandAtHome());
-			var state = GameServer.ChallengeState.Of(User);
+			var state = GameServer.ChallengeState.Of(program.User);
 			Assert.False(state.Running);
-			int tickets = User.Fox.status.challengeTickets.currentValue;
+			int tickets = program.User.Fox.status.challengeTickets.currentValue;
 
 			// The match menu's challenge page: a plate per story of the head coach.
 			ProgramFixture.Tap(UI("ButtonPanel02").gameObject);
 			Assert.True(Reached(SceneManager.SceneName.MatchTop));
 			var kadaiSystem = program.Server.Master.Database.ConfigKadaiSystem;
-			var stories = kadaiSystem.configChallengeStory.Where(c => c.managerId == User.Fox.players.kadaiManager.managerId).ToList();
+			var stories = kadaiSystem.configChallengeStory.Where(c => c.managerId == program.User.Fox.players.kadaiManager.managerId).ToList();
 			Assert.Equal(stories.Select(c => "ChallengeCategoryPlateWidget" + c.id), Widgets<ChallengeCategoryPlateWidget>().Select(w => w.name));
 			var story = stories[0];
 			ProgramFixture.Tap(UI("ChallengeCategoryPlateWidget" + story.id).Find("buttonObj").gameObject);
 
 			// The story's kadais: those of its rarity that the user's players hold and have not mastered.
 			Assert.True(Reached(SceneManager.SceneName.ChallengeKadaiSelect));
-			int open = User.Fox.players.playersByInventoryId.Values.Where(p => p.kadais != null).SelectMany(p => p.kadais.Values)
+			int open = program.User.Fox.players.playersByInventoryId.Values.Where(p => p.kadais != null).SelectMany(p => p.kadais.Values)
 				.Count(k => !k.achieved && kadaiSystem.configKadaiItem.Single(i => i.id == k.id).rarity == story.kadaiRarity);
 			var rows = Widgets<WidgetKadaiPlayerChallengeSelectLong>();
 			Assert.Equal(open, rows.Length);
@@ -270,8 +265,8 @@ namespace NorroLin.Tests
 			Assert.True(Reached(SceneManager.SceneName.ChallengeStart));
 			Assert.Equal(state.TotalTurns.ToString(), Text(UI("animCtrl"), "DayValue"));
 			Assert.Equal(story.id, state.StoryId);
-			Assert.Equal(tickets - story.requiredTickets, User.Fox.status.challengeTickets.currentValue);
-			var trained = User.Fox.players.playersByInventoryId[kadai.player.inventoryId].inTrainingKadai;
+			Assert.Equal(tickets - story.requiredTickets, program.User.Fox.status.challengeTickets.currentValue);
+			var trained = program.User.Fox.players.playersByInventoryId[kadai.player.inventoryId].inTrainingKadai;
 			Assert.Equal(kadai.kadaiId, trained.id);
 			trained.xp = 0; // XP from an earlier test would let a lucky first day complete the kadai
 			Assert.True(Reached(SceneManager.SceneName.ChallengeTrainingSelect));
@@ -304,7 +299,7 @@ namespace NorroLin.Tests
 			// The last day over, the challenge ends: the kadai keeps its XP and the balls are the reward.
 			Assert.True(Reached(SceneManager.SceneName.ChallengeTrainingResult));
 			Assert.False(state.Running);
-			Assert.Contains(trained, User.Fox.players.playersByInventoryId[kadai.player.inventoryId].kadais.Values);
+			Assert.Contains(trained, program.User.Fox.players.playersByInventoryId[kadai.player.inventoryId].kadais.Values);
 			Assert.Equal(xp, trained.xp);
 			var reward = UI("Item01").GetComponent<ChallengeTrainingResultItem>();
 			Assert.True(program.RunUntil(() => reward.IsNormal()));
@@ -324,8 +319,8 @@ namespace NorroLin.Tests
 			Assert.Equal("Season " + season, Text(SceneManager.instance.GetNowSceneUI().transform, "SeasonName"));
 			ProgramFixture.Tap(Footer("nextButton"));
 			Assert.True(Reached(SceneManager.SceneName.PvpLeagueTop));
-			Assert.Equal(User.Fox.leagueId, PvpLeagueProxy.instance.CurrentLeagueId);
-			Assert.Equal(season, GameServer.PvpServices.EntryOf(User).Season);
+			Assert.Equal(program.User.Fox.leagueId, PvpLeagueProxy.instance.CurrentLeagueId);
+			Assert.Equal(season, GameServer.PvpServices.EntryOf(program.User).Season);
 		}
 
 		void OpenPvpTournament()
@@ -340,13 +335,13 @@ namespace NorroLin.Tests
 		{
 			OpenPvpLeagueTop();
 			var ranking = UI("GlobalRanking");
-			int users = program.Server.Users.All.Count(u => u.Fox.leagueId == User.Fox.leagueId && GameServer.PvpServices.EntryOf(u).LeagueId == User.Fox.leagueId);
+			int users = program.Server.Users.All.Count(u => u.Fox.leagueId == program.User.Fox.leagueId && GameServer.PvpServices.EntryOf(u).LeagueId == program.User.Fox.leagueId);
 			Assert.Equal("#" + users, Text(ranking, "m_AllRank"));
 
 			ProgramFixture.Tap(Footer("nextButton"));
 			Assert.True(Reached(SceneManager.SceneName.PvpLeagueTournament));
-			var bracket = GameServer.PvpServices.TournamentOf(program.Server, User, User.Fox.leagueId);
-			int me = GameServer.PvpServices.Id(User);
+			var bracket = GameServer.PvpServices.TournamentOf(program.Server, program.User, program.User.Fox.leagueId);
+			int me = GameServer.PvpServices.Id(program.User);
 			var mine = bracket.Quarter.Single(m => m.userId1 == me || m.userId2 == me);
 			var opponent = bracket.Entrants.Single(e => e.id == (mine.userId1 == me ? mine.userId2 : mine.userId1));
 			Assert.Equal(opponent.name, Text(UI("Header"), "m_OpponentName"));
@@ -356,7 +351,7 @@ namespace NorroLin.Tests
 			ProgramFixture.Tap(Footer("middleButton"));
 			Assert.True(Reached(SceneManager.SceneName.PvpLeagueRanking));
 			// The player's own row sits on top; the list's rows are the screen's own sample data.
-			Assert.Equal(User.Fox.profile.clubName, Text(UI("User"), "m_UserName"));
+			Assert.Equal(program.User.Fox.profile.clubName, Text(UI("User"), "m_UserName"));
 			Assert.Equal(10, Widgets<global::PvpLeague.WidgetPvpLeagueRankingUser>().Count(w => w.name.StartsWith("Item")));
 			ProgramFixture.Tap(UI("User").gameObject);
 			Assert.True(Reached(SceneManager.SceneName.PvpLeagueSeasonHistory));
@@ -378,14 +373,14 @@ namespace NorroLin.Tests
 				// A rival of the player's division with the most points draws the first place, the player the second.
 				var rival = program.Server.Users.Create("Rival", 1, "rival-device");
 				rival.Fox.profile.clubName = "Rival United";
-				rival.Fox.questHeader.division = User.Fox.questHeader.division;
+				rival.Fox.questHeader.division = program.User.Fox.questHeader.division;
 				int best = program.Server.Users.All.Max(u => GameServer.PvpServices.EntryOf(u).Points);
-				GameServer.PvpServices.EntryOf(User).Points = best + 1;
+				GameServer.PvpServices.EntryOf(program.User).Points = best + 1;
 				GameServer.PvpServices.EntryOf(rival).Points = best + 2;
 				program.Server.TimeOffsetMs += 7L * 86400000L;
-				GameServer.PvpServices.AddLeg(program.Server, User, User.Fox.leagueId, 2, 1);
-				GameServer.PvpServices.AddLeg(program.Server, User, User.Fox.leagueId, 0, 1);
-				GameServer.PvpServices.AddLeg(program.Server, User, User.Fox.leagueId, 3, 0);
+				GameServer.PvpServices.AddLeg(program.Server, program.User, program.User.Fox.leagueId, 2, 1);
+				GameServer.PvpServices.AddLeg(program.Server, program.User, program.User.Fox.leagueId, 0, 1);
+				GameServer.PvpServices.AddLeg(program.Server, program.User, program.User.Fox.leagueId, 3, 0);
 				OpenPvpTournament();
 
 				var header = UI("Header");

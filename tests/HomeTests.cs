@@ -18,24 +18,15 @@ namespace NorroLin.Tests
 
 		public HomeTests(ProgramFixture program) { this.program = program; }
 
-		GameServer.GameUser User { get { return program.Server.Users.Find(SingletonMono<UserData>.instance.clientId); } }
-
 		GameServer.HomeEvents Events { get { return program.Server.Events.Home; } }
 
 		static GameObject UI(string path) { return ProgramFixture.SceneUI(path); }
 
 		static string Text(string path) { return UI(path).GetComponent<UILabel>().text; }
 
-		// The newest dialog open, in the order the dialog manager keeps them.
-		static DialogBase OpenDialog()
-		{
-			var manager = NGUIDialogManager.instance;
-			return Enumerable.Range(0, manager.GetDialogCount()).Select(manager.GetDialog).LastOrDefault(d => d != null && !d.IsClosed() && d.GetDialogUI() != null);
-		}
-
 		static string DialogText(string part)
 		{
-			return OpenDialog().GetDialogUI().transform.Find("Dialog/" + part).GetComponent<UILabel>().text.Replace("\n", " ");
+			return ProgramFixture.OpenDialog().GetDialogUI().transform.Find("Dialog/" + part).GetComponent<UILabel>().text.Replace("\n", " ");
 		}
 
 		// The entry of the other menu's table whose button label reads text.
@@ -54,8 +45,6 @@ namespace NorroLin.Tests
 		static GameObject FooterNext() { return UI("WidgetCommonFooter").GetComponent<WidgetCommonFooter>().NextButton; }
 
 		static GameObject FooterBack() { return UI("WidgetCommonFooter").GetComponent<WidgetCommonFooter>().BackButton; }
-
-		void Frames(int n) { program.RunUntil(() => false, n); }
 
 		// Taps a button and runs frames until the scene it leads to reached its idle state.
 		void TapTo(string path, SceneManager.SceneName scene)
@@ -85,16 +74,16 @@ namespace NorroLin.Tests
 		public void Home_NewDayLoginShowsTheDaysBonusThenTheNavigator()
 		{
 			StartNextDay();
-			var claimed = Events.State(User).BonusDaysClaimed;
+			var claimed = Events.State(program.User).BonusDaysClaimed;
 			Assert.Equal(Events.LoginCampaign.titleText, Text("LoginBonusDialog(Clone)/Repeat/Header/textLayer"));
 			var days = Enumerable.Range(1, 30).Count(i => UI(string.Format("LoginBonusDialog(Clone)/Repeat/Icons/Icon{0:00}", i)).activeSelf);
 			Assert.Equal(Events.LoginSchedule.Count, days);
-			Assert.Contains(User.Presents, p => p.text == "Day " + claimed.Last() + " of the login bonus");
-			Assert.Equal(User.Presents.Count.ToString(), Text("RendaLorTop/HomeMenu/MenuHomePanel/IconButtons/ButtonPresent/Button/Badge/Label"));
+			Assert.Contains(program.User.Presents, p => p.text == "Day " + claimed.Last() + " of the login bonus");
+			Assert.Equal(program.User.Presents.Count.ToString(), Text("RendaLorTop/HomeMenu/MenuHomePanel/IconButtons/ButtonPresent/Button/Badge/Label"));
 
 			// Its button closes it (no campaign is left) and the home's navigator speaks again.
 			ProgramFixture.Tap(UI("LoginBonusDialog(Clone)/Button"));
-			Frames(10);
+			program.Frames(10);
 			Assert.Empty(Object.FindObjectsOfType<LoginBonusDialog>());
 			var navi = UI("RendaLorTop/MenuNavi(Clone)");
 			Assert.True(navi.activeSelf);
@@ -132,7 +121,7 @@ namespace NorroLin.Tests
 		public void Home_OffersToResumeAMatchLeftUnfinishedAndShowsItsResult()
 		{
 			Assert.True(program.StandAtHome());
-			var stamina = User.Fox.status.stamina;
+			var stamina = program.User.Fox.status.stamina;
 			stamina.currentValue = stamina.maxValue;
 			MatchProxy.instance.matchType = MatchProxy.MatchTypes.QuestLeague;
 			SceneManager.instance.ChangeScene(SceneManager.SceneName.MatchTop, true);
@@ -141,38 +130,38 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.MatchSetting && program.Idle && Engine.RequestsInFlight == 0));
 			ProgramFixture.Tap(Object.FindObjectsOfType<RendaLor.MatchQuestLeagueSetting>().Single().widgetTeamDeck.widgetCommonFooter.NextButton);
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.NorroLin && program.Idle, 1500));
-			Assert.Equal(MatchType.QUEST, GameServer.MatchPlay.InProgress(User));
+			Assert.Equal(MatchType.QUEST, GameServer.MatchPlay.InProgress(program.User));
 
 			// The app is closed during the match and started again.
 			SceneManager.instance.ChangeScene(SceneManager.SceneName.Title, true);
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.Title));
 			Assert.True(program.ReachIdle(SceneManager.SceneName.Home));
-			Assert.True(program.RunUntil(() => OpenDialog() != null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Match Interrupted", DialogText("Title"));
 			int sent = program.Server.Received.Count;
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.MatchResult && program.Idle, 1500));
 			Assert.Contains("end_official_match", program.Server.Received.Skip(sent));
-			Assert.Equal(MatchType.NONE, GameServer.MatchPlay.InProgress(User));
+			Assert.Equal(MatchType.NONE, GameServer.MatchPlay.InProgress(program.User));
 		}
 
 		[Fact]
 		public void PresentBox_OpensFromHomeListsThePresentsAndReceivesThemAll()
 		{
 			Assert.True(program.StandAtHome());
-			User.AddPresent(2, 1, "Test gift", "A present of the test");
+			program.User.AddPresent(2, 1, "Test gift", "A present of the test");
 			TapTo("RendaLorTop/HomeMenu/MenuHomePanel/IconButtons/ButtonPresent", SceneManager.SceneName.PresentBox);
-			int count = User.Presents.Count;
+			int count = program.User.Presents.Count;
 			Assert.True(program.RunUntil(() => Text("Title/TEXT01") == "Presents: " + count));
 			Assert.Equal(count, UI("List/Panel/WidgetCommonScrollView/InfiniteScroller").transform.Cast<Transform>().Count(t => t.name.StartsWith("Item")));
 			Assert.False(UI("List/Panel/WidgetCommonScrollView/InfiniteScroller/Item0/Boosted").activeSelf);
 
-			int tickets = User.Fox.items.gachaTicketItems.Values.Sum();
+			int tickets = program.User.Fox.items.gachaTicketItems.Values.Sum();
 			ProgramFixture.Tap(FooterNext());
-			Assert.True(program.RunUntil(() => OpenDialog() != null && UI("List/None").activeSelf));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null && UI("List/None").activeSelf));
 			Assert.Equal("You received " + count + " presents.", DialogText("Message"));
-			Assert.Empty(User.Presents);
-			Assert.True(User.Fox.items.gachaTicketItems.Values.Sum() >= tickets);
+			Assert.Empty(program.User.Presents);
+			Assert.True(program.User.Fox.items.gachaTicketItems.Values.Sum() >= tickets);
 		}
 
 		// The box lists what ran out first; the rest comes newest first, even a month apart.
@@ -181,16 +170,16 @@ namespace NorroLin.Tests
 		{
 			Assert.True(program.StandAtHome());
 			long now = program.Server.Now();
-			User.AddPresent(1, 1, "Old gift", "Received long ago").timestamp = now - 40 * Day;
-			User.AddPresent(1, 1, "Run out", "Expired", now - 1);
-			User.AddPresent(1, 1, "New gift", "Just received").timestamp = now + 1000;
+			program.User.AddPresent(1, 1, "Old gift", "Received long ago").timestamp = now - 40 * Day;
+			program.User.AddPresent(1, 1, "Run out", "Expired", now - 1);
+			program.User.AddPresent(1, 1, "New gift", "Just received").timestamp = now + 1000;
 			SceneManager.instance.ChangeScene(SceneManager.SceneName.PresentBox, true);
-			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.PresentBox && OpenDialog() != null));
+			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.PresentBox && ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Some presents have expired.", DialogText("Message"));
 			Assert.Equal("Run out", Text("List/Panel/WidgetCommonScrollView/InfiniteScroller/Item0/Title"));
 
 			ProgramFixture.Tap(FooterNext());
-			int count = User.Presents.Count(p => p.expirationTime == 0);
+			int count = program.User.Presents.Count(p => p.expirationTime == 0);
 			Assert.True(program.RunUntil(() => Text("Title/TEXT01") == "Presents: " + count));
 			Assert.Equal("New gift", Text("List/Panel/WidgetCommonScrollView/InfiniteScroller/Item0/Title"));
 			Assert.Equal("Old gift", Text("List/Panel/WidgetCommonScrollView/InfiniteScroller/Item" + (count - 1) + "/Title"));
@@ -215,7 +204,7 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => Object.FindObjectsOfType<UniWebView>().Length > 0));
 			Assert.Equal(ctrl.pageDataTbl[0].widgetList[0].content, Object.FindObjectsOfType<UniWebView>().LastOrDefault().url);
 			ProgramFixture.Tap(top.Find("002type2").gameObject);
-			Assert.True(program.RunUntil(() => OpenDialog() is NormalDialog));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() is NormalDialog));
 			Assert.Equal(ctrl.pageDataTbl[0].widgetList[2].content.Replace("\n", " "), DialogText("Message"));
 
 			ProgramFixture.Tap(FooterBack());
@@ -232,14 +221,14 @@ namespace NorroLin.Tests
 			Assert.Equal(new[] { "News", "Achievements", "Items", "Invitation / Serial Code", "Community", "Contact Us", "Point Transfer", "Options", "Help" }, labels);
 
 			ProgramFixture.Tap(Entry(table, "News"));
-			Assert.True(program.RunUntil(() => OpenDialog() is InfoWebViewDialog && Object.FindObjectsOfType<UniWebView>().LastOrDefault() != null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() is InfoWebViewDialog && Object.FindObjectsOfType<UniWebView>().LastOrDefault() != null));
 			Assert.Equal("News", DialogText("Title"));
 			Assert.Equal(HomeProxy.instance.LoginOutDto.newsUrl, Object.FindObjectsOfType<UniWebView>().LastOrDefault().url);
 			Assert.StartsWith(program.Server.BaseUrl, HomeProxy.instance.LoginOutDto.newsUrl);
 
 			// Its button closes the dialog and the web view with it.
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
-			Assert.True(program.RunUntil(() => WebView.WebViewWindow.instance == null && OpenDialog() == null));
+			Assert.True(program.RunUntil(() => WebView.WebViewWindow.instance == null && ProgramFixture.OpenDialog() == null));
 		}
 
 		[Fact]
@@ -247,7 +236,7 @@ namespace NorroLin.Tests
 		{
 			Open(SceneManager.SceneName.HomeOtherMenu);
 			var ev = Events.Achievements.First(a => a.type == "LOGIN_DAYS");
-			Assert.Equal(User.Fox.status.unclaimedAchCount.ToString(), Text("ScrollFrame/ScrollView/Table/" + Entry("ScrollFrame/ScrollView/Table", "Achievements").name + "/Badge/Label"));
+			Assert.Equal(program.User.Fox.status.unclaimedAchCount.ToString(), Text("ScrollFrame/ScrollView/Table/" + Entry("ScrollFrame/ScrollView/Table", "Achievements").name + "/Badge/Label"));
 			TapTo("ScrollFrame/ScrollView/Table/" + Entry("ScrollFrame/ScrollView/Table", "Achievements").name, SceneManager.SceneName.Achievement);
 
 			// One header per limit type, the one-time achievements first.
@@ -258,18 +247,18 @@ namespace NorroLin.Tests
 			Assert.True(UI(row + "goCollect").activeSelf);
 
 			int tickets;
-			User.Fox.items.gachaTicketItems.TryGetValue("SCOUT_TICKET", out tickets);
+			program.User.Fox.items.gachaTicketItems.TryGetValue("SCOUT_TICKET", out tickets);
 			ProgramFixture.Tap(UI(row + "goPanel"));
-			Assert.True(program.RunUntil(() => OpenDialog() != null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Reward Collected", DialogText("Title"));
-			Assert.Equal(1, User.Fox.achievements.achievementMap[ev.id].lastClaimedStage);
-			Assert.Equal(tickets + 1, User.Fox.items.gachaTicketItems["SCOUT_TICKET"]);
+			Assert.Equal(1, program.User.Fox.achievements.achievementMap[ev.id].lastClaimedStage);
+			Assert.Equal(tickets + 1, program.User.Fox.items.gachaTicketItems["SCOUT_TICKET"]);
 
 			// The dialog's button opens the list again, at the next stage.
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
 			Assert.True(program.RunUntil(() => program.Idle && Text(row + "lblLevel") == "2/" + ev.stages.Count));
 			Assert.Equal(ev.stages[2].description, Text(row + "lblDescription"));
-			Assert.Equal(User.Fox.points.training.ToString(), Text("MenuHeader(Clone)/pointLabel"));
+			Assert.Equal(program.User.Fox.points.training.ToString(), Text("MenuHeader(Clone)/pointLabel"));
 			Assert.False(UI(row + "goCollect").activeSelf);
 		}
 
@@ -313,19 +302,19 @@ namespace NorroLin.Tests
 			Assert.Equal(Events.SerialCodes[0].titleText, Text("ScrollFrame/ScrollView/Table/WidgetSerialCode(Clone)/base/textLayer"));
 			Type(serial + "InputBox", Events.IssueCode(Events.SerialCodes[0].id));
 			ProgramFixture.Tap(UI(serial + "BtnSubmit"));
-			Assert.True(program.RunUntil(() => OpenDialog() != null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Serial Code Accepted", DialogText("Title"));
-			Assert.Contains(User.Presents, p => p.title == Events.SerialCodes[0].presentTitle);
+			Assert.Contains(program.User.Presents, p => p.title == Events.SerialCodes[0].presentTitle);
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
-			Assert.True(program.RunUntil(() => OpenDialog() == null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() == null));
 
 			// An invitation: the inviter's ID; both get a present and the screen goes back.
 			var inviter = program.Server.Users.Create("Inviter", 1, "another-device");
 			const string invite = "ScrollFrame/ScrollView/Table/WidgetInvitationCode(Clone)/frame/";
-			Assert.Equal(User.ClientId, Text(invite + "myID/InputBox/Label"));
+			Assert.Equal(program.User.ClientId, Text(invite + "myID/InputBox/Label"));
 			Type(invite + "friendID/InputBox", inviter.ClientId);
 			ProgramFixture.Tap(UI(invite + "friendID/BtnSubmit"));
-			Assert.True(program.RunUntil(() => OpenDialog() != null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Invitation Accepted", DialogText("Title"));
 			Assert.Single(inviter.Presents, p => p.title == "Invitation");
 			var back = SceneManager.instance.GetPrevSceneName();
@@ -338,24 +327,24 @@ namespace NorroLin.Tests
 		public void SerialCode_WrongCodeAndOwnIdAreRefused()
 		{
 			Open(SceneManager.SceneName.HomeSerialCode);
-			int presents = User.Presents.Count;
+			int presents = program.User.Presents.Count;
 			const string serial = "ScrollFrame/ScrollView/Table/WidgetSerialCode(Clone)/frame/friendID/";
 			Type(serial + "InputBox", "NOSUCHCODE12");
 			ProgramFixture.Tap(UI(serial + "BtnSubmit"));
-			Assert.True(program.RunUntil(() => OpenDialog() != null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Input Error", DialogText("Title"));
 			Assert.Equal("This serial code is not valid.", DialogText("Message"));
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
-			Assert.True(program.RunUntil(() => OpenDialog() == null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() == null));
 
 			int sent = program.Server.Received.Count;
 			const string invite = "ScrollFrame/ScrollView/Table/WidgetInvitationCode(Clone)/frame/";
-			Type(invite + "friendID/InputBox", User.ClientId);
+			Type(invite + "friendID/InputBox", program.User.ClientId);
 			ProgramFixture.Tap(UI(invite + "friendID/BtnSubmit"));
-			Assert.True(program.RunUntil(() => OpenDialog() != null));
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("This is your own ID. Enter the ID of another manager.", DialogText("Message"));
 			Assert.Equal(sent, program.Server.Received.Count);
-			Assert.Equal(presents, User.Presents.Count);
+			Assert.Equal(presents, program.User.Presents.Count);
 			Assert.Equal(SceneManager.SceneName.HomeSerialCode, program.Scene);
 		}
 	}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using FOX3api;
 using NorroLin;
 using Torravan;
@@ -20,18 +19,6 @@ namespace NorroLin.Tests
 
 		public MatchTests(ProgramFixture program) { this.program = program; }
 
-		GameServer.GameUser User { get { return program.Server.Users.Find(SingletonMono<UserData>.instance.clientId); } }
-
-		static T Private<T>(object target, string field)
-		{
-			for (var t = target.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-				if (f != null) return (T)f.GetValue(target);
-			}
-			throw new MissingFieldException(target.GetType().Name, field);
-		}
-
 		static WidgetCommonFooter Footer()
 		{
 			return UnityEngine.Object.FindObjectsOfType<WidgetCommonFooter>().Last(f => f.gameObject.activeInHierarchy);
@@ -47,7 +34,7 @@ namespace NorroLin.Tests
 		void OpenMatchTop()
 		{
 			Assert.True(program.StandAtHome());
-			var stamina = User.Fox.status.stamina;
+			var stamina = program.User.Fox.status.stamina;
 			stamina.currentValue = stamina.maxValue;
 			MatchProxy.instance.matchType = MatchProxy.MatchTypes.QuestLeague;
 			SceneManager.instance.ChangeScene(SceneManager.SceneName.MatchTop);
@@ -89,7 +76,7 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() =>
 			{
 				ProgramFixture.TapDialog("Dialog/Button/ButtonCenter");
-				return Private<object>(result, "m_Step").ToString() == "Finish";
+				return ProgramFixture.Field<object>(result, "m_Step").ToString() == "Finish";
 			}, 600));
 		}
 
@@ -103,7 +90,7 @@ namespace NorroLin.Tests
 		{
 			var setting = OpenMatchSetting();
 
-			var state = GameServer.League.State(program.Server, User);
+			var state = GameServer.League.State(program.Server, program.User);
 			var match = MatchProxy.instance.selectQuestLeagueMatch;
 			Assert.Equal(GameServer.League.MatchId(state.DivisionId, state.MatchIndex), match.config.id);
 			Assert.Equal(GameServer.League.Opponent(program.Server, state.DivisionId, state.MatchIndex).name, match.opponent.name);
@@ -114,7 +101,7 @@ namespace NorroLin.Tests
 		[Fact]
 		public void Match_PlayedFromTheStartAnswer_ResultShowsTheScoreOfTheEndAnswer()
 		{
-			int played = GameServer.League.State(program.Server, User).Played;
+			int played = GameServer.League.State(program.Server, program.User).Played;
 			int startCount = program.Server.Received.Count;
 			int scenarios = 0, reached = 0;
 
@@ -133,10 +120,10 @@ namespace NorroLin.Tests
 
 			var report = ((EndComMatchOutDto)MatchProxy.instance.EndMatchOutDto).matchReport;
 			var score = UnityEngine.Object.FindObjectsOfType<MatchResult.MatchResultScoreAnimation>().Single();
-			Assert.Equal(report.userScore.ToString(), Digits(Private<Transform>(score, "m_ScoreHomeLocator")));
-			Assert.Equal(report.opponentScore.ToString(), Digits(Private<Transform>(score, "m_ScoreAwayLocator")));
+			Assert.Equal(report.userScore.ToString(), Digits(ProgramFixture.Field<Transform>(score, "m_ScoreHomeLocator")));
+			Assert.Equal(report.opponentScore.ToString(), Digits(ProgramFixture.Field<Transform>(score, "m_ScoreAwayLocator")));
 			// The server took the result into the user's season.
-			Assert.Equal(played + 1, GameServer.League.State(program.Server, User).Played);
+			Assert.Equal(played + 1, GameServer.League.State(program.Server, program.User).Played);
 
 			// Next shows the team after the match, its abilities list, and then the match top again.
 			ProgramFixture.Tap(Footer().NextButton);
@@ -159,7 +146,7 @@ namespace NorroLin.Tests
 				var summary = SingletonMono<TurnSummary>.instance;
 				var timer = SingletonMono<MatchRemainingTimer>.instance;
 				if (summary == null || timer == null || summary.currentScenario == 0 || summary.currentScenario >= summary.maxScenario || clock.ContainsKey(summary.currentScenario)) return;
-				clock[summary.currentScenario] = Private<UILabel>(timer, "m_Period").text + " " + Private<UILabel>(timer, "m_Minutes").text;
+				clock[summary.currentScenario] = ProgramFixture.Field<UILabel>(timer, "m_Period").text + " " + ProgramFixture.Field<UILabel>(timer, "m_Minutes").text;
 			}, true);
 
 			// Scenario times 900, 2100, 2700, 3300, 4500 s: from 2700 on the second half, counted from its start.
@@ -179,20 +166,20 @@ namespace NorroLin.Tests
 		{
 			var setting = OpenMatchSetting();
 			// The user runs out of stamina; the client learns it with the next answer that carries the user.
-			User.Fox.status.stamina.currentValue = 0;
-			User.Fox.status.stamina.lastRestoreTime = program.Server.Now();
+			program.User.Fox.status.stamina.currentValue = 0;
+			program.User.Fox.status.stamina.lastRestoreTime = program.Server.Now();
 			MatchProxy.instance.RequestQuestStatus();
 			Assert.True(program.RunUntil(() => UserProxy.instance.GetNowStamina() == 0 && Engine.RequestsInFlight == 0, 300));
 			int startCount = program.Server.Received.Count;
 
 			ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.NextButton);
-			program.RunUntil(() => false, 60);
+			program.Frames(60);
 
 			Assert.NotEmpty(UnityEngine.Object.FindObjectsOfType<DialogYesNo>());
 			Assert.Equal(SceneManager.SceneName.MatchSetting, program.Scene);
 			Assert.DoesNotContain("start_official_match", program.Server.Received.Skip(startCount));
 			ProgramFixture.TapDialog("Dialog/Button/ButtonLeft");
-			User.Fox.status.stamina.currentValue = User.Fox.status.stamina.maxValue;
+			program.User.Fox.status.stamina.currentValue = program.User.Fox.status.stamina.maxValue;
 		}
 	}
 }

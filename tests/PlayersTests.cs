@@ -16,11 +16,7 @@ namespace NorroLin.Tests
 
 		public PlayersTests(ProgramFixture program) { this.program = program; }
 
-		GameServer.GameUser User { get { return program.Server.Users.Find(SingletonMono<UserData>.instance.clientId); } }
-
-		Dictionary<int, FOX3api.Player> ServerPlayers { get { return User.Fox.players.playersByInventoryId; } }
-
-		void Frames(int n) { program.RunUntil(() => false, n); }
+		Dictionary<int, FOX3api.Player> ServerPlayers { get { return program.User.Fox.players.playersByInventoryId; } }
 
 		// Frames until no request has been out for ten frames: the answers have reached the screen.
 		void Settle()
@@ -78,9 +74,9 @@ namespace NorroLin.Tests
 		void Press(GameObject card, int holdFrames = 1)
 		{
 			new GameObject("Finger").AddComponent<Finger>().target = card;
-			Frames(holdFrames);
+			program.Frames(holdFrames);
 			card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-			Frames(1);
+			program.Frames(1);
 		}
 
 		[Fact]
@@ -91,28 +87,28 @@ namespace NorroLin.Tests
 			ProgramFixture.Tap(InScene<WidgetTeamDeck>().transform.Find("buttonAuto").gameObject);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TeamAutoPreview));
 			var picked = InScene<WidgetTeamDeck>().Decks.Values.Single().playersInvIdToPositions.Keys.OrderBy(i => i).ToList();
-			Assert.Equal(User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i), picked);
+			Assert.Equal(program.User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i), picked);
 
 			ProgramFixture.Tap(Footer.NextButton);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TeamDeck));
-			int formation = User.Fox.players.decks[1].formationId == 2 ? 1 : 2;
+			int formation = program.User.Fox.players.decks[1].formationId == 2 ? 1 : 2;
 			var deck = InScene<WidgetTeamDeck>();
 			ProgramFixture.Tap(deck.transform.Find("buttonFormation").gameObject);
-			Frames(5);
+			program.Frames(5);
 			ProgramFixture.Tap(deck.transform.Find("teamWindow/WidgetTeamFormation/FormationScroller/Grid/F" + formation).gameObject);
-			Frames(20);
+			program.Frames(20);
 			ProgramFixture.Tap(Footer.NextButton);
 
 			Assert.True(program.ReachIdle(SceneManager.SceneName.Home), "the team deck did not go back after saving");
-			Assert.Equal(formation, User.Fox.players.decks[1].formationId);
-			Assert.Equal(picked, User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i));
+			Assert.Equal(formation, program.User.Fox.players.decks[1].formationId);
+			Assert.Equal(picked, program.User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i));
 		}
 
 		[Fact]
 		public void PlayerList_ShowsTheSquadAndALongPressOpensThePlayersDetail()
 		{
 			Assert.True(program.StandAtHome());
-			var legend = User.AddPlayer(1016);
+			var legend = program.User.AddPlayer(1016);
 			HomeFetchesUser();
 			OpenPlayerList();
 			Assert.Equal(ServerPlayers.Count, PlayerListWindow.GetPlayersInsideList().Length);
@@ -128,10 +124,10 @@ namespace NorroLin.Tests
 		public void Training_FromTheListTheChosenPartnersRaiseThePlayer()
 		{
 			Assert.True(program.StandAtHome());
-			var a = User.AddPlayer(1012);
-			var b = User.AddPlayer(1013);
+			var a = program.User.AddPlayer(1012);
+			var b = program.User.AddPlayer(1013);
 			var target = ServerPlayers.Values.First(p => p.rarity == 1 && p.level == 1 && p.id == 1001);
-			int points = User.Fox.points.training;
+			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
 			OpenPlayerList();
 			Press(Card(target.inventoryId));
@@ -150,7 +146,7 @@ namespace NorroLin.Tests
 
 			ProgramFixture.Tap(Footer.NextButton);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TrainingResult));
-			Assert.Equal(points - 20, User.Fox.points.training);
+			Assert.Equal(points - 20, program.User.Fox.points.training);
 			Assert.Equal(3, target.level);
 			Assert.False(ServerPlayers.ContainsKey(a.inventoryId) || ServerPlayers.ContainsKey(b.inventoryId));
 			var ui = SceneManager.instance.GetNowSceneUI().transform;
@@ -160,7 +156,7 @@ namespace NorroLin.Tests
 			// The stats are still growing: the first tap ends the show, the second leaves for the next training.
 			var tap = ui.GetComponentsInChildren<UIAnimTraining>(true).First().transform.Find("TapButton").gameObject;
 			ProgramFixture.Tap(tap);
-			Frames(1);
+			program.Frames(1);
 			ProgramFixture.Tap(tap);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.PlayerTraining));
 			Assert.Equal(target.inventoryId, TrainingProxy.instance.TrainedPlayerInventoryId);
@@ -183,22 +179,20 @@ namespace NorroLin.Tests
 
 		static string OpenDialogText(string part)
 		{
-			var manager = NGUIDialogManager.instance;
-			var dialog = Enumerable.Range(0, manager.GetDialogCount()).Select(manager.GetDialog).Last(d => d != null && !d.IsClosed() && d.GetDialogUI() != null);
-			return Label(dialog.GetDialogUI().transform, "Dialog/" + part);
+			return Label(ProgramFixture.OpenDialog().GetDialogUI().transform, "Dialog/" + part);
 		}
 
 		[Fact]
 		public void Training_ShortOfPointsTheScreenWarnsAndARefusalKeepsThePartner()
 		{
 			Assert.True(program.StandAtHome());
-			var target = User.AddPlayer(1013);
-			var partner = User.AddPlayer(1014);
-			int points = User.Fox.points.training;
+			var target = program.User.AddPlayer(1013);
+			var partner = program.User.AddPlayer(1014);
+			int points = program.User.Fox.points.training;
 			try
 			{
 				// The client sees the points are short (10 needed): the preview warns, and Train sends nothing.
-				User.Fox.points.training = 5;
+				program.User.Fox.points.training = 5;
 				HomeFetchesUser();
 				int trainings = Sent("player_training");
 				var training = TrainingWith(target, partner);
@@ -210,16 +204,16 @@ namespace NorroLin.Tests
 				Assert.Equal(trainings, Sent("player_training"));
 
 				// The server has spent the points meanwhile: it refuses, and the screen stays with the partner.
-				User.Fox.points.training = 50;
+				program.User.Fox.points.training = 50;
 				HomeFetchesUser();
 				TrainingWith(target, partner);
-				User.Fox.points.training = 5;
+				program.User.Fox.points.training = 5;
 				ProgramFixture.Tap(Footer.NextButton);
 				Settle();
 				Assert.Equal(trainings + 1, Sent("player_training"));
 				Assert.Equal("Insufficient TP", OpenDialogText("Title"));
 				Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
-				Frames(5);
+				program.Frames(5);
 				Assert.Equal(SceneManager.SceneName.PlayerTraining, program.Scene);
 				Assert.True(ServerPlayers.ContainsKey(partner.inventoryId));
 				Assert.Equal(1, ServerPlayers[target.inventoryId].level);
@@ -227,7 +221,7 @@ namespace NorroLin.Tests
 			}
 			finally
 			{
-				User.Fox.points.training = points;
+				program.User.Fox.points.training = points;
 			}
 		}
 
@@ -235,10 +229,10 @@ namespace NorroLin.Tests
 		public void Evolution_PartnersAtTheirHighestLevelRaiseTheRarity()
 		{
 			Assert.True(program.StandAtHome());
-			var target = User.AddPlayer(1012, 1, 20);
-			var a = User.AddPlayer(1013, 1, 20);
-			var b = User.AddPlayer(1014, 1, 20);
-			int points = User.Fox.points.training;
+			var target = program.User.AddPlayer(1012, 1, 20);
+			var a = program.User.AddPlayer(1013, 1, 20);
+			var b = program.User.AddPlayer(1014, 1, 20);
+			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
 			Open(SceneManager.SceneName.PlayerEvolution);
 			Press(Card(target.inventoryId));
@@ -253,7 +247,7 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => program.Server.Received.Contains("player_evolve") && EvolutionProxy.instance.EvolutionSuccess));
 			Assert.Equal(2, ServerPlayers[target.inventoryId].rarity);
 			Assert.Equal(1, ServerPlayers[target.inventoryId].level);
-			Assert.Equal(points - 100, User.Fox.points.training);
+			Assert.Equal(points - 100, program.User.Fox.points.training);
 			Assert.False(ServerPlayers.ContainsKey(a.inventoryId) || ServerPlayers.ContainsKey(b.inventoryId));
 			var skip = SceneManager.instance.GetNowSceneUI().transform.Find("finishBtn/BtnBg14").gameObject;
 			Press(skip);
@@ -271,19 +265,19 @@ namespace NorroLin.Tests
 		public void Rebirth_TheSamePlayerAsMaterialAddsARebirthAsPreviewed()
 		{
 			Assert.True(program.StandAtHome());
-			var target = User.AddPlayer(1011);
-			var material = User.AddPlayer(1011);
-			int points = User.Fox.points.training;
+			var target = program.User.AddPlayer(1011);
+			var material = program.User.AddPlayer(1011);
+			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
 			Open(SceneManager.SceneName.PlayerRebirth);
 			Press(Card(target.inventoryId));
 			var widget = InScene<WidgetPlayerRebirth>();
 			widget.transform.Find("player/PartnerIcon").gameObject.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
-			Frames(1);
+			program.Frames(1);
 			Press(Card(material.inventoryId));
 			Assert.Equal("100%", Label(PlayerListWindow.instance.GetInfoHeader(), "successRate"));
 			ProgramFixture.Tap(Footer.NextButton);
-			Frames(1);
+			program.Frames(1);
 			Assert.Equal("-100", Label(widget.transform, "need_tp/required_tp"));
 			var preview = RebirthProxy.instance.PreviewStats.after.parameters;
 			ProgramFixture.Tap(Footer.NextButton);
@@ -291,7 +285,7 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => program.Server.Received.Contains("player_rebirth") && RebirthProxy.instance.GetResult() == RebirthProxy.RebirthResult.SUCCESS));
 			Assert.Equal(1, ServerPlayers[target.inventoryId].rebirths);
 			Assert.Equal(preview, ServerPlayers[target.inventoryId].parameters.parameters);
-			Assert.Equal(points - 100, User.Fox.points.training);
+			Assert.Equal(points - 100, program.User.Fox.points.training);
 			Assert.False(ServerPlayers.ContainsKey(material.inventoryId));
 		}
 
@@ -299,10 +293,10 @@ namespace NorroLin.Tests
 		public void Transfer_CheckedPlayersTurnIntoThePointsShown()
 		{
 			Assert.True(program.StandAtHome());
-			var a = User.AddPlayer(1012);
-			var b = User.AddPlayer(1013, 1, 5);
-			var star = User.AddPlayer(1015, 3);
-			int points = User.Fox.points.training;
+			var a = program.User.AddPlayer(1012);
+			var b = program.User.AddPlayer(1013, 1, 5);
+			var star = program.User.AddPlayer(1015, 3);
+			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
 			OpenPlayerList();
 			ProgramFixture.Tap(Footer.NextButton);
@@ -315,17 +309,17 @@ namespace NorroLin.Tests
 			Settle();
 			Assert.False(ServerPlayers.ContainsKey(a.inventoryId));
 			Assert.True(program.RunUntil(() => ServerPlayers.Count == PlayerListWindow.GetPlayersInsideList().Length));
-			Assert.Equal(points + 130, User.Fox.points.training);
+			Assert.Equal(points + 130, program.User.Fox.points.training);
 
 			// A player of three stars goes through the confirmation screen's warning, and brings an item.
-			int stamina = User.Fox.items.recoveryItems[FOX3api.ConfigRecoveryType.STAMINA];
+			int stamina = program.User.Fox.items.recoveryItems[FOX3api.ConfigRecoveryType.STAMINA];
 			Press(Card(star.inventoryId));
 			Open(SceneManager.SceneName.TransferConfirm);
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
 			Settle();
 			Assert.False(ServerPlayers.ContainsKey(star.inventoryId));
-			Assert.Equal(points + 130 + 165, User.Fox.points.training);
-			Assert.Equal(stamina + 1, User.Fox.items.recoveryItems[FOX3api.ConfigRecoveryType.STAMINA]);
+			Assert.Equal(points + 130 + 165, program.User.Fox.points.training);
+			Assert.Equal(stamina + 1, program.User.Fox.items.recoveryItems[FOX3api.ConfigRecoveryType.STAMINA]);
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TransferMain));
 		}
@@ -334,11 +328,11 @@ namespace NorroLin.Tests
 		public void Inventory_ListsEveryItemTheUserHolds()
 		{
 			Assert.True(program.StandAtHome());
-			User.AddItem(11, 2);
+			program.User.AddItem(11, 2);
 			HomeFetchesUser();
 			Open(SceneManager.SceneName.Inventory);
 			var rows = SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<WidgetPresentBox>(true);
-			var held = User.Fox.items.gachaTicketItems.Values.Concat(User.Fox.items.recoveryItems.Values).Where(n => n > 0).ToList();
+			var held = program.User.Fox.items.gachaTicketItems.Values.Concat(program.User.Fox.items.recoveryItems.Values).Where(n => n > 0).ToList();
 			Assert.Equal(held.Count, rows.Length);
 			Assert.Equal(held.Select(n => "×" + n).OrderBy(s => s), rows.Select(r => Label(r.transform, "Amount")).OrderBy(s => s));
 		}

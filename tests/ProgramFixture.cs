@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Torravan;
@@ -41,6 +42,12 @@ namespace NorroLin.Tests
 			};
 		}
 
+		// The user the client plays as, on the server.
+		public GameServer.GameUser User
+		{
+			get { return Server.Users.Find(SingletonMono<UserData>.instance.clientId); }
+		}
+
 		public SceneManager.SceneName Scene
 		{
 			get { return SceneManager.instance == null ? SceneManager.SceneName.Invalid : SceneManager.instance.GetNowSceneName(); }
@@ -67,6 +74,11 @@ namespace NorroLin.Tests
 				Frame();
 			}
 			return done();
+		}
+
+		public void Frames(int n)
+		{
+			RunUntil(() => false, n);
 		}
 
 		// Runs frames until the scene is open, tapping through the screens before it (a tap at most
@@ -117,7 +129,7 @@ namespace NorroLin.Tests
 				tutorial.IsMatchSubstitutionTutorialFinished = true;
 				tutorial.IsMatchLeagueTutorialFinished = true;
 				tutorial.IsChallengeTutorialFinished = true;
-				Server.Users.Find(SingletonMono<UserData>.instance.clientId).TutorialStep = (int)TutorialProxy.TUTORIAL_STEP.FINISH;
+				User.TutorialStep = (int)TutorialProxy.TUTORIAL_STEP.FINISH;
 				SceneManager.instance.ChangeScene(SceneManager.SceneName.Home, true);
 			}
 			else if (Scene != SceneManager.SceneName.Home) SceneManager.instance.ChangeScene(SceneManager.SceneName.Home, true);
@@ -144,16 +156,47 @@ namespace NorroLin.Tests
 			return true;
 		}
 
-		// Taps a button of the newest open dialog once it has opened (it drops clicks while animating).
-		public static bool TapDialog(string path)
+		// The newest dialog whose object is active.
+		public static DialogBase NewestDialog()
 		{
 			DialogBase dialog = null;
 			for (int i = 0; i < NGUIDialogManager.instance.GetDialogCount(); i++)
 				if (NGUIDialogManager.instance.GetDialog(i) != null && NGUIDialogManager.instance.GetDialog(i).gameObject.activeInHierarchy) dialog = NGUIDialogManager.instance.GetDialog(i);
+			return dialog;
+		}
+
+		// The newest dialog open (not closed, with its UI), in the order the dialog manager keeps them.
+		public static DialogBase OpenDialog()
+		{
+			var manager = NGUIDialogManager.instance;
+			return Enumerable.Range(0, manager.GetDialogCount()).Select(manager.GetDialog).LastOrDefault(d => d != null && !d.IsClosed() && d.GetDialogUI() != null);
+		}
+
+		// The dialog has opened: its steps reached Update (it drops clicks while animating).
+		public static bool DialogReady(DialogBase dialog)
+		{
+			return typeof(DialogBase).GetField("step", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog).ToString() == "Update";
+		}
+
+		// Taps a button of the newest open dialog once it has opened.
+		public static bool TapDialog(string path)
+		{
+			var dialog = NewestDialog();
 			if (dialog == null || dialog.GetDialogUI() == null) return false;
-			if (typeof(DialogBase).GetField("step", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog).ToString() != "Update") return false;
+			if (!DialogReady(dialog)) return false;
 			var t = dialog.GetDialogUI().transform.Find(path);
 			return t != null && TapIfActive(t.gameObject);
+		}
+
+		// A field of the object or of a class it derives from, private ones too.
+		public static T Field<T>(object target, string name)
+		{
+			for (var t = target.GetType(); t != null; t = t.BaseType)
+			{
+				var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (f != null) return (T)f.GetValue(target);
+			}
+			throw new MissingFieldException(target.GetType().Name, name);
 		}
 
 		public void Dispose()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using FOX3api;
 using GameServer;
 using Torravan;
@@ -48,27 +47,9 @@ namespace NorroLin.Tests
 
 		bool Idle<T>() where T : Component { return Now<T>() != null && program.Idle; }
 
-		static T Field<T>(object target, string name)
-		{
-			for (var t = target.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-				if (f != null) return (T)f.GetValue(target);
-			}
-			throw new ArgumentException(name);
-		}
-
-		static DialogBase NewestDialog()
-		{
-			DialogBase dialog = null;
-			for (int i = 0; i < NGUIDialogManager.instance.GetDialogCount(); i++)
-				if (NGUIDialogManager.instance.GetDialog(i) != null && NGUIDialogManager.instance.GetDialog(i).gameObject.activeInHierarchy) dialog = NGUIDialogManager.instance.GetDialog(i);
-			return dialog;
-		}
-
 		static string DialogText(string part)
 		{
-			var dialog = NewestDialog();
+			var dialog = ProgramFixture.NewestDialog();
 			var t = dialog == null || dialog.GetDialogUI() == null ? null : dialog.GetDialogUI().transform.Find("Dialog/" + part);
 			return t == null ? null : t.GetComponent<UILabel>().text.Replace("\n", " ");
 		}
@@ -104,7 +85,7 @@ namespace NorroLin.Tests
 		static GameObject FooterButton(string name)
 		{
 			var footers = SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<WidgetCommonFooter>();
-			return Field<GameObject>(footers[footers.Length - 1], name);
+			return ProgramFixture.Field<GameObject>(footers[footers.Length - 1], name);
 		}
 
 		List<string> SentSince(int mark) { return program.Server.Received.Skip(mark).ToList(); }
@@ -210,8 +191,8 @@ namespace NorroLin.Tests
 
 		List<WidgetShop> ShopWidgets(int page)
 		{
-			var pageObj = Field<GameObject[]>(Now<SceneShopCoin>(), "pageTable")[page];
-			return pageObj.GetComponentsInChildren<WidgetShop>(true).Where(w => Field<ShopProxy.Item>(w, "item") != null).ToList();
+			var pageObj = ProgramFixture.Field<GameObject[]>(Now<SceneShopCoin>(), "pageTable")[page];
+			return pageObj.GetComponentsInChildren<WidgetShop>(true).Where(w => ProgramFixture.Field<ShopProxy.Item>(w, "item") != null).ToList();
 		}
 
 		static void TapShopWidget(WidgetShop widget)
@@ -226,15 +207,15 @@ namespace NorroLin.Tests
 			Open<SceneShopCoin>(SceneManager.SceneName.ShopCoin);
 			var products = program.Server.Master.Database.ConfigStore.configGoogleItem;
 			var coins = ShopWidgets(1);
-			Assert.Equal(products.Select(p => p.id).OrderBy(x => x), coins.Select(w => Field<ShopProxy.Item>(w, "item").sku).OrderBy(x => x));
+			Assert.Equal(products.Select(p => p.id).OrderBy(x => x), coins.Select(w => ProgramFixture.Field<ShopProxy.Item>(w, "item").sku).OrderBy(x => x));
 			Assert.Equal("100 Coins", coins.Select(w => w.transform.Find("Button/LabelTitle").GetComponent<UILabel>().text).First());
 
 			long balance = Me.Fox.bank.googleBalance;
 			int mark = program.Server.Received.Count;
 			TapShopWidget(coins[0]);
-			Assert.True(program.RunUntil(() => NewestDialog() != null), "no answer from the store");
+			Assert.True(program.RunUntil(() => ProgramFixture.NewestDialog() != null), "no answer from the store");
 			Assert.Equal(LocalizationProxy.instance.GetKey("Shop.Error.MTX.Canceled"), DialogText("Message"));
-			for (int i = 0; i < 10; i++) program.Frame();
+			program.Frames(10);
 			Assert.DoesNotContain("apply_receipt", SentSince(mark));
 			Assert.Equal(balance, Me.Fox.bank.googleBalance);
 			TapDialogAndWait("ButtonCenter");
@@ -247,31 +228,31 @@ namespace NorroLin.Tests
 			Open<SceneShopCoin>(SceneManager.SceneName.ShopCoin);
 			var me = Me;
 			long balance = me.Fox.bank.googleBalance;
-			var coins = ShopWidgets(1).First(w => Field<ShopProxy.Item>(w, "item").sku == "coins_100");
+			var coins = ShopWidgets(1).First(w => ProgramFixture.Field<ShopProxy.Item>(w, "item").sku == "coins_100");
 			NimbleBridge_MTX.MarkNextPurchasePaid("coins_100");
 			TapShopWidget(coins);
-			Assert.True(program.RunUntil(() => NewestDialog() != null && DialogText("Title") == LocalizationProxy.instance.GetKey("Shop.Purchase.Complete.Title")), "the paid purchase did not complete");
+			Assert.True(program.RunUntil(() => ProgramFixture.NewestDialog() != null && DialogText("Title") == LocalizationProxy.instance.GetKey("Shop.Purchase.Complete.Title")), "the paid purchase did not complete");
 			Assert.Equal(balance + 100, me.Fox.bank.googleBalance);
 			TapDialogAndWait("ButtonCenter");
 
 			// An item of the shop for coins: confirmed, bought, its count up and its price paid.
-			var item = ShopWidgets(0).First(w => Field<ShopProxy.Item>(w, "item").gameItemId == 1 && Field<ShopProxy.Item>(w, "item").bundleItems == null);
+			var item = ShopWidgets(0).First(w => ProgramFixture.Field<ShopProxy.Item>(w, "item").gameItemId == 1 && ProgramFixture.Field<ShopProxy.Item>(w, "item").bundleItems == null);
 			int have = me.Fox.items.recoveryItems[ConfigRecoveryType.STAMINA];
 			TapShopWidget(item);
 			TapDialogAndWait("ButtonRight");
-			Assert.True(program.RunUntil(() => NewestDialog() != null && DialogText("Title") == LocalizationProxy.instance.GetKey("Shop.Purchase.Complete.Title")), "the item was not bought");
+			Assert.True(program.RunUntil(() => ProgramFixture.NewestDialog() != null && DialogText("Title") == LocalizationProxy.instance.GetKey("Shop.Purchase.Complete.Title")), "the item was not bought");
 			Assert.Equal(have + 1, me.Fox.items.recoveryItems[ConfigRecoveryType.STAMINA]);
 			Assert.Equal(balance + 100 - 10, me.Fox.bank.googleBalance);
 			TapDialogAndWait("ButtonCenter");
 
 			// The bundle (two recovery items and a scout ticket, one per user): bought once, then sold out.
 			var bundle = program.Server.Events.ShopBundles[0];
-			var bundleTile = ShopWidgets(0).First(w => Field<ShopProxy.Item>(w, "item").id == bundle.id && Field<ShopProxy.Item>(w, "item").bundleItems != null);
+			var bundleTile = ShopWidgets(0).First(w => ProgramFixture.Field<ShopProxy.Item>(w, "item").id == bundle.id && ProgramFixture.Field<ShopProxy.Item>(w, "item").bundleItems != null);
 			int tickets;
 			me.Fox.items.gachaTicketItems.TryGetValue("SCOUT_TICKET", out tickets);
 			TapShopWidget(bundleTile);
 			TapDialogAndWait("ButtonRight");
-			Assert.True(program.RunUntil(() => NewestDialog() != null && DialogText("Title") == LocalizationProxy.instance.GetKey("Shop.Purchase.Complete.Title")), "the bundle was not bought");
+			Assert.True(program.RunUntil(() => ProgramFixture.NewestDialog() != null && DialogText("Title") == LocalizationProxy.instance.GetKey("Shop.Purchase.Complete.Title")), "the bundle was not bought");
 			Assert.Equal(have + 3, me.Fox.items.recoveryItems[ConfigRecoveryType.STAMINA]);
 			Assert.Equal(tickets + 1, me.Fox.items.gachaTicketItems["SCOUT_TICKET"]);
 			Assert.Equal(balance + 100 - 10 - bundle.price, me.Fox.bank.googleBalance);
@@ -328,13 +309,13 @@ namespace NorroLin.Tests
 		{
 			var table = SceneManager.instance.GetNowSceneUI().transform.Find("ScrollFrame/ScrollView/Table");
 			ProgramFixture.Tap(table.Find("ButtonMenu_06").gameObject);
-			Assert.True(program.RunUntil(() => NewestDialog() is DialogIdPassword && Field<object>(NewestDialog(), "step").ToString() == "Update"), "no id/password dialog");
-			var dialog = NewestDialog().GetDialogUI().transform;
+			Assert.True(program.RunUntil(() => ProgramFixture.NewestDialog() is DialogIdPassword && ProgramFixture.DialogReady(ProgramFixture.NewestDialog())), "no id/password dialog");
+			var dialog = ProgramFixture.NewestDialog().GetDialogUI().transform;
 			dialog.Find("Dialog/id").GetComponent<UIInput>().value = id;
 			dialog.Find("Dialog/pass").GetComponent<UIInput>().value = password;
 			int mark = program.Server.Received.Count;
 			Assert.True(ProgramFixture.TapDialog("Dialog/Button/ButtonRight"));
-			Assert.True(program.RunUntil(() => !(NewestDialog() is DialogIdPassword) && NewestDialog() != null && Field<object>(NewestDialog(), "step").ToString() == "Update"), "no answer to the transfer");
+			Assert.True(program.RunUntil(() => !(ProgramFixture.NewestDialog() is DialogIdPassword) && ProgramFixture.NewestDialog() != null && ProgramFixture.DialogReady(ProgramFixture.NewestDialog())), "no answer to the transfer");
 			Assert.Contains("get_transfer_event_reward", SentSince(mark));
 		}
 
@@ -362,7 +343,7 @@ namespace NorroLin.Tests
 			FriendProxy.instance.friendListMode = FriendProxy.FriendListMode.Menu;
 			Open<SceneFriend>(SceneManager.SceneName.Friend);
 			Assert.Equal(1, FriendProxy.instance.nowFriendNum);
-			var rows = Field<System.Collections.IList>(Now<SceneFriend>(), "friendInfoList");
+			var rows = ProgramFixture.Field<System.Collections.IList>(Now<SceneFriend>(), "friendInfoList");
 			Assert.Equal(2, rows.Count);
 
 			// The request's row opens the asker's deck; approving makes them friends.
@@ -388,7 +369,7 @@ namespace NorroLin.Tests
 			// Recommended managers: one row each, none of them you or already tied to you.
 			var recommended = FriendProxy.instance.multiPublicUserOutDto.publicUsers;
 			Assert.NotEmpty(recommended);
-			Assert.Equal(recommended.Count, Field<System.Collections.IList>(scene, "friendInfoList").Count);
+			Assert.Equal(recommended.Count, ProgramFixture.Field<System.Collections.IList>(scene, "friendInfoList").Count);
 			Assert.DoesNotContain(me.ClientId, recommended.Select(u => u.user.clientId));
 
 			var code = SceneManager.instance.GetNowSceneUI().GetComponentInChildren<WidgetInvitationCode>();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Torravan;
 using UnityEngine;
 using Xunit;
@@ -21,14 +20,7 @@ namespace NorroLin.Tests
 
 		static string Text(string path) { return UI(path).GetComponent<UILabel>().text; }
 
-		// The newest dialog open, in the order the dialog manager keeps them.
-		static DialogBase OpenDialog()
-		{
-			var manager = NGUIDialogManager.instance;
-			return Enumerable.Range(0, manager.GetDialogCount()).Select(manager.GetDialog).LastOrDefault(d => d != null && !d.IsClosed() && d.GetDialogUI() != null);
-		}
-
-		static Transform DialogPart(string path) { return OpenDialog().GetDialogUI().transform.Find(path); }
+		static Transform DialogPart(string path) { return ProgramFixture.OpenDialog().GetDialogUI().transform.Find(path); }
 
 		void Open(SceneManager.SceneName scene)
 		{
@@ -39,8 +31,8 @@ namespace NorroLin.Tests
 		// Waits for a dialog of type T to open and take taps.
 		T WaitDialog<T>() where T : DialogBase
 		{
-			Assert.True(program.RunUntil(() => OpenDialog() is T && typeof(DialogBase).GetField("step", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(OpenDialog()).ToString() == "Update"), typeof(T).Name + " did not open");
-			return (T)OpenDialog();
+			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() is T && ProgramFixture.DialogReady(ProgramFixture.OpenDialog())), typeof(T).Name + " did not open");
+			return (T)ProgramFixture.OpenDialog();
 		}
 
 		// The player types into the ID/password dialog's boxes and taps OK.
@@ -78,8 +70,8 @@ namespace NorroLin.Tests
 			Assert.Equal(user.ClientId, WaitDialog<DialogIdPassword>().GetID());
 			// Under 8 letters the dialog's OK stays off.
 			EnterIdPassword(null, "short");
-			program.RunUntil(() => false, 10);
-			Assert.IsType<DialogIdPassword>(OpenDialog());
+			program.Frames(10);
+			Assert.IsType<DialogIdPassword>(ProgramFixture.OpenDialog());
 			Assert.Null(user.Password);
 			DialogPart("Dialog/pass").GetComponent<UIInput>().value = "kickoff2016";
 			Assert.True(ProgramFixture.TapDialog("Dialog/Button/ButtonRight"));
@@ -110,16 +102,6 @@ namespace NorroLin.Tests
 			Assert.True(program.StandAtHome());
 		}
 
-		static object Field(object o, string name)
-		{
-			for (var t = o.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (f != null) return f.GetValue(o);
-			}
-			return null;
-		}
-
 		// One act of a player who follows the tutorial: taps a dialog's OK, taps the screen while the
 		// navigator talks (the overlay's own press handler), drags where the finger shows, taps the
 		// button under the highlight, and types a name when asked. False while there is nothing to do.
@@ -130,15 +112,15 @@ namespace NorroLin.Tests
 			if (program.Scene == SceneManager.SceneName.ShopGachaDetail && ProgramFixture.TapIfActive(UI("ContinueBtn"))) return true;
 			var overlay = WidgetTutorialOverlay.widgetTutorialOverlay;
 			bool shown = overlay != null && overlay.gameObject.activeInHierarchy;
-			if (shown && ((UIWidget)Field(overlay, "navigator")).gameObject.activeInHierarchy && ((WidgetTutorialOverlay.NaviOptions)Field(overlay, "naviOptions")).onScreenPressed != null)
+			if (shown && ProgramFixture.Field<UIWidget>(overlay, "navigator").gameObject.activeInHierarchy && ProgramFixture.Field<WidgetTutorialOverlay.NaviOptions>(overlay, "naviOptions").onScreenPressed != null)
 			{
-				said.Add((string)Field(Field(Menu.MenuNavi.instance, "commentObject"), "comment"));
-				((WidgetTutorialOverlay.NaviOptions)Field(overlay, "naviOptions")).onScreenPressed();
+				said.Add(ProgramFixture.Field<string>(ProgramFixture.Field<object>(Menu.MenuNavi.instance, "commentObject"), "comment"));
+				ProgramFixture.Field<WidgetTutorialOverlay.NaviOptions>(overlay, "naviOptions").onScreenPressed();
 				return true;
 			}
-			if (shown && ((UIWidget)Field(overlay, "overlay")).gameObject.activeInHierarchy)
+			if (shown && ProgramFixture.Field<UIWidget>(overlay, "overlay").gameObject.activeInHierarchy)
 			{
-				if (((UIWidget)Field(overlay, "finger")).gameObject.activeSelf && TutorialHelper.instance.TutorialDragPlayerItem != null)
+				if (ProgramFixture.Field<UIWidget>(overlay, "finger").gameObject.activeSelf && TutorialHelper.instance.TutorialDragPlayerItem != null)
 				{
 					// NGUI's drag messages, the finger's card dropped on the deck's player of its position.
 					var card = TutorialHelper.instance.TutorialDragPlayerItem.gameObject;
@@ -152,7 +134,7 @@ namespace NorroLin.Tests
 					return true;
 				}
 				// The button at the highlight: the highlighted widget's own, or the nearest one around it.
-				var area = (UIWidget)Field(TutorialHelper.instance, "highlightArea");
+				var area = ProgramFixture.Field<UIWidget>(TutorialHelper.instance, "highlightArea");
 				for (var t = area == null ? null : area.transform; t != null; t = t.parent)
 				{
 					var buttons = t.GetComponentsInChildren<SimpleButtonBase>();
@@ -217,12 +199,12 @@ namespace NorroLin.Tests
 			Open(SceneManager.SceneName.ShopGachaFree);
 			// A plate takes taps once it has found its screen (its first Update).
 			var plate = SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<WidgetGachaFreePlate>().First(p => p.gameObject.activeInHierarchy).buttonPlateObj;
-			Assert.True(program.RunUntil(() => { ProgramFixture.Tap(plate); return OpenDialog() != null; }));
+			Assert.True(program.RunUntil(() => { ProgramFixture.Tap(plate); return ProgramFixture.OpenDialog() != null; }));
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
 			Assert.True(program.ReachIdle(SceneManager.SceneName.ShopGachaDetail));
 			Assert.True(program.RunUntil(() => UI("ContinueBtn").activeSelf), "the stage did not play");
 			var lighting = MasterData.GetDatabase().Gacha3DDataSet.LightingDataList[(int)Gacha3DLightingType.SUNNY];
-			var stage = (GameObject)Field(SceneManager.instance.GetNowSceneGameObject().GetComponent("SceneShopGachaDetail"), "gacha");
+			var stage = ProgramFixture.Field<GameObject>(SceneManager.instance.GetNowSceneGameObject().GetComponent("SceneShopGachaDetail"), "gacha");
 			Assert.Equal((Color)lighting.BackgroundColor, stage.transform.Find("Gacha3D_camera/MainCamera").GetComponent<Camera>().backgroundColor);
 			Assert.Equal((Color)lighting.RenderSettings.AmbientSkyColor, RenderSettings.ambientSkyColor);
 			Assert.True(program.StandAtHome());

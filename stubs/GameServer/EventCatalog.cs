@@ -76,7 +76,7 @@ namespace GameServer
 		}
 
 		/// <summary>An event's banner, button, event and top images: URLs this server answers (images/).</summary>
-		EventMeta Images(EventMeta meta)
+		internal EventMeta Images(EventMeta meta)
 		{
 			string image = server.BaseUrl + "images/events/" + meta.eventId;
 			meta.bannerImage = image + "_banner.png";
@@ -138,10 +138,10 @@ namespace GameServer
 			return events;
 		}
 
-		/// <summary>A digest of the events, which the client sends back as eventsMd5.</summary>
-		public string Md5()
+		/// <summary>A digest of the events (ToClient's), which the client sends back as eventsMd5.</summary>
+		public static string Md5(ClientEvents events)
 		{
-			return MasterData.Md5(System.Text.Encoding.UTF8.GetBytes(Pathfinding.Serialization.JsonFx.JsonWriter.Serialize(ToClient())));
+			return MasterData.Md5(System.Text.Encoding.UTF8.GetBytes(Pathfinding.Serialization.JsonFx.JsonWriter.Serialize(events)));
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace GameServer
 {
 	public class MasterData
 	{
-		/// <summary>The master data version (TokenOutputDto.mdversion); Changed() moves it on.</summary>
+		/// <summary>The master data version (TokenOutputDto.mdversion).</summary>
 		public long Version { get; private set; }
 
 		public ServerMasterDatabase Database { get; private set; }
@@ -44,13 +44,6 @@ namespace GameServer
 			Database.ConfigLinks.configLink = new List<ConfigLink>();
 			foreach (var name in LinkNames)
 				Database.ConfigLinks.configLink.Add(new ConfigLink { id = name, url = baseUrl + (name == "friends_event_banner" ? "images/friends_banner.png" : "pages/" + name + ".html") });
-			Render();
-		}
-
-		/// <summary>Call after changing Database, so the files and the version follow.</summary>
-		public void Changed()
-		{
-			Version++;
 			Render();
 		}
 

@@ -16,7 +16,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -46,7 +45,6 @@ namespace GameServer
 			requestedPort = port;
 			Users = new UserStore(this);
 			Master = new MasterData();
-			Events = new EventCatalog(this);
 			Register();
 		}
 
@@ -102,6 +100,7 @@ namespace GameServer
 				break;
 			}
 			Master.UseBaseUrl(BaseUrl);
+			Events = new EventCatalog(this);
 			loop = new Thread(Listen) { IsBackground = true, Name = "GameServer" };
 			loop.Start();
 			Log("listening on " + BaseUrl);
@@ -154,8 +153,6 @@ namespace GameServer
 		}
 
 		readonly HashSet<HttpCommand> anonymous = new HashSet<HttpCommand>();
-
-		public bool Answers(HttpCommand command) { return services.ContainsKey(command); }
 
 		void Listen()
 		{
@@ -272,14 +269,9 @@ namespace GameServer
 				string accept = context.Request.Headers["Accept-Encoding"];
 				if (answer.MayCompress && accept != null && accept.Contains("gzip") && body.Length > 0)
 				{
-					using (var ms = new MemoryStream())
-					{
-						using (var gz = new GZipStream(ms, CompressionLevel.Fastest, true)) gz.Write(body, 0, body.Length);
-						body = ms.ToArray();
-					}
+					body = Gzip.Compress(body);
 					response.AddHeader("Content-Encoding", "gzip");
 				}
-				if (answer.ETag != null) response.AddHeader("ETag", answer.ETag);
 				response.ContentLength64 = body.Length;
 				response.OutputStream.Write(body, 0, body.Length);
 				response.OutputStream.Close();

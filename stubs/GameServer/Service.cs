@@ -95,7 +95,6 @@ namespace GameServer
 		public string ContentType = "application/json";
 		public byte[] Body;
 		public bool MayCompress = true;
-		public string ETag;
 
 		public static Answer Json(string json) { return new Answer { Body = Encoding.UTF8.GetBytes(json) }; }
 

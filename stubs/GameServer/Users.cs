@@ -151,18 +151,12 @@ namespace GameServer
 		{
 			var config = server.Master.Player(playerId);
 			if (config == null) throw new ServiceError("PLAYER_NOT_FOUND", HttpResponseError.Handling.OK_DIALOG, "no player " + playerId);
-			var stats = new PlayerStats { parameters = new Dictionary<ConfigPlayerPrimaryParameter, int>(), subParams = new Dictionary<ConfigPlayerSubParameter, int>() };
-			stats.parameters[config.param1] = config.param1Init;
-			stats.parameters[config.param2] = config.param2Init;
-			stats.parameters[config.param3] = config.param3Init;
-			stats.parameters[config.param4] = config.param4Init;
-			stats.parameters[config.param5] = config.param5Init;
+			var stats = InitialParameters(config);
 			stats.subParams[config.subparam1] = config.subparam1Init;
 			stats.subParams[config.subparam2] = config.subparam2Init;
 			stats.subParams[config.subparam3] = config.subparam3Init;
 			stats.subParams[config.subparam4] = config.subparam4Init;
 			stats.subParams[config.subparam5] = config.subparam5Init;
-			stats.paramsSum = stats.parameters.Values.Sum();
 			stats.subParamsSum = stats.subParams.Values.Sum();
 			var player = new Player
 			{
@@ -180,6 +174,19 @@ namespace GameServer
 			};
 			Fox.players.playersByInventoryId[player.inventoryId] = player;
 			return player;
+		}
+
+		/// <summary>The primary parameters a player of the ConfigPlayer starts with (its sub-parameters left empty).</summary>
+		public static PlayerStats InitialParameters(ConfigPlayer config)
+		{
+			var stats = new PlayerStats { parameters = new Dictionary<ConfigPlayerPrimaryParameter, int>(), subParams = new Dictionary<ConfigPlayerSubParameter, int>() };
+			stats.parameters[config.param1] = config.param1Init;
+			stats.parameters[config.param2] = config.param2Init;
+			stats.parameters[config.param3] = config.param3Init;
+			stats.parameters[config.param4] = config.param4Init;
+			stats.parameters[config.param5] = config.param5Init;
+			stats.paramsSum = stats.parameters.Values.Sum();
+			return stats;
 		}
 
 		static PlayerStats Copy(PlayerStats s)

@@ -40,11 +40,12 @@ namespace GameServer
 		/// <summary>What login and get_home_data answer: the user, the events and the home screen's state.</summary>
 		LoginOutDto Home(GameUser user, bool login = false)
 		{
+			var events = Server.Events.ToClient();
 			var dto = new LoginOutDto
 			{
 				foxUser = user.Fox,
-				events = new GetEventsOutDto { events = Server.Events.ToClient(), serverTime = Server.Now(), mdversion = Master.Version },
-				eventsMd5 = Server.Events.Md5(),
+				events = new GetEventsOutDto { events = events, serverTime = Server.Now(), mdversion = Master.Version },
+				eventsMd5 = EventCatalog.Md5(events),
 				lifetimeLoginDayCount = user.LoginCount,
 				pvpCurrentSeason = 1,
 				pvpState = PvpServices.EntryState(Server, user),

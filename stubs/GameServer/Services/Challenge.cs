@@ -159,7 +159,6 @@ namespace GameServer
 		public List<TrainingOption> Menu = new List<TrainingOption>();
 		public Dictionary<int, int> TrainingLevels = new Dictionary<int, int>();
 		public List<ClientViewChallengeSpecialBoost> Specials = new List<ClientViewChallengeSpecialBoost>();
-		public List<int> BallRewards = new List<int>();
 
 		public bool Running { get { return StoryId > 0; } }
 	}
@@ -272,7 +271,6 @@ namespace GameServer
 			state.Balls = state.Tickets = state.Points = state.ConsecutiveTrainings = state.Successes = state.Trainings = state.RecoveryCount = 0;
 			state.Trainee = new KadaiSelectedForTraining { kadaiId = kadaiId, kadaiSkill = selected.kadaiSkill, kadaiSkillId = kadaiId, playerInvId = player.inventoryId };
 			state.TrainingLevels = new Dictionary<int, int>();
-			state.BallRewards = new List<int>();
 			state.Specials = Csv(story.specialPatternCSV).Select(id => new ClientViewChallengeSpecialBoost { conditionId = id, conditionProgressCount = 0, duration = 0, status = BoostActiveType.Charging }).ToList();
 			Draw(state);
 			Server.Log("challenge " + story.id + " for " + user.ClientId + ": kadai " + kadaiId + " of player " + player.inventoryId);

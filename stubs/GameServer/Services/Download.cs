@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using FOX3api;
 using Torravan;
@@ -17,34 +18,17 @@ namespace GameServer
 	{
 		const string ManifestName = "init";
 
-		/// <summary>The bundles the client mounts up to Home and for a match (PreloadSequence's lists).</summary>
-		public static readonly List<string> Bundles = new List<string>
+		/// <summary>
+		/// The bundles the client mounts up to Home and for a match (PreloadSequence's own lists), and the
+		/// animation bundles of the scenes the server's matches play.
+		/// </summary>
+		public static readonly List<string> Bundles = PreloadBundles("mountBundlesForHome").Concat(PreloadBundles("mountBundlesForJuegoScenes"))
+			.Concat(new[] { Simulation.KickoffScene, Simulation.DuelScene, Simulation.ShotScene }.Select(scene => "init/matchbundles/juegoanimations/" + scene + ".unity3d")).ToList();
+
+		static IEnumerable<string> PreloadBundles(string field)
 		{
-			"init/sound/se.unity3d",
-			"init/matchbundles/players/prefabs.unity3d",
-			"init/matchbundles/players/models/hair.unity3d",
-			"init/matchbundles/players/models/body.unity3d",
-			"init/matchbundles/players/textures/shoe.unity3d",
-			"init/matchbundles/players/textures/glove.unity3d",
-			"init/matchbundles/players/textures/normalmap/head.unity3d",
-			"init/matchbundles/players/textures/normalmap/all.unity3d",
-			"init/matchbundles/players/textures/hair.unity3d",
-			"init/matchbundles/players/textures/body.unity3d",
-			"init/matchbundles/players/materials.unity3d",
-			"init/matchbundles/balls.unity3d",
-			"init/matchbundles/goals.unity3d",
-			"init/matchbundles/match.unity3d",
-			"init/matchbundles/matchsummary.unity3d",
-			"init/matchbundles/stadiums/animatedmodels/adboard.unity3d",
-			"init/matchbundles/stadiums/controllers/adboard.unity3d",
-			"init/matchbundles/stadiums/models/common_model.unity3d",
-			"init/matchbundles/stadiums/models/common_model/challenge_accesory.unity3d",
-			"init/matchbundles/stadiums/models/common_model/spectators.unity3d",
-			"init/matchbundles/stadiums/models/sky.unity3d",
-			"init/matchbundles/juegoanimations/103000000.unity3d",
-			"init/matchbundles/juegoanimations/203000001.unity3d",
-			"init/matchbundles/juegoanimations/411000001.unity3d",
-		};
+			return (IEnumerable<string>)typeof(PreloadSequence).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		}
 
 		readonly Dictionary<string, byte[]> bundleData = new Dictionary<string, byte[]>();
 

@@ -84,11 +84,7 @@ namespace GameServer
 
 		void Urls(EventMeta meta)
 		{
-			string image = server.BaseUrl + "images/events/" + meta.eventId;
-			meta.bannerImage = image + "_banner.png";
-			meta.buttonImage = image + "_button.png";
-			meta.eventImage = image + "_event.png";
-			meta.topImage = image + "_top.png";
+			server.Events.Images(meta);
 			meta.webview = server.BaseUrl + "news/event" + meta.eventId + ".html";
 		}
 	}

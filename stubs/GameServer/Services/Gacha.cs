@@ -76,14 +76,7 @@ namespace GameServer
 		PlayerReward Reward(int playerId, int rarity)
 		{
 			var c = Master.Player(playerId);
-			var stats = new PlayerStats { parameters = new Dictionary<ConfigPlayerPrimaryParameter, int>(), subParams = new Dictionary<ConfigPlayerSubParameter, int>() };
-			stats.parameters[c.param1] = c.param1Init;
-			stats.parameters[c.param2] = c.param2Init;
-			stats.parameters[c.param3] = c.param3Init;
-			stats.parameters[c.param4] = c.param4Init;
-			stats.parameters[c.param5] = c.param5Init;
-			stats.paramsSum = stats.parameters.Values.Sum();
-			return new PlayerReward { playerId = playerId, level = 1, rarity = rarity, potentialRating = c.initialRating, skillLevel = 1, parameters = stats };
+			return new PlayerReward { playerId = playerId, level = 1, rarity = rarity, potentialRating = c.initialRating, skillLevel = 1, parameters = GameUser.InitialParameters(c) };
 		}
 	}
 }

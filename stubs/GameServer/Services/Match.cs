@@ -116,7 +116,7 @@ namespace GameServer
 		BaseDto StartSpecialQuest(Call call)
 		{
 			var input = call.Input<StartQuestStageInDto>();
-			var ev = Server.Events.Matches.SpecialMatches.FirstOrDefault(e => e.eventMeta.eventId == input.stageId);
+			var ev = Server.Events.Matches.Special(input.stageId);
 			long now = Server.Now();
 			if (ev == null || now < ev.eventMeta.start || now > ev.eventMeta.end)
 				throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.OK_DIALOG, "this event is not open");

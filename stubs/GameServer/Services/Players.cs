@@ -260,7 +260,7 @@ namespace GameServer
 			var config = Master.Player(partner.id);
 			double xp;
 			if (config.playerItemType == ConfigPlayerItemType.maxWfExp) return target.level >= Rarity(target.rarity).maxLevel ? 0 : Rarity(target.rarity).maxLevel;
-			if (IsCoach(config)) xp = bonus.coachXp;
+			if (PlayerProxy.isPlayerCoach(config)) xp = bonus.coachXp;
 			else
 			{
 				int maxLevel = Rarity(partner.rarity).maxLevel;
@@ -280,13 +280,6 @@ namespace GameServer
 				}
 			}
 			return (int)Math.Floor(xp);
-		}
-
-		static bool IsCoach(ConfigPlayer config)
-		{
-			return config.playerItemType == ConfigPlayerItemType.Coach1 || config.playerItemType == ConfigPlayerItemType.Coach2
-				|| config.playerItemType == ConfigPlayerItemType.Coach3 || config.playerItemType == ConfigPlayerItemType.Coach4
-				|| config.playerItemType == ConfigPlayerItemType.CoachOfensive;
 		}
 
 		/// <summary>The transfer points of the player's mastered kadais (the first row of each kadai's rarity).</summary>

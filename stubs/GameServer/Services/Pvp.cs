@@ -48,7 +48,6 @@ namespace GameServer
 		/// <summary>The knockout of one division in one season.</summary>
 		public class Tournament
 		{
-			public int Season;
 			public List<LightUser> Entrants = new List<LightUser>();
 			public List<PvpTournamentMatchingData> Quarter = new List<PvpTournamentMatchingData>();
 		}
@@ -104,7 +103,7 @@ namespace GameServer
 			string key = season + "/" + leagueId + "/" + division;
 			Tournament t;
 			if (table.TryGetValue(key, out t)) return t;
-			t = new Tournament { Season = season };
+			t = new Tournament();
 			foreach (var u in server.Users.All.Where(u => Plays(u, leagueId) && Division(u) == division).OrderByDescending(u => EntryOf(u).Points).ThenBy(u => u.ClientId).Take(8))
 				t.Entrants.Add(Ranked(u, t.Entrants.Count + 1));
 			for (int i = 0; t.Entrants.Count < 8; i++)
