@@ -276,11 +276,7 @@ public class CarouselControl : MonoBehaviour
 
 		if (carouselSwipe == null)
 		{
-			carouselSwipe = gameObject.GetComponent<CarouselSwipe>();
-			if (carouselSwipe == null)
-			{
-				carouselSwipe = gameObject.AddComponent<CarouselSwipe>();
-			}
+			carouselSwipe = Torravan.GameObjectHelper.TryAddComponent<CarouselSwipe>(gameObject);
 			carouselSwipe.callbackSwipe = OnSwipe;
 		}
 

@@ -72,11 +72,7 @@ public class InfiniteListPopulator : MonoBehaviour
 		{
 			GameObject go = (itemPrefab != null) ? NGUITools.AddChild(gameObject, itemPrefab.gameObject) : NGUITools.AddChild(gameObject);
 			go.name = "Item" + i;
-			InfiniteItemBehavior behavior = go.GetComponent<InfiniteItemBehavior>();
-			if (behavior == null)
-			{
-				behavior = go.AddComponent<InfiniteItemBehavior>();
-			}
+			InfiniteItemBehavior behavior = Torravan.GameObjectHelper.TryAddComponent<InfiniteItemBehavior>(go);
 			behavior.listPopulator = this;
 			behavior.itemNumber = i;
 			behavior.itemDataIndex = -1;

@@ -28,11 +28,7 @@ public class LabelLine : MonoBehaviour
 	{
 		GameObject prefab = BundleResource.Load<GameObject>(prefabPath);
 		GameObject go = NGUITools.AddChild(parent, prefab);
-		LabelLine line = go.GetComponent<LabelLine>();
-		if (line == null)
-		{
-			line = go.AddComponent<LabelLine>();
-		}
+		LabelLine line = GameObjectHelper.TryAddComponent<LabelLine>(go);
 		line.Init(name, id);
 		return line;
 	}

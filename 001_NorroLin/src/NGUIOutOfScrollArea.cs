@@ -23,11 +23,7 @@ public class NGUIOutOfScrollArea : MonoBehaviour
 
 	public static NGUIOutOfScrollArea Create(GameObject go, Vector3 size, UIPanel panel, Callback callback, object param = null)
 	{
-		NGUIOutOfScrollArea area = go.GetComponent<NGUIOutOfScrollArea>();
-		if (area == null)
-		{
-			area = go.AddComponent<NGUIOutOfScrollArea>();
-		}
+		NGUIOutOfScrollArea area = GameObjectHelper.TryAddComponent<NGUIOutOfScrollArea>(go);
 		area.size = size;
 		area.panel = panel;
 		area.callback = callback;

@@ -40,18 +40,8 @@ public class NGUISetDepthUIPanel : MonoBehaviour
 			baseDepth = panel.depth;
 		}
 
-		int parentDepth = 0;
-		Transform t = transform.parent;
-		while (t != null)
-		{
-			UIPanel parentPanel = t.GetComponent<UIPanel>();
-			if (parentPanel != null)
-			{
-				parentDepth = parentPanel.depth;
-				break;
-			}
-			t = t.parent;
-		}
+		UIPanel parentPanel = (transform.parent != null) ? NGUITools.FindInParents<UIPanel>(transform.parent.gameObject) : null;
+		int parentDepth = (parentPanel != null) ? parentPanel.depth : 0;
 
 		int shift = parentDepth + depthOffset - baseDepth;
 		for (int i = 0; i < panels.Length; i++)

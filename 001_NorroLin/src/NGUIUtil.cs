@@ -8,23 +8,23 @@ using Torravan;
 public static class NGUIUtil
 {
 	/// <summary>
-	/// Virtual UI pixels per real screen pixel.
+	/// Nothing to set up: the pixel ratio is read at each conversion.
 	/// </summary>
-	private static float pixelRatio = 1f;
-
 	public static void Create()
 	{
-		UpdatePixelRatio();
 	}
 
-	private static void UpdatePixelRatio()
+	/// <summary>
+	/// Virtual UI pixels per real screen pixel.
+	/// </summary>
+	private static float GetPixelRatio()
 	{
-		pixelRatio = 1f;
 		UIManager manager = SingletonMono<UIManager>.instance;
 		if (manager != null && manager.uiRoot != null && Screen.height > 0)
 		{
-			pixelRatio = (float)manager.uiRoot.manualHeight / Screen.height;
+			return (float)manager.uiRoot.manualHeight / Screen.height;
 		}
+		return 1f;
 	}
 
 	/// <summary>
@@ -33,7 +33,7 @@ public static class NGUIUtil
 	/// </summary>
 	public static Vector3 WorldToScreenPoint(Camera camera, Vector3 position, Vector2? offset = null, bool isLimit = false, Vector2? size = null)
 	{
-		UpdatePixelRatio();
+		float pixelRatio = GetPixelRatio();
 		Vector3 screen = camera.WorldToScreenPoint(position);
 		Vector3 result = new Vector3((screen.x - Screen.width * 0.5f) * pixelRatio, (screen.y - Screen.height * 0.5f) * pixelRatio, 0f);
 		if (offset.HasValue)
@@ -58,7 +58,7 @@ public static class NGUIUtil
 	/// </summary>
 	public static Vector3 ScreenToWorldPoint(Camera camera, Vector3 position, Vector3? offset = null)
 	{
-		UpdatePixelRatio();
+		float pixelRatio = GetPixelRatio();
 		Vector3 pos = position;
 		if (offset.HasValue)
 		{

@@ -27,11 +27,7 @@ public class PagerControl : MonoBehaviour
 		{
 			return null;
 		}
-		PagerControl pager = host.GetComponent<PagerControl>();
-		if (pager == null)
-		{
-			pager = host.AddComponent<PagerControl>();
-		}
+		PagerControl pager = Torravan.GameObjectHelper.TryAddComponent<PagerControl>(host);
 		pager.Init(options);
 		return pager;
 	}

@@ -14,11 +14,7 @@ public class PlayerIconExtensionAnimation : MonoBehaviour
 
 	public static PlayerIconExtensionAnimation Create(GameObject go, bool isLevelUp, KadaiProgressType progressType)
 	{
-		PlayerIconExtensionAnimation anim = go.GetComponent<PlayerIconExtensionAnimation>();
-		if (anim == null)
-		{
-			anim = go.AddComponent<PlayerIconExtensionAnimation>();
-		}
+		PlayerIconExtensionAnimation anim = Torravan.GameObjectHelper.TryAddComponent<PlayerIconExtensionAnimation>(go);
 		anim.Init(isLevelUp, progressType);
 		return anim;
 	}

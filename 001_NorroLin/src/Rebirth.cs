@@ -143,7 +143,6 @@ public class Rebirth : MonoBehaviour
 		Transform t = transform.FindChild(childName);
 		GameObject go = (t != null) ? t.gameObject : NGUITools.AddChild(gameObject);
 		go.name = childName;
-		UITexture texture = go.GetComponent<UITexture>();
-		return (texture != null) ? texture : go.AddComponent<UITexture>();
+		return GameObjectHelper.TryAddComponent<UITexture>(go);
 	}
 }

@@ -17,9 +17,7 @@ public class SceneChallengeTrainingFinish : SceneTop<SceneChallengeTrainingFinis
         MenuBG.instance.ShowBackground("Init/SingleFiles/BG/BG_Common03.png", false);
 
         // The challenge screens that show the 3D player are over.
-        if (SingletonMono<TrainingJuegoSceneManager>.instance != null) {
-            TrainingJuegoSceneManager.Destroy();
-        }
+        TrainingJuegoSceneManager.Destroy();
 
         WidgetKadaiPlayerChallengeConfirmPlate plate = ui.transform.FindChild("Top/PlayerAbility/WidgetChallengeKadaiConfirmPlate").GetComponent<WidgetKadaiPlayerChallengeConfirmPlate>();
         plate.Setup(WidgetKadaiPlayerChallengeConfirmPlate.InitParam.Create(ChallengeProxy.instance.SelectedChallengeKadaiList[0].playerKadai, 0));

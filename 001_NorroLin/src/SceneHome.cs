@@ -781,9 +781,7 @@ public class SceneHome : SceneTop<SceneHome>
 
     public void GotoShopGachaScene()
     {
-        nextSceneName = TutorialProxy.instance.IsTutorialFinished
-            ? SceneManager.SceneName.ShopGacha
-            : SceneManager.SceneName.ShopGacha;
+        nextSceneName = SceneManager.SceneName.ShopGacha;
         isFinish = true;
     }
 

@@ -5,35 +5,11 @@ using UnityEngine;
 /// released; with it off, the swipe fires as soon as the drag passes dragThreshold and the release
 /// only ends the touch.
 /// </summary>
-public class SwipeFooterArea : NGUIDetectSwipe
+public class SwipeFooterArea : SwipePlayerArea
 {
-	public delegate void CallbackMove(Vector3 delta);
-	public delegate void CallbackSwipe(NGUIDetectSwipe.Direction dir, Vector3 delta);
-	public delegate void CallbackCancel();
-
-	public CallbackMove callbackMove;
-	public CallbackSwipe callbackSwipe;
-	public CallbackCancel callbackCancel;
-
 	public bool TouchReleaseCheck = true;
 
-	private bool bCheckTouch = true;
 	private bool bSwipedInTouch = false;
-
-	public bool GetCheckTouch()
-	{
-		return bCheckTouch;
-	}
-
-	public void SetCheckTouch(bool sw)
-	{
-		bCheckTouch = sw;
-	}
-
-	protected override bool CheckTouch()
-	{
-		return bCheckTouch;
-	}
 
 	protected override void OnStartSwipe()
 	{
@@ -42,10 +18,7 @@ public class SwipeFooterArea : NGUIDetectSwipe
 
 	protected override void OnMove(Vector3 delta)
 	{
-		if (callbackMove != null)
-		{
-			callbackMove(delta);
-		}
+		base.OnMove(delta);
 		if (!TouchReleaseCheck && !bSwipedInTouch && Mathf.Abs(delta.x) > dragThreshold)
 		{
 			bSwipedInTouch = true;
@@ -62,10 +35,7 @@ public class SwipeFooterArea : NGUIDetectSwipe
 		{
 			return;
 		}
-		if (callbackSwipe != null)
-		{
-			callbackSwipe(dir, delta);
-		}
+		base.OnSwipe(dir, delta);
 	}
 
 	protected override void OnCancelSwipe()
@@ -74,9 +44,6 @@ public class SwipeFooterArea : NGUIDetectSwipe
 		{
 			return;
 		}
-		if (callbackCancel != null)
-		{
-			callbackCancel();
-		}
+		base.OnCancelSwipe();
 	}
 }

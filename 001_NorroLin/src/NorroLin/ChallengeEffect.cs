@@ -76,24 +76,12 @@ namespace NorroLin
 		/// </summary>
 		public static List<FocusSceneKadai> GetFocusSceneKadais()
 		{
-			if (TurnSummary.instance == null || JuegoSceneManager.instance == null)
+			if (JuegoSceneManager.instance == null)
 			{
 				return null;
 			}
-			FocusSequence sequence = TurnSummary.instance.GetCurrentScenarioFocusSequence();
-			if (sequence == null || sequence.focusScenes == null)
-			{
-				return null;
-			}
-			string sceneName = JuegoSceneManager.instance.currentSceneName;
-			for (int i = 0; i < sequence.focusScenes.Count; i++)
-			{
-				if (sequence.focusScenes[i].id.ToString() == sceneName)
-				{
-					return sequence.focusScenes[i].focusSceneKadais;
-				}
-			}
-			return null;
+			FocusScene focusScene = JuegoIdMapping.FindFocusScene(JuegoSceneManager.instance.currentSceneName);
+			return (focusScene != null) ? focusScene.focusSceneKadais : null;
 		}
 
 		/// <summary>

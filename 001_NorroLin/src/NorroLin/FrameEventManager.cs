@@ -259,10 +259,7 @@ namespace NorroLin
 		private void ClearEffect()
 		{
 			effectAnimators.Clear();
-			foreach (Transform child in effectParent.transform)
-			{
-				Destroy(child.gameObject);
-			}
+			GameObjectHelper.DestroyAllChildren(effectParent.transform);
 		}
 	}
 }

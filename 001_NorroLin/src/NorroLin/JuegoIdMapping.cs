@@ -34,7 +34,10 @@ namespace NorroLin
 			return table;
 		}
 
-		private FocusScene FindFocusScene(string sceneName)
+		/// <summary>
+		/// The focus scene of that name in the current scenario's focus sequence, or null.
+		/// </summary>
+		public static FocusScene FindFocusScene(string sceneName)
 		{
 			if (SingletonMono<TurnSummary>.instance == null)
 			{

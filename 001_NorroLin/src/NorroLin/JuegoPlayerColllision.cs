@@ -18,11 +18,7 @@ namespace NorroLin
 
 		public static JuegoPlayerColllision Init(GameObject go, MatchDef.Side side, string playerName)
 		{
-			JuegoPlayerColllision component = go.GetComponent<JuegoPlayerColllision>();
-			if (component == null)
-			{
-				component = go.AddComponent<JuegoPlayerColllision>();
-			}
+			JuegoPlayerColllision component = Torravan.GameObjectHelper.TryAddComponent<JuegoPlayerColllision>(go);
 			component.side = side;
 			component.playerName = playerName;
 			go.layer = PlayerLayer;

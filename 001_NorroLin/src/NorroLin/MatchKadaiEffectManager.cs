@@ -29,10 +29,7 @@ namespace NorroLin
 		/// </summary>
 		public void Clear()
 		{
-			foreach (Transform child in effectRoot.transform)
-			{
-				Destroy(child.gameObject);
-			}
+			GameObjectHelper.DestroyAllChildren(effectRoot.transform);
 		}
 	}
 }

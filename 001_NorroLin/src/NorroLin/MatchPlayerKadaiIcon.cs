@@ -17,12 +17,7 @@ namespace NorroLin
 		public static MatchPlayerKadaiIcon Create(GameObject parent, GameObject prefab)
 		{
 			GameObject obj = NGUITools.AddChild(parent, prefab);
-			MatchPlayerKadaiIcon icon = obj.GetComponent<MatchPlayerKadaiIcon>();
-			if (icon == null)
-			{
-				icon = obj.AddComponent<MatchPlayerKadaiIcon>();
-			}
-			return icon;
+			return Torravan.GameObjectHelper.TryAddComponent<MatchPlayerKadaiIcon>(obj);
 		}
 
 		/// <summary>

@@ -47,11 +47,7 @@ namespace NorroLin
 		private void Init(Transform space)
 		{
 			m_Space = space;
-			currentCamera = GetComponent<Camera>();
-			if (currentCamera == null)
-			{
-				currentCamera = gameObject.AddComponent<Camera>();
-			}
+			currentCamera = GameObjectHelper.TryAddComponent<Camera>(gameObject);
 			SetWide();
 		}
 

@@ -22,10 +22,7 @@ namespace PvpLeague {
     }
 
     public void SetUser(RankingUser user, Action clickCallback) {
-      var row = GetComponent<WidgetPvpLeagueRankingUser>();
-      if (row == null) {
-        row = gameObject.AddComponent<WidgetPvpLeagueRankingUser>();
-      }
+      var row = Torravan.GameObjectHelper.TryAddComponent<WidgetPvpLeagueRankingUser>(gameObject);
       row.SetUser(user, isUser => {
         if (clickCallback != null) {
           clickCallback();

@@ -36,11 +36,7 @@ namespace RendaLor
 
 		public static Banner Create(GameObject host, Options options)
 		{
-			Banner banner = host.GetComponent<Banner>();
-			if (banner == null)
-			{
-				banner = host.AddComponent<Banner>();
-			}
+			Banner banner = GameObjectHelper.TryAddComponent<Banner>(host);
 			banner.Init(options);
 			return banner;
 		}
