@@ -89,7 +89,6 @@ namespace UnityEngine
 	{
 		const float DefaultStateLength = 1f;
 		static readonly Dictionary<int, string> names = new Dictionary<int, string>();
-		Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		string state = "";
 		float markNormalized, markTime, speedValue = 1f;
 		bool manual;
@@ -143,8 +142,6 @@ namespace UnityEngine
 
 		public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
 
-		public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
-
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
 			Hash(stateName);
@@ -175,10 +172,10 @@ namespace UnityEngine
 			state = "";
 			markNormalized = 0f;
 			markTime = Time.time;
-			bools.Clear();
 		}
 
-		public void SetBool(string name, bool value) { bools[name] = value; }
+		// No state machine runs here, so no parameter changes a state.
+		public void SetBool(string name, bool value) { }
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
@@ -191,11 +188,6 @@ namespace UnityEngine
 			foreach (var t in GetComponentsInChildren<Transform>(true))
 				if (t.name.EndsWith(bone, StringComparison.OrdinalIgnoreCase)) return t;
 			return null;
-		}
-
-		internal override void AfterClone()
-		{
-			bools = new Dictionary<string, bool>(bools);
 		}
 
 		// Each frame: the events of the playing state's clip whose time was passed since the last
@@ -257,10 +249,7 @@ namespace UnityEngine
 		public void MovePosition(Vector3 position) { transform.position = position; }
 	}
 
-	public class Collision
-	{
-		public Collider collider { get; internal set; }
-	}
+	public class Collision { }
 
 	public struct RaycastHit
 	{
@@ -291,20 +280,14 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static readonly HashSet<long> ignoredLayerPairs = new HashSet<long>();
-
 		public static bool Raycast(Ray ray) { return false; }
 
 		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
 
 		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return new RaycastHit[0]; }
 
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
-		{
-			long key = ((long)Math.Min(layer1, layer2) << 32) | (uint)Math.Max(layer1, layer2);
-			if (ignore) ignoredLayerPairs.Add(key);
-			else ignoredLayerPairs.Remove(key);
-		}
+		// Nothing collides here, so there is no pair of layers to ignore.
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
 	}
 
 	public struct ClothSphereColliderPair

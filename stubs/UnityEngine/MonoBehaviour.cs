@@ -169,7 +169,8 @@ namespace UnityEngine
 					if (c is Animator) ((Animator)c).FireEvents();
 			foreach (var co in coroutines.ToArray())
 				if (!co.done && !(co.wait is WaitForEndOfFrame) && Ready(co)) Step(co);
-			foreach (var mb in behaviours.ToArray())
+			// behaviours added since the snapshot have not started, so they get no LateUpdate this frame
+			foreach (var mb in snapshot)
 				if (!mb.destroyed && mb.started && mb.onEnabled) Call(mb, Methods(mb).LateUpdate, null);
 			foreach (var co in coroutines.ToArray())
 				if (!co.done && co.wait is WaitForEndOfFrame) Step(co);
@@ -178,26 +179,6 @@ namespace UnityEngine
 			foreach (var p in due) DestroyNow(p.Key);
 			behaviours.RemoveAll(b => b.destroyed);
 			coroutines.RemoveAll(c => c.done);
-		}
-
-		public static void Reset()
-		{
-			foreach (var go in gameObjects.ToArray())
-			{
-				if (go.destroyed || go.transform.parent != null) continue;
-				try { DestroyNow(go); }
-				catch (Exception e) { Debug.LogException(e); }
-			}
-			gameObjects.Clear();
-			behaviours.Clear();
-			coroutines.Clear();
-			invokes.Clear();
-			pendingDestroys.Clear();
-			Resources.ClearCache();
-			PlayerPrefs.Unload();
-			Time.ResetClock();
-			frame = 0;
-			QuitRequested = false;
 		}
 
 		internal static void Register(GameObject go) { gameObjects.Add(go); }

@@ -147,9 +147,7 @@ namespace UnityEngine
 
 	public class LODGroup : Component
 	{
-		internal int forcedLOD = -1;
-
-		public void ForceLOD(int index) { forcedLOD = index; }
+		public void ForceLOD(int index) { }
 	}
 
 	public class MeshFilter : Component
@@ -285,7 +283,6 @@ namespace UnityEngine
 
 	public class RenderTexture : Texture
 	{
-		static readonly List<RenderTexture> temporaries = new List<RenderTexture>();
 		bool created;
 
 		internal RenderTexture() { }
@@ -316,15 +313,12 @@ namespace UnityEngine
 		{
 			var rt = new RenderTexture(width, height, depthBuffer, format) { name = "TempBuffer" };
 			rt.Create();
-			lock (temporaries) temporaries.Add(rt);
 			return rt;
 		}
 
 		public static void ReleaseTemporary(RenderTexture temp)
 		{
-			if (temp == null) return;
-			temp.Release();
-			lock (temporaries) temporaries.Remove(temp);
+			if (temp != null) temp.Release();
 		}
 	}
 

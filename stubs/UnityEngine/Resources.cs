@@ -75,8 +75,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		internal static void ClearCache() { cache.Clear(); }
-
 		static string FindFile(string path)
 		{
 			var full = Path.Combine(Root, path);

@@ -31,12 +31,6 @@ namespace UnityEngine
 			deltaTime = frameTime * scale;
 			time += deltaTime;
 		}
-
-		internal static void ResetClock()
-		{
-			time = deltaTime = unscaledDeltaTime = 0f;
-			scale = 1f;
-		}
 	}
 
 	public static class Debug
@@ -162,7 +156,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out var v) ? v : defaultValue;
 		}
 
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue)
 		{
 			JsonElement e;
@@ -185,12 +178,6 @@ namespace UnityEngine
 			if (values == null) return;
 			try { File.WriteAllText(loadedFrom, JsonSerializer.Serialize(values)); }
 			catch (Exception e) { Debug.LogWarning("PlayerPrefs: could not write " + loadedFrom + ": " + e.Message); }
-		}
-
-		internal static void Unload()
-		{
-			Save();
-			values = null;
 		}
 	}
 

@@ -28,13 +28,10 @@ namespace UnityEngine
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			this.url = url;
 			var sendHeaders = headers == null ? new Dictionary<string, string>() : new Dictionary<string, string>(headers);
 			Interlocked.Increment(ref Engine.requestsInFlight);
 			Task.Run(() => Run(url, postData, sendHeaders));
 		}
-
-		public string url { get; private set; }
 
 		public ThreadPriority threadPriority { get; set; } = ThreadPriority.Normal;
 

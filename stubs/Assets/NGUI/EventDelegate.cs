@@ -1,47 +1,15 @@
-// Stand-in for the NGUI library's EventDelegate: a callback or a target + method name, run by Execute.
+// Stand-in for the NGUI library's EventDelegate: a callback, run by Execute.
 using System.Collections.Generic;
-using System.Reflection;
-using UnityEngine;
 
 public class EventDelegate
 {
 	public delegate void Callback();
 
-	private MonoBehaviour mTarget;
-	private string mMethodName;
 	private Callback mCallback;
 
 	public EventDelegate(Callback call)
 	{
 		mCallback = call;
-	}
-
-	public EventDelegate(MonoBehaviour target, string methodName)
-	{
-		mTarget = target;
-		mMethodName = methodName;
-	}
-
-	public bool Execute()
-	{
-		if (mCallback != null)
-		{
-			mCallback();
-			return true;
-		}
-		if (mTarget == null || string.IsNullOrEmpty(mMethodName))
-		{
-			return false;
-		}
-		MethodInfo method = mTarget.GetType().GetMethod(mMethodName,
-			BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
-		if (method == null)
-		{
-			Debug.LogError("EventDelegate: " + mTarget.GetType().Name + "." + mMethodName + "() not found");
-			return false;
-		}
-		method.Invoke(mTarget, null);
-		return true;
 	}
 
 	private bool Matches(Callback call)
@@ -60,9 +28,9 @@ public class EventDelegate
 		for (int i = 0; i < copy.Length; i++)
 		{
 			EventDelegate del = copy[i];
-			if (del != null && list.Contains(del))
+			if (del != null && del.mCallback != null && list.Contains(del))
 			{
-				del.Execute();
+				del.mCallback();
 			}
 		}
 	}

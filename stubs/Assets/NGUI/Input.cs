@@ -53,7 +53,7 @@ public class UIButtonColor : UIWidgetContainer
 
 	[SerializeField] protected Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
 	[SerializeField] protected Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
-	public Color disabledColor = Color.grey;
+	public Color disabledColor = Color.gray;
 
 	protected State mState = State.Normal;
 	protected UIWidget mWidget;

@@ -8,13 +8,6 @@ public class UIWidgetContainer : MonoBehaviour
 
 public class UIGrid : UIWidgetContainer
 {
-	public enum Arrangement
-	{
-		Horizontal,
-		Vertical,
-	}
-
-	public Arrangement arrangement = Arrangement.Horizontal;
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
@@ -24,8 +17,7 @@ public class UIGrid : UIWidgetContainer
 		Reposition();
 	}
 
-	// Cells go left to right (or top to bottom) from the grid's origin in child order, wrapping after
-	// maxPerLine (0: never).
+	// Cells go left to right from the grid's origin in child order, wrapping after maxPerLine (0: never).
 	public void Reposition()
 	{
 		List<Transform> list = NGUIMath.GetActiveChildren(transform);
@@ -35,9 +27,7 @@ public class UIGrid : UIWidgetContainer
 		{
 			Transform t = list[i];
 			float z = t.localPosition.z;
-			t.localPosition = arrangement == Arrangement.Horizontal
-				? new Vector3(cellWidth * x, -cellHeight * y, z)
-				: new Vector3(cellWidth * y, -cellHeight * x, z);
+			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, z);
 			if (++x >= maxPerLine && maxPerLine > 0)
 			{
 				x = 0;
@@ -52,10 +42,6 @@ public class UITable : UIWidgetContainer
 	public enum Sorting
 	{
 		None,
-		Alphabetic,
-		Horizontal,
-		Vertical,
-		Custom,
 	}
 
 	public Sorting sorting = Sorting.None;
@@ -74,24 +60,12 @@ public class UITable : UIWidgetContainer
 		}
 	}
 
-	// Stacks the children downwards from the table's origin, each as tall as its widgets' bounds,
-	// with their left edges on the origin.
+	// Stacks the children downwards in child order from the table's origin, each as tall as its
+	// widgets' bounds, with their left edges on the origin.
 	public void Reposition()
 	{
 		repositionNow = false;
 		List<Transform> list = NGUIMath.GetActiveChildren(transform);
-		if (sorting == Sorting.Alphabetic)
-		{
-			list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-		}
-		else if (sorting == Sorting.Horizontal)
-		{
-			list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
-		}
-		else if (sorting == Sorting.Vertical)
-		{
-			list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-		}
 		float y = 0f;
 		for (int i = 0; i < list.Count; i++)
 		{

@@ -170,11 +170,6 @@ public static class NGUIMath
 		return CalculateRelativeWidgetBounds(relativeTo, content, false, true);
 	}
 
-	public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content, bool considerInactive)
-	{
-		return CalculateRelativeWidgetBounds(relativeTo, content, considerInactive, true);
-	}
-
 	// The box around the enabled widgets of content (and its children) in relativeTo's local space;
 	// an empty box at the origin when there are none.
 	public static Bounds CalculateRelativeWidgetBounds(Transform relativeTo, Transform content, bool considerInactive, bool considerChildren)

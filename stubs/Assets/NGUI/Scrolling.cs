@@ -151,7 +151,7 @@ public class UIScrollView : MonoBehaviour
 		}
 	}
 
-	// Sets the bars' values (and sizes) from how far the content is scrolled.
+	// Sets the bars' values from how far the content is scrolled.
 	public void UpdateScrollbars(bool recalculateBounds)
 	{
 		UIPanel p = panel;
@@ -174,11 +174,6 @@ public class UIScrollView : MonoBehaviour
 	private static void UpdateBar(UIProgressBar bar, float contentSize, float viewSize, float scrolled)
 	{
 		bool scrollable = contentSize > viewSize && viewSize > 0f;
-		UIScrollBar sb = bar as UIScrollBar;
-		if (sb != null)
-		{
-			sb.barSize = scrollable ? viewSize / contentSize : 1f;
-		}
 		bar.value = scrollable ? Mathf.Clamp01(scrolled / (contentSize - viewSize)) : 0f;
 	}
 }
@@ -308,11 +303,4 @@ public class UISlider : UIProgressBar
 
 public class UIScrollBar : UIProgressBar
 {
-	[SerializeField] protected float mSize = 1f;
-
-	internal float barSize
-	{
-		get { return mSize; }
-		set { mSize = Mathf.Clamp01(value); }
-	}
 }

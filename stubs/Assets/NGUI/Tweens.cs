@@ -8,8 +8,6 @@ public abstract class UITweener : MonoBehaviour
 	public enum Style
 	{
 		Once,
-		Loop,
-		PingPong,
 	}
 
 	public Style style = Style.Once;
@@ -18,16 +16,13 @@ public abstract class UITweener : MonoBehaviour
 
 	private Direction mDirection = Direction.Forward;
 
-	// A tween plays while it is enabled. Its next Update shows the end of the played direction; a
-	// Once tween then stops and runs onFinished (which may play it again).
+	// A tween plays while it is enabled. Its next Update shows the end of the played direction; the
+	// tween then stops and runs onFinished (which may play it again).
 	protected virtual void Update()
 	{
 		Sample(mDirection == Direction.Reverse ? 0f : 1f);
-		if (style == Style.Once)
-		{
-			enabled = false;
-			EventDelegate.Execute(onFinished);
-		}
+		enabled = false;
+		EventDelegate.Execute(onFinished);
 	}
 
 	public void PlayForward()

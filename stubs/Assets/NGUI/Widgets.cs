@@ -5,12 +5,9 @@ public abstract class UIRect : MonoBehaviour
 {
 	public abstract float alpha { get; set; }
 
-	// The object every side is anchored to (kept; nothing is laid out from it).
-	internal GameObject anchorTarget { get; private set; }
-
+	// Nothing is laid out from an anchor here.
 	public void SetAnchor(GameObject go)
 	{
-		anchorTarget = go;
 	}
 }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Nimble SDK's log component: holds the threshold it is given.
+// Stand-in for the Nimble SDK's log component: the SDK logs nothing here, so the threshold it is given changes nothing.
 namespace NimbleBridge
 {
 	public static class Log
@@ -14,8 +14,6 @@ public class NimbleBridge_Log
 {
 	private static NimbleBridge_Log instance;
 
-	private NimbleBridge.Log.Level threshold;
-
 	public static NimbleBridge_Log GetComponent()
 	{
 		NimbleCallbackHelper.Ensure();
@@ -28,6 +26,5 @@ public class NimbleBridge_Log
 
 	public void SetThreshold(NimbleBridge.Log.Level level)
 	{
-		threshold = level;
 	}
 }

@@ -1,10 +1,7 @@
-// Stand-in for the native pasteboard (clipboard) plugin: keeps the copied text in memory; there is no system clipboard here.
+// Stand-in for the native pasteboard (clipboard) plugin: there is no system clipboard here, so the copied text goes nowhere.
 public static class PasteBoard
 {
-	private static string text;
-
 	public static void Paste(string value)
 	{
-		text = value;
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the UniRate plugin (rate-this-app prompt): holds its texts and counts events; a prompt is only logged, no dialog and no store page open here.
+// Stand-in for the UniRate plugin (rate-this-app prompt): holds its texts; a prompt is only logged, no dialog and no store page open here.
 using UnityEngine;
 
 public class UniRate : MonoBehaviour
@@ -10,8 +10,6 @@ public class UniRate : MonoBehaviour
 	public string cancelButtonLabel;
 	public string remindButtonLabel;
 	public string rateButtonLabel;
-
-	private int eventCount;
 
 	public static UniRate Instance
 	{
@@ -27,7 +25,6 @@ public class UniRate : MonoBehaviour
 
 	public void LogEvent(bool canPromptForRating)
 	{
-		eventCount++;
 		if (canPromptForRating)
 		{
 			Debug.Log("UniRate prompt: " + messageTitle + " / " + message);

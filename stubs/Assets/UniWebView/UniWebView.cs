@@ -20,9 +20,6 @@ public class UniWebView : MonoBehaviour
 	public UniWebViewEdgeInsets insets = new UniWebViewEdgeInsets(0, 0, 0, 0);
 	public bool backButtonEnable = true;
 
-	private bool isShowing;
-	private bool isToolBarShowing;
-
 	private readonly List<string> history = new List<string>();
 	private int historyIndex = -1;
 	private bool loadPending;
@@ -57,22 +54,18 @@ public class UniWebView : MonoBehaviour
 
 	public void Show()
 	{
-		isShowing = true;
 	}
 
 	public void Hide()
 	{
-		isShowing = false;
 	}
 
 	public void ShowToolBar(bool animate)
 	{
-		isToolBarShowing = true;
 	}
 
 	public void HideToolBar(bool animate)
 	{
-		isToolBarShowing = false;
 	}
 
 	// A load completes one frame after it was asked for, as a page load never finishes inside the call.

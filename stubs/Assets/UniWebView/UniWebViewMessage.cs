@@ -1,5 +1,4 @@
-// Stand-in for the UniWebView plugin's message: a "uniwebview://path?key=value&..." URL sent by a page, split into its parts.
-using System;
+// Stand-in for the UniWebView plugin's message: what a "uniwebview://path?key=value&..." URL sent by a page holds; no page sends one here.
 using System.Collections.Generic;
 
 public struct UniWebViewMessage
@@ -7,28 +6,4 @@ public struct UniWebViewMessage
 	public string rawMessage { get; private set; }
 	public string path { get; private set; }
 	public Dictionary<string, string> args { get; private set; }
-
-	public UniWebViewMessage(string rawMessage) : this()
-	{
-		this.rawMessage = rawMessage;
-		args = new Dictionary<string, string>();
-		string rest = rawMessage ?? string.Empty;
-		int schemeEnd = rest.IndexOf("://", StringComparison.Ordinal);
-		if (schemeEnd >= 0)
-		{
-			rest = rest.Substring(schemeEnd + 3);
-		}
-		int query = rest.IndexOf('?');
-		path = Uri.UnescapeDataString(query >= 0 ? rest.Substring(0, query) : rest).TrimEnd('/');
-		if (query >= 0)
-		{
-			foreach (string pair in rest.Substring(query + 1).Split('&'))
-			{
-				if (pair.Length == 0) continue;
-				int eq = pair.IndexOf('=');
-				string key = Uri.UnescapeDataString(eq >= 0 ? pair.Substring(0, eq) : pair);
-				args[key] = eq >= 0 ? Uri.UnescapeDataString(pair.Substring(eq + 1)) : string.Empty;
-			}
-		}
-	}
 }
