@@ -41,7 +41,7 @@ public class DivergenceHistory
         this.eventId = eventId;
         unlockedDifficultyIds.Clear();
         unlockedLeagueIds.Clear();
-        foreach (DivergenceMatchDifficultyConfig difficulty in GetDifficulties())
+        foreach (DivergenceMatchDifficultyConfig difficulty in DivergenceProxy.instance.GetDifficulties())
         {
             if (DivergenceProxy.instance.IsUnlockedDifficulty(difficulty.difficulty.id))
             {
@@ -61,7 +61,7 @@ public class DivergenceHistory
     public List<string> GetBannerListOfDifficlutyByEventId(int eventId)
     {
         List<string> banners = new List<string>();
-        foreach (DivergenceMatchDifficultyConfig difficulty in GetDifficulties())
+        foreach (DivergenceMatchDifficultyConfig difficulty in DivergenceProxy.instance.GetDifficulties())
         {
             if (!string.IsNullOrEmpty(difficulty.banner))
             {
@@ -117,7 +117,7 @@ public class DivergenceHistory
     public List<UnlockDifficultyAndLeague> CheckUnlockDifficultyAndLeague()
     {
         List<UnlockDifficultyAndLeague> list = new List<UnlockDifficultyAndLeague>();
-        foreach (DivergenceMatchDifficultyConfig difficulty in GetDifficulties())
+        foreach (DivergenceMatchDifficultyConfig difficulty in DivergenceProxy.instance.GetDifficulties())
         {
             int id = difficulty.difficulty.id;
             if (DivergenceProxy.instance.IsUnlockedDifficulty(id) && !unlockedDifficultyIds.Contains(id))
@@ -138,17 +138,6 @@ public class DivergenceHistory
             }
         }
         return (list.Count > 0) ? list : null;
-    }
-
-    private static List<DivergenceMatchDifficultyConfig> GetDifficulties()
-    {
-        List<DivergenceMatchDifficultyConfig> list = new List<DivergenceMatchDifficultyConfig>();
-        int num = DivergenceProxy.instance.GetDifficlutyNum();
-        for (int i = 0; i < num; i++)
-        {
-            list.Add(DivergenceProxy.instance.GetDifficlutyConfigByIndex(i));
-        }
-        return list;
     }
 
     private static List<DivergenceMatchLeagueConfig> GetLeagues(DivergenceMatchDifficultyConfig difficulty)

@@ -242,7 +242,7 @@ public class DivergenceProxy : BaseProxy<DivergenceProxy>
 	/// <summary>
 	/// The difficulties of the event in the status, in level order.
 	/// </summary>
-	private List<DivergenceMatchDifficultyConfig> GetDifficulties()
+	public List<DivergenceMatchDifficultyConfig> GetDifficulties()
 	{
 		List<DivergenceMatchDifficultyConfig> list = new List<DivergenceMatchDifficultyConfig>();
 		GetDivergenceMatchOutDto dto = nowGetDivergenceMatchOutDto;

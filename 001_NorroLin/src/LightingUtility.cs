@@ -16,11 +16,6 @@ public static class LightingUtility
 		loadMaterial = materialLoader;
 	}
 
-	private static Color ToColor(UnityColor c)
-	{
-		return new Color(c.r, c.g, c.b, c.a);
-	}
-
 	public static void ApplyRenderSettings(UnityRenderSettings settings)
 	{
 		if (settings == null)
@@ -28,10 +23,10 @@ public static class LightingUtility
 			return;
 		}
 		RenderSettings.ambientMode = (UnityEngine.Rendering.AmbientMode)settings.AmbientMode;
-		RenderSettings.ambientEquatorColor = ToColor(settings.AmbientEquatorColor);
-		RenderSettings.ambientGroundColor = ToColor(settings.AmbientGroundColor);
-		RenderSettings.ambientSkyColor = ToColor(settings.AmbientSkyColor);
-		RenderSettings.ambientLight = ToColor(settings.AmbientLight);
+		RenderSettings.ambientEquatorColor = settings.AmbientEquatorColor;
+		RenderSettings.ambientGroundColor = settings.AmbientGroundColor;
+		RenderSettings.ambientSkyColor = settings.AmbientSkyColor;
+		RenderSettings.ambientLight = settings.AmbientLight;
 		RenderSettings.ambientIntensity = settings.AmbientIntensity;
 		RenderSettings.defaultReflectionMode = (UnityEngine.Rendering.DefaultReflectionMode)settings.DefaultReflectionMode;
 		RenderSettings.defaultReflectionResolution = settings.DefaultReflectionResolution;
@@ -41,7 +36,7 @@ public static class LightingUtility
 		RenderSettings.flareStrength = settings.FlareStrength;
 		RenderSettings.haloStrength = settings.HaloStrength;
 		RenderSettings.fog = settings.Fog;
-		RenderSettings.fogColor = ToColor(settings.FogColor);
+		RenderSettings.fogColor = settings.FogColor;
 		RenderSettings.fogMode = (FogMode)settings.FogMode;
 		RenderSettings.fogDensity = settings.FogDensity;
 		RenderSettings.fogStartDistance = settings.FogStartDistance;
