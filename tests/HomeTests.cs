@@ -116,21 +116,30 @@ namespace NorroLin.Tests
 		}
 
 		// A match left unfinished (the app closed during it): the next Home offers to resume it, which
-		// ends it on the server and shows its result.
+		// ends it on the server and shows its result. The match is started with a recovery item for
+		// want of stamina, and its experience raises the level.
 		[Fact]
 		public void Home_OffersToResumeAMatchLeftUnfinishedAndShowsItsResult()
 		{
 			Assert.True(program.StandAtHome());
 			var stamina = program.User.Fox.status.stamina;
-			stamina.currentValue = stamina.maxValue;
+			stamina.currentValue = 0;
+			stamina.lastRestoreTime = program.Server.Now();
+			int items = program.User.Fox.items.recoveryItems[ConfigRecoveryType.STAMINA];
 			MatchProxy.instance.matchType = MatchProxy.MatchTypes.QuestLeague;
 			SceneManager.instance.ChangeScene(SceneManager.SceneName.MatchTop, true);
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.MatchTop && program.Idle && Engine.RequestsInFlight == 0));
 			ProgramFixture.Tap(Object.FindObjectsOfType<RendaLor.MatchLeague>().Single().goBtn);
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.MatchSetting && program.Idle && Engine.RequestsInFlight == 0));
 			ProgramFixture.Tap(Object.FindObjectsOfType<RendaLor.MatchQuestLeagueSetting>().Single().widgetTeamDeck.widgetCommonFooter.NextButton);
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.NorroLin && program.Idle, 1500));
 			Assert.Equal(MatchType.QUEST, GameServer.MatchPlay.InProgress(program.User));
+			Assert.Equal(items - 1, program.User.Fox.items.recoveryItems[ConfigRecoveryType.STAMINA]);
+			var levels = program.Server.Master.Database.ConfigUser.configLevelInformation;
+			int level = program.User.Fox.level;
+			program.User.Fox.experience = levels[level - 1].xpToLevelUp - 1;
 
 			// The app is closed during the match and started again.
 			SceneManager.instance.ChangeScene(SceneManager.SceneName.Title, true);
@@ -143,6 +152,17 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.MatchResult && program.Idle, 1500));
 			Assert.Contains("end_official_match", program.Server.Received.Skip(sent));
 			Assert.Equal(MatchType.NONE, GameServer.MatchPlay.InProgress(program.User));
+
+			// One short of the next level: the gauge fills, the level-up dialog's OK, and the new level's gauge holds the rest.
+			var result = SceneManager.instance.GetNowSceneGameObject().GetComponent<SceneMatchResult>();
+			Assert.True(program.RunUntil(() =>
+			{
+				ProgramFixture.TapDialog("Dialog/Button/ButtonCenter");
+				return ProgramFixture.Field<object>(result, "m_Step").ToString() == "Finish";
+			}, 600));
+			var exp = Object.FindObjectsOfType<MatchResult.UserExp>().Single();
+			Assert.Equal(level + 1, program.User.Fox.level);
+			Assert.Equal((int.Parse(ProgramFixture.Field<UILabel>(exp, "m_AcquirementExp").text) - 1).ToString(), ProgramFixture.Field<UILabel>(exp, "m_CurrentExp").text);
 		}
 
 		[Fact]
@@ -246,19 +266,20 @@ namespace NorroLin.Tests
 			Assert.Equal("1/" + ev.stages.Count, Text(row + "lblLevel"));
 			Assert.True(UI(row + "goCollect").activeSelf);
 
-			int tickets;
-			program.User.Fox.items.gachaTicketItems.TryGetValue("SCOUT_TICKET", out tickets);
+			// Its first stage gives 100 coins, which the header shows.
+			long coins = program.User.Fox.bank.googleBalance;
 			ProgramFixture.Tap(UI(row + "goPanel"));
 			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Reward Collected", DialogText("Title"));
 			Assert.Equal(1, program.User.Fox.achievements.achievementMap[ev.id].lastClaimedStage);
-			Assert.Equal(tickets + 1, program.User.Fox.items.gachaTicketItems["SCOUT_TICKET"]);
+			Assert.Equal(coins + 100, program.User.Fox.bank.googleBalance);
 
 			// The dialog's button opens the list again, at the next stage.
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonCenter")));
 			Assert.True(program.RunUntil(() => program.Idle && Text(row + "lblLevel") == "2/" + ev.stages.Count));
 			Assert.Equal(ev.stages[2].description, Text(row + "lblDescription"));
 			Assert.Equal(program.User.Fox.points.training.ToString(), Text("MenuHeader(Clone)/pointLabel"));
+			Assert.Equal(string.Format("{0:#,0}", coins + 100), Text("MenuHeader(Clone)/coinLabel"));
 			Assert.False(UI(row + "goCollect").activeSelf);
 		}
 
@@ -300,7 +321,7 @@ namespace NorroLin.Tests
 			Open(SceneManager.SceneName.HomeSerialCode);
 			const string serial = "ScrollFrame/ScrollView/Table/WidgetSerialCode(Clone)/frame/friendID/";
 			Assert.Equal(Events.SerialCodes[0].titleText, Text("ScrollFrame/ScrollView/Table/WidgetSerialCode(Clone)/base/textLayer"));
-			Type(serial + "InputBox", Events.IssueCode(Events.SerialCodes[0].id));
+			Type(serial + "InputBox", program.Server.World.SerialCodes[0]);
 			ProgramFixture.Tap(UI(serial + "BtnSubmit"));
 			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() != null));
 			Assert.Equal("Serial Code Accepted", DialogText("Title"));
@@ -309,7 +330,7 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => ProgramFixture.OpenDialog() == null));
 
 			// An invitation: the inviter's ID; both get a present and the screen goes back.
-			var inviter = program.Server.Users.Create("Inviter", 1, "another-device");
+			var inviter = program.Server.World.Managers[1];
 			const string invite = "ScrollFrame/ScrollView/Table/WidgetInvitationCode(Clone)/frame/";
 			Assert.Equal(program.User.ClientId, Text(invite + "myID/InputBox/Label"));
 			Type(invite + "friendID/InputBox", inviter.ClientId);

@@ -87,7 +87,7 @@ namespace NorroLin.Tests
 			ProgramFixture.Tap(InScene<WidgetTeamDeck>().transform.Find("buttonAuto").gameObject);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TeamAutoPreview));
 			var picked = InScene<WidgetTeamDeck>().Decks.Values.Single().playersInvIdToPositions.Keys.OrderBy(i => i).ToList();
-			Assert.Equal(program.User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i), picked);
+			Assert.NotEqual(program.User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i), picked);
 
 			ProgramFixture.Tap(Footer.NextButton);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TeamDeck));

@@ -115,46 +115,37 @@ namespace NorroLin.Tests
 		[Fact]
 		public void GachaRetry_RedrawsUntilAcceptedAndOnlyTheAcceptedCardJoinsTheSquad()
 		{
-			var retryGacha = program.Server.Events.AddGacha(3, 5003, "Retry Scout", ConfigGachaCategoryType.POINTS, ConfigCostType.SCOUT, 100, "1012,1013,1014", "1012,2");
-			retryGacha.metas[0].retryCount = 1;
-			try
-			{
-				var me = Me;
-				me.Fox.points.scout += 100;
-				Open<SceneShopGachaFree>(SceneManager.SceneName.ShopGachaFree);
-				int before = me.Fox.players.playersByInventoryId.Count;
-				var plates = SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<WidgetGachaFreePlate>().Where(p => p.options != null && p.options.gachaInfo != null).ToList();
-				DrawFreeGacha(plates.FindIndex(p => p.options.gachaInfo.gachaEvent.id == 3));
-				PlayDraw();
-				Assert.True(program.RunUntil(() => Idle<SceneGachaResult>()), "the result did not open");
-				Assert.Equal(before, me.Fox.players.playersByInventoryId.Count);
-				Assert.Equal(1, me.Fox.gacha.retryGacha.remainingCount);
+			var retryGacha = program.Server.Events.GachaEvents.Single(g => g.metas[0].retryCount > 0);
+			var me = Me;
+			me.Fox.points.scout += 100;
+			Open<SceneShopGachaFree>(SceneManager.SceneName.ShopGachaFree);
+			int before = me.Fox.players.playersByInventoryId.Count;
+			var plates = SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<WidgetGachaFreePlate>().Where(p => p.options != null && p.options.gachaInfo != null).ToList();
+			DrawFreeGacha(plates.FindIndex(p => p.options.gachaInfo.gachaEvent.id == retryGacha.id));
+			PlayDraw();
+			Assert.True(program.RunUntil(() => Idle<SceneGachaResult>()), "the result did not open");
+			Assert.Equal(before, me.Fox.players.playersByInventoryId.Count);
+			Assert.Equal(1, me.Fox.gacha.retryGacha.remainingCount);
 
-				// One retry: drawn again for free.
-				int scout = me.Fox.points.scout;
-				ProgramFixture.Tap(SceneManager.instance.GetNowSceneUI().transform.Find("RetryButton").gameObject);
-				TapDialogAndWait("ButtonRight");
-				PlayDraw();
-				Assert.True(program.RunUntil(() => Idle<SceneGachaResult>()), "the retried result did not open");
-				Assert.Equal(scout, me.Fox.points.scout);
-				Assert.Equal(0, me.Fox.gacha.retryGacha.remainingCount);
-				var retryButton = SceneManager.instance.GetNowSceneUI().transform.Find("RetryButton").GetComponent<SimpleSpriteButton>();
-				Assert.False(retryButton.IsEnable());
-				int drawnId = me.Fox.gacha.retryGacha.drawnPlayers[0].playerTypeId;
+			// One retry: drawn again for free.
+			int scout = me.Fox.points.scout;
+			ProgramFixture.Tap(SceneManager.instance.GetNowSceneUI().transform.Find("RetryButton").gameObject);
+			TapDialogAndWait("ButtonRight");
+			PlayDraw();
+			Assert.True(program.RunUntil(() => Idle<SceneGachaResult>()), "the retried result did not open");
+			Assert.Equal(scout, me.Fox.points.scout);
+			Assert.Equal(0, me.Fox.gacha.retryGacha.remainingCount);
+			var retryButton = SceneManager.instance.GetNowSceneUI().transform.Find("RetryButton").GetComponent<SimpleSpriteButton>();
+			Assert.False(retryButton.IsEnable());
+			int drawnId = me.Fox.gacha.retryGacha.drawnPlayers[0].playerTypeId;
 
-				// No retry left: the confirm button accepts the card and goes back to the free gacha.
-				ProgramFixture.Tap(FooterButton("backButton"));
-				TapDialogAndWait("ButtonCenter");
-				Assert.True(program.RunUntil(() => Idle<SceneShopGachaFree>()), "accepting did not go back to the gacha");
-				Assert.Null(me.Fox.gacha.retryGacha);
-				Assert.Equal(before + 1, me.Fox.players.playersByInventoryId.Count);
-				Assert.Equal(drawnId, me.Fox.players.playersByInventoryId.Values.OrderBy(p => p.inventoryId).Last().id);
-			}
-			finally
-			{
-				program.Server.Events.GachaEvents.Remove(retryGacha);
-				program.Server.Events.GachaGroups.Remove(3);
-			}
+			// No retry left: the confirm button accepts the card and goes back to the free gacha.
+			ProgramFixture.Tap(FooterButton("backButton"));
+			TapDialogAndWait("ButtonCenter");
+			Assert.True(program.RunUntil(() => Idle<SceneShopGachaFree>()), "accepting did not go back to the gacha");
+			Assert.Null(me.Fox.gacha.retryGacha);
+			Assert.Equal(before + 1, me.Fox.players.playersByInventoryId.Count);
+			Assert.Equal(drawnId, me.Fox.players.playersByInventoryId.Values.OrderBy(p => p.inventoryId).Last().id);
 		}
 
 		[Fact]
@@ -267,38 +258,38 @@ namespace NorroLin.Tests
 		public void PointTransfer_MovesAnEarlierAccountsPointsOnceAndTheExchangeSpendsThem()
 		{
 			var exchange = program.Server.Events.PointExchanges[0];
-			EarlierAccounts.Of(program.Server).Add("fox2-u3", "password1", 120);
+			var world = program.Server.World;
 			Open<SceneHomeOtherMenu>(SceneManager.SceneName.HomeOtherMenu);
 			var me = Me;
 
 			// A wrong password: the failure dialog, no points.
-			ClaimTransfer("fox2-u3", "password2");
+			ClaimTransfer(world.EarlierId, world.EarlierPassword + "x");
 			Assert.Equal(LocalizationProxy.instance.GetKey("PointEvent.RewardFailed"), DialogText("Message"));
 			TapDialogAndWait("ButtonCenter");
 			Assert.False(me.Fox.eventStatus.eventPoints.ContainsKey(exchange.targetEventId));
 
-			ClaimTransfer("fox2-u3", "password1");
+			ClaimTransfer(world.EarlierId, world.EarlierPassword);
 			Assert.Equal(LocalizationProxy.instance.GetKey("PointEvent.RewardTitle"), DialogText("Title"));
 			TapDialogAndWait("ButtonCenter");
-			Assert.Equal(120, me.Fox.eventStatus.eventPoints[exchange.targetEventId].left.value);
+			Assert.Equal(world.EarlierPoints, me.Fox.eventStatus.eventPoints[exchange.targetEventId].left.value);
 
 			// The same account again: refused, nothing more.
-			ClaimTransfer("fox2-u3", "password1");
+			ClaimTransfer(world.EarlierId, world.EarlierPassword);
 			Assert.Equal(LocalizationProxy.instance.GetKey("PointEvent.RewardFailed"), DialogText("Message"));
 			TapDialogAndWait("ButtonCenter");
-			Assert.Equal(120, me.Fox.eventStatus.eventPoints[exchange.targetEventId].left.value);
+			Assert.Equal(world.EarlierPoints, me.Fox.eventStatus.eventPoints[exchange.targetEventId].left.value);
 
 			// The exchange page shows the points and trades 50 of them for a recovery item.
 			ShopProxy.instance.mode = ShopProxy.Mode.PointExchange;
 			Open<SceneShopCoin>(SceneManager.SceneName.ShopCoin);
 			var page = SceneManager.instance.GetNowSceneUI().GetComponentsInChildren<PagePointExchange>(true).Single();
 			var points = page.transform.Find("Title/LabelPointValue").GetComponent<UILabel>();
-			Assert.Equal("120", points.text);
+			Assert.Equal(world.EarlierPoints.ToString(), points.text);
 			var widget = page.GetComponentsInChildren<WidgetPointExchange>(true).First(w => w.item != null && w.item.itemId == 1);
 			int have = me.Fox.items.recoveryItems[ConfigRecoveryType.STAMINA];
 			ProgramFixture.Tap(widget.gameObject);
 			TapDialogAndWait("ButtonRight");
-			Assert.True(program.RunUntil(() => points.text == "70"), "the exchange did not take the points");
+			Assert.True(program.RunUntil(() => points.text == (world.EarlierPoints - 50).ToString()), "the exchange did not take the points");
 			Assert.Equal(have + 1, me.Fox.items.recoveryItems[ConfigRecoveryType.STAMINA]);
 			Assert.Equal(2, ShopServices.ExchangeStatus(program.Server, me)[0].itemsStatus.First(s => s.id == 1).remainingCount);
 			TapDialogAndWait("ButtonCenter");
@@ -332,10 +323,12 @@ namespace NorroLin.Tests
 		{
 			var me = Me;
 			var friends = Friendships.Of(program.Server);
-			var asker = NewUser("Asker");
+			// The world's asker has sent each new manager a request, which Home's friend button counts.
+			var asker = program.Server.World.Asker;
+			Assert.True(program.StandAtHome());
+			Assert.Equal("1", ProgramFixture.SceneUI("RendaLorTop/HomeMenu/MenuHomePanel/IconButtons/ButtonFriend/Button/Badge/Label").GetComponent<UILabel>().text);
 			var friend = NewUser("Friend");
 			var gone = NewUser("Gone");
-			friends.Set(asker, me, FriendStatus.REQUEST_SENT);
 			friends.Set(me, friend, FriendStatus.FRIEND);
 			friends.Set(me, gone, FriendStatus.FRIEND);
 			gone.LastLogin = program.Server.Now() - 150L * 86400000L;
@@ -364,7 +357,7 @@ namespace NorroLin.Tests
 		{
 			var me = Me;
 			var friends = Friendships.Of(program.Server);
-			var other = NewUser("Searched");
+			var other = program.Server.World.Managers.Last();
 			var scene = Open<SceneFriendSearch>(SceneManager.SceneName.FriendSearch);
 			// Recommended managers: one row each, none of them you or already tied to you.
 			var recommended = FriendProxy.instance.multiPublicUserOutDto.publicUsers;

@@ -85,6 +85,7 @@ namespace NorroLin.Tests
 			Assert.True(ProgramFixture.TapIfActive(UI("ButtonRestore")));
 			EnterIdPassword(user.ClientId, "kickoff2017");
 			WaitDialog<DialogOk>();
+			Assert.Equal("Input Error", DialogPart("Dialog/Title").GetComponent<UILabel>().text);
 			Assert.Equal("the ID or the password is wrong", DialogPart("Dialog/Message").GetComponent<UILabel>().text.Replace("\n", " "));
 			Assert.True(ProgramFixture.TapDialog("Dialog/Button/ButtonCenter"));
 			Assert.Null(SingletonMono<UserData>.instance.clientId);

@@ -1,6 +1,6 @@
-// Game server stand-in: the events the server runs now (get_events), built in code: two gachas, one
-// paid with scout points and one with coins. A gacha meta's drawGroupIds is, on this server, the
-// comma-separated ConfigPlayer ids it draws from.
+// Game server stand-in: the events the server runs now (get_events), built in code: three gachas, one
+// paid with scout points, one with coins, and one with scout points whose draw can be retried once. A
+// gacha meta's drawGroupIds is, on this server, the comma-separated ConfigPlayer ids it draws from.
 using System.Collections.Generic;
 using System.Linq;
 using FOX3api;
@@ -18,6 +18,7 @@ namespace GameServer
 			GachaGroups = new Dictionary<int, GachaEventGroupDetail>();
 			AddGacha(1, 5001, "Scout Gacha", ConfigGachaCategoryType.POINTS, ConfigCostType.SCOUT, 100, "1012,1013,1014,1015,1016", "1015,4");
 			AddGacha(2, 5002, "Premium Gacha", ConfigGachaCategoryType.Standard, ConfigCostType.COINS, 50, "1015,1016", "1016,5");
+			AddGacha(3, 5003, "Retry Scout", ConfigGachaCategoryType.POINTS, ConfigCostType.SCOUT, 100, "1012,1013,1014", "1012,2").metas[0].retryCount = 1;
 			AddShopEvents();
 			Home = new HomeEvents(server);
 			Matches = new MatchEvents(server);

@@ -3,7 +3,8 @@
 // <base>api and <base>debugapi, and answers each service with that service's own FOX3api answer class,
 // filled from the request and a small in-memory user that the services change. It also serves, from
 // data built in code, the files the client fetches by URL: the server list, the master data, the
-// asset manifests and the asset bundles.
+// asset manifests and the asset bundles. It starts with a small world of other users and issued codes
+// (World.cs), which it prints in its log.
 //
 // Adding a service: in a file of your own under Services/, write a class deriving from ServiceSet
 // (a partial class is not needed; every ServiceSet in this assembly is found by reflection) with
@@ -61,6 +62,9 @@ namespace GameServer
 
 		public EventCatalog Events { get; private set; }
 
+		/// <summary>What the server starts with besides the master data and events (World.cs), printed at start.</summary>
+		public World World { get; private set; }
+
 		/// <summary>Added to the clock, so a test can move the server's time on.</summary>
 		public long TimeOffsetMs { get; set; }
 
@@ -101,6 +105,7 @@ namespace GameServer
 			}
 			Master.UseBaseUrl(BaseUrl);
 			Events = new EventCatalog(this);
+			World = new World(this);
 			loop = new Thread(Listen) { IsBackground = true, Name = "GameServer" };
 			loop.Start();
 			Log("listening on " + BaseUrl);

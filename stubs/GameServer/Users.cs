@@ -59,7 +59,7 @@ namespace GameServer
 				level = 1,
 				experience = 0,
 				leagueId = 1,
-				auth = new Auth { token = token, csToken = "" },
+				auth = new Auth { token = token, csToken = Guid.NewGuid().ToString("N") },
 				bank = new Bank { appleBalance = 0, googleBalance = initial.soccerCoins, spentByType = new Dictionary<SpentType, long>() },
 				points = new Points { scout = initial.scout, training = initial.training, fifa = 0 },
 				profile = new Profile { clubName = name + " FC" },
@@ -223,7 +223,7 @@ namespace GameServer
 			Fox.status.newPresent = Presents.Count > 0;
 		}
 
-		/// <summary>Gives an item of the master's ConfigItems (recovery item or gacha ticket) count times.</summary>
+		/// <summary>Gives an item of the master's ConfigItems (recovery item, gacha ticket or coins) count times.</summary>
 		public void AddItem(int itemId, int count)
 		{
 			var items = server.Master.Database.ConfigItems;
@@ -241,6 +241,12 @@ namespace GameServer
 				int have;
 				Fox.items.gachaTicketItems.TryGetValue(ticket.type, out have);
 				Fox.items.gachaTicketItems[ticket.type] = have + count;
+				return;
+			}
+			var coins = items.configCurrencyItem.FirstOrDefault(i => i.id == itemId);
+			if (coins != null)
+			{
+				Fox.bank.googleBalance += coins.amount * count;
 				return;
 			}
 			throw new ServiceError("ITEM_NOT_FOUND", HttpResponseError.Handling.OK_DIALOG, "no item " + itemId);

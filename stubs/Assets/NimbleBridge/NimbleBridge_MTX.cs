@@ -9,8 +9,9 @@ public class NimbleBridge_MTX
 	public const string NOTIFICATION_RESTORE_PURCHASED_TRANSACTIONS_FINISHED = "nimble.notification.mtx.restorepurchasedtransactionsfinished";
 	public const string NOTIFICATION_TRANSACTIONS_RECOVERED = "nimble.notification.mtx.transactionsrecovered";
 
-	internal const string CurrencyCode = "JPY";
-	internal const string CurrencySymbol = "¥";
+	// The master data's product prices (ConfigGoogleItem.cost) are in dollars.
+	internal const string CurrencyCode = "USD";
+	internal const string CurrencySymbol = "$";
 
 	private static NimbleBridge_MTX instance;
 	private static readonly HashSet<string> paidSkus = new HashSet<string>();

@@ -13,6 +13,7 @@ namespace GameServer
 			string name = string.IsNullOrEmpty(input.userName) ? "Manager" : input.userName;
 			var user = Server.Users.Create(name, input.chosenTeamId, input.eaDeviceId);
 			Kadais.Deal(Server, user, user.Fox.players.kadaiManager.managerId);
+			Server.World.Welcome(user);
 			Server.Log("new user " + user.ClientId + " (" + name + ")");
 			return new NewUserOutDto { foxUser = user.Fox, token = user.Token, newsUrl = Server.BaseUrl + "news/home.html" };
 		}
@@ -53,6 +54,8 @@ namespace GameServer
 				leagueDivisions = League.Leagues(),
 				matchTypeInProgress = MatchPlay.InProgress(user),
 				pointsExchangeStatus = ShopServices.ExchangeStatus(Server, user),
+				eventsCountStatus = Server.Events.Matches.Counts(user),
+				friendRequestCount = Friendships.Of(Server).Count(user, FriendStatus.REQUEST_RECEIVED),
 			};
 			Blank.Fill(dto, false);
 			Server.Events.Home.OnHome(user, dto, login);

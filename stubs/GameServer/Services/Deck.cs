@@ -72,7 +72,7 @@ namespace GameServer
 			return new SingleFoxUserOutDto { foxUser = user.Fox };
 		}
 
-		/// <summary>Fills each position of the deck's formation with the strongest free player of that role.</summary>
+		/// <summary>Fills each position of the deck's formation with the strongest free player of that role, without saving it.</summary>
 		[Service(HttpCommand.auto_formation)]
 		BaseDto AutoFormation(Call call)
 		{
@@ -92,8 +92,13 @@ namespace GameServer
 				positions[pick.inventoryId] = position;
 			}
 			var input2 = new DeckBaseInDto { formationId = old.formationId, captainInvId = old.captainInvId, playersInvIdToPositions = positions, substitutesByInvId = free.Take(old.substitutesByInvId.Count).Select(p => p.inventoryId).ToList() };
+			// A preview, as change_formation_preview: answered on a copy; change_formation saves it.
+			var saved = user.Fox.players.decks;
+			user.Fox.players.decks = new Dictionary<int, Deck>(saved);
 			user.PutDeck(FromInput(user, input2, input.deckId));
-			return new SingleFoxUserOutDto { foxUser = user.Fox };
+			var preview = Torravan.JsonParser.DeepCopy(user.Fox);
+			user.Fox.players.decks = saved;
+			return new SingleFoxUserOutDto { foxUser = preview };
 		}
 	}
 }

@@ -14,8 +14,10 @@ namespace GameServer
 	{
 		public const int CupGroup = 1;
 		public const int DivergenceEventId = 7101;
+		const long Day = 86400000L;
 
 		readonly Server server;
+		readonly Dictionary<string, Dictionary<int, CountAndResetTime>> plays = new Dictionary<string, Dictionary<int, CountAndResetTime>>();
 
 		internal MatchEvents(Server server)
 		{
@@ -66,6 +68,26 @@ namespace GameServer
 		public ClientSpecialMatchEvent Special(int eventId)
 		{
 			return SpecialMatches.Find(e => e.eventMeta.eventId == eventId);
+		}
+
+		/// <summary>The plays of a special match left to the user until its reset (the next day), counted down by start_special_quest.</summary>
+		public CountAndResetTime Plays(GameUser user, ClientSpecialMatchEvent ev)
+		{
+			Dictionary<int, CountAndResetTime> mine;
+			if (!plays.TryGetValue(user.ClientId, out mine)) plays[user.ClientId] = mine = new Dictionary<int, CountAndResetTime>();
+			CountAndResetTime left;
+			long now = server.Now();
+			if (!mine.TryGetValue(ev.eventMeta.eventId, out left) || left.resetTime <= now)
+				mine[ev.eventMeta.eventId] = left = new CountAndResetTime { remainingCount = ev.limit, resetTime = (now / Day + 1) * Day };
+			return left;
+		}
+
+		/// <summary>The plays left of each special match (eventsCountStatus), which the stage select shows.</summary>
+		public CountStatus Counts(GameUser user)
+		{
+			var left = new Dictionary<int, CountAndResetTime>();
+			foreach (var e in SpecialMatches) left[e.eventMeta.eventId] = Plays(user, e);
+			return new CountStatus { status = new Dictionary<ConfigEventType, Dictionary<int, CountAndResetTime>> { { ConfigEventType.COUNT_LIMITED, left } } };
 		}
 
 		public ClientDivergentMatchEvent Divergence(int eventId)

@@ -108,9 +108,10 @@ namespace GameServer
 			};
 			// The item each day of the campaign gives; after the last day it starts again from day 1.
 			LoginSchedule = new Dictionary<int, int> { { 1, 1 }, { 2, 11 }, { 3, 2 }, { 4, 1 }, { 5, 11 }, { 6, 2 }, { 7, 11 } };
+			// The first login day's stage gives 100 coins (ConfigCurrencyItem 101), the coins a new user earns in play.
 			Achievements = new List<ClientAchievementEvent>
 			{
-				Achievement(1, "Regular Manager", "LOGIN_DAYS", ConfigLimitType.ONE_TIME, now, new[] { 1, 3, 7 }, new[] { 11, 1, 11 }, "Log in on {0} days"),
+				Achievement(1, "Regular Manager", "LOGIN_DAYS", ConfigLimitType.ONE_TIME, now, new[] { 1, 3, 7 }, new[] { 101, 1, 11 }, "Log in on {0} days"),
 				Achievement(2, "Daily Visit", "LOGIN_TODAY", ConfigLimitType.DAILY, now, new[] { 1 }, new[] { 1 }, "Log in today"),
 			};
 			SerialCodes = new List<ClientSerialCodeEvent>

@@ -120,9 +120,12 @@ namespace GameServer
 			long now = Server.Now();
 			if (ev == null || now < ev.eventMeta.start || now > ev.eventMeta.end)
 				throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.OK_DIALOG, "this event is not open");
+			var plays = Server.Events.Matches.Plays(call.User, ev);
+			if (plays.remainingCount <= 0) throw new ServiceError("LIMIT_REACHED", HttpResponseError.Handling.OK_DIALOG, "this stage has no plays left today");
 			League.SpendStamina(Server, call.User, ev.requiredStaminaPoints);
+			plays.remainingCount--;
 			var match = MatchPlay.Start(Server, call.User, HttpCommand.start_special_quest, input.stageId, input.deckId, ev.opponent);
-			return Blank.Fill(new StartSpecialQuestStageOutDto { foxUser = call.User.Fox, scenarios = match.Scenarios, stadium = MatchPlay.Stadium(), stamina = call.User.Fox.status.stamina, expectedResult = new SimpleMatchResult() }, false);
+			return Blank.Fill(new StartSpecialQuestStageOutDto { foxUser = call.User.Fox, scenarios = match.Scenarios, stadium = MatchPlay.Stadium(), stamina = call.User.Fox.status.stamina, expectedResult = new SimpleMatchResult(), eventsCountStatus = Server.Events.Matches.Counts(call.User) }, false);
 		}
 
 		[Service(HttpCommand.end_special_quest)]
@@ -408,7 +411,7 @@ namespace GameServer
 			stamina.currentValue -= amount;
 		}
 
-		/// <summary>Adds experience and raises the level while it reaches xpToLevelUp of the level (ConfigLevelInformation).</summary>
+		/// <summary>Adds experience to the running total and raises the level while the total reaches xpToLevelUp of the level (ConfigLevelInformation, a running total as UserProxy reads it).</summary>
 		public static LevelUpInfo GainExperience(Server server, GameUser user, int experience)
 		{
 			var levels = server.Master.Database.ConfigUser.configLevelInformation;
@@ -420,7 +423,6 @@ namespace GameServer
 				var current = levels.FirstOrDefault(l => l.level == fox.level);
 				var next = levels.FirstOrDefault(l => l.level == fox.level + 1);
 				if (current == null || next == null || fox.experience < current.xpToLevelUp) break;
-				fox.experience -= current.xpToLevelUp;
 				fox.level++;
 				info.numberOfLevelUp++;
 				info.maxStaminaIncrease += next.maxStamina - current.maxStamina;

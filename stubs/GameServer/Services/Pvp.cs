@@ -211,7 +211,7 @@ namespace GameServer
 			var rival = Server.Users.All.FirstOrDefault(u => Plays(u, leagueId) && Id(u) == other);
 			return rival != null
 				? new PublicUser { clientId = rival.ClientId, name = rival.Fox.profile.clubName, divisionId = Division(rival), level = rival.Fox.level, players = rival.Fox.players, loadedFields = new List<string>() }
-				: League.Opponent(Server, Division(user), t.Entrants.FindIndex(e => e.id == other) % League.MatchesPerDivision);
+				: League.Opponent(Server, Division(user), (t.Entrants.FindIndex(e => e.id == other) - t.Entrants.Count(e => e.id >= 0)) % League.MatchesPerDivision);
 		}
 
 		[Service(HttpCommand.pvp_start_match)]

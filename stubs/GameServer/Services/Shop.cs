@@ -151,7 +151,7 @@ namespace GameServer
 			if (transfer == null) throw new ServiceError("EVENT_NOT_ACTIVE", HttpResponseError.Handling.CUSTOM, "no point transfer is running");
 			var account = EarlierAccounts.Of(Server).Find(input.originUid);
 			if (account == null || account.Password != input.password)
-				throw new ServiceError("INVALID_ID_OR_PASSWORD", HttpResponseError.Handling.CUSTOM, "no account with this id and password");
+				throw new ServiceError("DEVICE_TRANSFER_PASSWORD_MISMATCH", HttpResponseError.Handling.CUSTOM, "no account with this id and password");
 			if (account.TransferredTo != null)
 				throw new ServiceError("ALREADY_TRANSFERRED", HttpResponseError.Handling.CUSTOM, "this account was already transferred");
 			var points = EventPoints(user, transfer.targetId);
@@ -183,7 +183,7 @@ namespace GameServer
 		}
 	}
 
-	/// <summary>The accounts of the earlier game whose points a point transfer moves (a test adds them).</summary>
+	/// <summary>The accounts of the earlier game whose points a point transfer moves (the world adds one).</summary>
 	public class EarlierAccounts
 	{
 		static readonly ConditionalWeakTable<Server, EarlierAccounts> all = new ConditionalWeakTable<Server, EarlierAccounts>();

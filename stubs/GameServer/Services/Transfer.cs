@@ -28,7 +28,7 @@ namespace GameServer
 			var input = call.Input<RegisterNewDeviceInDto>();
 			var user = Server.Users.Find(input.transferedUid);
 			if (user == null || user.Password == null || user.Password != input.password)
-				throw new ServiceError("INVALID_ID_OR_PASSWORD", HttpResponseError.Handling.OK_DIALOG, "the ID or the password is wrong");
+				throw new ServiceError("DEVICE_TRANSFER_PASSWORD_MISMATCH", HttpResponseError.Handling.OK_DIALOG, "the ID or the password is wrong");
 			user.Password = null;
 			user.DeviceId = input.eaDeviceId;
 			user.NewToken();
