@@ -103,13 +103,31 @@ namespace NorroLin.Tests
 		{
 			int played = GameServer.League.State(program.Server, program.User).Played;
 			int startCount = program.Server.Received.Count;
-			int scenarios = 0, reached = 0;
-
-			PlayMatch(() =>
+			int scenarios = 0, reached = 0, matches = 0;
+			// The user's players made far stronger on the server, so that most of the user's chances end in a
+			// goal (a shot scores at most four times in five): matches are played until one holds a user's goal.
+			var parameters = program.User.Fox.players.playersByInventoryId.Values.Select(p => p.parameters.parameters).ToList();
+			var kept = parameters.Select(p => p.ToList()).ToList();
+			foreach (var p in parameters) foreach (var key in p.Keys.ToList()) p[key] *= 100;
+			List<GoalSide> goals;
+			try
 			{
-				var turns = SingletonMono<TurnSummary>.instance;
-				if (turns != null) { scenarios = turns.maxScenario; reached = turns.currentScenario; }
-			});
+				do
+				{
+					PlayMatch(() =>
+					{
+						var turns = SingletonMono<TurnSummary>.instance;
+						if (turns != null) { scenarios = turns.maxScenario; reached = turns.currentScenario; }
+					});
+					matches++;
+					goals = (from s in MatchProxy.instance.StartMatchOutDto.scenarios from f in s.focusSequence.focusScenes
+						where f.matchUp != null && f.matchUp.action == PlayerActionType.SHOOT && f.matchUp.outcome == Outcome.SUCCESS select s.focusSequence.side).ToList();
+				} while (!goals.Contains(GoalSide.USER) && matches < 3);
+			}
+			finally
+			{
+				for (int i = 0; i < parameters.Count; i++) foreach (var pair in kept[i]) parameters[i][pair.Key] = pair.Value;
+			}
 
 			var received = program.Server.Received.Skip(startCount).ToList();
 			Assert.Contains("start_official_match", received);
@@ -122,8 +140,12 @@ namespace NorroLin.Tests
 			var score = UnityEngine.Object.FindObjectsOfType<MatchResult.MatchResultScoreAnimation>().Single();
 			Assert.Equal(report.userScore.ToString(), Digits(ProgramFixture.Field<Transform>(score, "m_ScoreHomeLocator")));
 			Assert.Equal(report.opponentScore.ToString(), Digits(ProgramFixture.Field<Transform>(score, "m_ScoreAwayLocator")));
-			// The server took the result into the user's season.
-			Assert.Equal(played + 1, GameServer.League.State(program.Server, program.User).Played);
+			// Each successful shot of the answer was a goal of its side, and a missed one none.
+			Assert.Contains(GoalSide.USER, goals);
+			Assert.Equal(goals.Count(g => g == GoalSide.USER), report.userScore);
+			Assert.Equal(goals.Count(g => g == GoalSide.OPPONENT), report.opponentScore);
+			// The server took the results into the user's season.
+			Assert.Equal(played + matches, GameServer.League.State(program.Server, program.User).Played);
 
 			// Next shows the team after the match, its abilities list, and then the match top again.
 			ProgramFixture.Tap(Footer().NextButton);

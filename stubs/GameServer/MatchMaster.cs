@@ -1,6 +1,7 @@
 // Game server stand-in: the master records the match needs. The teams' kits (ConfigPlayerTeam's
 // uniform fields and ConfigTeamKits' hotspots, which PlayerProxy reads for every player model) of the
-// club and of the pseudo teams that hold the bib and EA uniforms (PlayerProxy.OriginalUniformTeamIds).
+// club and of the pseudo teams that hold the bib and EA uniforms (PlayerProxy.OriginalUniformTeamIds),
+// and the scenario flow: the 3D scenes the server's matches play (ConfigScenarioFlow).
 using System.Collections.Generic;
 using System.Linq;
 using FOX3api;
@@ -25,6 +26,25 @@ namespace GameServer
 			}
 			foreach (var kit in kits.configTeamKit)
 				kit.configKit = new List<ConfigKit> { Kit(ConfigKitType.HOME), Kit(ConfigKitType.AWAY), Kit(ConfigKitType.GOALIE_HOME) };
+			ScenarioFlow(db.ConfigScenarioFlow);
+		}
+
+		/// <summary>
+		/// A chance begins with the duel (the initial scene, whose bundle PreloadSequence mounts); the scenes
+		/// the match reads (JuegoSceneManager.CanUseScene, ChallengeEffectManager's match-up keys: the slots
+		/// of the attacker and the defender, -1 for none) are every scene the server plays, the scoring shot
+		/// with the miss as its fail scene.
+		/// </summary>
+		static void ScenarioFlow(ConfigScenarioFlow flow)
+		{
+			flow.configInitialScene = new List<ConfigInitialScene> { new ConfigInitialScene { id = Simulation.DuelScene } };
+			flow.configScene = new List<ConfigScene>
+			{
+				new ConfigScene { id = Simulation.KickoffScene, offKey = -1, defKey = -1 },
+				new ConfigScene { id = Simulation.DuelScene, offKey = 1, defKey = 0 },
+				new ConfigScene { id = Simulation.ShotScene, failSceneId = Simulation.MissScene },
+				new ConfigScene { id = Simulation.MissScene },
+			};
 		}
 
 		/// <summary>A team's home, away and goalkeeper uniforms: textures named after the team, white names and numbers.</summary>

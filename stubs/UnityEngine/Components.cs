@@ -1,4 +1,5 @@
-// Stands in for the Unity engine: audio, animation, physics and particle components (they hold what is set, play and simulate nothing).
+// Stands in for the Unity engine: audio, animation, physics and particle components (they hold what is set; an animator
+// poses children by its clips' positions, a ray finds box colliders; nothing else plays or simulates).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -61,6 +62,16 @@ namespace UnityEngine
 
 		public float length { get; internal set; }
 		public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+
+		// The local positions that the clip gives the children at a path below its animator, at times (in order).
+		internal readonly List<PositionKey> positions = new List<PositionKey>();
+
+		internal struct PositionKey
+		{
+			internal string path;
+			internal float time;
+			internal Vector3 position;
+		}
 	}
 
 	public class RuntimeAnimatorController : Object
@@ -165,6 +176,8 @@ namespace UnityEngine
 			Mark();
 			markNormalized += deltaTime * speedValue / StateLength();
 			manual = true;
+			var clip = PlayingClip();
+			if (clip != null) Pose(clip, Current * clip.length);
 		}
 
 		public void Rebind()
@@ -190,20 +203,56 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Each frame: the events of the playing state's clip whose time was passed since the last
-		// frame are sent to the object, as the engine sends animation events.
+		AnimationClip PlayingClip()
+		{
+			AnimationClip clip = null;
+			if (runtimeAnimatorController != null)
+				foreach (var c in runtimeAnimatorController.animationClips)
+					if (c != null && c.name == state) clip = c;
+			return clip;
+		}
+
+		// The clip's positions at its time now (held past its last key) set on the children they name.
+		void Pose(AnimationClip clip, float now)
+		{
+			if (clip.positions.Count == 0) return;
+			var posed = new HashSet<string>();
+			foreach (var first in clip.positions)
+			{
+				var target = posed.Add(first.path) ? transform.Find(first.path, false) : null;
+				if (target == null) continue;
+				var prev = first;
+				var pos = first.position;
+				foreach (var key in clip.positions)
+				{
+					if (key.path != first.path) continue;
+					if (key.time > now)
+					{
+						if (prev.time < now) pos = Vector3.Lerp(prev.position, key.position, (now - prev.time) / (key.time - prev.time));
+						break;
+					}
+					prev = key;
+					pos = key.position;
+				}
+				target.localPosition = pos;
+			}
+		}
+
+		// Each frame: the playing state's clip poses the object, and its events whose time was passed
+		// since the last frame are sent to the object, as the engine sends animation events.
 		internal void FireEvents()
 		{
 			if (destroyed || go == null || !isActiveAndEnabled || runtimeAnimatorController == null) return;
-			AnimationClip clip = null;
-			foreach (var c in runtimeAnimatorController.animationClips)
-				if (c != null && c.name == state) clip = c;
+			var clip = PlayingClip();
 			float now = clip == null ? 0f : Current * clip.length;
 			if (state != eventState || now < eventTime) eventTime = -1f;
 			eventState = state;
 			if (clip != null)
+			{
+				Pose(clip, now);
 				foreach (var e in clip.events)
 					if (e.time > eventTime && e.time <= now) go.SendMessage(e.functionName, string.IsNullOrEmpty(e.stringParameter) ? null : e.stringParameter, SendMessageOptions.RequireReceiver);
+			}
 			eventTime = now;
 		}
 	}
@@ -282,9 +331,42 @@ namespace UnityEngine
 	{
 		public static bool Raycast(Ray ray) { return false; }
 
-		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
+		public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity); }
 
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return new RaycastHit[0]; }
+		// The enabled box colliders of active objects that the ray enters within maxDistance (none that
+		// it starts inside, as in the engine); other colliders are not hit here.
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance)
+		{
+			var hits = new List<RaycastHit>();
+			foreach (var go in Engine.AllGameObjects())
+				foreach (var c in go.components)
+				{
+					var box = c as BoxCollider;
+					if (box == null || box.destroyed || !box.enabled || !go.activeInHierarchy) continue;
+					var toLocal = go.transformComponent.worldToLocalMatrix;
+					Vector3 o = toLocal.MultiplyPoint3x4(ray.origin), d = toLocal.MultiplyPoint3x4(ray.origin + ray.direction) - o;
+					Vector3 min = box.center - box.size * 0.5f, max = box.center + box.size * 0.5f;
+					float near = 0f, far = maxDistance;
+					Slab(o.x, d.x, min.x, max.x, ref near, ref far);
+					Slab(o.y, d.y, min.y, max.y, ref near, ref far);
+					Slab(o.z, d.z, min.z, max.z, ref near, ref far);
+					if (near > 0f && near <= far) hits.Add(new RaycastHit { collider = box, point = ray.origin + ray.direction * near });
+				}
+			return hits.ToArray();
+		}
+
+		// Narrows the ray's span [near, far] (in world units along it) to one axis of the box.
+		static void Slab(float o, float d, float min, float max, ref float near, ref float far)
+		{
+			if (d == 0f)
+			{
+				if (o < min || o > max) far = -1f;
+				return;
+			}
+			float t1 = (min - o) / d, t2 = (max - o) / d;
+			near = Mathf.Max(near, Mathf.Min(t1, t2));
+			far = Mathf.Min(far, Mathf.Max(t1, t2));
+		}
 
 		// Nothing collides here, so there is no pair of layers to ignore.
 		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }

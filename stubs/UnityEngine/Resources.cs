@@ -56,7 +56,7 @@ namespace UnityEngine
 				var file = FindFile(path);
 				asset = file == null ? null : new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
 			}
-			else asset = CreatePlaceholder(type, Path.GetFileName(path));
+			else asset = CreatePlaceholder(type, Path.GetFileName(path), path);
 			if (asset != null) cache[key] = asset;
 			return asset;
 		}
@@ -91,12 +91,12 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal static Object CreatePlaceholder(Type type, string name)
+		internal static Object CreatePlaceholder(Type type, string name, string path)
 		{
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				var go = new GameObject(name, true) { placeholderDepth = 0 };
-				Placeholders.AddNamedParts(go, Path.GetFileNameWithoutExtension(name));
+				Placeholders.AddNamedParts(go, path);
 				return type == typeof(GameObject) ? go : (Object)go.GetComponent(type);
 			}
 			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract || type == typeof(Object)) return null;
@@ -212,7 +212,9 @@ namespace UnityEngine
 				var data = FindEntry(name);
 				asset = data == null ? null : new TextAsset(assetName, data);
 			}
-			else asset = Resources.CreatePlaceholder(type, assetName);
+			// a controller that the bundle describes (its clips, as text); otherwise a placeholder
+			else if (type == typeof(RuntimeAnimatorController) && FindEntry(name) != null) asset = Placeholders.Controller(assetName, Encoding.UTF8.GetString(FindEntry(name)));
+			else asset = Resources.CreatePlaceholder(type, assetName, Normalize(name));
 			if (asset != null) loaded[key] = asset;
 			return asset;
 		}

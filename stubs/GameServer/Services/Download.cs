@@ -2,7 +2,8 @@
 // the manifest service and the mother of manifests, asset manifest and asset bundles
 // (AssetBundleSequence, AssetBundleLoader), the master data list and tables (MasterDataSequence), and
 // the news page the download screen shows. Asset bundles are zip archives (as the engine stand-in reads
-// them) holding no art: the engine gives blank placeholders for what they would hold.
+// them) holding no art: the engine gives blank placeholders for what they would hold; a juego scene's
+// bundle describes its ball controller (the ball's clip, as the engine stand-in reads it).
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -23,7 +24,22 @@ namespace GameServer
 		/// animation bundles of the scenes the server's matches play.
 		/// </summary>
 		public static readonly List<string> Bundles = PreloadBundles("mountBundlesForHome").Concat(PreloadBundles("mountBundlesForJuegoScenes"))
-			.Concat(new[] { Simulation.KickoffScene, Simulation.DuelScene, Simulation.ShotScene }.Select(scene => "init/matchbundles/juegoanimations/" + scene + ".unity3d")).ToList();
+			.Concat(new[] { Simulation.KickoffScene, Simulation.DuelScene, Simulation.ShotScene, Simulation.MissScene }.Select(scene => "init/matchbundles/juegoanimations/" + scene + ".unity3d")).ToList();
+
+		/// <summary>
+		/// The ball's clip of each scene (JuegoSceneManager plays the state "Ball" and reads the ball at its
+		/// AITrajectory child): on the centre spot at the kick-off, carried up the pitch in the duel toward the
+		/// goal at z = 52.5 (the goal of the side attacked, as the stadium's markers stand), and shot from the
+		/// edge of the box: in the net for the scoring shot, wide of the post for the miss, where it rests
+		/// for the scene's last second and a half.
+		/// </summary>
+		static readonly Dictionary<int, string> BallClips = new Dictionary<int, string>
+		{
+			{ Simulation.KickoffScene, "clip Ball 1 AITrajectory:0,0.11,0@0" },
+			{ Simulation.DuelScene, "clip Ball 1 AITrajectory:0,0.11,20@0 AITrajectory:0,0.11,36@1" },
+			{ Simulation.ShotScene, "clip Ball 3 AITrajectory:0,0.11,36@0 AITrajectory:0,0.5,54@1.5" },
+			{ Simulation.MissScene, "clip Ball 3 AITrajectory:0,0.11,36@0 AITrajectory:6,0.5,54@1.5" },
+		};
 
 		static IEnumerable<string> PreloadBundles(string field)
 		{
@@ -62,7 +78,8 @@ namespace GameServer
 		{
 			return new AssetBundleConfig
 			{
-				assetBundleNameRules = new List<AssetBundleNameRule>(),
+				// a juego scene's animations (its controllers) come from that scene's bundle
+				assetBundleNameRules = new List<AssetBundleNameRule> { new AssetBundleNameRule { regExp = "^Init/MatchBundles/JuegoAnimations/([0-9]+)/", format = "init/matchbundles/juegoanimations/{1}" } },
 				assetBundleInfoRules = new List<AssetBundleInfoRule>
 				{
 					new AssetBundleInfoRule { filter = new List<AssetBundleFilter> { new AssetBundleFilter { tag = AssetBundleFilter.FilterTag.startsWith, param = new List<string> { "init/" } } }, category = "init", compressOnDisk = false, compressOnTransfer = false },
@@ -105,6 +122,10 @@ namespace GameServer
 				{
 					var entry = zip.CreateEntry(Path.GetFileNameWithoutExtension(name) + ".txt");
 					using (var w = new StreamWriter(entry.Open())) w.Write("asset bundle " + name + " (no art)");
+					string clip;
+					int scene;
+					if (int.TryParse(Path.GetFileNameWithoutExtension(name), out scene) && BallClips.TryGetValue(scene, out clip))
+						using (var w = new StreamWriter(zip.CreateEntry("Init/MatchBundles/JuegoAnimations/" + scene + "/Controllers/BallController.controller").Open())) w.Write(clip);
 				}
 				data = ms.ToArray();
 			}

@@ -509,7 +509,9 @@ namespace GameServer
 		const int SecondHalfKickoff = 3;
 		public const int KickoffScene = 103000000;
 		public const int DuelScene = 203000001;
+		/// <summary>The shot that scores, and its fail scene: the shot that misses.</summary>
 		public const int ShotScene = 411000001;
+		public const int MissScene = 411000002;
 
 		readonly Server server;
 		readonly Players userPlayers;
@@ -729,13 +731,13 @@ namespace GameServer
 			turns.Add(duel);
 			var scenes = new List<FocusScene> { Scene(DuelScene, duelUp, attack, new List<int> { midfielder, forward }, defence, new List<int> { defender }) };
 
-			// Past the defender the forward shoots; the shot itself is played in the 3D scene.
+			// Past the defender the forward shoots: a scene that scores for a successful shot, another for a miss.
 			if (duelUp.outcome == Outcome.SUCCESS)
 			{
 				int shoot = Param(attack, forward, ConfigPlayerPrimaryParameter.SHOOT), save = Param(defence, keeper, ConfigPlayerPrimaryParameter.DEFENSE);
 				int shotRate = Clamp(100 * shoot / (shoot + save) - 20, 5, 80);
 				var shotUp = new MatchUp { action = PlayerActionType.SHOOT, target = keeper, successRate = shotRate, outcome = rnd.Next(100) < shotRate ? Outcome.SUCCESS : Outcome.STEAL, offKadaiIds = new List<int>(), defKadaiIds = new List<int>(), matchUpUpgradedKadais = new List<MatchUpUpgradedKadai>() };
-				scenes.Add(Scene(ShotScene, shotUp, attack, new List<int> { forward }, defence, new List<int> { keeper, defender }));
+				scenes.Add(Scene(shotUp.outcome == Outcome.SUCCESS ? ShotScene : MissScene, shotUp, attack, new List<int> { forward }, defence, new List<int> { keeper, defender }));
 			}
 
 			return new SimulationScenario
