@@ -136,7 +136,10 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => done));
 			Assert.Contains(divergence.selectedMatchStageConfig.stage.stageId, status.stagesWon);
 
-			Open(SceneManager.SceneName.DivergenceResult);
+			// The result screens go on from the team to the divergence result.
+			Open(SceneManager.SceneName.MatchResultFormation);
+			ProgramFixture.Tap(Footer("nextButton"));
+			Assert.True(Reached(SceneManager.SceneName.DivergenceResult));
 			var result = UI("animCtrl").GetComponent<UIAnimDivergenceUnlock>();
 			Assert.Equal("Main road", result.nowRouteLabel.text);
 			Assert.True(program.RunUntil(() => result.IsShowTapButton));
@@ -278,6 +281,7 @@ namespace NorroLin.Tests
 			Assert.True(Reached(SceneManager.SceneName.ChallengeTraining));
 			Assert.Equal(2, state.Turn);
 			Assert.Equal(trained.psuedoXp.ToString(), Text(UI("animCtrl"), "uiLabelXp"));
+			Assert.Equal(Math.Min(trained.xp + trained.psuedoXp, kadai.configKadaiItemRarity.xpToActivate).ToString(), Text(UI("animCtrl"), "uiLabelKadaiXp"));
 			state.TotalTurns = 2;
 
 			// Day 2: left for Home, the running challenge is offered again on the match top and resumed.
@@ -389,6 +393,14 @@ namespace NorroLin.Tests
 				Assert.Equal("1 L", Text(header, "m_LoseCount"));
 				Assert.Equal("GF 5", Text(header, "m_GoalPoint"));
 				Assert.Equal("GA 2", Text(header, "m_LossPoint"));
+
+				// Next on the tournament and on the match setting starts the match of the league entered.
+				ProgramFixture.Tap(Footer("nextButton"));
+				Assert.True(Reached(SceneManager.SceneName.MatchSetting));
+				var setting = UnityEngine.Object.FindObjectsOfType<RendaLor.MatchQuestLeagueSetting>().Single();
+				ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.NextButton);
+				Assert.True(TurnedTo(SceneManager.SceneName.NorroLin));
+				Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.MatchResult, 6000), "the match did not end");
 			}
 			finally
 			{

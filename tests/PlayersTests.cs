@@ -79,6 +79,22 @@ namespace NorroLin.Tests
 			program.Frames(1);
 		}
 
+		// A drag as the UI camera hands it on: press, drag start and a move on the card, then its release
+		// over the target (the hovered object), which gets the drop.
+		void Drop(GameObject card, GameObject target)
+		{
+			card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			card.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+			card.SendMessage("OnDrag", new Vector2(0f, 40f), SendMessageOptions.DontRequireReceiver);
+			program.Frames(1);
+			UICamera.hoveredObject = target;
+			card.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+			card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			target.SendMessage("OnDrop", card, SendMessageOptions.DontRequireReceiver);
+			UICamera.hoveredObject = null;
+			program.Frames(10);
+		}
+
 		[Fact]
 		public void TeamDeck_AutoPreviewAcceptedThenANewFormationIsSaved()
 		{
@@ -91,8 +107,14 @@ namespace NorroLin.Tests
 
 			ProgramFixture.Tap(Footer.NextButton);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TeamDeck));
-			int formation = program.User.Fox.players.decks[1].formationId == 2 ? 1 : 2;
 			var deck = InScene<WidgetTeamDeck>();
+			// A starter dragged onto another: the two change places, the dragged card shown in its new one.
+			var starters = deck.GetComponentsInChildren<PlayerItemFlat>().Where(c => c.name.StartsWith("Main")).ToArray();
+			string place = starters[1].name;
+			Drop(starters[0].gameObject, starters[1].gameObject);
+			Assert.True(starters[0].gameObject.activeInHierarchy, "the dragged card stayed hidden");
+			Assert.Equal(place, starters[0].name);
+			int formation = program.User.Fox.players.decks[1].formationId == 2 ? 1 : 2;
 			ProgramFixture.Tap(deck.transform.Find("buttonFormation").gameObject);
 			program.Frames(5);
 			ProgramFixture.Tap(deck.transform.Find("teamWindow/WidgetTeamFormation/FormationScroller/Grid/F" + formation).gameObject);
@@ -309,6 +331,7 @@ namespace NorroLin.Tests
 			Settle();
 			Assert.False(ServerPlayers.ContainsKey(a.inventoryId));
 			Assert.True(program.RunUntil(() => ServerPlayers.Count == PlayerListWindow.GetPlayersInsideList().Length));
+			Assert.StartsWith(ServerPlayers.Count + " / ", Label(PlayerListWindow.instance.GetInfoHeader(), "inventorySize"));
 			Assert.Equal(points + 130, program.User.Fox.points.training);
 
 			// A player of three stars goes through the confirmation screen's warning, and brings an item.

@@ -148,6 +148,11 @@ public class ChallengeProxy : BaseProxy<ChallengeProxy>
 		{
 			finalizeChallengeOutDto = (FinalizeChallengeOutDto)param;
 		}
+		if (command == HttpCommand.start_challenge)
+		{
+			// The kadai has moved into the training slot: it is found there again.
+			ResumePlayerKadai(challengeStatusOutDto.report);
+		}
 		if (command == HttpCommand.discontinue_challenge || command == HttpCommand.finalize_challenge)
 		{
 			// The challenge is over: its player is free again.
@@ -230,7 +235,7 @@ public class ChallengeProxy : BaseProxy<ChallengeProxy>
 
 	/// <summary>
 	/// Rebuilds the challenge kadai (and the chosen story) from the status report of a challenge
-	/// that was left running.
+	/// just started or left running.
 	/// </summary>
 	public void ResumePlayerKadai(ChallengeStatusReport report)
 	{

@@ -1301,5 +1301,12 @@ public class MatchProxy : BaseProxy<MatchProxy>
         // point.
         specialMatchOpponent = SingletonMono<EventProxy>.instance.FindSpecialMatchEventById(id).opponent;
     }
+
+    public void SetPvpMatchLeagueId(int id)
+    {
+        pvpMatchLeagueId = id;
+        PlayerPrefs.SetInt(PVP_MATCH_LEAGUE_ID, id);
+        PlayerPrefs.Save();
+    }
     #endregion
 }

@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// NGUI drag and drop item for icons: the drag itself is UIDragDropItem's. On release over
 /// another droppable icon the dragged icon goes back to where it started and, with changeOnDrop,
-/// the two are swapped; anywhere else it returns to its start. The icon itself is dragged, so its
-/// slot is empty meanwhile (emptyOnDrag); stacked draws it above the icons it passes over.
+/// the two are swapped; anywhere else it returns to its start. The icon itself is dragged; with
+/// emptyOnDrag its caller empties its slot meanwhile (hides the icon found there by name) and the
+/// icon shows itself again when dropped. stacked draws it above the icons it passes over.
 /// </summary>
 public class NGUIDragDropItem : UIDragDropItem
 {
@@ -54,6 +55,10 @@ public class NGUIDragDropItem : UIDragDropItem
 		if (stacked)
 		{
 			SetWidgetDepth(-STACK_DEPTH);
+		}
+		if (emptyOnDrag)
+		{
+			gameObject.SetActive(true);
 		}
 	}
 

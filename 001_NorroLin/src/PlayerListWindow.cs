@@ -234,6 +234,7 @@ public class PlayerListWindow : SingletonMono<PlayerListWindow>
 	{
 		SetPlayersOnList(players, resetChecked);
 		BuildItems();
+		UpdateInventorySize();
 	}
 
 	/// <summary>

@@ -5,7 +5,8 @@ using Torravan;
 /// <summary>
 /// The team after a match: the deck it ended with (substitutions included), each player marked
 /// where he levelled up or moved on a kadai, the experience the players earned and the change of
-/// the team rating. Next goes on to the match top; the middle button opens the abilities fired.
+/// the team rating. Next goes on to the match top, or to the divergence result after a divergence
+/// match; the middle button opens the abilities fired.
 /// </summary>
 public class SceneMatchResultFormation : SceneTop<SceneMatchResultFormation>
 {
@@ -109,7 +110,7 @@ public class SceneMatchResultFormation : SceneTop<SceneMatchResultFormation>
 		{
 			return;
 		}
-		nextSceneName = SceneManager.SceneName.MatchTop;
+		nextSceneName = MatchProxy.instance.matchType == MatchProxy.MatchTypes.Divergence ? SceneManager.SceneName.DivergenceResult : SceneManager.SceneName.MatchTop;
 		isFinish = true;
 	}
 

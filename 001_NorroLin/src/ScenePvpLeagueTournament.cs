@@ -122,6 +122,7 @@ public class ScenePvpLeagueTournament : SceneTop<ScenePvpLeagueTournament>
         // Fetches the opponent before leaving. matchType must be Pvp before MatchSetting loads.
         SingletonMono<PvpLeagueProxy>.instance.GetOpponent (leagueId, (PvpOpponentOutputDto dto) => {
             SingletonMono<MatchProxy>.instance.matchType = MatchProxy.MatchTypes.Pvp;
+            SingletonMono<MatchProxy>.instance.SetPvpMatchLeagueId (leagueId);
             nextSceneName = SceneManager.SceneName.MatchSetting;
             isFinish = true;
         }, null);
