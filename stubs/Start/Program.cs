@@ -1,15 +1,22 @@
-// Stand-in for the Unity player: does the engine's part of the start and no more (server stand-in, Boot, frames).
+// Stand-in for the Unity player: does the engine's part of the start and no more (server stand-in, Boot, frames),
+// and takes the player's touch as typed lines from standard input, read between frames (see the README's Start).
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Torravan;
 using UnityEngine;
 
 static class Program
 {
+	static int limit, frame;
+	static string scene;
+
 	static int Main(string[] args)
 	{
-		int limit = args.Length > 0 ? int.Parse(args[0]) : -1;
+		limit = args.Length > 0 ? int.Parse(args[0]) : -1;
 		var server = new GameServer.Server();
 		server.Start();
 		Environment.SetEnvironmentVariable("UNITYENGINE_HTTP_HOST", server.Host);
@@ -17,17 +24,249 @@ static class Program
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITYENGINE_PERSISTENT_DATA_PATH")))
 			Environment.SetEnvironmentVariable("UNITYENGINE_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "NorroLin-" + Guid.NewGuid().ToString("N")));
 		Console.WriteLine("[Start] persistent data: " + Application.persistentDataPath);
+		var lines = new ConcurrentQueue<string>();
+		new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) lines.Enqueue(l); }) { IsBackground = true }.Start();
 		new GameObject("Boot").AddComponent<Boot>();
-		string scene = null;
-		for (int frame = 0; !Engine.QuitRequested && (limit < 0 || frame < limit); frame++)
+		while (Running)
 		{
-			Engine.RunFrame();
-			var manager = SingletonMono<SceneManager>.instance;
-			var now = manager != null ? manager.GetNowSceneName().ToString() : null;
-			if (now != null && now != scene) Console.WriteLine("[Start] frame " + frame + ": scene " + (scene = now));
-			Thread.Sleep(33);
+			string line;
+			if (!lines.TryDequeue(out line)) Frame();
+			else if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#")) Console.WriteLine("[Start] > " + line.Trim() + ": " + Run(line.Trim()));
 		}
 		server.Dispose();
 		return 0;
+	}
+
+	static bool Running { get { return !Engine.QuitRequested && (limit < 0 || frame < limit); } }
+
+	static void Frame()
+	{
+		if (!Running) return;
+		Engine.RunFrame();
+		var manager = SingletonMono<SceneManager>.instance;
+		var now = manager != null ? manager.GetNowSceneName().ToString() : null;
+		if (now != null && now != scene) Console.WriteLine("[Start] frame " + frame + ": scene " + (scene = now));
+		frame++;
+		Thread.Sleep(33);
+	}
+
+	// Runs frames until done or the frames are over (or the program stops); says whether it got done.
+	static bool Until(Func<bool> done, int frames)
+	{
+		for (int i = 0; i < frames && Running && !done(); i++) Frame();
+		return done();
+	}
+
+	static string Run(string line)
+	{
+		var words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		int n;
+		float v;
+		if (words[0] == "show") return Show();
+		if (words[0] == "tap" && words.Length == 1)
+		{
+			Until(Settled, 150);
+			Touch(null, 1);
+			return "tapped the screen";
+		}
+		if (words[0] == "wait" && words.Length == 2)
+		{
+			// open on two frames in a row, so that what the first of them destroyed is gone too
+			int open = 0;
+			return Until(() => (open = Open(words[1]) ? open + 1 : 0) > 1, 3000) ? "scene " + scene : "still in " + scene;
+		}
+		if (words.Length < 2 || words[0] != "tap" && words.Length < 3)
+			return "? commands: tap [PATH], press PATH FRAMES, drop PATH TARGET, type PATH TEXT, slide PATH VALUE, show, wait SCENE";
+		GameObject go = null;
+		if (!Until(() => (go = Ready(words[1])) != null, 300)) return "not found";
+		switch (words[0])
+		{
+			case "tap":
+				Touch(go, 1);
+				return "tapped";
+			case "press":
+				if (!int.TryParse(words[2], out n)) return "FRAMES is a number";
+				Touch(go, n);
+				return "pressed " + n + " frames";
+			case "drop":
+				GameObject target = null;
+				if (!Until(() => (target = Ready(words[2])) != null, 300)) return "target not found";
+				Drop(go, target);
+				return "dropped";
+			case "type":
+				var input = go.GetComponents<UIInput>();
+				if (input.Length == 0) return "no UIInput there";
+				input[0].value = words[2];
+				return "typed";
+			case "slide":
+				var bar = go.GetComponents<UIProgressBar>();
+				if (bar.Length == 0 || !float.TryParse(words[2], out v)) return "no scroll bar or slider there, or VALUE no number";
+				bar[0].value = v;
+				return "slid to " + bar[0].value;
+		}
+		return "? unknown command";
+	}
+
+	// A finger down on the object (or the screen), held for the frames and lifted: Input tells the
+	// frames, and NGUI's camera then tells the object under it (OnPress, and OnClick on release).
+	static void Touch(GameObject go, int frames)
+	{
+		Input.SetMouseButton(true);
+		Frame();
+		Send(go, "OnPress", true);
+		for (int i = 1; i < frames; i++) Frame();
+		Input.SetMouseButton(false);
+		Frame();
+		Send(go, "OnPress", false);
+		Send(go, "OnClick", null);
+		Frame();
+	}
+
+	// The object held (long enough for a press-and-hold item), moved onto the target and let go
+	// there, with the messages that NGUI's camera sends for a drag and drop.
+	static void Drop(GameObject item, GameObject target)
+	{
+		Input.SetMouseButton(true);
+		Frame();
+		Send(item, "OnPress", true);
+		for (int i = 0; i < 15; i++) Frame();
+		var parent = item.transform.parent;
+		Vector2 delta = (parent == null ? target.transform.position : parent.InverseTransformPoint(target.transform.position)) - item.transform.localPosition;
+		UICamera.currentTouch.totalDelta = delta;
+		Send(item, "OnDragStart", null);
+		Send(item, "OnDrag", delta);
+		UICamera.hoveredObject = target;
+		Send(target, "OnDragOver", item);
+		for (int i = 0; i < 10; i++) Frame();
+		Input.SetMouseButton(false);
+		Frame();
+		Send(target, "OnDragOut", item);
+		Send(item, "OnDragEnd", null);
+		Send(item, "OnPress", false);
+		Send(target, "OnDrop", item);
+		UICamera.hoveredObject = null;
+		UICamera.currentTouch.totalDelta = Vector2.zero;
+		Frame();
+	}
+
+	// As NGUI's camera tells an object: only while it is active.
+	static void Send(GameObject go, string message, object value)
+	{
+		if (go != null && go.activeInHierarchy) go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+	}
+
+	// Nothing changing on the screen: the scene has changed, no dialog is opening or closing and no request is out.
+	static bool Settled()
+	{
+		var manager = SceneManager.instance;
+		if (manager == null || !manager.IsFinishChangeScene() || Engine.RequestsInFlight > 0) return false;
+		foreach (var d in Dialogs())
+			if (Field(d, "step") != "Update") return false;
+		return true;
+	}
+
+	// The scene is open and has finished changing: settled, and its own steps reached their update.
+	static bool Open(string name)
+	{
+		var manager = SceneManager.instance;
+		if (!Settled() || manager.GetNowSceneName().ToString() != name || manager.GetNowSceneGameObject() == null) return false;
+		var top = manager.GetNowSceneGameObject().GetComponent("Scene" + name);
+		for (var t = top == null ? null : top.GetType(); t != null; t = t.BaseType)
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(SceneTop<>))
+				return t.GetField("step", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(top).ToString() == "UpdateScene";
+		return true;
+	}
+
+	// The active object at the path under the newest open dialog, the scene's UI or the scene's
+	// object, once the screen has settled; null until then.
+	static GameObject Ready(string path)
+	{
+		if (!Settled()) return null;
+		var dialogs = Dialogs();
+		var manager = SceneManager.instance;
+		var roots = new List<GameObject>();
+		if (dialogs.Count > 0) roots.Add(dialogs[dialogs.Count - 1].GetDialogUI());
+		roots.Add(manager.GetNowSceneUI());
+		roots.Add(manager.GetNowSceneGameObject());
+		foreach (var root in roots)
+		{
+			var t = root == null ? null : root.transform;
+			foreach (var name in path.Split('/'))
+				t = t == null ? null : name == ".." ? t.parent : Child(t, name);
+			if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+		}
+		return null;
+	}
+
+	// The existing child of that name, an active one first (nothing is made by looking).
+	static Transform Child(Transform t, string name)
+	{
+		Transform found = null;
+		for (int i = 0; i < t.childCount; i++)
+			if (t.GetChild(i).name == name && (found == null || !found.gameObject.activeInHierarchy)) found = t.GetChild(i);
+		return found;
+	}
+
+	// The dialogs on the screen (active, with their UI, until they are gone), oldest first.
+	static List<DialogBase> Dialogs()
+	{
+		var list = new List<DialogBase>();
+		var manager = NGUIDialogManager.instance;
+		for (int i = 0; manager != null && i < manager.GetDialogCount(); i++)
+			if (manager.GetDialog(i) != null && manager.GetDialog(i).gameObject.activeInHierarchy && manager.GetDialog(i).GetDialogUI() != null) list.Add(manager.GetDialog(i));
+		return list;
+	}
+
+	static string Field(object target, string name)
+	{
+		for (var t = target.GetType(); t != null; t = t.BaseType)
+		{
+			var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null) return f.GetValue(target).ToString();
+		}
+		return null;
+	}
+
+	// What the player sees: the scene's name, then each active object under the scene and the open
+	// dialogs that shows a label's text or takes a touch, with its path.
+	static string Show()
+	{
+		var manager = SceneManager.instance;
+		if (manager == null) return "no scene";
+		Console.WriteLine("scene " + manager.GetNowSceneName() + (manager.IsFinishChangeScene() ? "" : " (changing)"));
+		var ui = manager.GetNowSceneUI();
+		Show(ui, "");
+		Show(manager.GetNowSceneGameObject(), "");
+		for (int i = 0; ui != null && ui.transform.parent != null && i < ui.transform.parent.childCount; i++)
+			if (ui.transform.parent.GetChild(i) != ui.transform) Show(ui.transform.parent.GetChild(i).gameObject, "../" + ui.transform.parent.GetChild(i).name);
+		foreach (var d in Dialogs())
+		{
+			Console.WriteLine("dialog " + d.GetType().Name + (Field(d, "step") == "Update" ? "" : " (" + Field(d, "step") + ")"));
+			Show(d.GetDialogUI(), "");
+		}
+		return "shown";
+	}
+
+	static void Show(GameObject go, string path)
+	{
+		if (go == null || !go.activeInHierarchy) return;
+		var text = "";
+		foreach (var label in go.GetComponents<UILabel>())
+			if (label.enabled && !string.IsNullOrEmpty(label.text)) text += " \"" + label.text.Replace("\n", "\\n") + "\"";
+		foreach (var c in go.GetComponents<MonoBehaviour>())
+			if (c.enabled && Touchable(c)) text += " [" + c.GetType().Name + "]";
+		if (text.Length > 0) Console.WriteLine("  " + path + text);
+		for (int i = 0; i < go.transform.childCount; i++)
+			Show(go.transform.GetChild(i).gameObject, (path.Length > 0 ? path + "/" : "") + go.transform.GetChild(i).name);
+	}
+
+	// Takes a touch: NGUI's camera would tell it (OnClick, OnPress, a drag), or it is typed into or slid.
+	static bool Touchable(MonoBehaviour c)
+	{
+		if (c is UIInput || c is UIProgressBar) return true;
+		for (var t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+			foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (m.Name == "OnClick" || m.Name == "OnPress" || m.Name == "OnDragStart") return true;
+		return false;
 	}
 }

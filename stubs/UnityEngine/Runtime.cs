@@ -221,9 +221,21 @@ namespace UnityEngine
 		public static bool multiTouchEnabled { get; set; } = true;
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
 
+		// The host's finger, as the left mouse button: put down or lifted between frames, the next frame sees the change.
+		static bool held;
+		static int changed = -1;
+
+		public static void SetMouseButton(bool down)
+		{
+			if (held == down) return;
+			held = down;
+			changed = Engine.frame + 1;
+		}
+
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && held && changed == Engine.frame; }
+		public static bool GetMouseButton(int button) { return button == 0 && held; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && !held && changed == Engine.frame; }
 		public static bool GetKeyDown(KeyCode key) { return false; }
 	}
 
