@@ -4,6 +4,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Torravan;
@@ -60,6 +61,10 @@ static class Program
 	static string Run(string line)
 	{
 		var words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		// a PATH that holds spaces is written in double quotes: tap "Menu 0 1"
+		var quoted = line.Split('"');
+		if (words.Length > 1 && words[1].StartsWith("\"") && quoted.Length > 2)
+			words = new[] { words[0], quoted[1], string.Join("\"", quoted, 2, quoted.Length - 2).Trim() }.Where(w => w.Length > 0).ToArray();
 		int n;
 		float v;
 		if (words[0] == "show") return Show();
@@ -90,7 +95,7 @@ static class Program
 				return "pressed " + n + " frames";
 			case "drop":
 				GameObject target = null;
-				if (!Until(() => (target = Ready(words[2])) != null, 300)) return "target not found";
+				if (!Until(() => (target = Ready(words[2].Trim('"'))) != null, 300)) return "target not found";
 				Drop(go, target);
 				return "dropped";
 			case "type":

@@ -24,8 +24,13 @@ namespace GameServer
 		public static void Build(ConfigKadaiSystem c)
 		{
 			c.configKadaiItemRarity = new List<ConfigKadaiItemRarity>();
+			// The stat bonus a completed kadai of each rarity gives its player.
+			c.configPlayerParameterRarity = new List<ConfigPlayerParameterRarity>();
 			for (int r = 1; r <= 4; r++)
+			{
 				c.configKadaiItemRarity.Add(new ConfigKadaiItemRarity { id = r, name = r + " star", shortName = r.ToString(), stars = r, cost = r * 10, xpToActivate = r * 100 });
+				c.configPlayerParameterRarity.Add(new ConfigPlayerParameterRarity { id = r, name = r + " star", shortName = r.ToString(), reward = r * 2, rewardType = ConfigPlayerParameterValueType.FIXED });
+			}
 			// Items 1-5 (one star) and 6-10 (two stars), one per category; manager 1 gives the one-star ones, manager 2 all of them.
 			c.configKadaiItem = new List<ConfigKadaiItem>();
 			c.configKadaiFilter = new List<ConfigKadaiFilter>();
