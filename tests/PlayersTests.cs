@@ -80,7 +80,8 @@ namespace NorroLin.Tests
 		}
 
 		// A drag as the UI camera hands it on: press, drag start and a move on the card, then its release
-		// over the target (the hovered object), which gets the drop.
+		// over the target (the hovered object), which gets the drop; the card hears of its release only
+		// while it is active.
 		void Drop(GameObject card, GameObject target)
 		{
 			card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
@@ -88,8 +89,8 @@ namespace NorroLin.Tests
 			card.SendMessage("OnDrag", new Vector2(0f, 40f), SendMessageOptions.DontRequireReceiver);
 			program.Frames(1);
 			UICamera.hoveredObject = target;
-			card.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
-			card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			if (card.activeInHierarchy) card.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+			if (card.activeInHierarchy) card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			target.SendMessage("OnDrop", card, SendMessageOptions.DontRequireReceiver);
 			UICamera.hoveredObject = null;
 			program.Frames(10);

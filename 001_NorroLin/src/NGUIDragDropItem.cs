@@ -4,8 +4,8 @@ using UnityEngine;
 /// NGUI drag and drop item for icons: the drag itself is UIDragDropItem's. On release over
 /// another droppable icon the dragged icon goes back to where it started and, with changeOnDrop,
 /// the two are swapped; anywhere else it returns to its start. The icon itself is dragged; with
-/// emptyOnDrag its caller empties its slot meanwhile (hides the icon found there by name) and the
-/// icon shows itself again when dropped. stacked draws it above the icons it passes over.
+/// emptyOnDrag it is lifted out of its slot's parent meanwhile (the slot left empty, the icon kept
+/// shown) and put back when dropped. stacked draws it above the icons it passes over.
 /// </summary>
 public class NGUIDragDropItem : UIDragDropItem
 {
@@ -21,6 +21,7 @@ public class NGUIDragDropItem : UIDragDropItem
 	private Vector3 returnFrom;
 	private float returnTime;
 	private float returnDuration;
+	private Transform slotParent;
 
 	protected override void Update()
 	{
@@ -42,6 +43,11 @@ public class NGUIDragDropItem : UIDragDropItem
 	{
 		returnTarget = null;
 		dragStartPosition = transform.localPosition;
+		if (emptyOnDrag)
+		{
+			slotParent = transform.parent;
+			transform.parent = slotParent.parent;
+		}
 		base.OnDragDropStart();
 		if (stacked)
 		{
@@ -56,14 +62,15 @@ public class NGUIDragDropItem : UIDragDropItem
 		{
 			SetWidgetDepth(-STACK_DEPTH);
 		}
-		if (emptyOnDrag)
-		{
-			gameObject.SetActive(true);
-		}
 	}
 
 	protected override void OnDragDropRelease(GameObject surface)
 	{
+		if (slotParent != null)
+		{
+			transform.parent = slotParent;
+			slotParent = null;
+		}
 		GameObject target = FindDropTarget(surface);
 		if (target != null && changeOnDrop)
 		{
