@@ -104,6 +104,7 @@ namespace NorroLin.Tests
 			int played = GameServer.League.State(program.Server, program.User).Played;
 			int startCount = program.Server.Received.Count;
 			int scenarios = 0, reached = 0, matches = 0;
+			string shown = null;
 			// The user's players made far stronger on the server, so that most of the user's chances end in a
 			// goal (a shot scores at most four times in five): matches are played until one holds a user's goal.
 			var parameters = program.User.Fox.players.playersByInventoryId.Values.Select(p => p.parameters.parameters).ToList();
@@ -118,6 +119,8 @@ namespace NorroLin.Tests
 					{
 						var turns = SingletonMono<TurnSummary>.instance;
 						if (turns != null) { scenarios = turns.maxScenario; reached = turns.currentScenario; }
+						var bar = UnityEngine.Object.FindObjectsOfType<MatchScore>().FirstOrDefault();
+						if (bar != null) shown = ProgramFixture.Field<UILabel>(bar, "m_HomeScore").text + "-" + ProgramFixture.Field<UILabel>(bar, "m_AwayScore").text;
 					});
 					matches++;
 					goals = (from s in MatchProxy.instance.StartMatchOutDto.scenarios from f in s.focusSequence.focusScenes
@@ -144,6 +147,8 @@ namespace NorroLin.Tests
 			Assert.Contains(GoalSide.USER, goals);
 			Assert.Equal(goals.Count(g => g == GoalSide.USER), report.userScore);
 			Assert.Equal(goals.Count(g => g == GoalSide.OPPONENT), report.opponentScore);
+			// The match's score bar showed each goal as it came.
+			Assert.Equal(report.userScore + "-" + report.opponentScore, shown);
 			// The server took the results into the user's season.
 			Assert.Equal(played + matches, GameServer.League.State(program.Server, program.User).Played);
 

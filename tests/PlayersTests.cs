@@ -136,6 +136,14 @@ namespace NorroLin.Tests
 			OpenPlayerList();
 			Assert.Equal(ServerPlayers.Count, PlayerListWindow.GetPlayersInsideList().Length);
 
+			// A player holding kadais: the detail adds their bonus to his stats.
+			var holder = ServerPlayers.Values.First(p => p.kadais != null && p.kadais.Count > 0);
+			Press(Card(holder.inventoryId), 20);
+			var labels = WidgetPlayerListDetail.CurrentWidget.transform.Find("SkillsPentagon/Labels").GetComponentsInChildren<UILabel>();
+			Assert.Contains(labels, l => l.name.EndsWith("Diff") && l.text.Length > 0 && l.text != "0");
+			ProgramFixture.Tap(WidgetPlayerListDetail.CurrentWidget.transform.Find("backButton").gameObject);
+			program.Frames(30);
+
 			Press(Card(legend.inventoryId), 20);
 			var detail = WidgetPlayerListDetail.CurrentWidget.transform;
 			Assert.Equal("P. Legend", Label(detail, "DetailHeader/PlayerName"));

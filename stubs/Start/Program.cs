@@ -117,8 +117,8 @@ static class Program
 	static void Touch(GameObject go, int frames)
 	{
 		Input.SetMouseButton(true);
+		if (go != null) new GameObject("Finger").AddComponent<Finger>().target = go;
 		Frame();
-		Send(go, "OnPress", true);
 		for (int i = 1; i < frames; i++) Frame();
 		Input.SetMouseButton(false);
 		Frame();
@@ -127,19 +127,23 @@ static class Program
 		Frame();
 	}
 
-	// The object held (long enough for a press-and-hold item), moved onto the target and let go
-	// there, with the messages that NGUI's camera sends for a drag and drop.
+	// The object held (long enough for a press-and-hold item, not for a long press), moved onto the
+	// target and let go there, with the messages that NGUI's camera sends for a drag and drop. The
+	// camera starts a drag once the finger has moved past its threshold (40 pixels), so the finger
+	// goes that far first, then on to the target.
 	static void Drop(GameObject item, GameObject target)
 	{
 		Input.SetMouseButton(true);
 		Frame();
 		Send(item, "OnPress", true);
-		for (int i = 0; i < 15; i++) Frame();
+		for (int i = 0; i < 8; i++) Frame();
 		var parent = item.transform.parent;
 		Vector2 delta = (parent == null ? target.transform.position : parent.InverseTransformPoint(target.transform.position)) - item.transform.localPosition;
-		UICamera.currentTouch.totalDelta = delta;
+		var first = delta.magnitude < 40f ? new Vector2(0f, 40f) : delta;
+		UICamera.currentTouch.totalDelta = first;
 		Send(item, "OnDragStart", null);
-		Send(item, "OnDrag", delta);
+		Send(item, "OnDrag", first);
+		Send(item, "OnDrag", delta - first);
 		UICamera.hoveredObject = target;
 		Send(target, "OnDragOver", item);
 		for (int i = 0; i < 10; i++) Frame();
@@ -152,6 +156,19 @@ static class Program
 		UICamera.hoveredObject = null;
 		UICamera.currentTouch.totalDelta = Vector2.zero;
 		Frame();
+	}
+
+	// NGUI's camera hands the press on in the frame, before the other behaviours' updates (a player
+	// card times its press against Time.time there).
+	class Finger : MonoBehaviour
+	{
+		public GameObject target;
+
+		void Start()
+		{
+			Send(target, "OnPress", true);
+			Destroy(gameObject);
+		}
 	}
 
 	// As NGUI's camera tells an object: only while it is active.
@@ -203,12 +220,16 @@ static class Program
 		return null;
 	}
 
-	// The existing child of that name, an active one first (nothing is made by looking).
+	// The existing child of that name, an active one first, or with "#k" the k-th other of that name
+	// after the first, as show numbers them (nothing is made by looking).
 	static Transform Child(Transform t, string name)
 	{
+		int hash = name.LastIndexOf('#'), k = -1, n = 0;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out k)) name = name.Substring(0, hash);
+		else k = -1;
 		Transform found = null;
 		for (int i = 0; i < t.childCount; i++)
-			if (t.GetChild(i).name == name && (found == null || !found.gameObject.activeInHierarchy)) found = t.GetChild(i);
+			if (t.GetChild(i).name == name && (k < 0 ? found == null || !found.gameObject.activeInHierarchy : n++ == k)) found = t.GetChild(i);
 		return found;
 	}
 
@@ -262,7 +283,13 @@ static class Program
 			if (c.enabled && Touchable(c)) text += " [" + c.GetType().Name + "]";
 		if (text.Length > 0) Console.WriteLine("  " + path + text);
 		for (int i = 0; i < go.transform.childCount; i++)
-			Show(go.transform.GetChild(i).gameObject, (path.Length > 0 ? path + "/" : "") + go.transform.GetChild(i).name);
+		{
+			var child = go.transform.GetChild(i);
+			int same = 0;
+			for (int j = 0; j < i; j++)
+				if (go.transform.GetChild(j).name == child.name) same++;
+			Show(child.gameObject, (path.Length > 0 ? path + "/" : "") + child.name + (same > 0 ? "#" + same : ""));
+		}
 	}
 
 	// Takes a touch: NGUI's camera would tell it (OnClick, OnPress, a drag), or it is typed into or slid.
