@@ -207,13 +207,14 @@ namespace UnityEngine
 			Object asset;
 			if (loaded.TryGetValue(key, out asset) && asset) return asset;
 			var assetName = Path.GetFileNameWithoutExtension(Normalize(name));
+			byte[] described;
 			if (type == typeof(TextAsset) || type == typeof(Object))
 			{
 				var data = FindEntry(name);
 				asset = data == null ? null : new TextAsset(assetName, data);
 			}
 			// a controller that the bundle describes (its clips, as text); otherwise a placeholder
-			else if (type == typeof(RuntimeAnimatorController) && FindEntry(name) != null) asset = Placeholders.Controller(assetName, Encoding.UTF8.GetString(FindEntry(name)));
+			else if (type == typeof(RuntimeAnimatorController) && (described = FindEntry(name)) != null) asset = Placeholders.Controller(assetName, Encoding.UTF8.GetString(described));
 			else asset = Resources.CreatePlaceholder(type, assetName, Normalize(name));
 			if (asset != null) loaded[key] = asset;
 			return asset;
