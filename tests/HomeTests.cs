@@ -115,6 +115,29 @@ namespace NorroLin.Tests
 			Assert.Equal("Home", Text(footer + "headerLabel"));
 		}
 
+		// The footer's Players plate shows the player page's buttons with their texts; its player
+		// list button fills the list with the squad and opens it.
+		[Fact]
+		public void Home_PlayersPageShowsItsButtonsAndOpensThePlayerList()
+		{
+			Assert.True(program.StandAtHome());
+			const string panel = "RendaLorTop/PlayerMenu/MenuPlayerPanel/";
+			try
+			{
+				ProgramFixture.Tap(UI("RendaLorTop/WidgetHomeFooter/SwipeFooter(Clone)/Menu:" + (int)RendaLor.Page.Player + "/PlateTop"));
+				Assert.True(program.RunUntil(() => SceneHome.nowPage == RendaLor.Page.Player, 120));
+				Assert.True(UI("RendaLorTop/PlayerMenu").activeSelf);
+				Assert.Equal(new[] { "Train Players", "Evolve Players", "Limit Break", "Trade", "Player List" }, Enumerable.Range(1, 5).Select(i => Text(panel + "ButtonPanel0" + i + "/Label")));
+				PlayerListWindow.SetPlayersOnList(new Player[0]);
+				TapTo(panel + "ButtonPanel05", SceneManager.SceneName.PlayerList);
+				Assert.Equal(PlayerProxy.instance.GetLocalPlayers(true).Length, PlayerListWindow.GetPlayersInsideList().Length);
+			}
+			finally
+			{
+				SceneHome.nowPage = RendaLor.Page.Home;
+			}
+		}
+
 		// A match left unfinished (the app closed during it): the next Home offers to resume it, which
 		// ends it on the server and shows its result. The match is started with a recovery item for
 		// want of stamina, and its experience raises the level.

@@ -7,7 +7,7 @@ using FOX3api;
 namespace RendaLor
 {
 	/// <summary>
-	/// Top of the home screen: the page menus under it (shop, match, home, team), one shown at a
+	/// Top of the home screen: the page menus under it (shop, match, home, team, players), one shown at a
 	/// time and switched by the swipe footer, plus the navigator and the buttons the tutorial points
 	/// at.
 	/// </summary>
@@ -165,6 +165,7 @@ namespace RendaLor
 			AddMenu<MatchMenu>(Page.Match);
 			AddMenu<HomeMenu>(Page.Home);
 			AddMenu<TeamMenu>(Page.Team);
+			AddMenu<PlayerMenu>(Page.Player);
 		}
 
 		private void AddMenu<T>(Page page) where T : GameMenuBase
