@@ -390,11 +390,40 @@ public class PlayerListWindow : SingletonMono<PlayerListWindow>
 		case WidgetCommonFilter.SortPlayer.LimitBreak:
 			sortProperties = new string[] { "rebirths", "inventoryId" };
 			break;
+		case WidgetCommonFilter.SortPlayer.Position:
+			return SortByKadaiSlots(list, "inDeck", "fifaId");
+		case WidgetCommonFilter.SortPlayer.KadaiNum:
+			return SortByKadaiSlots(list, "numKadaiSlot", "fifaId", "numActiveSlots");
+		case WidgetCommonFilter.SortPlayer.Drbbl:
+			return SortByKadaiSlots(list, "DRIBBLE", "fifaId");
+		case WidgetCommonFilter.SortPlayer.Pass:
+			return SortByKadaiSlots(list, "PASS", "fifaId");
+		case WidgetCommonFilter.SortPlayer.Shoot:
+			return SortByKadaiSlots(list, "SHOOT", "fifaId");
+		case WidgetCommonFilter.SortPlayer.Def:
+			return SortByKadaiSlots(list, "DEFENSE", "fifaId");
+		case WidgetCommonFilter.SortPlayer.Physical:
+			return SortByKadaiSlots(list, "PHYSICAL", "fifaId");
 		default:
 			sortProperties = new string[] { "inventoryId" };
 			break;
 		}
 		return SortFilterHelper.SortListWithMultipleProperties<Player>(list, sortProperties, lastButtonInfo.ascendant).ToArray();
+	}
+
+	/// <summary>
+	/// Sorts by the properties of each player's kadai slots, as the kadai player list does
+	/// (SceneKadaiPlayer.SortPlayers).
+	/// </summary>
+	private Player[] SortByKadaiSlots(List<Player> players, params string[] sortProperties)
+	{
+		List<KadaiProxy.PlayerKadaiSlots> slots = SingletonMono<KadaiProxy>.instance.GetAllPlayerKadaiSlots(players.ToArray());
+		List<Player> sorted = new List<Player>();
+		foreach (KadaiProxy.PlayerKadaiSlots slot in SortFilterHelper.SortListWithMultipleProperties<KadaiProxy.PlayerKadaiSlots>(slots, sortProperties, lastButtonInfo.ascendant))
+		{
+			sorted.Add(slot.player);
+		}
+		return sorted.ToArray();
 	}
 
 	private void OnFilterButtonPressed(WidgetCommonFilter.ButtonInfo buttonInfo)

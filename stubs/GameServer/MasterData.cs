@@ -152,7 +152,7 @@ namespace GameServer
 			return db;
 		}
 
-		// One formation (4-4-2): positions 1 GK, 2-5 DF, 6-9 MF, 10-11 FW.
+		// The first formation (4-4-2): positions 1 GK, 2-5 DF, 6-9 MF, 10-11 FW.
 		// The client takes position group 4 for the goalkeepers (PlayerProxy.IsGoalKeeperByPositionId), so the
 		// group (and subgroup) id of a RoleOf role is 5 - role.
 		static void BuildFormation(ConfigFormation f)
@@ -184,12 +184,6 @@ namespace GameServer
 					id = 1, name = "4-4-2", description = "Four defenders, four midfielders, two forwards",
 					position1Id = 1, position2Id = 2, position3Id = 3, position4Id = 4, position5Id = 5, position6Id = 6,
 					position7Id = 7, position8Id = 8, position9Id = 9, position10Id = 10, position11Id = 11,
-				},
-				new ConfigFormationDefinition
-				{
-					id = 2, name = "4-3-3", description = "Four defenders, three midfielders, three forwards",
-					position1Id = 1, position2Id = 2, position3Id = 3, position4Id = 4, position5Id = 5, position6Id = 6,
-					position7Id = 7, position8Id = 8, position9Id = 10, position10Id = 11, position11Id = 9,
 				},
 			};
 			f.configFormationParameters = new ConfigFormationParameters { primaryPositionMatchMult = 1f, subMult = 0.9f, noMatchMult = 0.7f };
@@ -250,8 +244,9 @@ namespace GameServer
 			for (int r = 1; r <= names.Length; r++)
 			{
 				c.configRarity.Add(new ConfigRarity { id = r, name = names[r - 1], shortName = names[r - 1].Substring(0, 1), stars = r, maxLevel = 10 + r * 10, maxSkillLevel = 5, numKadaiSlot = 1 + r / 2, limitbreaks = 4, reqNumForEvolution = 2, growthTypeId = 1, from = (r - 1) * 20, to = r * 20 });
+				// A level takes 5 r² experience: 95 bring a one-star player to level 20, less than one training partner gives.
 				for (int level = 1; level <= 10 + r * 10; level++)
-					c.configCardLevelsPerRarity.Add(new ConfigCardLevelsPerRarity { rarity = r, level = level, experience = (level - 1) * 100 });
+					c.configCardLevelsPerRarity.Add(new ConfigCardLevelsPerRarity { rarity = r, level = level, experience = (level - 1) * 5 * r * r });
 			}
 			// Every colour of a rarity's icon and item ("r,g,b", as PlayerProxy.TryParseColor reads it).
 			string[] colours = { "205,127,50", "192,192,192", "255,215,0", "229,228,226", "255,80,80" };
@@ -414,11 +409,11 @@ namespace GameServer
 		// The positions of BuildMoreFormations (id 12 on) and their group.
 		static readonly Dictionary<int, int> moreRoles = new Dictionary<int, int>();
 
-		// Eighteen formations more (the team deck's formation list shows twenty): the goalkeeper's position 1,
-		// then the lines from the back (defenders, midfield lines, forwards) on positions of their own.
+		// Nineteen formations more, from id 2 (the team deck's formation list shows twenty): the goalkeeper's
+		// position 1, then the lines from the back (defenders, midfield lines, forwards) on positions of their own.
 		static void BuildMoreFormations(ConfigFormation f)
 		{
-			string[] shapes = { "3-5-2", "3-4-3", "5-3-2", "5-4-1", "4-5-1", "4-2-4", "3-6-1", "4-1-4-1", "4-2-3-1", "4-3-2-1", "3-4-2-1", "4-4-1-1", "5-2-3", "4-1-3-2", "3-1-4-2", "4-3-1-2", "3-4-1-2", "5-2-1-2" };
+			string[] shapes = { "4-3-3", "3-5-2", "3-4-3", "5-3-2", "5-4-1", "4-5-1", "4-2-4", "3-6-1", "4-1-4-1", "4-2-3-1", "4-3-2-1", "3-4-2-1", "4-4-1-1", "5-2-3", "4-1-3-2", "3-1-4-2", "4-3-1-2", "3-4-1-2", "5-2-1-2" };
 			var byPlace = new Dictionary<string, int>();
 			int nextId = 12;
 			for (int n = 0; n < shapes.Length; n++)
@@ -445,7 +440,7 @@ namespace GameServer
 				}
 				f.configFormationDefinition.Add(new ConfigFormationDefinition
 				{
-					id = n + 3, name = shapes[n], description = shapes[n],
+					id = n + 2, name = shapes[n], description = n == 0 ? "Four defenders, three midfielders, three forwards" : shapes[n],
 					position1Id = ids[0], position2Id = ids[1], position3Id = ids[2], position4Id = ids[3], position5Id = ids[4], position6Id = ids[5],
 					position7Id = ids[6], position8Id = ids[7], position9Id = ids[8], position10Id = ids[9], position11Id = ids[10],
 				});

@@ -285,7 +285,11 @@ namespace GameServer
 			}
 		}
 
-		/// <summary>Stores a deck and works out what the server computes for it (stats, rating, jersey numbers).</summary>
+		/// <summary>
+		/// Stores a deck and works out what the server computes for it (stats, rating, jersey numbers): the
+		/// client's own rule (DeckProxy.LocalBaseDeckStats, GetDeckPotentialRating), each player of the deck,
+		/// the bench at position -1, counted by the master data's formation parameters.
+		/// </summary>
 		public void PutDeck(Deck deck)
 		{
 			var players = Fox.players.playersByInventoryId;
@@ -299,11 +303,11 @@ namespace GameServer
 			deck.playerBonusTypesByInvId = deck.playerBonusTypesByInvId ?? new Dictionary<int, List<ConfigPlayerBonusEventType>>();
 			if (deck.substitutesByInvId == null) deck.substitutesByInvId = new List<int>();
 			int jersey = 1;
-			foreach (var pair in deck.playersInvIdToPositions.OrderBy(p => p.Value))
+			var inDeck = deck.playersInvIdToPositions.OrderBy(p => p.Value).Concat(deck.substitutesByInvId.Select(inv => new KeyValuePair<int, int>(inv, -1)));
+			foreach (var pair in inDeck)
 			{
 				var player = players[pair.Key];
-				var config = server.Master.Player(player.id);
-				float coefficient = config != null && MasterData.RoleOf(config.position1) == MasterData.RoleOf(pair.Value) ? 1f : 0.7f;
+				float coefficient = PositionMultiplier(player, pair.Value);
 				deck.playerPositionCoefficientsByInvId[pair.Key] = coefficient;
 				deck.playerParamTotalsByInvId[pair.Key] = Copy(player.parameters);
 				deck.playerInvIdByJerseyNumber[jersey++] = pair.Key;
@@ -311,14 +315,28 @@ namespace GameServer
 				{
 					int sum;
 					total.parameters.TryGetValue(p.Key, out sum);
-					total.parameters[p.Key] = sum + (int)(p.Value * coefficient);
+					total.parameters[p.Key] = sum + Convert.ToInt32(Math.Ceiling(p.Value * coefficient));
 				}
 			}
-			foreach (var inv in deck.substitutesByInvId) deck.playerInvIdByJerseyNumber[jersey++] = inv;
 			total.paramsSum = total.parameters.Values.Sum();
 			deck.deckStats = total;
-			deck.teamRating = deck.playersInvIdToPositions.Count > 0 ? total.paramsSum / deck.playersInvIdToPositions.Count : 0;
+			deck.teamRating = UnityEngine.Mathf.RoundToInt(total.paramsSum / server.Master.Database.ConfigGame.configClientParams.teamRatingCoefficient);
 			Fox.players.decks[deck.deckId] = deck;
+		}
+
+		/// <summary>
+		/// The formation parameters' multiplier of a player at a position (PlayerProxy.GetPlayerStatsInPosition):
+		/// the bench (-1) subMult, a position of the subgroup of one of the player's first four positions
+		/// primaryPositionMatchMult, any other noMatchMult.
+		/// </summary>
+		float PositionMultiplier(Player player, int positionId)
+		{
+			var formation = server.Master.Database.ConfigFormation;
+			if (positionId == -1) return formation.configFormationParameters.subMult;
+			Func<int, int> subGroup = id => formation.configPlayerPosition.First(p => p.id == id).subGroupId;
+			var config = server.Master.Player(player.id);
+			var own = new[] { config.position1, config.position2, config.position3, config.position4 };
+			return own.Any(p => p > -1 && subGroup(p) == subGroup(positionId)) ? formation.configFormationParameters.primaryPositionMatchMult : formation.configFormationParameters.noMatchMult;
 		}
 	}
 }

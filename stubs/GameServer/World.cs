@@ -1,7 +1,7 @@
 // Game server stand-in: the small world the server starts with, so that a new user reaches every job
 // with the game's screens alone: other managers with their teams (the first asks each new user to be
 // friends), issued serial codes and an earlier game's account for the point transfer. The start prints
-// what a player needs to type, with the retryable scout and the coins to be had in play.
+// what a player needs to type, with the retryable scout, the coins to be had in play and what an evolution takes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -56,6 +56,14 @@ namespace GameServer
 			foreach (var ev in server.Events.Home.Achievements)
 				foreach (var stage in ev.stages.Values.Where(s => server.Master.Database.ConfigItems.configCurrencyItem.Any(c => c.id == s.rewardId)))
 					server.Log("achievement " + ev.titleText + " (" + stage.description + "): " + ItemName(stage.rewardId));
+
+			// What an evolution of the lowest rarity takes, and where its players come from.
+			var cards = server.Master.Database.ConfigCardTable;
+			var lowest = cards.configRarity.OrderBy(r => r.stars).First();
+			int top = cards.configCardLevelsPerRarity.First(l => l.rarity == lowest.id && l.level == lowest.maxLevel).experience;
+			server.Log("evolution: a " + lowest.stars + "-star player at level " + lowest.maxLevel + " and " + lowest.reqNumForEvolution + " partners of " + lowest.stars + " star at level " + lowest.maxLevel
+				+ " outside the decks; " + top + " experience takes a " + lowest.stars + "-star player there (a training partner gives " + server.Master.Database.ConfigTraining.configTrainingRarityBonus.Min(b => b.minXp)
+				+ " or more); " + string.Join(" and ", server.Events.GachaEvents.Where(g => g.metas[0].costType == ConfigCostType.SCOUT).Select(g => g.metas[0].titleText)) + " draw " + lowest.stars + "-star players");
 		}
 
 		/// <summary>The other managers, each with the initial team and a star in deck 1.</summary>

@@ -161,7 +161,8 @@ namespace Torravan
 
 		protected virtual void OnClick()
 		{
-			if (!isEnable || !enabled)
+			// A disabled UIButton takes no touch (NGUI turns its collider off).
+			if (!isEnable || !enabled || !button.isEnabled)
 			{
 				return;
 			}

@@ -43,8 +43,9 @@ namespace GameServer
 			for (int i = 0; i < count; i++)
 			{
 				int playerId = pool[random.Next(pool.Count)];
+				// A scout paid with scout points draws one to four stars, any other two to five.
 				int roll = random.Next(100);
-				int rarity = roll < 60 ? 2 : roll < 90 ? 3 : roll < 98 ? 4 : 5;
+				int rarity = (meta.costType == ConfigCostType.SCOUT ? 1 : 2) + (roll < 60 ? 0 : roll < 90 ? 1 : roll < 98 ? 2 : 3);
 				if (meta.retryCount > 0)
 					dto.players.Add(new PlayerReturnType { playerTypeId = playerId, player = Reward(playerId, rarity) });
 				else
