@@ -114,10 +114,11 @@ namespace NorroLin.Tests
 			LoggedIn();
 			var proxy = DeckProxy.instance;
 			var deck = proxy.GetLocalDeck(1);
+			var moved = proxy.UpdateFormationIdsInLocalDeck(proxy.CloneDeck(deck), 2, deck.tactic);
 			var change = new DeckChangeInDto
 			{
 				deckId = 1, formationId = 2, captainInvId = deck.captainInvId, currentTeamDeck = true,
-				playersInvIdToPositions = new Dictionary<int, int>(deck.playersInvIdToPositions),
+				playersInvIdToPositions = moved.playersInvIdToPositions,
 				substitutesByInvId = new List<int>(deck.substitutesByInvId),
 			};
 			HttpCommand? done = null;

@@ -120,9 +120,14 @@ namespace NorroLin.Tests
 			program.Frames(5);
 			ProgramFixture.Tap(deck.transform.Find("teamWindow/WidgetTeamFormation/FormationScroller/Grid/F" + formation).gameObject);
 			program.Frames(20);
+			// The slots' lines are the formation's name, and the rating shown before the save is the one the save gives.
+			var lines = deck.transform.Find("teamWindow/Decks").GetComponentsInChildren<UILabel>().Where(l => l.name == "Position").ToLookup(l => l.text);
+			Assert.Equal(Label(deck.transform, "widgetDeckHeader/PlayerBar/FormationName"), lines["DF"].Count() + "-" + lines["MF"].Count() + "-" + lines["FW"].Count());
+			string rating = Label(deck.transform, "widgetDeckHeader/userParts/Formation/TeamLevel/PotentialRating");
 			ProgramFixture.Tap(Footer.NextButton);
 
 			Assert.True(program.ReachIdle(SceneManager.SceneName.Home), "the team deck did not go back after saving");
+			Assert.Equal(rating, program.User.Fox.players.decks[1].teamRating.ToString());
 			Assert.Equal(formation, program.User.Fox.players.decks[1].formationId);
 			Assert.Equal(picked, program.User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i));
 		}
@@ -135,6 +140,15 @@ namespace NorroLin.Tests
 			HomeFetchesUser();
 			OpenPlayerList();
 			Assert.Equal(ServerPlayers.Count, PlayerListWindow.GetPlayersInsideList().Length);
+
+			// The filter bar's sorts, descending: a stat's, and the kadais' (the rarity's slots, then the kadais held).
+			SortDescending("Shooting");
+			var shots = PlayerListWindow.GetPlayersInsideList().Select(p => p.parameters.parameters[FOX3api.ConfigPlayerPrimaryParameter.SHOOT]).ToList();
+			Assert.Equal(shots.OrderByDescending(n => n), shots);
+			SortDescending("Kadais");
+			var rarities = program.Server.Master.Database.ConfigCardTable.configRarity;
+			var kadais = PlayerListWindow.GetPlayersInsideList().Select(p => rarities.First(r => r.id == p.rarity).numKadaiSlot * 100 + p.kadais.Count + p.kadaiSkills.Count + (p.inTrainingKadai == null ? 0 : 1)).ToList();
+			Assert.Equal(kadais.OrderByDescending(n => n), kadais);
 
 			// A player holding kadais: the detail adds their bonus to his stats.
 			var holder = ServerPlayers.Values.First(p => p.kadais != null && p.kadais.Count > 0);
@@ -151,13 +165,23 @@ namespace NorroLin.Tests
 			Assert.Equal(legend.potentialRating.ToString(), Label(detail, "Tabs/PotentialLabel"));
 		}
 
+		// The player chooses a sort line of the filter bar (a line applies as it closes the open list), then descending.
+		void SortDescending(string line)
+		{
+			var filter = PlayerListWindow.instance.GetComponentInChildren<WidgetCommonFilter>().transform;
+			var option = filter.GetComponentsInChildren<LabelLine>(true).First(l => l.name == line).gameObject;
+			for (int i = 0; i < 2 && Label(filter, "sortButton") != line; i++) ProgramFixture.Tap(option);
+			if (Label(filter, "ascendantButton/Label") != "Descending") ProgramFixture.Tap(filter.Find("ascendantButton").gameObject);
+			program.Frames(5);
+		}
+
 		[Fact]
 		public void Training_FromTheListTheChosenPartnersRaiseThePlayer()
 		{
 			Assert.True(program.StandAtHome());
 			var a = program.User.AddPlayer(1012);
 			var b = program.User.AddPlayer(1013);
-			var target = ServerPlayers.Values.First(p => p.rarity == 1 && p.level == 1 && p.id == 1001);
+			var target = program.User.AddPlayer(1001, 2);
 			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
 			OpenPlayerList();
@@ -172,17 +196,17 @@ namespace NorroLin.Tests
 			ProgramFixture.Tap(Footer.NextButton);
 			Settle();
 			Assert.Contains("player_training_preview", program.Server.Received);
-			Assert.Equal("-20", training.requiredTP.text);
+			Assert.Equal("-30", training.requiredTP.text);
 			Assert.Equal("200", training.experience.text);
 
 			ProgramFixture.Tap(Footer.NextButton);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TrainingResult));
-			Assert.Equal(points - 20, program.User.Fox.points.training);
-			Assert.Equal(3, target.level);
+			Assert.Equal(points - 30, program.User.Fox.points.training);
+			Assert.Equal(11, target.level);
 			Assert.False(ServerPlayers.ContainsKey(a.inventoryId) || ServerPlayers.ContainsKey(b.inventoryId));
 			var ui = SceneManager.instance.GetNowSceneUI().transform;
 			Assert.Equal("+200", Label(ui, "NewExpLevel"));
-			Assert.True(program.RunUntil(() => Label(ui, "resultText") == "3"), "the result did not count up to the new level");
+			Assert.True(program.RunUntil(() => Label(ui, "resultText") == "11"), "the result did not count up to the new level");
 
 			// The stats are still growing: the first tap ends the show, the second leaves for the next training.
 			var tap = ui.GetComponentsInChildren<UIAnimTraining>(true).First().transform.Find("TapButton").gameObject;
@@ -260,11 +284,17 @@ namespace NorroLin.Tests
 		public void Evolution_PartnersAtTheirHighestLevelRaiseTheRarity()
 		{
 			Assert.True(program.StandAtHome());
-			var target = program.User.AddPlayer(1012, 1, 20);
+			var target = program.User.AddPlayer(1012);
+			var feeder = program.User.AddPlayer(1016);
 			var a = program.User.AddPlayer(1013, 1, 20);
 			var b = program.User.AddPlayer(1014, 1, 20);
-			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
+			// One training partner takes a one-star player to the top of its rarity.
+			TrainingWith(target, feeder);
+			ProgramFixture.Tap(Footer.NextButton);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TrainingResult));
+			Assert.Equal(20, ServerPlayers[target.inventoryId].level);
+			int points = program.User.Fox.points.training;
 			Open(SceneManager.SceneName.PlayerEvolution);
 			Press(Card(target.inventoryId));
 			var widget = InScene<WidgetPlayerEvolution>();
@@ -332,6 +362,10 @@ namespace NorroLin.Tests
 			OpenPlayerList();
 			ProgramFixture.Tap(Footer.NextButton);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TransferMain));
+			// Nothing checked: the transfer button takes no touch.
+			ProgramFixture.Tap(Footer.NextButton);
+			program.Frames(10);
+			Assert.Null(ProgramFixture.NewestDialog());
 			Press(Card(a.inventoryId));
 			Press(Card(b.inventoryId));
 			Assert.Equal("130", Label(PlayerListWindow.instance.GetInfoHeader(), "cost"));
