@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -146,10 +147,12 @@ namespace UnityEngine
 			frame++;
 			Time.Advance(FrameTime);
 			var snapshot = behaviours.ToArray();
+			var starting = new List<MonoBehaviour>();
 			foreach (var mb in snapshot)
 			{
 				if (mb.destroyed || mb.started || !mb.onEnabled) continue;
 				mb.started = true;
+				starting.Add(mb);
 				var m = Methods(mb).Start;
 				if (m == null) continue;
 				if (typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
@@ -161,7 +164,9 @@ namespace UnityEngine
 				}
 				else Call(mb, m, null);
 			}
-			foreach (var mb in snapshot)
+			// those that start in this frame take their first Update before those already running (Unity leaves the
+			// order to the project; a scene's pages look their scene up in their first Update, before its Init hides one)
+			foreach (var mb in starting.Concat(snapshot.Except(starting)))
 				if (!mb.destroyed && mb.started && mb.onEnabled) Call(mb, Methods(mb).Update, null);
 			RunInvokes();
 			foreach (var go in gameObjects.ToArray())
