@@ -122,18 +122,7 @@ namespace NorroLin.Tests
 			Assert.Equal(MatchProxy.MatchTypes.Divergence, MatchProxy.instance.matchType);
 			Assert.Equal(divergence.selectedMatchStageConfig.opponent.name, MatchProxy.instance.divergenceOpponent.name);
 
-			// The match on it, by the calls of the match setting (the stage fixed, the match started)
-			// and of the playback (its end, with the score it would send).
-			bool done = false;
-			divergence.RequestSelectDivergenceStage((c, r) => done = true, r => { });
-			Assert.True(program.RunUntil(() => done));
-			done = false;
-			MatchProxy.instance.SetCompleteCallback((c, r) => done = true);
-			MatchProxy.instance.StartMatch();
-			Assert.True(program.RunUntil(() => done));
-			done = false;
-			MatchProxy.instance.EndDivergenceMatch(2, 0, (c, r) => done = true);
-			Assert.True(program.RunUntil(() => done));
+			PlayDivergenceMatch(2, 0);
 			Assert.Contains(divergence.selectedMatchStageConfig.stage.stageId, status.stagesWon);
 
 			// The result screens go on from the team to the divergence result.
@@ -142,6 +131,8 @@ namespace NorroLin.Tests
 			Assert.True(Reached(SceneManager.SceneName.DivergenceResult));
 			var result = UI("animCtrl").GetComponent<UIAnimDivergenceUnlock>();
 			Assert.Equal("Main road", result.nowRouteLabel.text);
+			// The status fetched on the way tells of the difficulty the won stage opened.
+			Assert.StartsWith("Hard\n", result.unlockRouteLabels[0].text);
 			Assert.True(program.RunUntil(() => result.IsShowTapButton));
 			program.Frames(2);
 			ProgramFixture.Tap(result.buttonObj);
@@ -173,6 +164,32 @@ namespace NorroLin.Tests
 			ProgramFixture.Tap(map.matchStartButtonObj);
 			Assert.True(TurnedTo(SceneManager.SceneName.MatchSetting));
 			Assert.Equal(113, divergence.selectedMatchStageConfig.stage.stageId);
+
+			// Lost there, the road ends; taken again, its road map counts the new run from its first stage.
+			PlayDivergenceMatch(0, 2);
+			Open(SceneManager.SceneName.EventList);
+			Assert.True(program.RunUntil(() => UI("03_Recommend04") != null));
+			ProgramFixture.Tap(UI("03_Recommend04").Find("Panel").gameObject);
+			Assert.True(Reached(SceneManager.SceneName.DivergenceList));
+			ProgramFixture.Tap(Widgets<WidgetDivergenceListPlate>().Single(p => Text(p.transform, "titleLabel") == "Normal").transform.Find("buttonObj").gameObject);
+			Assert.True(Reached(SceneManager.SceneName.DivergenceRoadMap));
+			Assert.Equal("1", SceneManager.instance.GetNowSceneUI().GetComponent<ParamsDivergenceRoadMap>().nowStageLabel.text);
+		}
+
+		// A divergence match on the chosen stage, by the calls of the match setting (the stage fixed, the
+		// match started) and of the playback (its end, with the score it would send).
+		void PlayDivergenceMatch(int userScore, int opponentScore)
+		{
+			bool done = false;
+			DivergenceProxy.instance.RequestSelectDivergenceStage((c, r) => done = true, r => { });
+			Assert.True(program.RunUntil(() => done));
+			done = false;
+			MatchProxy.instance.SetCompleteCallback((c, r) => done = true);
+			MatchProxy.instance.StartMatch();
+			Assert.True(program.RunUntil(() => done));
+			done = false;
+			MatchProxy.instance.EndDivergenceMatch(userScore, opponentScore, (c, r) => done = true);
+			Assert.True(program.RunUntil(() => done));
 		}
 
 		[Fact]
@@ -239,9 +256,10 @@ namespace NorroLin.Tests
 			Assert.False(state.Running);
 			int tickets = program.User.Fox.status.challengeTickets.currentValue;
 
-			// The match menu's challenge page: a plate per story of the head coach.
-			ProgramFixture.Tap(UI("ButtonPanel02").gameObject);
+			// The match menu's league page, then its challenge tab: a plate per story of the head coach.
+			ProgramFixture.Tap(UI("ButtonPanel01").gameObject);
 			Assert.True(Reached(SceneManager.SceneName.MatchTop));
+			ProgramFixture.Tap(UI("SwitchButtonParent").Find("WidgetCommonSwitchButton(Clone)/Right").gameObject);
 			var kadaiSystem = program.Server.Master.Database.ConfigKadaiSystem;
 			var stories = kadaiSystem.configChallengeStory.Where(c => c.managerId == program.User.Fox.players.kadaiManager.managerId).ToList();
 			Assert.Equal(stories.Select(c => "ChallengeCategoryPlateWidget" + c.id), Widgets<ChallengeCategoryPlateWidget>().Select(w => w.name));

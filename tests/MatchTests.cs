@@ -30,10 +30,13 @@ namespace NorroLin.Tests
 		}
 
 		// The official league's match top, with the user's stamina full on the server (the quest
-		// status answer brings it to the client).
+		// status answer brings it to the client), after the team deck (which takes the copy of the
+		// decks that a substitution compares with and Back on the setting's own team restores).
 		void OpenMatchTop()
 		{
 			Assert.True(program.StandAtHome());
+			SceneManager.instance.ChangeScene(SceneManager.SceneName.TeamDeck);
+			Assert.True(Idle(SceneManager.SceneName.TeamDeck));
 			var stamina = program.User.Fox.status.stamina;
 			stamina.currentValue = stamina.maxValue;
 			MatchProxy.instance.matchType = MatchProxy.MatchTypes.QuestLeague;
@@ -96,6 +99,13 @@ namespace NorroLin.Tests
 			Assert.Equal(GameServer.League.Opponent(program.Server, state.DivisionId, state.MatchIndex).name, match.opponent.name);
 			// The setting first shows the opponent's decks, read only.
 			Assert.Equal(match.opponent.players.decks.Keys, setting.widgetTeamDeck.Decks.Keys);
+
+			// My Team, then Back: the restored decks keep the jersey numbers that the match's players are built from.
+			ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.MiddleButton);
+			Assert.True(program.RunUntil(() => setting.widgetTeamDeck.IsWidgetLoaded));
+			ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.BackButton);
+			int deckId = MatchProxy.instance.ChosenDeckId;
+			Assert.Equal(program.User.Fox.players.decks[deckId].playerInvIdByJerseyNumber, DeckProxy.instance.GetLocalDecks()[deckId].playerInvIdByJerseyNumber);
 		}
 
 		[Fact]
@@ -166,10 +176,25 @@ namespace NorroLin.Tests
 		[Fact]
 		public void Playback_SecondHalfScenarios_ShowTheSecondPeriodAndTheOpponentsHalfTimeSubstitution()
 		{
+			// (the substitution screen's own tutorial seen, as StandAtHome has it for a returning player,
+			// and a player's detail left open by an earlier test closed: the screen counts it as its own)
+			Assert.True(program.StandAtHome());
+			TutorialProxy.instance.IsMatchSubstitutionTutorialFinished = true;
+			if (WidgetPlayerListDetail.IsActive()) ProgramFixture.Tap(WidgetPlayerListDetail.CurrentWidget.transform.Find("backButton").gameObject);
+			int subs = 0, subbedAt = -1;
+			bool gridKept = false;
 			// Started from the download screen before a match, which starts it once nothing is left to download.
 			var clock = new Dictionary<int, string>();
 			PlayMatch(() =>
 			{
+				// A time-out in each of the first two summaries brings a substitute on.
+				var summaryUI = SingletonMono<NorroLin.MatchSummary.MatchSummaryUIManager>.instance;
+				int at = SingletonMono<TurnSummary>.instance == null ? -1 : SingletonMono<TurnSummary>.instance.currentScenario;
+				if (subs < 2 && at != subbedAt && summaryUI != null && summaryUI.JuegoTimeout.gameObject.activeInHierarchy
+					&& ProgramFixture.Field<object>(SingletonMono<NorroLin.MatchSummary.MatchSummaryManager>.instance, "m_Step").ToString() == "WideSceneUpdate") { subbedAt = at; Substitute(summaryUI, ++subs); }
+				// The footer's list of substitutes lays them out with its own grid, which its refreshes keep.
+				var members = UnityEngine.Object.FindObjectsOfType<MatchSubstitutionMembers>().SingleOrDefault();
+				if (members != null) gridKept = ProgramFixture.Field<UIGrid>(members, "m_Grid") != null;
 				var summary = SingletonMono<TurnSummary>.instance;
 				var timer = SingletonMono<MatchRemainingTimer>.instance;
 				if (summary == null || timer == null || summary.currentScenario == 0 || summary.currentScenario >= summary.maxScenario || clock.ContainsKey(summary.currentScenario)) return;
@@ -181,11 +206,39 @@ namespace NorroLin.Tests
 			Assert.Equal(new[] { 900, 2100, 2700, 3300, 4500 }, times);
 			Assert.Equal(new[] { "1st 15", "1st 35", "2nd 00", "2nd 10", "2nd 30" }, clock.OrderBy(p => p.Key).Select(p => p.Value).ToArray());
 
+			Assert.Equal(2, program.Server.Received.Count(r => r == "substitute_players"));
+			Assert.True(gridKept);
 			// The opponent's substitution of the half-time scenario went into its deck.
 			var sub = MatchProxy.instance.StartMatchOutDto.scenarios.SelectMany(s => s.opponentSubs).Single();
 			var lineup = MatchProxy.instance.GetOpponentDeck().playersInvIdToPositions;
 			Assert.True(lineup.ContainsKey(sub.inInvId));
 			Assert.False(lineup.ContainsKey(sub.outInvId));
+		}
+
+		// The time-out's substitution screen: the n-th substitute dragged onto the 9+n-th player, and confirmed.
+		void Substitute(NorroLin.MatchSummary.MatchSummaryUIManager summaryUI, int n)
+		{
+			ProgramFixture.Tap(summaryUI.JuegoTimeout.gameObject);
+			WidgetTeamDeck deck = null;
+			Assert.True(program.RunUntil(() => (deck = summaryUI.GetComponentInChildren<WidgetTeamDeck>()) != null && deck.IsWidgetLoaded));
+			program.Frames(2);
+			var items = deck.GetComponentsInChildren<BasePlayerItem>();
+			GameObject card = items.First(i => i.name == "Sub" + n).gameObject, target = items.First(i => i.name == "Main" + (9 + n)).gameObject;
+			// moved past the long press's distance, held past the drag's delay, then dragged
+			card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+			card.SendMessage("OnDrag", new Vector2(0f, 40f), SendMessageOptions.DontRequireReceiver);
+			program.Frames(8);
+			card.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+			card.SendMessage("OnDrag", new Vector2(0f, 40f), SendMessageOptions.DontRequireReceiver);
+			UICamera.hoveredObject = target;
+			target.SendMessage("OnDragOver", card, SendMessageOptions.DontRequireReceiver);
+			program.Frames(1);
+			card.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+			card.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			target.SendMessage("OnDrop", card, SendMessageOptions.DontRequireReceiver);
+			UICamera.hoveredObject = null;
+			program.Frames(10);
+			ProgramFixture.Tap(deck.widgetCommonFooter.NextButton);
 		}
 
 		[Fact]

@@ -137,6 +137,7 @@ public class DeckProxy : BaseProxy<DeckProxy>
 		result.playerPositionCoefficientsByInvId = new Dictionary<int, float>(deck.playerPositionCoefficientsByInvId);
 		result.playersInvIdToPositions = new Dictionary<int, int>(deck.playersInvIdToPositions);
 		result.substitutesByInvId = new List<int>(deck.substitutesByInvId);
+		result.playerInvIdByJerseyNumber = new Dictionary<int, int>(deck.playerInvIdByJerseyNumber);
 		result.tactic = deck.tactic;
 		result.teamRating = deck.teamRating;
 		return result;

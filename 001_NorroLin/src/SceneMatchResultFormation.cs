@@ -110,8 +110,18 @@ public class SceneMatchResultFormation : SceneTop<SceneMatchResultFormation>
 		{
 			return;
 		}
-		nextSceneName = MatchProxy.instance.matchType == MatchProxy.MatchTypes.Divergence ? SceneManager.SceneName.DivergenceResult : SceneManager.SceneName.MatchTop;
-		isFinish = true;
+		if (MatchProxy.instance.matchType != MatchProxy.MatchTypes.Divergence)
+		{
+			nextSceneName = SceneManager.SceneName.MatchTop;
+			isFinish = true;
+			return;
+		}
+		// The divergence result tells what the match unlocked from the event's status, fetched again on the way.
+		DivergenceProxy.instance.RequestGetDivergenceStatus((command, dto) =>
+		{
+			nextSceneName = SceneManager.SceneName.DivergenceResult;
+			isFinish = true;
+		}, dto => { });
 	}
 
 	protected override bool UpdateScene()

@@ -324,6 +324,10 @@ namespace GameServer
 			{
 				new ConfigNavigatorDetail { id = 1, comment = "Welcome back, manager!", action = "", image = "Navi01", conditionIdCsv = "1", priority = 1, probability = 100, occurrence = 0, season = "", screen = ConfigScreenType.HOME },
 				new ConfigNavigatorDetail { id = 2, comment = "Your squad is waiting in Team.", action = "", image = "Navi02", conditionIdCsv = "1", priority = 2, probability = 50, occurrence = 0, season = "", screen = ConfigScreenType.HOME },
+				// the other screens whose lines the client asks for: the match, the league's season result, the event list
+				new ConfigNavigatorDetail { id = 3, comment = "Call a time-out to bring on a substitute.", action = "", image = "Navi01", conditionIdCsv = "1", priority = 1, probability = 100, occurrence = 0, season = "", screen = ConfigScreenType.MATCH },
+				new ConfigNavigatorDetail { id = 4, comment = "The season is over. A new one starts now!", action = "", image = "Navi01", conditionIdCsv = "1", priority = 1, probability = 100, occurrence = 0, season = "", screen = ConfigScreenType.MATCH_RESULT },
+				new ConfigNavigatorDetail { id = 5, comment = "Events come and go. Play them while they last.", action = "", image = "Navi01", conditionIdCsv = "1", priority = 1, probability = 100, occurrence = 0, season = "", screen = ConfigScreenType.EVENT_LIST },
 			};
 		}
 

@@ -55,6 +55,7 @@ namespace GameServer
 			status.currentDifficulty = road.Difficulty;
 			status.currentLeague = road.League;
 			status.currentStage = 0;
+			status.count = 0;
 			status.stageSelected = false;
 			status.inProgress = true;
 			status.countType = DivergenceCountType.STAGES_PLAYED;
@@ -108,6 +109,7 @@ namespace GameServer
 			var road = roads.First(r => r.League == status.currentLeague);
 			status.stagePlayed = true;
 			status.stagesPlayed.Add(status.currentStage);
+			status.count++;
 			if (end.Cleared == ClearedType.WIN) status.stagesWon.Add(status.currentStage);
 			if (input.match != null) { status.previousMatchUserScore = input.match.homeScore; status.previousMatchOpponentScore = input.match.awayScore; }
 			bool roadEnd = end.Cleared != ClearedType.WIN || road.Next[status.currentStage].Length == 0;
@@ -164,7 +166,7 @@ namespace GameServer
 				foxUser = user.Fox,
 				currentDifficulty = status.currentDifficulty, currentLeague = status.currentLeague, currentStageId = status.currentStage,
 				isStageSelected = status.stageSelected, isStagesRouteLocked = status.stagesRouteLocked, canReplayCurrentStage = ev.canReplayPreviousMatch,
-				countType = status.countType, count = status.stagesPlayed.Count,
+				countType = status.countType, count = status.count,
 				difficultyLevel1 = Difficulty(1, status), difficultyLevel2 = Difficulty(2, status),
 				remainingCountMap = new Dictionary<int, int> { { 1, Remaining(status, 1) }, { 2, Remaining(status, 2) } },
 				unlockedDifficulties = new List<int> { 1, 2 }.Where(d => Unlocked(status, d)).ToList(),
@@ -175,7 +177,7 @@ namespace GameServer
 			{
 				dto.entryStages = road.Entry.Select(s => Stage(road, s)).ToList();
 				dto.unlockedEntryStages = road.Entry.ToList();
-				dto.depth = status.stagesPlayed.Count(s => road.Next.ContainsKey(s));
+				dto.depth = status.count;
 				if (status.currentStage != 0)
 				{
 					dto.currentTier = new Dictionary<int, DivergenceMatchStageConfig> { { status.currentStage, Stage(road, status.currentStage) } };
