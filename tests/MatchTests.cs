@@ -215,7 +215,7 @@ namespace NorroLin.Tests
 			Assert.False(lineup.ContainsKey(sub.outInvId));
 		}
 
-		// The time-out's substitution screen: the n-th substitute dragged onto the 9+n-th player, and confirmed.
+		// The time-out's substitution screen: the n-th substitute dragged onto the 9+n-th player of the lineup, and confirmed.
 		void Substitute(NorroLin.MatchSummary.MatchSummaryUIManager summaryUI, int n)
 		{
 			ProgramFixture.Tap(summaryUI.JuegoTimeout.gameObject);
@@ -223,7 +223,8 @@ namespace NorroLin.Tests
 			Assert.True(program.RunUntil(() => (deck = summaryUI.GetComponentInChildren<WidgetTeamDeck>()) != null && deck.IsWidgetLoaded));
 			program.Frames(2);
 			var items = deck.GetComponentsInChildren<BasePlayerItem>();
-			GameObject card = items.First(i => i.name == "Sub" + n).gameObject, target = items.First(i => i.name == "Main" + (9 + n)).gameObject;
+			var mains = items.Where(i => i.name.StartsWith("Main")).ToArray();
+			GameObject card = items.First(i => i.name == "Sub" + n).gameObject, target = mains[mains.Length - 3 + n].gameObject;
 			// moved past the long press's distance, held past the drag's delay, then dragged
 			card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			card.SendMessage("OnDrag", new Vector2(0f, 40f), SendMessageOptions.DontRequireReceiver);
