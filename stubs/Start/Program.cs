@@ -177,13 +177,18 @@ static class Program
 		if (go != null && go.activeInHierarchy) go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// Nothing changing on the screen: the scene has changed, no dialog is opening or closing and no request is out.
+	// Nothing changing on the screen: the scene has changed, no transition runs, no dialog is opening or closing,
+	// no request is out and each answer has been handled (HttpSendRequest takes no new request until then),
+	// unless it waits on its error dialog.
 	static bool Settled()
 	{
 		var manager = SceneManager.instance;
 		if (manager == null || !manager.IsFinishChangeScene() || Engine.RequestsInFlight > 0) return false;
+		if (TransitionManager.instance.GetTransitionStatus() != TransitionBase.Status.TransitionFinish) return false;
 		foreach (var d in Dialogs())
 			if (Field(d, "step") != "Update") return false;
+		foreach (var r in UnityEngine.Object.FindObjectsOfType<HttpSendRequest>())
+			if (!r.isFinish && Field(r, "dialog") == null) return false;
 		return true;
 	}
 
@@ -248,7 +253,7 @@ static class Program
 		for (var t = target.GetType(); t != null; t = t.BaseType)
 		{
 			var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null) return f.GetValue(target).ToString();
+			if (f != null) return f.GetValue(target)?.ToString();
 		}
 		return null;
 	}
