@@ -14,19 +14,28 @@ static class Program
 {
 	static int limit, frame;
 	static string scene;
+	static bool closed;
 
 	static int Main(string[] args)
 	{
 		limit = args.Length > 0 ? int.Parse(args[0]) : -1;
-		var server = new GameServer.Server();
-		server.Start();
-		Environment.SetEnvironmentVariable("UNITYENGINE_HTTP_HOST", server.Host);
-		Console.WriteLine("[Start] game server stand-in on " + server.Host);
+		// a server already running (UNITYENGINE_HTTP_HOST set) is played against; otherwise one is started
+		GameServer.Server server = null;
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITYENGINE_HTTP_HOST")))
+		{
+			server = new GameServer.Server();
+			server.Start();
+			Environment.SetEnvironmentVariable("UNITYENGINE_HTTP_HOST", server.Host);
+			Console.WriteLine("[Start] game server stand-in on " + server.Host);
+		}
+		else Console.WriteLine("[Start] game server at " + Environment.GetEnvironmentVariable("UNITYENGINE_HTTP_HOST"));
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITYENGINE_PERSISTENT_DATA_PATH")))
 			Environment.SetEnvironmentVariable("UNITYENGINE_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "NorroLin-" + Guid.NewGuid().ToString("N")));
 		Console.WriteLine("[Start] persistent data: " + Application.persistentDataPath);
 		var lines = new ConcurrentQueue<string>();
 		new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) lines.Enqueue(l); }) { IsBackground = true }.Start();
+		// Ctrl+C closes the app: the frames stop and PlayerPrefs are written, as Unity's player writes them on quit
+		Console.CancelKeyPress += (s, e) => { e.Cancel = true; closed = true; };
 		new GameObject("Boot").AddComponent<Boot>();
 		while (Running)
 		{
@@ -34,11 +43,12 @@ static class Program
 			if (!lines.TryDequeue(out line)) Frame();
 			else if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#")) Console.WriteLine("[Start] > " + line.Trim() + ": " + Run(line.Trim()));
 		}
-		server.Dispose();
+		PlayerPrefs.Save();
+		if (server != null) server.Dispose();
 		return 0;
 	}
 
-	static bool Running { get { return !Engine.QuitRequested && (limit < 0 || frame < limit); } }
+	static bool Running { get { return !closed && !Engine.QuitRequested && (limit < 0 || frame < limit); } }
 
 	static void Frame()
 	{
