@@ -187,19 +187,26 @@ static class Program
 		if (go != null && go.activeInHierarchy) go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// Nothing changing on the screen: the scene has changed, no transition runs, no dialog is opening or closing,
-	// no request is out and each answer has been handled (HttpSendRequest takes no new request until then),
-	// unless it waits on its error dialog.
+	// Nothing changing on the screen: the scene has changed, no transition runs (unless a dialog is above it),
+	// no dialog is opening or closing, no request is out and each answer has been handled (HttpSendRequest
+	// takes no new request until then), unless it waits on its error dialog.
 	static bool Settled()
 	{
 		var manager = SceneManager.instance;
 		if (manager == null || !manager.IsFinishChangeScene() || Engine.RequestsInFlight > 0) return false;
-		if (TransitionManager.instance.GetTransitionStatus() != TransitionBase.Status.TransitionFinish) return false;
-		foreach (var d in Dialogs())
+		var dialogs = Dialogs();
+		if (Fading() && (dialogs.Count == 0 || !dialogs[dialogs.Count - 1].GetDialogUI().transform.IsChildOf(UIManager.instance.topResident.transform))) return false;
+		foreach (var d in dialogs)
 			if (Field(d, "step") != "Update") return false;
 		foreach (var r in UnityEngine.Object.FindObjectsOfType<HttpSendRequest>())
 			if (!r.isFinish && Field(r, "dialog") == null) return false;
 		return true;
+	}
+
+	// A transition covers the screen: a touch reaches only a dialog above it (under TopResident, as an error dialog is).
+	static bool Fading()
+	{
+		return TransitionManager.instance.GetTransitionStatus() != TransitionBase.Status.TransitionFinish;
 	}
 
 	// The scene is open and has finished changing: settled, and its own steps reached their update.
@@ -223,8 +230,11 @@ static class Program
 		var manager = SceneManager.instance;
 		var roots = new List<GameObject>();
 		if (dialogs.Count > 0) roots.Add(dialogs[dialogs.Count - 1].GetDialogUI());
-		roots.Add(manager.GetNowSceneUI());
-		roots.Add(manager.GetNowSceneGameObject());
+		if (!Fading())
+		{
+			roots.Add(manager.GetNowSceneUI());
+			roots.Add(manager.GetNowSceneGameObject());
+		}
 		foreach (var root in roots)
 		{
 			var t = root == null ? null : root.transform;
