@@ -14,19 +14,28 @@ static class Program
 {
 	static int limit, frame;
 	static string scene;
+	static bool closed;
 
 	static int Main(string[] args)
 	{
 		limit = args.Length > 0 ? int.Parse(args[0]) : -1;
-		var server = new GameServer.Server();
-		server.Start();
-		Environment.SetEnvironmentVariable("UNITYENGINE_HTTP_HOST", server.Host);
-		Console.WriteLine("[Start] game server stand-in on " + server.Host);
+		// a server already running (UNITYENGINE_HTTP_HOST set) is played against; otherwise one is started
+		GameServer.Server server = null;
+		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITYENGINE_HTTP_HOST")))
+		{
+			server = new GameServer.Server();
+			server.Start();
+			Environment.SetEnvironmentVariable("UNITYENGINE_HTTP_HOST", server.Host);
+			Console.WriteLine("[Start] game server stand-in on " + server.Host);
+		}
+		else Console.WriteLine("[Start] game server at " + Environment.GetEnvironmentVariable("UNITYENGINE_HTTP_HOST"));
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("UNITYENGINE_PERSISTENT_DATA_PATH")))
 			Environment.SetEnvironmentVariable("UNITYENGINE_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "NorroLin-" + Guid.NewGuid().ToString("N")));
 		Console.WriteLine("[Start] persistent data: " + Application.persistentDataPath);
 		var lines = new ConcurrentQueue<string>();
 		new Thread(() => { string l; while ((l = Console.In.ReadLine()) != null) lines.Enqueue(l); }) { IsBackground = true }.Start();
+		// Ctrl+C closes the app: the frames stop and PlayerPrefs are written, as Unity's player writes them on quit
+		Console.CancelKeyPress += (s, e) => { e.Cancel = true; closed = true; };
 		new GameObject("Boot").AddComponent<Boot>();
 		while (Running)
 		{
@@ -34,11 +43,12 @@ static class Program
 			if (!lines.TryDequeue(out line)) Frame();
 			else if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#")) Console.WriteLine("[Start] > " + line.Trim() + ": " + Run(line.Trim()));
 		}
-		server.Dispose();
+		PlayerPrefs.Save();
+		if (server != null) server.Dispose();
 		return 0;
 	}
 
-	static bool Running { get { return !Engine.QuitRequested && (limit < 0 || frame < limit); } }
+	static bool Running { get { return !closed && !Engine.QuitRequested && (limit < 0 || frame < limit); } }
 
 	static void Frame()
 	{
@@ -177,14 +187,26 @@ static class Program
 		if (go != null && go.activeInHierarchy) go.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
 	}
 
-	// Nothing changing on the screen: the scene has changed, no dialog is opening or closing and no request is out.
+	// Nothing changing on the screen: the scene has changed, no transition runs (unless a dialog is above it),
+	// no dialog is opening or closing, no request is out and each answer has been handled (HttpSendRequest
+	// takes no new request until then), unless it waits on its error dialog.
 	static bool Settled()
 	{
 		var manager = SceneManager.instance;
 		if (manager == null || !manager.IsFinishChangeScene() || Engine.RequestsInFlight > 0) return false;
-		foreach (var d in Dialogs())
+		var dialogs = Dialogs();
+		if (Fading() && (dialogs.Count == 0 || !dialogs[dialogs.Count - 1].GetDialogUI().transform.IsChildOf(UIManager.instance.topResident.transform))) return false;
+		foreach (var d in dialogs)
 			if (Field(d, "step") != "Update") return false;
+		foreach (var r in UnityEngine.Object.FindObjectsOfType<HttpSendRequest>())
+			if (!r.isFinish && Field(r, "dialog") == null) return false;
 		return true;
+	}
+
+	// A transition covers the screen: a touch reaches only a dialog above it (under TopResident, as an error dialog is).
+	static bool Fading()
+	{
+		return TransitionManager.instance.GetTransitionStatus() != TransitionBase.Status.TransitionFinish;
 	}
 
 	// The scene is open and has finished changing: settled, and its own steps reached their update.
@@ -208,8 +230,11 @@ static class Program
 		var manager = SceneManager.instance;
 		var roots = new List<GameObject>();
 		if (dialogs.Count > 0) roots.Add(dialogs[dialogs.Count - 1].GetDialogUI());
-		roots.Add(manager.GetNowSceneUI());
-		roots.Add(manager.GetNowSceneGameObject());
+		if (!Fading())
+		{
+			roots.Add(manager.GetNowSceneUI());
+			roots.Add(manager.GetNowSceneGameObject());
+		}
 		foreach (var root in roots)
 		{
 			var t = root == null ? null : root.transform;
@@ -248,7 +273,7 @@ static class Program
 		for (var t = target.GetType(); t != null; t = t.BaseType)
 		{
 			var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null) return f.GetValue(target).ToString();
+			if (f != null) return f.GetValue(target)?.ToString();
 		}
 		return null;
 	}
