@@ -130,6 +130,15 @@ namespace NorroLin.Tests
 			Assert.Equal(rating, program.User.Fox.players.decks[1].teamRating.ToString());
 			Assert.Equal(formation, program.User.Fox.players.decks[1].formationId);
 			Assert.Equal(picked, program.User.Fox.players.decks[1].playersInvIdToPositions.Keys.OrderBy(i => i));
+
+			// A change left by Back and No: the team deck's dialog has closed before Home opens.
+			Open(SceneManager.SceneName.TeamDeck);
+			starters = InScene<WidgetTeamDeck>().GetComponentsInChildren<PlayerItemFlat>().Where(c => c.name.StartsWith("Main")).ToArray();
+			Drop(starters[0].gameObject, starters[1].gameObject);
+			ProgramFixture.Tap(Footer.BackButton);
+			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonLeft")));
+			Assert.True(program.ReachIdle(SceneManager.SceneName.Home), "No did not leave the team deck");
+			Assert.Null(ProgramFixture.OpenDialog());
 		}
 
 		[Fact]
