@@ -63,7 +63,7 @@ namespace GameServer
 			int top = cards.configCardLevelsPerRarity.First(l => l.rarity == lowest.id && l.level == lowest.maxLevel).experience;
 			server.Log("evolution of a " + lowest.stars + "-star player at level " + lowest.maxLevel + ": " + lowest.reqNumForEvolution + " partners of " + lowest.stars + " star at level " + lowest.maxLevel
 				+ " from outside the decks; a " + lowest.stars + "-star player has " + top + " experience at level " + lowest.maxLevel + ", and a training partner gives " + server.Master.Database.ConfigTraining.configTrainingRarityBonus.Min(b => b.minXp)
-				+ " or more; " + string.Join(" and ", server.Events.GachaEvents.Where(g => g.metas[0].costType == ConfigCostType.SCOUT).Select(g => g.metas[0].titleText)) + " draw " + lowest.stars + "-star players");
+				+ " or more; " + string.Join(" and ", server.Events.GachaEvents.Where(g => g.metas[0].costType == ConfigCostType.SCOUT).Select(g => g.metas[0].titleText)) + " draw players of one to four stars, one star 60 times in 100");
 		}
 
 		/// <summary>The other managers, each with the initial team and a star in deck 1.</summary>
