@@ -1,4 +1,5 @@
 // Stand-in for the UniWebView plugin's web view: holds the URL it is told to load and reports the load complete on the next frame; shows nothing.
+// A link followed on its page (FollowLink, the host's finger) loads, or with the plugin's scheme is sent as its message.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -11,7 +12,7 @@ public class UniWebView : MonoBehaviour
 	public delegate bool WebViewShouldCloseDelegate(UniWebView webView);
 
 	public event LoadCompleteDelegate OnLoadComplete;
-	// Raised by a page or by the device's back key; neither exists here.
+	// Raised by a followed link of the plugin's scheme (FollowLink) or by the device's back key (none here).
 	public event ReceivedMessageDelegate OnReceivedMessage;
 	public event EvalJavaScriptFinishedDelegate OnEvalJavaScriptFinished;
 	public event WebViewShouldCloseDelegate OnWebViewShouldClose;
@@ -30,6 +31,22 @@ public class UniWebView : MonoBehaviour
 		history.Add(url);
 		historyIndex = history.Count - 1;
 		loadPending = true;
+	}
+
+	// As the plugin does with a link the player follows: one of its scheme ("uniwebview://path?key=value")
+	// is not loaded but sent to OnReceivedMessage; any other loads.
+	public void FollowLink(string link)
+	{
+		if (link.StartsWith("uniwebview://", StringComparison.Ordinal))
+		{
+			if (OnReceivedMessage != null)
+			{
+				OnReceivedMessage(this, new UniWebViewMessage(link));
+			}
+			return;
+		}
+		url = link;
+		Load();
 	}
 
 	public void GoBack()
