@@ -188,12 +188,19 @@ namespace GameServer
 			return answer;
 		}
 
+		/// <summary>
+		/// The news: links of the web view's scheme that the client's news dialog takes, to the Information
+		/// screen, to each open gacha's screen (ShopGachaFree for all but Standard ones, as GachaProxy.IsFreeGacha
+		/// tells the client's banners) and to close the window.
+		/// </summary>
 		[Fetch("news/")]
 		Answer News(FetchCall call)
 		{
-			var sb = new StringBuilder("<html><body><h1>News</h1><ul>");
-			foreach (var gacha in Server.Events.GachaEvents) sb.Append("<li>").Append(System.Net.WebUtility.HtmlEncode(gacha.eventMeta.titleText)).Append(" is open</li>");
-			sb.Append("</ul></body></html>");
+			var sb = new StringBuilder("<html><body><h1>News</h1><p><a href=\"uniwebview://scenechange?scene=Information\">Information</a></p><ul>");
+			foreach (var gacha in Server.Events.GachaEvents)
+				sb.Append("<li><a href=\"uniwebview://scenechange?scene=").Append(Server.Events.GachaGroups[gacha.groupId].categoryType == ConfigGachaCategoryType.Standard ? "ShopGacha" : "ShopGachaFree").Append("\">")
+					.Append(System.Net.WebUtility.HtmlEncode(gacha.eventMeta.titleText)).Append("</a> is open</li>");
+			sb.Append("</ul><p><a href=\"uniwebview://close\">Close</a></p></body></html>");
 			var answer = Answer.Text(sb.ToString());
 			answer.ContentType = "text/html; charset=utf-8";
 			return answer;
