@@ -5,7 +5,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Torravan;
 using UnityEngine;
@@ -90,8 +92,9 @@ static class Program
 			int open = 0;
 			return Until(() => (open = Open(words[1]) ? open + 1 : 0) > 1, 3000) ? "scene " + scene : "still in " + scene;
 		}
+		if (words[0] == "link" && words.Length == 2) return Link(words[1]);
 		if (words.Length < 2 || words[0] != "tap" && words.Length < 3)
-			return "? commands: tap [PATH], press PATH FRAMES, drop PATH TARGET, type PATH TEXT, slide PATH VALUE, show, wait SCENE";
+			return "? commands: tap [PATH], press PATH FRAMES, drop PATH TARGET, type PATH TEXT, slide PATH VALUE, link HREF, show, wait SCENE";
 		GameObject go = null;
 		if (!Until(() => (go = Ready(words[1])) != null, 300)) return "not found";
 		switch (words[0])
@@ -166,6 +169,21 @@ static class Program
 		UICamera.hoveredObject = null;
 		UICamera.currentTouch.totalDelta = Vector2.zero;
 		Frame();
+	}
+
+	// A finger on a link of the page the newest web view shows, once it has loaded: the page is read
+	// from the web view's URL, and only a link on it is followed.
+	static string Link(string href)
+	{
+		UniWebView view = null;
+		if (!Until(() => Settled() && (view = UnityEngine.Object.FindObjectsOfType<UniWebView>().LastOrDefault()) != null && Field(view, "loadPending") == "False", 300)) return "no web view";
+		string page;
+		try { page = new System.Net.Http.HttpClient().GetStringAsync(view.url).Result; }
+		catch (Exception e) { return "page " + view.url + " not read: " + e.GetBaseException().Message; }
+		if (!Regex.Matches(page, "href=\"([^\"]*)\"").Cast<Match>().Any(m => WebUtility.HtmlDecode(m.Groups[1].Value) == href)) return "no such link on " + view.url;
+		view.FollowLink(href);
+		Frame();
+		return "followed on " + view.url;
 	}
 
 	// NGUI's camera hands the press on in the frame, before the other behaviours' updates (a player
