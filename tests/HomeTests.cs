@@ -275,6 +275,22 @@ namespace NorroLin.Tests
 		}
 
 		[Fact]
+		public void News_TheInformationLinkOfHomesNewsPageOpensTheInformationScreen()
+		{
+			Assert.True(program.StandAtHome());
+			// Home opens its news dialog once a start (HomeProxy begins with the flag clear): Home as a new start opens it.
+			HomeProxy.instance.bInformationWebView = false;
+			SceneManager.instance.ChangeScene(SceneManager.SceneName.Home, true);
+			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.Home && program.Idle && ProgramFixture.OpenDialog() is InfoWebViewDialog
+				&& WebView.WebViewWindow.instance != null && !WebView.WebViewWindow.instance.IsLoading()));
+			Assert.Equal(HomeProxy.instance.LoginOutDto.newsUrl, Object.FindObjectsOfType<UniWebView>().LastOrDefault().url);
+
+			Assert.True(ProgramFixture.FollowLink("uniwebview://scenechange?scene=Information"));
+			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.Information && program.Idle));
+			Assert.Null(WebView.WebViewWindow.instance);
+		}
+
+		[Fact]
 		public void Achievements_ClaimingAReachedStageGivesItsRewardAndShowsTheNextStage()
 		{
 			Open(SceneManager.SceneName.HomeOtherMenu);
