@@ -206,12 +206,13 @@ static class Program
 	}
 
 	// Nothing changing on the screen: the scene has changed, no transition runs (unless a dialog is above it),
-	// no dialog is opening or closing, no request is out and each answer has been handled (HttpSendRequest
+	// no web view window is opening its page (its busy mark is on), no dialog is opening or closing, no request is out and each answer has been handled (HttpSendRequest
 	// takes no new request until then), unless it waits on its error dialog.
 	static bool Settled()
 	{
 		var manager = SceneManager.instance;
 		if (manager == null || !manager.IsFinishChangeScene() || Engine.RequestsInFlight > 0) return false;
+		if (WebView.WebViewWindow.instance != null && WebView.WebViewWindow.instance.IsLoading()) return false;
 		var dialogs = Dialogs();
 		if (Fading() && (dialogs.Count == 0 || !dialogs[dialogs.Count - 1].GetDialogUI().transform.IsChildOf(UIManager.instance.topResident.transform))) return false;
 		foreach (var d in dialogs)
