@@ -30,13 +30,22 @@ namespace NorroLin.Tests
 		}
 
 		// The official league's match top, with the user's stamina full on the server (the quest
-		// status answer brings it to the client), after the team deck (which takes the copy of the
-		// decks that a substitution compares with and Back on the setting's own team restores).
-		void OpenMatchTop()
+		// status answer brings it to the client), after the team deck (which takes a copy of the
+		// decks as it opens; saveSwap: two starters dragged to change places there and saved, which
+		// leaves that copy older than the decks).
+		void OpenMatchTop(bool saveSwap = false)
 		{
 			Assert.True(program.StandAtHome());
 			SceneManager.instance.ChangeScene(SceneManager.SceneName.TeamDeck);
 			Assert.True(Idle(SceneManager.SceneName.TeamDeck));
+			if (saveSwap)
+			{
+				var starters = UnityEngine.Object.FindObjectsOfType<WidgetTeamDeck>().Single(w => w.gameObject.activeInHierarchy)
+					.GetComponentsInChildren<PlayerItemFlat>().Where(c => c.name.StartsWith("Main")).ToArray();
+				Drop(starters[1].gameObject, starters[2].gameObject);
+				ProgramFixture.Tap(Footer().NextButton);
+				Assert.True(Idle(SceneManager.SceneName.Home));
+			}
 			var stamina = program.User.Fox.status.stamina;
 			stamina.currentValue = stamina.maxValue;
 			MatchProxy.instance.matchType = MatchProxy.MatchTypes.QuestLeague;
@@ -44,9 +53,9 @@ namespace NorroLin.Tests
 			Assert.True(Idle(SceneManager.SceneName.MatchTop));
 		}
 
-		RendaLor.MatchQuestLeagueSetting OpenMatchSetting()
+		RendaLor.MatchQuestLeagueSetting OpenMatchSetting(bool saveSwap = false)
 		{
-			OpenMatchTop();
+			OpenMatchTop(saveSwap);
 			var league = UnityEngine.Object.FindObjectsOfType<RendaLor.MatchLeague>().Single();
 			ProgramFixture.Tap(league.goBtn);
 			Assert.True(Idle(SceneManager.SceneName.MatchSetting));
@@ -91,7 +100,7 @@ namespace NorroLin.Tests
 		[Fact]
 		public void MatchTopAndSetting_ShowTheNextOfficialMatchAndItsOpponent()
 		{
-			var setting = OpenMatchSetting();
+			var setting = OpenMatchSetting(true);
 
 			var state = GameServer.League.State(program.Server, program.User);
 			var match = MatchProxy.instance.selectQuestLeagueMatch;
@@ -100,11 +109,13 @@ namespace NorroLin.Tests
 			// The setting first shows the opponent's decks, read only.
 			Assert.Equal(match.opponent.players.decks.Keys, setting.widgetTeamDeck.Decks.Keys);
 
-			// My Team, then Back: the restored decks keep the jersey numbers that the match's players are built from.
+			// My Team, then Back: the decks stay as the team deck saved them (the setting's own team edits
+			// nothing to restore), with the jersey numbers that the match's players are built from.
 			ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.MiddleButton);
 			Assert.True(program.RunUntil(() => setting.widgetTeamDeck.IsWidgetLoaded));
 			ProgramFixture.Tap(setting.widgetTeamDeck.widgetCommonFooter.BackButton);
 			int deckId = MatchProxy.instance.ChosenDeckId;
+			Assert.Equal(program.User.Fox.players.decks[deckId].playersInvIdToPositions, DeckProxy.instance.GetLocalDecks()[deckId].playersInvIdToPositions);
 			Assert.Equal(program.User.Fox.players.decks[deckId].playerInvIdByJerseyNumber, DeckProxy.instance.GetLocalDecks()[deckId].playerInvIdByJerseyNumber);
 		}
 
@@ -174,7 +185,7 @@ namespace NorroLin.Tests
 		}
 
 		[Fact]
-		public void Playback_SecondHalfScenarios_ShowTheSecondPeriodAndTheOpponentsHalfTimeSubstitution()
+		public void Playback_SecondHalfAndSubstitutions_ShowTheSecondPeriodEachSubstitutionAndTheTeamItEndedWith()
 		{
 			// (the substitution screen's own tutorial seen, as StandAtHome has it for a returning player,
 			// and a player's detail left open by an earlier test closed: the screen counts it as its own)
@@ -183,15 +194,24 @@ namespace NorroLin.Tests
 			if (WidgetPlayerListDetail.IsActive()) ProgramFixture.Tap(WidgetPlayerListDetail.CurrentWidget.transform.Find("backButton").gameObject);
 			int subs = 0, subbedAt = -1;
 			bool gridKept = false;
+			var pairs = new List<KeyValuePair<int, int>>();
+			var rows = new HashSet<string>();
+			IEnumerable<int> onPitch = null;
 			// Started from the download screen before a match, which starts it once nothing is left to download.
 			var clock = new Dictionary<int, string>();
 			PlayMatch(() =>
 			{
 				// A time-out in each of the first two summaries brings a substitute on.
 				var summaryUI = SingletonMono<NorroLin.MatchSummary.MatchSummaryUIManager>.instance;
+				var summaryManager = SingletonMono<NorroLin.MatchSummary.MatchSummaryManager>.instance;
+				bool running = summaryManager != null && ProgramFixture.Field<object>(summaryManager, "m_Step").ToString() == "WideSceneUpdate";
 				int at = SingletonMono<TurnSummary>.instance == null ? -1 : SingletonMono<TurnSummary>.instance.currentScenario;
-				if (subs < 2 && at != subbedAt && summaryUI != null && summaryUI.JuegoTimeout.gameObject.activeInHierarchy
-					&& ProgramFixture.Field<object>(SingletonMono<NorroLin.MatchSummary.MatchSummaryManager>.instance, "m_Step").ToString() == "WideSceneUpdate") { subbedAt = at; Substitute(summaryUI, ++subs); }
+				if (subs < 2 && at != subbedAt && summaryUI != null && summaryUI.JuegoTimeout.gameObject.activeInHierarchy && running) { subbedAt = at; pairs.Add(Substitute(summaryUI, ++subs)); }
+				// The next summary's substitution window ("in for out" rows), and the user's players on its pitch.
+				foreach (var row in UnityEngine.Object.FindObjectsOfType<NorroLin.MatchSummary.SubstitutionEffectsPlayersPair>())
+					rows.Add(ProgramFixture.Field<UILabel>(row, "m_InPlayerName").text + " for " + ProgramFixture.Field<UILabel>(row, "m_OutPlayerName").text);
+				if (running)
+					onPitch = ((System.Collections.IDictionary)ProgramFixture.Field<System.Collections.IDictionary>(ProgramFixture.Field<object>(summaryManager, "mPlayerManager"), "m_InventoryIdToPlayerItem")[MatchDef.TeamSide.Player]).Keys.Cast<int>().ToList();
 				// The footer's list of substitutes lays them out with its own grid, which its refreshes keep.
 				var members = UnityEngine.Object.FindObjectsOfType<MatchSubstitutionMembers>().SingleOrDefault();
 				if (members != null) gridKept = ProgramFixture.Field<UIGrid>(members, "m_Grid") != null;
@@ -213,10 +233,30 @@ namespace NorroLin.Tests
 			var lineup = MatchProxy.instance.GetOpponentDeck().playersInvIdToPositions;
 			Assert.True(lineup.ContainsKey(sub.inInvId));
 			Assert.False(lineup.ContainsKey(sub.outInvId));
+
+			// Each of the user's substitutions: the window's row names the player coming on first, and the
+			// summary's pitch has him in the place of the one going off.
+			Func<int, string> name = id => PlayerProxy.instance.GetPlayerByConfigId(DeckProxy.instance.GetLocalPlayersByInvId()[id].id).nameShort;
+			Assert.Equal(2, pairs.Count);
+			foreach (var pair in pairs)
+			{
+				Assert.Contains(name(pair.Key) + " for " + name(pair.Value), rows);
+				Assert.Contains(pair.Key, onPitch);
+				Assert.DoesNotContain(pair.Value, onPitch);
+			}
+			// The team after the match: the lineup it ended with, its rating moved from the deck it began with.
+			ProgramFixture.Tap(Footer().NextButton);
+			Assert.True(Idle(SceneManager.SceneName.MatchResultFormation));
+			var ended = UnityEngine.Object.FindObjectsOfType<WidgetTeamDeck>().Single(w => w.gameObject.activeInHierarchy).Decks.Values.Single();
+			Assert.All(pairs, pair => Assert.True(ended.playersInvIdToPositions.ContainsKey(pair.Key) && !ended.playersInvIdToPositions.ContainsKey(pair.Value)));
+			var change = UnityEngine.Object.FindObjectsOfType<TeamRateChangeAnimation>().Single();
+			Assert.Equal(DeckProxy.instance.GetDeckPotentialRating(MatchProxy.instance.StartMatchCopy.Values.Single()).ToString(), ProgramFixture.Field<UILabel>(change, "m_BeforeRateLabel").text);
+			Assert.Equal(DeckProxy.instance.GetDeckPotentialRating(ended), ProgramFixture.Field<int>(change, "m_AfterRate"));
 		}
 
-		// The time-out's substitution screen: the n-th substitute dragged onto the 9+n-th player of the lineup, and confirmed.
-		void Substitute(NorroLin.MatchSummary.MatchSummaryUIManager summaryUI, int n)
+		// The time-out's substitution screen: the n-th substitute dragged onto the 9+n-th player of the lineup, and
+		// confirmed, with the substitutions left (three a match) shown before and after; the pair, in to out.
+		KeyValuePair<int, int> Substitute(NorroLin.MatchSummary.MatchSummaryUIManager summaryUI, int n)
 		{
 			ProgramFixture.Tap(summaryUI.JuegoTimeout.gameObject);
 			WidgetTeamDeck deck = null;
@@ -224,8 +264,19 @@ namespace NorroLin.Tests
 			program.Frames(2);
 			var items = deck.GetComponentsInChildren<BasePlayerItem>();
 			var mains = items.Where(i => i.name.StartsWith("Main")).ToArray();
-			GameObject card = items.First(i => i.name == "Sub" + n).gameObject, target = mains[mains.Length - 3 + n].gameObject;
-			// moved past the long press's distance, held past the drag's delay, then dragged
+			BasePlayerItem card = items.First(i => i.name == "Sub" + n), target = mains[mains.Length - 3 + n];
+			var left = ProgramFixture.Field<GameObject>(deck, "subInfoDisplay");
+			Assert.Equal("Substitutions left: " + (4 - n), left.GetComponentsInChildren<UILabel>().Single().text);
+			var pair = new KeyValuePair<int, int>(card.player.inventoryId, target.player.inventoryId);
+			Drop(card.gameObject, target.gameObject);
+			Assert.Equal("Substitutions left: " + (3 - n), left.GetComponentsInChildren<UILabel>().Single().text);
+			ProgramFixture.Tap(deck.widgetCommonFooter.NextButton);
+			return pair;
+		}
+
+		// A card dragged onto a target: moved past the long press's distance, held past the drag's delay, then dragged.
+		void Drop(GameObject card, GameObject target)
+		{
 			card.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 			card.SendMessage("OnDrag", new Vector2(0f, 40f), SendMessageOptions.DontRequireReceiver);
 			program.Frames(8);
@@ -239,7 +290,6 @@ namespace NorroLin.Tests
 			target.SendMessage("OnDrop", card, SendMessageOptions.DontRequireReceiver);
 			UICamera.hoveredObject = null;
 			program.Frames(10);
-			ProgramFixture.Tap(deck.widgetCommonFooter.NextButton);
 		}
 
 		[Fact]

@@ -19,7 +19,7 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 	private int remainingSubs = MAX_SUBSTITUTIONS;
 
 	/// <summary>
-	/// All substitutions applied in this match, out to in (inventory ids); null outside a match.
+	/// All substitutions applied in this match, in to out (inventory ids); null outside a match.
 	/// </summary>
 	private Dictionary<int, int> allSubstitutedPlayers;
 	private Dictionary<int, int> lastSubstitutedPlayers = new Dictionary<int, int>();
@@ -29,6 +29,12 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 	/// The lineup of the match after the applied substitutions.
 	/// </summary>
 	private Dictionary<int, Deck> currentMatchDecks;
+
+	/// <summary>
+	/// The chosen deck as the match began. From the first substitution's answer to the end answer
+	/// the chosen deck is the match's lineup (currentMatchDecks), which the match reads.
+	/// </summary>
+	private Deck chosenDeckBeforeSubs;
 
 	// Being edited on the substitution screen.
 	private Dictionary<int, Deck> pendingDecks;
@@ -50,7 +56,7 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 	}
 
 	/// <summary>
-	/// The substitutions of the last send, out to in, for the summary to show.
+	/// The substitutions saved for the next send, in to out, for the summary to swap and show.
 	/// </summary>
 	public Dictionary<int, int> LastSubstitutedPlayers
 	{
@@ -109,6 +115,11 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 			if (savedDeck != null)
 			{
 				currentMatchDecks = SingletonMono<DeckProxy>.instance.CloneDecks(new Dictionary<int, Deck> { { savedDeck.deckId, savedDeck } });
+				if (chosenDeckBeforeSubs == null)
+				{
+					chosenDeckBeforeSubs = SingletonMono<MatchProxy>.instance.GetChosenDeck();
+				}
+				SingletonMono<MatchProxy>.instance.SetChosenDeck(currentMatchDecks[savedDeck.deckId]);
 			}
 			savedDeckChange = null;
 			savedDeck = null;
@@ -140,6 +151,7 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 		lastSubstitutedPlayers = new Dictionary<int, int>();
 		oldPositionsToNewPositions = new Dictionary<int, int>();
 		currentMatchDecks = null;
+		chosenDeckBeforeSubs = null;
 		savedDeckChange = null;
 		savedDeck = null;
 		savedPairs = null;
@@ -248,8 +260,9 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 		savedPairs = new Dictionary<int, int>();
 		for (int i = 0; i < leavers.Count && i < newcomers.Count; i++)
 		{
-			savedPairs[leavers[i]] = newcomers[i];
+			savedPairs[newcomers[i]] = leavers[i];
 		}
+		lastSubstitutedPlayers = savedPairs;
 
 		DeckProxy deckProxy = SingletonMono<DeckProxy>.instance;
 		Deck before = (currentMatchDecks != null && deck != null && currentMatchDecks.ContainsKey(deck.deckId))
@@ -301,7 +314,8 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 	}
 
 	/// <summary>
-	/// Writes the substitutions of the finished match into the chosen local deck.
+	/// Writes the substitutions of the finished match into the chosen local deck, the one the
+	/// match began with.
 	/// </summary>
 	public void ReplaceDeckSubstitutePlayers()
 	{
@@ -309,13 +323,12 @@ public class MatchSummaryProxy : BaseProxy<MatchSummaryProxy>
 		{
 			return;
 		}
-		// SubstituteUserDeck takes the incoming player as key.
-		Dictionary<int, int> inToOut = new Dictionary<int, int>();
-		foreach (var pair in allSubstitutedPlayers)
+		if (chosenDeckBeforeSubs != null)
 		{
-			inToOut[pair.Value] = pair.Key;
+			SingletonMono<MatchProxy>.instance.SetChosenDeck(chosenDeckBeforeSubs);
+			chosenDeckBeforeSubs = null;
 		}
-		SingletonMono<DeckProxy>.instance.SubstituteUserDeck(SingletonMono<MatchProxy>.instance.ChosenDeckId, inToOut);
+		SingletonMono<DeckProxy>.instance.SubstituteUserDeck(SingletonMono<MatchProxy>.instance.ChosenDeckId, allSubstitutedPlayers);
 		allSubstitutedPlayers = null;
 	}
 

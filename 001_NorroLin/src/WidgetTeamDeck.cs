@@ -1055,9 +1055,9 @@ public class WidgetTeamDeck : MonoBehaviour, ISpawnable
 
 	public void OnClickBack(object param)
 	{
-		// Outside a match the proxy's local deck copies are restored before checking for unsaved
+		// Outside a match an editable widget restores the proxy's local deck copies before checking for unsaved
 		// changes.
-		if(!options.isSubstituteMode)
+		if(options.isEditable && !options.isSubstituteMode)
 			DeckProxy.instance.RestoreLocalDecks();
 
 		// Unsaved edits ask for confirmation first; otherwise the caller's back handler runs at
