@@ -249,9 +249,13 @@ namespace NorroLin.Tests
 			Assert.True(Idle(SceneManager.SceneName.MatchResultFormation));
 			var ended = UnityEngine.Object.FindObjectsOfType<WidgetTeamDeck>().Single(w => w.gameObject.activeInHierarchy).Decks.Values.Single();
 			Assert.All(pairs, pair => Assert.True(ended.playersInvIdToPositions.ContainsKey(pair.Key) && !ended.playersInvIdToPositions.ContainsKey(pair.Value)));
-			var change = UnityEngine.Object.FindObjectsOfType<TeamRateChangeAnimation>().Single();
-			Assert.Equal(DeckProxy.instance.GetDeckPotentialRating(MatchProxy.instance.StartMatchCopy.Values.Single()).ToString(), ProgramFixture.Field<UILabel>(change, "m_BeforeRateLabel").text);
-			Assert.Equal(DeckProxy.instance.GetDeckPotentialRating(ended), ProgramFixture.Field<int>(change, "m_AfterRate"));
+			// (Substitutes as strong as the players they replaced leave the rating as it was, and no change plays.)
+			int before = DeckProxy.instance.GetDeckPotentialRating(MatchProxy.instance.StartMatchCopy.Values.Single()), after = DeckProxy.instance.GetDeckPotentialRating(ended);
+			var change = UnityEngine.Object.FindObjectsOfType<TeamRateChangeAnimation>().SingleOrDefault();
+			Assert.Equal(before != after, change != null);
+			if (change == null) return;
+			Assert.Equal(before.ToString(), ProgramFixture.Field<UILabel>(change, "m_BeforeRateLabel").text);
+			Assert.Equal(after, ProgramFixture.Field<int>(change, "m_AfterRate"));
 		}
 
 		// The time-out's substitution screen: the n-th substitute dragged onto the 9+n-th player of the lineup, and
