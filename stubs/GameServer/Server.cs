@@ -71,8 +71,9 @@ namespace GameServer
 		/// <summary>Where the server writes what it does; the console unless set.</summary>
 		public Action<string> Log = s => Console.WriteLine("[server] " + s);
 
-		/// <summary>Every service name answered, in order (what the client sent).</summary>
-		public List<string> Received { get; private set; } = new List<string>();
+		/// <summary>Every service name answered, in order (what the client sent): a copy, taken between requests.</summary>
+		public List<string> Received { get { lock (gate) return new List<string>(received); } }
+		readonly List<string> received = new List<string>();
 
 		/// <summary>What the client reported with client_log ("category: log").</summary>
 		public List<string> ClientLogs { get; private set; } = new List<string>();
@@ -212,7 +213,7 @@ namespace GameServer
 			}
 			lock (gate)
 			{
-				Received.Add(serviceName);
+				received.Add(serviceName);
 				var call = new Call(this, command, data, request.Headers);
 				try
 				{
@@ -254,7 +255,7 @@ namespace GameServer
 					var call = new FetchCall(this, path, ParseQuery(request.Url.Query.TrimStart('?')), request.Headers);
 					lock (gate)
 					{
-						Received.Add(path);
+						received.Add(path);
 						return pair.Value(call);
 					}
 				}
