@@ -285,7 +285,7 @@ namespace NorroLin.Tests
 				&& WebView.WebViewWindow.instance != null && !WebView.WebViewWindow.instance.IsLoading()));
 			Assert.Equal(HomeProxy.instance.LoginOutDto.newsUrl, Object.FindObjectsOfType<UniWebView>().LastOrDefault().url);
 
-			Assert.True(ProgramFixture.FollowLink("uniwebview://scenechange?scene=Information"));
+			Assert.True(Object.FindObjectsOfType<UniWebView>().LastOrDefault().FollowLink("uniwebview://scenechange?scene=Information"));
 			Assert.True(program.RunUntil(() => program.Scene == SceneManager.SceneName.Information && program.Idle));
 			Assert.Null(WebView.WebViewWindow.instance);
 		}

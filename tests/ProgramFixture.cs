@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Threading;
 using Torravan;
 using UnityEngine;
@@ -188,17 +186,6 @@ namespace NorroLin.Tests
 			if (!DialogReady(dialog)) return false;
 			var t = dialog.GetDialogUI().transform.Find(path);
 			return t != null && TapIfActive(t.gameObject);
-		}
-
-		// A finger on a link of the page the newest web view shows, as the start program's link command:
-		// the page is read from the web view's URL; false (nothing followed) where the link is not on it.
-		public static bool FollowLink(string href)
-		{
-			var view = UnityEngine.Object.FindObjectsOfType<UniWebView>().LastOrDefault();
-			var page = new System.Net.Http.HttpClient().GetStringAsync(view.url).Result;
-			if (!Regex.Matches(page, "href=\"([^\"]*)\"").Cast<Match>().Any(m => WebUtility.HtmlDecode(m.Groups[1].Value) == href)) return false;
-			view.FollowLink(href);
-			return true;
 		}
 
 		// A field of the object or of a class it derives from, private ones too.

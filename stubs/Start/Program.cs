@@ -5,9 +5,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Threading;
 using Torravan;
 using UnityEngine;
@@ -177,13 +175,11 @@ static class Program
 	{
 		UniWebView view = null;
 		if (!Until(() => Settled() && (view = UnityEngine.Object.FindObjectsOfType<UniWebView>().LastOrDefault()) != null && Field(view, "loadPending") == "False", 300)) return "no web view";
-		string page;
-		try { page = new System.Net.Http.HttpClient().GetStringAsync(view.url).Result; }
-		catch (Exception e) { return "page " + view.url + " not read: " + e.GetBaseException().Message; }
-		if (!Regex.Matches(page, "href=\"([^\"]*)\"").Cast<Match>().Any(m => WebUtility.HtmlDecode(m.Groups[1].Value) == href)) return "no such link on " + view.url;
-		view.FollowLink(href);
+		string on = view.url;
+		try { if (!view.FollowLink(href)) return "no such link on " + on; }
+		catch (Exception e) { return "page " + on + " not read: " + e.GetBaseException().Message; }
 		Frame();
-		return "followed on " + view.url;
+		return "followed on " + on;
 	}
 
 	// NGUI's camera hands the press on in the frame, before the other behaviours' updates (a player

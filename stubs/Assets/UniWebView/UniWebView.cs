@@ -2,6 +2,9 @@
 // A link followed on its page (FollowLink, the host's finger) loads, or with the plugin's scheme is sent as its message.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public class UniWebView : MonoBehaviour
@@ -33,20 +36,27 @@ public class UniWebView : MonoBehaviour
 		loadPending = true;
 	}
 
-	// As the plugin does with a link the player follows: one of its scheme ("uniwebview://path?key=value")
-	// is not loaded but sent to OnReceivedMessage; any other loads.
-	public void FollowLink(string link)
+	// As the plugin does with a link the player follows on the page it shows (read from its URL): one of its
+	// scheme ("uniwebview://path?key=value") is not loaded but sent to OnReceivedMessage; any other loads.
+	// False, and nothing followed, where the page holds no such link.
+	public bool FollowLink(string link)
 	{
+		string page = new System.Net.Http.HttpClient().GetStringAsync(url).Result;
+		if (!Regex.Matches(page, "href=\"([^\"]*)\"").Cast<Match>().Any(m => WebUtility.HtmlDecode(m.Groups[1].Value) == link))
+		{
+			return false;
+		}
 		if (link.StartsWith("uniwebview://", StringComparison.Ordinal))
 		{
 			if (OnReceivedMessage != null)
 			{
 				OnReceivedMessage(this, new UniWebViewMessage(link));
 			}
-			return;
+			return true;
 		}
 		url = link;
 		Load();
+		return true;
 	}
 
 	public void GoBack()
