@@ -48,6 +48,7 @@ public class AssetVersionManager : VersionManager
 		// Rebuilds items and the pending queues from the current statuses, so each is classified
 		// again with the current config and files.
 		needUpdates.Clear();
+		needDeletes.Clear();
 		Dictionary<string, VersionManagerItem> oldItems = items;
 		items = new Dictionary<string, VersionManagerItem>();
 		Dictionary<string, VersionManagerItem>.Enumerator iter;
