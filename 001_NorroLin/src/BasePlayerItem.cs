@@ -317,6 +317,7 @@ public abstract class BasePlayerItem : WidgetItem, ISpawnable
     {
         // Press time feeds CheckTimeElapsed, which decides whether the release counts as a tap.
         startTime = Time.time;
+        callTapAction = true;
     }
 
     public void EnablePlayerItem(bool value)
