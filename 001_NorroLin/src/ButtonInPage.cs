@@ -367,7 +367,7 @@ public class ButtonInPage : MonoBehaviour
 		}
 
 		// 画像が存在するのかチェック.
-		if( param.textureNameTbl.Length <= 0 ){
+		if( param.textureNameTbl == null || param.textureNameTbl.Length <= 0 ){
 			return;
 		}
 
@@ -386,7 +386,7 @@ public class ButtonInPage : MonoBehaviour
 		}
 
 		// 画像が存在するのかチェック.
-		if( param.textureNameTbl.Length <= 0 ){
+		if( param.textureNameTbl == null || param.textureNameTbl.Length <= 0 ){
 			return;
 		}
 
