@@ -46,7 +46,7 @@ public class Camera3DUI : SingletonMono<Camera3DUI>
 				cameraObject3D.transform.localPosition = new Vector3(UIManager.instance.uiCamera.transform.localPosition.x, 0.0f, -300.0f);
 			}
 		} else {
-			this.camera = fromCamera;
+			this.camera = fromCamera != null ? fromCamera : transCamera3D.gameObject.GetComponent<Camera>();
 		}
 		// Only layer 31 is rendered, so 3D models must be moved onto it with
 		// SetGameobjectToCameraLayer.
