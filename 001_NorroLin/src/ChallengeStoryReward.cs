@@ -87,13 +87,14 @@ public class ChallengeStoryReward : MonoBehaviour
                 string fullPath = "Assets/AssetBundles/Init/SingleFiles/ItemImage/100x100/" + itemInformation.configItem.imageName + ".png";
                 DebugUtils.LogWarning("This texture image was already moved to 2DPlayers :" + fullPath);
             }
-			// This title is set without changing retReward, so the hide block at the end still
-			// runs for won-match rewards.
+			// This title also sets retReward, so the hide block at the end skips
+			// won-match rewards.
 			if ((retReward == RewardType.None) && status.rewardCondition.conditionCount >= 1 && status.rewardCondition.conditionType == ChallengeEndRewardConditionType.WON_MATCHES)
 			{
 				uiLabelTitle.text = SingletonMono<LocalizationProxy>.instance.GetKey(
 					"Match.Challenge.StoryReward.WonMatchOne"
 				);
+				retReward = RewardType.WonMatchOne;
 			}
 
             if ((retReward == RewardType.None) && status.rewardCondition.conditionCount >= 1 && status.rewardCondition.conditionType == ChallengeEndRewardConditionType.STORY_CLEAR)
@@ -140,7 +141,7 @@ public class ChallengeStoryReward : MonoBehaviour
             mode = Mode.Wait;
         }
 
-        // Every element is hidden unless a story-clear reward was recognised, and the entry goes
+        // Every element is hidden unless a reward was recognised, and the entry goes
         // straight to Normal.
         if (retReward == RewardType.None)
         {
