@@ -193,6 +193,7 @@ public class ChallengeTrainingSelectPlateWidget : MonoBehaviour
 			}
 
 			lvLabel.text = initParam.level.ToString();
+			lvTextObj.SetActive(true);
 			titleSprite.spriteName = TitleTrainingBaseSpriteName;
 			buttonLabel.text       = Torravan.SingletonMono<LocalizationProxy>.instance.GetKey("Match.Challenge.TrainingSelect.GoTraining", new string[0]);
 
