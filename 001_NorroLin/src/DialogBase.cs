@@ -575,7 +575,11 @@ public abstract class DialogBase : MonoBehaviour
   private void SetMostBottomBackGroundImage()
   {
 
-    // Unlike Init and OnDestroy, this does not check for a missing manager instance.
+    // Like Init and OnDestroy, this does nothing without a manager instance.
+    if (NGUIDialogManager.instance == null)
+    {
+      return;
+    }
     var dialogCount = NGUIDialogManager.instance.GetDialogCount();
     if (dialogCount <= 0)
     {
