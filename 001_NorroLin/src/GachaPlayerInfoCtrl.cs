@@ -368,7 +368,7 @@ public class GachaPlayerInfoCtrl : MonoBehaviour
 			swipeDir = dir;
 		}
 
-		if( swipeDir != NGUIDetectSwipe.Direction.None && CheckDialogOpen() == false )
+		if( swipeDir != NGUIDetectSwipe.Direction.None && CheckDialogOpen() == false && mode != Mode.Move )
 		{
 			switch( swipeDir ) {
 			case NGUIDetectSwipe.Direction.Left:
