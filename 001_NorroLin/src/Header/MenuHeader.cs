@@ -167,11 +167,11 @@ namespace Header
 			//共通パラメータの取得
 			if (!this.isFirstUpdate)
 			{
-				// The refill intervals are read once, on the first update that finds a user, and
-				// are not reloaded later. A missing master database gives 0.
+				// The refill intervals are read on each update that finds a user until both are
+				// known, and are not reloaded after that. A missing master database gives 0.
 				this.recoverOneStamina = this.GetSecondsToRecoverOneStamina();
 				this.recoverOneTicket = this.GetSecondsToRecoverOneTiekct();
-				this.isFirstUpdate = true;
+				this.isFirstUpdate = this.recoverOneStamina > 0 && this.recoverOneTicket > 0;
 			}
 
 			//チケット
