@@ -177,6 +177,13 @@ public class ListDialog : DialogBase
                     }
                     scrollView.horizontalScrollBar = scrollBar;
                     scrollBar.alpha = 1f;
+                    if (tableTrans != null)
+                    {
+                        foreach (UIDragScrollView dragScroller in tableTrans.GetComponentsInChildren<UIDragScrollView>())
+                        {
+                            dragScroller.enabled = true;
+                        }
+                    }
 
                     // Skipped when the scroll view already had a horizontal bar when this call
                     // started, so the bar is not refreshed twice.
@@ -192,7 +199,7 @@ public class ListDialog : DialogBase
                 else
                 {
                     // Hiding also removes the drag handlers on the rows, so a list that fits
-                    // cannot be dragged. They are not turned back on when the bar is shown later.
+                    // cannot be dragged. They are turned back on when the bar is shown later.
                     scrollBar.alpha = 0f;
                     if (scrollBar != null)
                     {
@@ -232,6 +239,13 @@ public class ListDialog : DialogBase
                     }
                     scrollView.verticalScrollBar = scrollBar;
                     scrollBar.alpha = 1f;
+                    if (tableTrans != null)
+                    {
+                        foreach (UIDragScrollView dragScroller in tableTrans.GetComponentsInChildren<UIDragScrollView>())
+                        {
+                            dragScroller.enabled = true;
+                        }
+                    }
 
                     // This tests the horizontal-bar flag captured at the start, in the vertical
                     // case too.
