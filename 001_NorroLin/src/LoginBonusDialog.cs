@@ -145,7 +145,15 @@ public class LoginBonusDialog : MonoBehaviour
         // Hide all daily widgets
         for (int i = 1; i <= MAX_DAILY; i++)
         {
-            goDaily.transform.FindChild("Icons/Icon" + i).gameObject.SetActive(false);
+            Transform tIcon = goDaily.transform.FindChild("Icons/Icon" + i);
+            tIcon.gameObject.SetActive(false);
+            foreach (WidgetCommonItem oldWidget in tIcon.GetComponentsInChildren<WidgetCommonItem>(true))
+            {
+                if (oldWidget.transform != tIcon)
+                {
+                    Destroy(oldWidget.gameObject);
+                }
+            }
         }
 
         int numDays = 1;
