@@ -637,6 +637,7 @@ namespace Menu
 			// remain. The finish callback then runs instead of showing anything.
 			if ((SingletonMono<NaviProxy>.instance.GetCurrentNaviCount() == 0) && (commentList == null) && (finishCallback != null))
 			{
+				commentChangeTime = 0;
 				finishCallback();
 			}
 			else
