@@ -159,9 +159,9 @@ public class MultipleBigPlayerWidget : WidgetItem {
 			// the depths are 50,48,46,44,42.
 			panel.depth = BigPlayersDepthTop - BigPlayersDepthStep * (i-1);
 			
-			// The last two slots start hidden; they fade in only while a slide brings them toward
-			// the front.
-			if (i >= numSlidingPlayers - 1) {
+			// The last two slots, never the front one, start hidden; they fade in only while a
+			// slide brings them toward the front.
+			if (i > 1 && i >= numSlidingPlayers - 1) {
 				panel.alpha = 0;
 			}
 		}
