@@ -125,12 +125,16 @@ public class NaviProxy : BaseProxy<NaviProxy>
         {
             currentInfo = currentList[currentIndex];
             currentList.RemoveAt(currentIndex);
+            if (currentIndex >= currentList.Count)
+            {
+                currentIndex = 0;
+            }
         }
         else
         {
             currentInfo = currentList[currentIndex];
             // Rotates through the list endlessly; removal instead leaves currentIndex pointing at
-            // the next entry, and once it equals Count the next removal call throws.
+            // the next entry, wrapping to the first once it passes the end.
             currentIndex = (currentIndex + 1) % currentList.Count;
         }
         displayTime = HttpSendRequest.GetCurrentTime();
