@@ -1181,11 +1181,13 @@ namespace NorroLin
 			}
 
 			// An empty play list is replaced by a generated one. CreateDummyCutSceneList also
-			// replaces this.scenePlayData, and the next assignment then overwrites that with the
-			// argument, so the generated phase and camera settings are lost.
+			// replaces this.scenePlayData, so its generated phase and camera settings are copied
+			// into the argument before the next assignment.
 			if (scenePlayData.cutSceneList.Count == 0)
 			{
 				scenePlayData.cutSceneList = CreateDummyCutSceneList();
+				scenePlayData.phase = this.scenePlayData.phase;
+				scenePlayData.isReverseCamera = this.scenePlayData.isReverseCamera;
 			}
 
 			this.scenePlayData = scenePlayData;
