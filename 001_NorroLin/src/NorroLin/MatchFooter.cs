@@ -143,6 +143,7 @@ namespace NorroLin
 			{
 				if (visible)
 				{
+					gameObject.SetActive(true);
 					m_TweenAlpha.PlayReverse();
 				}
 				else
