@@ -296,6 +296,8 @@ namespace NorroLin
 								ResetScene ();
 							} else {
 								SingletonMono<MatchManager>.instance.FinishMatch ();
+								step = Step.End;
+								return;
 							}
 							step = Step.TransitionLoop;
 							return;
