@@ -32,6 +32,7 @@ namespace NorroLin.MatchSummary
         protected System.Action m_Callback;
 
         protected Step m_Step;
+        private Step m_StepBeforePause = Step.Update;
 
         protected virtual void Init(MatchDef.TeamSide side)
         {
@@ -74,12 +75,23 @@ namespace NorroLin.MatchSummary
         }
 
         /// <summary>
-        /// Unpausing always resumes the growth phase, even if the line was waiting or finished when
-        /// paused.
+        /// Unpausing resumes the phase the line was in when paused; lines that were not moving are
+        /// left as they are.
         /// </summary>
         public void SetPause(bool isPause)
         {
-            m_Step = isPause ? Step.Pause : Step.Update;
+            if (isPause)
+            {
+                if (IsMoving())
+                {
+                    m_StepBeforePause = m_Step;
+                    m_Step = Step.Pause;
+                }
+            }
+            else if (m_Step == Step.Pause)
+            {
+                m_Step = m_StepBeforePause;
+            }
         }
 
         public void Hide()
