@@ -372,8 +372,8 @@ namespace NorroLin.MatchSummary
             {
                 var targetPositionId = targetPositionIds[i];
 
-                var targetInventoryId = FindInventoryByPositionId(side, targetPositionId);
-                DebugUtils.Log(side + ":" + targetPositionId + "(" + targetInventoryId + "):" + kadaiId);
+                var targetInventoryId = FindInventoryByPositionId(targetSide, targetPositionId);
+                DebugUtils.Log(targetSide + ":" + targetPositionId + "(" + targetInventoryId + "):" + kadaiId);
                 var targetPlayer = GetSummaryPlayer(targetSide, targetInventoryId);
                 targetPositions.Add(targetPlayer.ActualCenter.position);
             }
