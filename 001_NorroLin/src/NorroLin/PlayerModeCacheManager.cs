@@ -439,6 +439,13 @@ namespace NorroLin
 								DebugUtils.LogError("PlayerId:" + playerId + " " + e.ToString());
 							}
 
+							if(playerModel == null)
+							{
+								ModelData failed = new ModelData();
+								modelDict[teamSide][key] = failed;
+								return failed;
+							}
+
 							// Placed 3 units below ground and deactivated, so it stays hidden
 							// until GetModel.
 							playerModel.transform.position = new Vector3 (0f, -3f, 0f);
