@@ -57,12 +57,17 @@ namespace NorroLin
 		/// <param name="playerLoadInfo">サーバ情報</param>
 		public void AddPlayer(TeamSide teamSide, int inventoryId, JuegoSceneManager.JuegoPlayerLoadInfo playerLoadInfo)
 		{
-			// A duplicate id only logs a warning; the new entry replaces the old one without
-			// destroying the old object.
+			// A duplicate id logs a warning; the new entry replaces the old one and the old
+			// object is destroyed.
 			if( playerModel[teamSide].ContainsKey(inventoryId) )
 			{
 				// 登録済みならロギング
 				DebugUtils.LogWarning(teamSide + " multi inventory Id:" + inventoryId);
+				var oldObject = playerModel[teamSide][inventoryId].playerObject;
+				if( oldObject != playerLoadInfo.playerObject )
+				{
+					GameObjectHelper.Destroy(oldObject);
+				}
 			}
 
 			// プレイヤー登録
@@ -161,7 +166,7 @@ namespace NorroLin
 			{
 				var model = playerModel[teamSide][inventoryId];
 				// A cached model is reused only when its goalie flag matches; otherwise a new one
-				// is built and replaces the old entry, and the old object is not destroyed.
+				// is built and replaces the old entry, and the old object is destroyed.
 				if( model.isGoalie == isGoalie )
 				{
 					return model;
