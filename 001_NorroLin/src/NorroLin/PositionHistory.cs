@@ -14,7 +14,7 @@ namespace NorroLin
 
 		public PositionHistory(int historyCount)
 		{
-			this.historyCount = historyCount;
+			this.historyCount = 0;
             inIndex = 0;
             history = new T[historyCount];
         }
