@@ -71,7 +71,7 @@ public class NumberChangingAnimation : MonoBehaviour
         // Rate is units per second over the whole span, e.g. from 0 to 500 in 2 seconds gives 250
         // per second; a negative rate counts down. A duration of zero gives an infinite rate,
         // which ends on the first frame.
-        float stepPerSeconds = (to - from) / duration;
+        float stepPerSeconds = (to == from) ? 0.0f : (to - from) / duration;
         RunAnimation(stepPerSeconds, from, to, callback);
     }
 
