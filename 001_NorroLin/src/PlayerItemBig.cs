@@ -86,7 +86,7 @@ public class PlayerItemBig : WidgetItem, ISpawnable
 	private int[] bgRebirthEffectStep = new int[] { 0, 1, 1, 2, 2, 3, 3, 4, 4, 5 };
 	/// <summary>
 	/// Counts outstanding loads; each load callback decrements it and reaching zero or below
-	/// triggers OnAllTexturesLoaded. It is only ever added to and never reset here, so a second
+	/// triggers OnAllTexturesLoaded. It is only ever added to here and reset on Despawn, so a second
 	/// SetPlayer on the same instance adds to whatever is left over.
 	/// </summary>
 	private int loadingImageNum = 0;
@@ -115,6 +115,7 @@ public class PlayerItemBig : WidgetItem, ISpawnable
 		SpawnPoolUtility.DespawnUI ("MainUIPool", transform);
 		UnloadTextures ();
         player = null;
+		loadingImageNum = 0;
 	}
 
 	private void Reset ()
@@ -298,6 +299,10 @@ public class PlayerItemBig : WidgetItem, ISpawnable
 			limitedLabel.text = cp.limitedText;
 			limitedLabel.color = MasterDataUtility.RGBAToColor ( cr.itemLimitedTextColor );
 		}
+		else
+		{
+			limitedLabel.gameObject.SetActive( false );
+		}
 
 		if ( useEffect ) {
 			playerItemBigEffect.gameObject.SetActive( true );
@@ -464,6 +469,11 @@ public class PlayerItemBig : WidgetItem, ISpawnable
 
 	void OnTextureLoaded()
 	{
+		// A load finishing after Despawn releases what it set and does not finish the item.
+		if ( player == null ) {
+			UnloadTextures ();
+			return;
+		}
 		loadingImageNum--;
 		// Uses <= so a count that has gone past zero still finishes rather than waiting forever.
 		if ( loadingImageNum <= 0 ) {
