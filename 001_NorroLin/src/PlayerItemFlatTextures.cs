@@ -166,6 +166,7 @@ public class PlayerItemFlatTextures
 		m_renderCamera.enabled = false;
 		m_renderCameraBG.enabled = false;
 		SpawnPoolUtility.DespawnItems(m_spawnedObjectsToRender);
+		m_spawnedObjectsToRender.Clear();
 	}
 
 	/// <summary>
