@@ -79,7 +79,7 @@ public class PointExchangeProxy : SingletonMono<PointExchangeProxy>
 		
 		httpSendRequest.Send<ExchangePointsOutDto>(HttpCommand.exchange_points, sendDto );
 		
-		// Blocks menu input until the reply arrives; it is released in OnHttpSuccess.
+		// Blocks menu input until the reply arrives; it is released in OnHttpSuccess or OnHttpFailed.
 		SingletonMono<Menu.MenuCollisionMask>.instance.On();
 		// ロック
 		
@@ -124,6 +124,8 @@ public class PointExchangeProxy : SingletonMono<PointExchangeProxy>
 	
 	private void OnHttpFailed(BaseDto param)
 	{
+		DebugUtils.Log ("PointExchangeProxy:OnHttpFailed" );
+		SingletonMono<Menu.MenuCollisionMask>.instance.Off();
 	}
 	
 
