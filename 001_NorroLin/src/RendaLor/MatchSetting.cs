@@ -203,7 +203,7 @@ namespace RendaLor
 									StartMatch();
 								},
 								(_param) => {
-									
+									bOnNextButtonPressed = false;
 								}
 							);
 					});
@@ -388,7 +388,7 @@ namespace RendaLor
 								StartMatch();
 							},
 							(_param) => {
-								
+								bOnNextButtonPressed = false;
 							}
 						);
 					});
