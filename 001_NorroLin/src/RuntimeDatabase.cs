@@ -37,13 +37,14 @@ public abstract class RuntimeDatabase {
         stream = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.None);
       }
 
-      // An exception while serializing is only logged. The method still returns true, and the
-      // stream is not closed on that path.
-      model.Serialize(stream, database);
-      stream.Close();
+      // An exception while serializing is logged and the method returns false.
+      using (stream) {
+        model.Serialize(stream, database);
+      }
     }
     catch (Exception e) {
       DebugUtils.Log(e.ToString());
+      return false;
     }
 
     return true;
@@ -72,8 +73,9 @@ public abstract class RuntimeDatabase {
         stream = new FileStream(path, FileMode.Open, FileAccess.Read);
       }
 
-      database = model.Deserialize(stream, null, typeof(T)) as T;
-      stream.Close();
+      using (stream) {
+        database = model.Deserialize(stream, null, typeof(T)) as T;
+      }
 
       _isNewData = false;
     }
