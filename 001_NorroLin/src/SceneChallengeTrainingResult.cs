@@ -90,7 +90,7 @@ public class SceneChallengeTrainingResult : SceneTop<SceneChallengeTrainingResul
 		rewardInfoList = new List<RewardInfo>();
 
 		// ボール数を取得
-		if (finalRepo.ballRewards != null) {
+		if (finalRepo != null && finalRepo.ballRewards != null) {
 			int ballMax = finalRepo.ballRewards.Count;
 			for (int i = 0; i < ballMax; i++) {
 				RewardInfo rewardInfo = new RewardInfo();
@@ -100,7 +100,7 @@ public class SceneChallengeTrainingResult : SceneTop<SceneChallengeTrainingResul
 		}
 
 		// チケット数を取得
-		if (finalRepo.ticketRewards != null) {
+		if (finalRepo != null && finalRepo.ticketRewards != null) {
 			int ticketMax = finalRepo.ticketRewards.Count;
 			for (int i = 0; i < ticketMax; i++) {
 				RewardInfo rewardInfo = new RewardInfo();
