@@ -90,7 +90,7 @@ public class SceneDownloadBeforeMatch : SceneTop<SceneDownloadBeforeMatch>
             labelDownloadInfo.text = LocalizationProxy.instance.GetKey("Download.ProgressComplete", (recvSize / 1024.0f / 1024.0f).ToString("f2"), (initialRemainingSize / 1024.0f / 1024.0f).ToString("f2"));
         }
 
-        // isFinish is set only by a successful start response.
+        // isFinish is set by a successful start response or by the return-to-title dialog.
         return isFinish;
     }
 
@@ -99,7 +99,7 @@ public class SceneDownloadBeforeMatch : SceneTop<SceneDownloadBeforeMatch>
         Screen.sleepTimeout = SleepTimeout.SystemSetting;
 
         //画面遷移
-        SceneManager.instance.ChangeScene(SceneManager.SceneName.NorroLin, true);
+        SceneManager.instance.ChangeScene(nextSceneName == SceneManager.SceneName.Title ? SceneManager.SceneName.Title : SceneManager.SceneName.NorroLin, true);
 
         // Error notices for background items are turned off again only when leaving this scene.
         AssetBundleLoader.instance.NotifyUserOnErrorForBackGroundItems = false;
@@ -131,6 +131,7 @@ public class SceneDownloadBeforeMatch : SceneTop<SceneDownloadBeforeMatch>
     {
         // タイトルへ戻る
         nextSceneName = SceneManager.SceneName.Title;
+        isFinish = true;
         // The background download is turned back on because it was paused when storage was short.
         dialog.Close();
 
