@@ -415,6 +415,7 @@ public class SceneFriend : SceneTop<SceneFriend>
     private void FailedCallbackSearch(System.Object param)
     {
         bSendSearch = false;
+        SingletonMono<CommMarkPanel>.instance.SetDisp(false);
     }
 
     /// <summary>
