@@ -96,7 +96,7 @@ public class SceneFriendDeck : SceneTop<SceneFriendDeck>
         WidgetTeamDeck.Options options = new WidgetTeamDeck.Options();
 
         // With no selected players or decks the widget is never spawned, so widgetTeamDeck stays
-        // null and IsFinishInitScene would throw on it.
+        // null and IsFinishInitScene treats init as finished.
         if (FriendProxy.instance.selectedPlayers == null)
         {
             return;
@@ -161,7 +161,7 @@ public class SceneFriendDeck : SceneTop<SceneFriendDeck>
     protected override bool IsFinishInitScene()
     {
         // Init is not finished until the spawned widget reports it has loaded its content.
-        return widgetTeamDeck.IsWidgetLoaded;
+        return widgetTeamDeck == null || widgetTeamDeck.IsWidgetLoaded;
     }
 
     void OnDialogButtonPressed(object param)
