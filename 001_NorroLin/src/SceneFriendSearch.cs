@@ -85,11 +85,16 @@ public class SceneFriendSearch : SceneTop<SceneFriendSearch>
         CommMarkPanel.instance.SetDisp(true);
 
         FriendProxy.instance.SetCompleteCallback(CallbackGetRandomFriendsList);
-        // No failure callback is set here, so if this request fails bPrepEnd stays false and init
-        // never finishes.
+        // If this request fails, init still finishes without building the list.
+        FriendProxy.instance.SetFailedCallback(FailedCallbackGetRandomFriendsList);
         FriendProxy.instance.SendGetRandomFriendsList();
     }
 
+
+    void FailedCallbackGetRandomFriendsList(object param)
+    {
+        EndPrepEnd();
+    }
 
     void EndPrepEnd()
     {
