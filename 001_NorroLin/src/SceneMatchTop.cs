@@ -285,9 +285,9 @@ public class SceneMatchTop : SceneTop<SceneMatchTop>
 		WidgetCommonSwitchButton.Options switchButtonOption = new WidgetCommonSwitchButton.Options
 		{
 			LeftButtonSpriteName = "Icons_OfficialMatch",
-			LeftButtonText = SingletonMono<LocalizationProxy>.instance.GetKey("Match.Challenge.CategorySelect.PlateNameNoMatch"),
+			LeftButtonText = SingletonMono<LocalizationProxy>.instance.GetKey("Match.Quest.League.PlateName"),
 			RightButtonSpriteName = "Icons_Challenge",
-			RightButtonText = SingletonMono<LocalizationProxy>.instance.GetKey("Match.Quest.League.PlateName"),
+			RightButtonText = SingletonMono<LocalizationProxy>.instance.GetKey("Match.Challenge.CategorySelect.PlateNameNoMatch"),
 			ToggleCallback = delegate(bool isRight)
 			{
 				// The left button selects official league matches and the right selects challenge
