@@ -206,6 +206,12 @@ public class ScenePlayerRebirth : SceneTop<ScenePlayerRebirth>
                     // was last confirmed, dropping unconfirmed taps.
                     this.SetCachedCheckedPlayersOnList();
 
+                    // The partner and its warnings go back to the confirmed one too.
+                    Player partner = localCheckedPlayers.Count > 0 ? localCheckedPlayers[0] : null;
+                    RebirthProxy.instance.SetPartnerPlayer(partner);
+                    this.hasHighKadai = partner != null && PlayerProxy.instance.PlayerHasRarityKadai(partner, EvolutionProxy.WARNING_KADAI_RARITY_LEVEL);
+                    this.hasHighRarity = partner != null && partner.rarity >= PlayerProxy.WARNING_RARITY_LEVEL;
+
                     SetListOrWidgetActive(false, true, false);
                 }
                 else
