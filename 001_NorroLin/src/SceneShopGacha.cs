@@ -1091,8 +1091,8 @@ public class SceneShopGacha : SceneTop<SceneShopGacha>
             //ガチャイベント
             info.singleEvent = GachaProxy.instance.GetClientGachaEventById(eventItem.gachaMetaIds[0]);
             // For step lotteries this call also stores the current step in info.stepMetaIdx as a
-            // side effect. When both events are step events, the multi event's index overwrites
-            // the single event's, and MakeEventInfo then reads that index for its text.
+            // side effect. When the single event is a step event, its index is kept after the
+            // multi event is read, and MakeEventInfo then reads that index for its text.
             var idxS = GetGachaConfigMetaIndex(info, info.singleEvent);
             info.singleGachaConfigMeta = info.singleEvent.metas[idxS];
 
@@ -1102,6 +1102,7 @@ public class SceneShopGacha : SceneTop<SceneShopGacha>
                 info.multiEvent = GachaProxy.instance.GetClientGachaEventById(eventItem.gachaMetaIds[1]);
                 var idxM = GetGachaConfigMetaIndex(info, info.multiEvent);
                 info.multiGachaConfigMeta = info.multiEvent.metas[idxM];
+                if (info.singleEvent.isStep) info.stepMetaIdx = idxS;
             }
             else
             {
@@ -1128,7 +1129,7 @@ public class SceneShopGacha : SceneTop<SceneShopGacha>
                     // Each entry is expected as "id,rarity", such as "10012,3". An entry that does
                     // not parse, or has a part missing, is meant to be skipped rather than added
                     // with a default value.
-                    if (int.TryParse(players[0], out playerInfo.id) && int.TryParse(players[1], out playerInfo.rarity))
+                    if (players.Length > 1 && int.TryParse(players[0], out playerInfo.id) && int.TryParse(players[1], out playerInfo.rarity))
                     {
                         info.playerRewardList.Add(playerInfo);
                     }
