@@ -333,7 +333,7 @@ internal class SceneShopGachaDetail : SceneTop<SceneShopGachaDetail>
     /// </summary>
     private IEnumerator Init()
     {
-        while (!WaitResidentAssetLoading())
+        while (FindResidentAsset() == null && WaitResidentAssetLoading())
         {
             yield return null;
         }
