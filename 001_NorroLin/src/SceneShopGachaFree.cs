@@ -308,6 +308,10 @@ public class SceneShopGachaFree : SceneTop<SceneShopGachaFree>
 	{
 		// group detail
 		Dictionary<int, FOX3api.GachaEventGroupDetail> groupDetailsDict = GachaProxy.instance.GetDictOfEventGroupDetails();
+		if (gachaInfoList == null)
+		{
+			gachaInfoList = new Dictionary<FOX3api.ConfigGachaCategoryType, List<GachaInfoFree>>();
+		}
 		if (groupDetailsDict == null)
 		{
 			return;
