@@ -187,6 +187,7 @@ public class SceneTeamDeck : SceneTop<SceneTeamDeck>
 		if (0 == deckChangeInDtos.Count)
 		{
 			//Deck Not Changed, just back to the previous scene.
+			CommMarkPanel.instance.SetDisp(false);
 			OnBackButtonPressed(null);
 		}
 		else
