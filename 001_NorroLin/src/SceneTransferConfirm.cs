@@ -63,6 +63,7 @@ public class SceneTransferConfirm : SceneTop<SceneTransferConfirm>
                 GoToPreviousScreen();
                 break;
             case "ButtonOk":
+                OkButtonPressed(param);
                 break;
             default:
                 break;
