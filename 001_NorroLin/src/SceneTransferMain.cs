@@ -136,7 +136,12 @@ public class SceneTransferMain : SceneTop<SceneTransferMain> {
 		
 		playerListScript.RecreatePlayerList(SingletonMono<PlayerProxy>.instance.GetLocalPlayers(true), false);
 		playerListScript.SetTPValue (0, true);
-		playerListScript.DisablePlayers(new List<Player>(SingletonMono<PlayerProxy>.instance.GetLocalPlayersInDecks()));
+		List<Player> disabledPlayers = new List<Player>(SingletonMono<PlayerProxy>.instance.GetLocalPlayersInDecks());
+		Player challengePlayer = SingletonMono<ChallengeProxy>.instance.GetCurrentChallengePlayer();
+		if (challengePlayer != null) {
+			disabledPlayers.Add (challengePlayer);
+		}
+		playerListScript.DisablePlayers(disabledPlayers);
 		// An empty array clears all checks, since the checked players no longer exist.
 		PlayerListWindow.SetCheckedPlayers(new Player[] {});
 	}
