@@ -348,7 +348,7 @@ public class SkillsPentagon : MonoBehaviour
                 Color diffColor = (diff > 0) ? GoodColor() : BadColor();
                 SetParametersText(type, diffValue.ToString(), true, diffColor);
 
-                if (diff != 0)
+                if ((diff != 0) && isShowDiff)
                 {
                     SetParamTrianglePosition(type, diff);
                 }
