@@ -148,7 +148,7 @@ public class StadiumLightingController : BaseLightingController<StadiumLightingD
                 }
 
                 // Only lights listed in the data are scaled. The rest keep their intensity.
-                if (!ld.ActiveRealtimeLights.ContainsKey(light.name))
+                if (ld.ActiveRealtimeLights == null || !ld.ActiveRealtimeLights.ContainsKey(light.name))
                 {
                     continue;
                 }
