@@ -274,9 +274,9 @@ public class SwipeFooter : MonoBehaviour
                 }
                 break;
         }
-        isMove = false;
         if (newNo != -1)
         {
+            isMove = false;
             autoNo = newNo;
             autoOrgAng = plateTbl[autoNo].ang;
             autoTagetAng = 0;
@@ -968,6 +968,10 @@ public class SwipeFooter : MonoBehaviour
 
     private void CalcCurrentPlate()
     {
+        if (thresholdAng <= 0f)
+        {
+            return;
+        }
         int nowNo_org = nowNo;
         NGUIDetectSwipe.Direction dir = NGUIDetectSwipe.Direction.None;
         // A plate counts as the current one until it is thresholdAng away from the centre.
@@ -1075,6 +1079,8 @@ public class SwipeFooter : MonoBehaviour
                 SingletonMono<SoundProxy>.instance.PlaySoundEffect(SoundLabel.SEEvent.Swipe);
             }
             options.callbackChange(now2, pre2, onObj, offObj);
+        }
+        {
             // pre is -1 only for the first call from Init, and then no plate is recycled.
             if (pre != -1)
             {
