@@ -15,8 +15,8 @@ public class TextureGlow : MonoBehaviour
 	/// </summary>
 	private float preAlpha = -1;
 	/// <summary>
-	/// Each rebuild allocates new render textures and overwrites these references without releasing
-	/// the previous ones.
+	/// Each rebuild destroys the previous render textures and allocates new ones into these
+	/// references.
 	/// </summary>
 	private RenderTexture iconGlowVertical;
 	private RenderTexture iconGlowHorizontal;
@@ -112,6 +112,8 @@ public class TextureGlow : MonoBehaviour
 		}
 		
 		
+		if (iconGlowVertical != null) Destroy(iconGlowVertical);
+		if (iconGlowHorizontal != null) Destroy(iconGlowHorizontal);
 		iconGlowVertical = new RenderTexture(rtW, rtH, 0);
 		iconGlowVertical.format = GetSupportedRenderFormat();
 		iconGlowVertical.wrapMode = TextureWrapMode.Clamp;
