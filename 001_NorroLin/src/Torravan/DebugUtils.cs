@@ -141,7 +141,7 @@ namespace Torravan
         public static List<string> GetLoadedObjectsSize(int miSize)
         {
             UnityEngine.Object[] objects = Resources.FindObjectsOfTypeAll(typeof(UnityEngine.Object));
-            SortedList<ObjectData, int> sortedList = new SortedList<ObjectData, int>(new ObjectDataComparer());
+            List<ObjectData> sortedList = new List<ObjectData>();
             long total = 0L;
             for (int i = 0; i < objects.Length; i++)
             {
@@ -150,20 +150,20 @@ namespace Torravan
                 data.name = obj.name;
                 data.size = UnityEngine.Profiler.GetRuntimeMemorySize(obj);
                 data.typeName = obj.GetType().Name;
-                // The sorted list compares keys by size only, so an object whose size equals one
-                // already listed counts as a duplicate and is left out.
-                if (data.size >= miSize && !sortedList.ContainsKey(data))
+                // Every object at or above miSize is kept, including objects of equal size.
+                if (data.size >= miSize)
                 {
-                    sortedList.Add(data, data.size);
+                    sortedList.Add(data);
                 }
                 total += data.size;
             }
             List<string> list = new List<string>();
             // Bytes to MB: 1048576 bytes gives 1.00MB.
             list.Add(string.Format("TotalObjectSize using:{0:N}MB", ((float)total) / 1048576f));
-            foreach (KeyValuePair<ObjectData, int> pair in sortedList)
+            sortedList.Sort(new ObjectDataComparer());
+            foreach (ObjectData entry in sortedList)
             {
-                ObjectData data = pair.Key;
+                ObjectData data = entry;
                 string line = string.Format("object " + data.name + ":" + data.typeName + ": using:{0:N}KB({1:N}MB)", ((float)data.size) / 1024f, ((float)data.size) / 1048576f);
                 list.Add(line);
             }
