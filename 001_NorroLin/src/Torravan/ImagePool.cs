@@ -125,14 +125,14 @@ public class ImagePool: SingletonMono<ImagePool>
     /// </summary>
     private void OnComplete()
     {
-        for (int i = 0, max = downloadedCallbackList.Count; i < max; ++i)
-        {
-            // The count is read once at the start, so callbacks added during this loop wait for
-            // the next completion.
-            downloadedCallbackList[i]();
-        }
-
+        CallbackAllDownloaded[] callbacks = downloadedCallbackList.ToArray();
         downloadedCallbackList.Clear();
+        for (int i = 0, max = callbacks.Length; i < max; ++i)
+        {
+            // The list is copied at the start, so callbacks added during this loop wait for
+            // the next completion.
+            callbacks[i]();
+        }
     }
 
     /// <summary>
@@ -276,8 +276,8 @@ public class ImagePool: SingletonMono<ImagePool>
 
         // The queue is cleared even after an abort, so files not yet downloaded are dropped.
         downloadFiles.Clear();
-        OnComplete();
         isDownloading = false;
+        OnComplete();
     }
 
     public int CheckDownload()
