@@ -253,6 +253,7 @@ namespace Torravan
             audioSource.rolloffMode = AudioRolloffMode.Linear;
             // Linear rolloff reaches silence at 100 units from the listener.
             audioSource.maxDistance = 100.0f;
+            audioSource.spatialBlend = 1.0f;	// 3D
             audioSource.volume = GameOptions.SEVolume;
 
             AudioClip clip = this.seAudioClips[seClip];
@@ -474,7 +475,9 @@ namespace Torravan
             plb.isOverlay = isOverlay;
             plb.soundObject = gameObject;
             // The entry is indexed by clip name, so overlaying the same clip again replaces the
-            // record and orphans the earlier object.
+            // record and the earlier object.
+            PlayingBgm prev;
+            if (this.playingBgm.TryGetValue(clip, out prev) && prev != null) GameObjectHelper.Destroy(prev.soundObject);
             this.playingBgm[clip] = plb;
 
             float volume = GameOptions.BGMVolume * this.bgmVolumeExternal;
@@ -646,6 +649,7 @@ namespace Torravan
                 return;
             }
             this.FadeOutBgm(fade_time);
+            if (this.delta_volume <= 0f) this.StopBgm();
             this.bgm_queue.Enqueue(bgmLabel);
         }
 
