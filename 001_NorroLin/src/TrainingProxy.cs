@@ -192,12 +192,12 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
         ConfigPlayer trainingConfigPlayer = SingletonMono<PlayerProxy>.instance.GetPlayerByConfigId(trainingPlayer.id);
         ConfigPlayer materialConfigPlayer = SingletonMono<PlayerProxy>.instance.GetPlayerByConfigId(materialPlayer.id);
 
-        // A maxWfExp item returns the trainer's max level as the experience value, or 0 if the
+        // A maxWfExp item returns the experience still needed to reach the trainer's max level, or 0 if the
         // trainer is already at max level.
         if (materialConfigPlayer.playerItemType == ConfigPlayerItemType.maxWfExp)
         {
 			int maxLevel = GetMaxLevelForRarity(trainingPlayer.rarity);
-			return (trainingPlayer.level >= maxLevel) ? 0 : maxLevel;
+			return (trainingPlayer.level >= maxLevel) ? 0 : configLevelsPerRarity[trainingPlayer.rarity + "_" + maxLevel].experience - trainingPlayer.experience;
         }
 
 		int minXp = configBonusByRarity[materialPlayer.rarity].minXp;
@@ -359,7 +359,7 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
 
 	public bool IsMaxExperience()
 	{
-		int config = configLevelsPerRarity[lastTrainedResult.trainedPlayer.rarity + "_" + lastTrainedResult.trainedPlayer.level].experience;
+		int config = configLevelsPerRarity[lastTrainedResult.trainedPlayer.rarity + "_" + GetMaxLevelForRarity(lastTrainedResult.trainedPlayer.rarity)].experience;
 		return lastTrainedResult.trainedPlayer.experience >= config;
 	}
 
@@ -379,9 +379,9 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
 	public int GetLevelForExperienceAndRarity(int rarity, int exp)
 	{
 		int maxLevel = GetMaxLevelForRarity(rarity);
-		// Experience past the max-level threshold returns max level; otherwise the result is the
+		// Experience at or past the max-level threshold returns max level; otherwise the result is the
 		// first level whose next-level threshold exceeds the experience.
-		if (GetMaxExperienceForRarityAndLevel(rarity, maxLevel) < exp)
+		if (GetMaxExperienceForRarityAndLevel(rarity, maxLevel) <= exp)
 		{
 			return maxLevel;
 		}
