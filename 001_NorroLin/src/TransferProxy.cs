@@ -34,7 +34,7 @@ public class TransferProxy : global::BaseProxy<TransferProxy>
 			this.requestCompleted (httpSendRequest.lastCommand, player);
 		}
 		// Clearing the selection after a success means GetTotalTP must be read before the response
-		// arrives, or it will find a null array.
+		// arrives, or it will find no selection and return 0.
 		ResetProxy ();
 	}	
 	
@@ -79,7 +79,7 @@ public class TransferProxy : global::BaseProxy<TransferProxy>
 	{
 		int totalTp = 0;
 		global::ServerMasterDatabase db = global::ServerMasterData.GetDatabase ();
-		for (int i=0; i<playersToTransfer.Length; i++) {
+		for (int i=0; playersToTransfer != null && i<playersToTransfer.Length; i++) {
 			FOX3api.Player player = playersToTransfer [i];
 			FOX3api.ConfigRarity cr = PlayerProxy.instance.GetConfigRarityForId (player.rarity);
 			// Returns null when no row matches the star count, and the formula below then
