@@ -9,6 +9,7 @@ public class TransitionSsize : TransitionBase {
 	private SSizeTransitionManager transition;
 	
 	bool				isFirst = true;
+	bool				isPlayingIn = false;
 	
 	public static TransitionSsize Create(GameObject go)
 	{
@@ -26,11 +27,15 @@ public class TransitionSsize : TransitionBase {
 		base.Update();
 		switch (status) {
 		case Status.TransitionIn:
-			// Play is called again on every frame of TransitionIn, restarting the In animation,
-			// until its callback sets Loop.
-			transition.Play(() => {
-				status = Status.TransitionLoop;
-			});
+			// Play is called once on entering TransitionIn; its callback sets Loop.
+			if (!isPlayingIn)
+			{
+				isPlayingIn = true;
+				transition.Play(() => {
+					isPlayingIn = false;
+					status = Status.TransitionLoop;
+				});
+			}
 			break;
 		case Status.TransitionLoop:
 			break;
