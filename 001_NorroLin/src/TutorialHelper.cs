@@ -39,6 +39,8 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
 
     // Navi setup
     private int currentNaviPriority = 1;
+    // Set when a navi step without text has already advanced the proxy itself
+    private bool isStepAdvancedByNavi;
 
     public PlayerItemFlat TutorialDragPlayerItem {
         get { return tutorialDragPlayerItem; }
@@ -417,7 +419,11 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
         // The proxy step is advanced here only while no navi page is on screen. ShowNavi raises
         // the priority above 1, so navi steps wait for OnScreenPressed instead of moving forward
         // right away.
-        if (IsOkToProgressTutorial())
+        if (isStepAdvancedByNavi)
+        {
+            isStepAdvancedByNavi = false;
+        }
+        else if (IsOkToProgressTutorial())
         {
             SingletonMono<TutorialProxy>.instance.ProgressTutorial();
         }
@@ -469,9 +475,17 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
 
         }
 
-        // Unlike the main and challenge flows, this advances on every call whether or not navi is
-        // showing. The league navi always uses priority 1 and never raises currentNaviPriority.
-        SingletonMono<TutorialProxy>.instance.ProgressMatchLeagueTutorial();
+        // Unlike the main and challenge flows, this advances whether or not navi is showing,
+        // unless a step without navi text already advanced. The league navi always uses
+        // priority 1 and never raises currentNaviPriority.
+        if (isStepAdvancedByNavi)
+        {
+            isStepAdvancedByNavi = false;
+        }
+        else
+        {
+            SingletonMono<TutorialProxy>.instance.ProgressMatchLeagueTutorial();
+        }
     }
 
     public void ProgressChallengeTutorial()
@@ -816,6 +830,7 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
                 // every consecutive step that has no navi text.
                 SingletonMono<TutorialProxy>.instance.ProgressTutorial();
                 ProgressTutorial();
+                isStepAdvancedByNavi = true;
             }
 
             return;
@@ -868,9 +883,10 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
         if (IsNaviMatchLeagueInProgress()) {
             // If no info, just skip the thing
             DebugUtils.LogWarning("No navi text set for " + SingletonMono<TutorialProxy>.instance.CurrentMatchLeagueStep + ", skipping to next step");
-            // Advance now and redraw after a delay. Note that ProgressMatchLeagueTutorial also
-            // advances the proxy again unconditionally when it returns.
+            // Advance now and redraw after a delay. ProgressMatchLeagueTutorial then does not
+            // advance the proxy again when it returns.
             SingletonMono<TutorialProxy>.instance.ProgressMatchLeagueTutorial();
+            isStepAdvancedByNavi = true;
             Invoke("ProgressMatchLeagueTutorial", 0.1f);
 
             return;
