@@ -570,7 +570,7 @@ public class WebViewWindow : MonoBehaviour
 			webView.OnEvalJavaScriptFinished-= this.OnEvalJavaScriptFinished;
 
 			this._webView = null;
-			this.pushClose();
+			this.pushClose(true);
 		}
 	}
 	
@@ -604,7 +604,7 @@ public class WebViewWindow : MonoBehaviour
 		if (webView == _webView) 
 		{
 			_webView = null;
-			this.pushClose();
+			this.pushClose(true);
 			return true;
 		}
 		return false;
