@@ -76,7 +76,10 @@ public class WidgetChallengeKadaiAcquisitionPlate : MonoBehaviour
     UIWidget widget = kadaiIconObj.GetComponent<UIWidget>();
     // Adding 100 above the icon's depth keeps the detail view drawn over the plate; for example,
     // depth 5 gives 106.
-    detail.SetDepth(100 + widget.depth + 1);
+    if (widget != null)
+    {
+      detail.SetDepth(100 + widget.depth + 1);
+    }
   }
 
   private void OnClickIcon(object param)
