@@ -232,7 +232,7 @@ public class WidgetCommonFilter : MonoBehaviour
             {
                 // Lines are placed at the end of the button list. With 5 buttons and 2 properties
                 // they use buttons 3 and 4, and the top slots stay empty.
-                var groupId = sortOptionButtons.Count - options.sortProperties.Length + i;
+                var groupId = Math.Max(0, sortOptionButtons.Count - options.sortProperties.Length) + i;
                 var labelLine = CreateLabelLine(sortOptionButtons[groupId], sortName, SORT_GROUP);
                 lineList.Add(labelLine);
 
@@ -298,12 +298,12 @@ public class WidgetCommonFilter : MonoBehaviour
             var groupName = Torravan.SingletonMono<PlayerProxy>.instance.GetGroupShortName(groupId);
             groupNames.Add(groupName);
 
-            if (buttonId < filterOptionButtons.Count)
+            if (buttonId < filterOptionButtons.Count && !string.IsNullOrEmpty(groupName))
             {
                 lineList.Add(CreateLabelLine(filterOptionButtons[buttonId], groupName, FILTER_GROUP));
             }
-            // Groups with an empty short name still get a line but no map entry, so selecting them
-            // would throw in FilterButtonPressed.
+            // Groups with an empty short name get no line and no map entry, so they cannot be
+            // selected.
             if (!string.IsNullOrEmpty(groupName))
             {
                 mapButtonToFilterId.Add(groupName, (int)groupId);
