@@ -196,8 +196,8 @@ public class WidgetCommonFooter : MonoBehaviour {
 		if (!options.OffSendDisableOnClickAtNext) {
 			button.SetSendDisableOnClick(true);
 		}
-		// Visibility follows the callback stored in options, not the nextButtonPressed argument,
-		// so passing a new callback here does not show a hidden button.
+		// The nextButtonPressed argument is stored in options; visibility follows that callback.
+		options.nextButtonPressed = nextButtonPressed;
 		nextButton.SetActive(options.nextButtonPressed != null);
 		// A null label falls back to the localized default; an empty string is kept and shows a
 		// blank button.
@@ -455,15 +455,15 @@ public class WidgetCommonFooter : MonoBehaviour {
 				else if (nextButton.activeSelf &&
 						 this.options.nextButtonPressed != null &&
 						 this.options.middleButtonPressed == null) {
-					// Routed through OnClickBack, so it calls backButtonPressed with the next
-					// button as param, and OnClickBack's own checks still apply to the back
+					// Routed through OnClickNext, so it calls nextButtonPressed with the next
+					// button as param, and OnClickNext's own checks apply to the next
 					// button.
-					this.OnClickBack(nextButton);
+					this.OnClickNext(nextButton);
 				}
 				else if (middleButton.activeSelf &&
 						 this.options.nextButtonPressed == null &&
 						 this.options.middleButtonPressed != null) {
-					OnClickBack(middleButton);
+					OnClickMiddle(middleButton);
 				}
 			}
 		}
