@@ -178,7 +178,7 @@ public class WidgetCommonPageCtrlScroll : MonoBehaviour {
 		}
 
 		Vector3 v = this.trScrollView.localPosition;
-		v.x = 4 * no* WIDGET_WIDTH;
+		v.x = -WIDGET_NUM_WIDTH_BY_PAGE * no * WIDGET_WIDTH;
 		this.trScrollView.localPosition = v;
 		UpdateArrow();
 
