@@ -159,6 +159,7 @@ public class WidgetDivergenceListPlate : MonoBehaviour
         if (remainCount == 0)
         {
             this.unlocked = false;
+            this.timeDuration = null;
         }
 
         if (this.unlocked)
@@ -244,6 +245,7 @@ public class WidgetDivergenceListPlate : MonoBehaviour
 
         // 時間条件も含めたアンロック処理
         bool leagueUnlocked = SingletonMono<DivergenceProxy>.instance.IsUnlockedLeague(options.id);
+        this.unlocked = leagueUnlocked;
 
         if (leagueUnlocked)
         {
