@@ -242,7 +242,8 @@ public class WidgetFriend : MonoBehaviour
             if(HttpSendRequest.GetCurrentTime()>=options.matchResetTime)
             {
                 labelResetTime.text=string.Empty;
-                goMask.SetActive(false);
+                if(goMask!=null)
+                    goMask.SetActive(false);
                 btn.SetEnable(true,false);
                 options.matchResetTime=0;
             }
