@@ -25,6 +25,7 @@ public abstract class WidgetKadaiPlayerBase : MonoBehaviour
 	protected PlayerItem					playerItem;
 	protected KadaiItem						kadaiItem;
 	private InitParam						initParam;
+	private string							remainTitleText;
 	public static readonly Vector2			PLAYER_ICON_DEF_SIZE = new Vector2(138f, 130f);
 	public static readonly Vector2			KADAI_ICON_DEF_SIZE = new Vector2(100f, 140f);
 	
@@ -81,7 +82,17 @@ public abstract class WidgetKadaiPlayerBase : MonoBehaviour
 				if (remainXP > 0
 					&& !initParam.playerKadai.kadai.achieved)
 				{
+					childTrans.gameObject.SetActive(true);
 					label.text			= SingletonMono<LocalizationProxy>.instance.GetKey("Match.Challenge.WidgetKadaiSelectRemainValue", remainXP.ToString() );
+					var titleTrans		= transform.FindChild("LabelRemainTitle");
+					if (titleTrans != null && remainTitleText != null)
+					{
+						var titleLabel	= titleTrans.GetComponent<UILabel>();
+						if (titleLabel != null)
+						{
+							titleLabel.text	= remainTitleText;
+						}
+					}
 				}
 				else
 				{
@@ -94,6 +105,10 @@ public abstract class WidgetKadaiPlayerBase : MonoBehaviour
 						label		= childTrans.GetComponent<UILabel>();
 						if (label != null)
 						{
+							if (remainTitleText == null)
+							{
+								remainTitleText	= label.text;
+							}
 							label.text		= SingletonMono<LocalizationProxy>.instance.GetKey("Match.Challenge.WidgetKadaiSelectRemainAchieved");
 						}
 					}
