@@ -370,6 +370,10 @@ public class WidgetMatchProgressBar : MonoBehaviour {
 	//中立・正プラスのカラーを設定
 	//-----------------------
 	private void SetColorStayAndUpGauge( int startIndex, float posX ) {
+		// Every segment already has the down colour.
+		if( startIndex < 0 ) {
+			return;
+		}
 		int gNum = 0;
 		if(posX < 0) {
 			gNum = gaugeObjTbl.Length - startIndex;
@@ -390,7 +394,7 @@ public class WidgetMatchProgressBar : MonoBehaviour {
 
 		//最低1ゲージは確保するようにする
 		if( gNum <= 0 ) {
-			// A startIndex of -1 also gives an out-of-range index here unless gNum ends up zero.
+			// A startIndex of -1 has already returned above, as every segment is red.
 			return;
 		}
 
