@@ -346,10 +346,10 @@ public class WidgetPlayerListDetail : MonoBehaviour {
         else
         {
             int playerParam = player.baseParameters.parameters[kadaiItem.primaryStat1Type];
-            // The percentage bonus is added on top of the base value, so the total increment is
-            // base plus floor(base*reward/100). For example, base 80 with reward 10 gives 8+80=88
+            // The percentage bonus is taken from the base value, so the increment is
+            // floor(base*reward/100). For example, base 80 with reward 10 gives 8
             // added.
-            int increment = (int)Mathf.Floor( playerParam * config.reward / 100f) + playerParam;
+            int increment = (int)Mathf.Floor( playerParam * config.reward / 100f);
             stats.parameters[kadaiItem.primaryStat1Type] += increment;
         }
 
