@@ -70,9 +70,8 @@ public class WidgetPlayerRebirth : MonoBehaviour {
         playerItemBig.AddTapCallback(OnTargetItemTapped);
 
         UIEventTrigger partnerTrigger = transform.Find("player/PartnerIcon").GetComponent<UIEventTrigger>();
-        // Adds another delegate on every call, so repeated calls stack handlers on the same
-        // trigger.
-        partnerTrigger.onRelease.Add(new EventDelegate(OnPartnerTapped));
+        // Adds the delegate only if it is not already registered on the same trigger.
+        EventDelegate.Add(partnerTrigger.onRelease, OnPartnerTapped);
 
 
         transform.Find("need_tp/requiredLabel").GetComponent<UILabel>().text
