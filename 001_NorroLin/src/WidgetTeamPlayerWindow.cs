@@ -293,7 +293,7 @@ public class WidgetTeamPlayerWindow : DialogBase
 	}
 
 	/// <summary>
-	/// The footer stays locked after a failure; only the error dialog is closed.
+	/// After a failure the error dialog is closed and the footer is unlocked again.
 	/// </summary>
 	void TransferFailed (object param)
 	{
@@ -306,6 +306,7 @@ public class WidgetTeamPlayerWindow : DialogBase
 			err.message,
 			delegate(object _param) {
 				DialogBase.CurrentClose();
+				bPushSubButton = false;
 			},
 			null, "Normal");
 		DialogOk.Create(gameObject, initParam);
