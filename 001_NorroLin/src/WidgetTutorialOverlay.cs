@@ -405,6 +405,13 @@ public class WidgetTutorialOverlay : MonoBehaviour {
 		return localPosition;
 	}
 
+    // A wait cut short by the overlay being hidden starts again when it shows.
+    private void OnEnable() {
+        if (!isTappable) {
+            StartCoroutine(SetTappable());
+        }
+    }
+
     /// <summary>
     /// 連続タップを防ぐため遅延させる
     /// </summary>
