@@ -259,7 +259,9 @@ namespace NorroLin.Tests
 			// The match menu's league page, then its challenge tab: a plate per story of the head coach.
 			ProgramFixture.Tap(UI("ButtonPanel01").gameObject);
 			Assert.True(Reached(SceneManager.SceneName.MatchTop));
-			ProgramFixture.Tap(UI("SwitchButtonParent").Find("WidgetCommonSwitchButton(Clone)/Right").gameObject);
+			var challengeButton = UI("SwitchButtonParent").Find("WidgetCommonSwitchButton(Clone)/Right").gameObject;
+			Assert.Equal("Challenge", challengeButton.GetComponentInChildren<UILabel>().text);
+			ProgramFixture.Tap(challengeButton);
 			var kadaiSystem = program.Server.Master.Database.ConfigKadaiSystem;
 			var stories = kadaiSystem.configChallengeStory.Where(c => c.managerId == program.User.Fox.players.kadaiManager.managerId).ToList();
 			Assert.Equal(stories.Select(c => "ChallengeCategoryPlateWidget" + c.id), Widgets<ChallengeCategoryPlateWidget>().Select(w => w.name));

@@ -224,6 +224,11 @@ namespace NorroLin.Tests
 			ProgramFixture.Tap(tap);
 			Assert.True(program.ReachIdle(SceneManager.SceneName.PlayerTraining));
 			Assert.Equal(target.inventoryId, TrainingProxy.instance.TrainedPlayerInventoryId);
+
+			// The preview's levels: experience just at the top level's threshold is the top level.
+			int top = PlayerProxy.instance.GetConfigRarityForId(target.rarity).maxLevel;
+			int topExperience = TrainingProxy.instance.GetMaxExperienceForRarityAndLevel(target.rarity, top);
+			Assert.Equal(top, TrainingProxy.instance.GetLevelForExperienceAndRarity(target.rarity, topExperience));
 		}
 
 		// The training screen as the global menu opens it: the player and one partner chosen on its list, then Go.
@@ -337,12 +342,24 @@ namespace NorroLin.Tests
 			Assert.True(program.StandAtHome());
 			var target = program.User.AddPlayer(1011);
 			var material = program.User.AddPlayer(1011);
+			var tapped = program.User.AddPlayer(1011);
 			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
 			Open(SceneManager.SceneName.PlayerRebirth);
 			Press(Card(target.inventoryId));
 			var widget = InScene<WidgetPlayerRebirth>();
-			widget.transform.Find("player/PartnerIcon").gameObject.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			var partnerIcon = widget.transform.Find("player/PartnerIcon").gameObject;
+
+			// A partner tapped, then Back: none is confirmed, so the rebirth can't consume it.
+			partnerIcon.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			program.Frames(1);
+			Press(Card(tapped.inventoryId));
+			ProgramFixture.Tap(Footer.BackButton);
+			ProgramFixture.Tap(Footer.NextButton);
+			Settle();
+			Assert.True(ServerPlayers.ContainsKey(tapped.inventoryId));
+
+			partnerIcon.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 			program.Frames(1);
 			Press(Card(material.inventoryId));
 			Assert.Equal("100%", Label(PlayerListWindow.instance.GetInfoHeader(), "successRate"));
@@ -366,6 +383,7 @@ namespace NorroLin.Tests
 			var a = program.User.AddPlayer(1012);
 			var b = program.User.AddPlayer(1013, 1, 5);
 			var star = program.User.AddPlayer(1015, 3);
+			var c = program.User.AddPlayer(1012);
 			int points = program.User.Fox.points.training;
 			HomeFetchesUser();
 			OpenPlayerList();
@@ -397,6 +415,13 @@ namespace NorroLin.Tests
 			Assert.Equal(stamina + 1, program.User.Fox.items.recoveryItems[FOX3api.ConfigRecoveryType.STAMINA]);
 			Assert.True(program.RunUntil(() => ProgramFixture.TapDialog("Dialog/Button/ButtonRight")));
 			Assert.True(program.ReachIdle(SceneManager.SceneName.TransferMain));
+
+			// The confirmation screen's OK transfers players that need no warning.
+			Press(Card(c.inventoryId));
+			Open(SceneManager.SceneName.TransferConfirm);
+			ProgramFixture.Tap(Footer.NextButton);
+			Assert.True(program.ReachIdle(SceneManager.SceneName.TransferMain));
+			Assert.False(ServerPlayers.ContainsKey(c.inventoryId));
 		}
 
 		[Fact]
