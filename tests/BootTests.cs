@@ -5,7 +5,7 @@ using Xunit;
 
 namespace NorroLin.Tests
 {
-	// The start (issue 8) and the screens on its path to Home: ProgramFixture.Reach taps each
+	// The start and the screens on its path to Home: ProgramFixture.Reach taps each
 	// screen's own buttons (server select and its confirm dialog, title start, age slider and agree).
 	[Collection(ProgramFixture.Collection)]
 	public class BootTests

@@ -6,8 +6,8 @@ using Xunit;
 
 namespace NorroLin.Tests
 {
-	// The jobs of the events, challenge, head coach, kadai player, divergence and PvP league screens
-	// (issue 10), each from Home in the running program with the game server stand-in answering.
+	// The jobs of the events, challenge, head coach, kadai player, divergence and PvP league screens,
+	// each from Home in the running program with the game server stand-in answering.
 	[Collection(ProgramFixture.Collection)]
 	public class EventsAndLeagueTests
 	{

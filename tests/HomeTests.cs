@@ -6,7 +6,7 @@ using Xunit;
 
 namespace NorroLin.Tests
 {
-	// Home and its screens (issue 10): home and navigator, login bonus, present box, information and
+	// Home and its screens: home and navigator, login bonus, present box, information and
 	// web view, other menu, options and sound, serial code, achievements, with their texts from the
 	// server's localized strings.
 	[Collection(ProgramFixture.Collection)]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace NorroLin.Tests
 {
-	// The match (issue 11): the official league's match top and setting, a match played back from
+	// The match: the official league's match top and setting, a match played back from
 	// the server's start-match answer (the NorroLin scene: summaries, turns, 3D scenes), and its
 	// result screens, driven with the screens' own buttons.
 	[Collection(ProgramFixture.Collection)]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace NorroLin.Tests
 {
-	// Network, proxies and start-up sequences (issue 9): each job through the proxy as the screens call
+	// Network, proxies and start-up sequences: each job through the proxy as the screens call
 	// it, answered by the game server stand-in on 127.0.0.1, frames run until the callback.
 	[Collection(ProgramFixture.Collection)]
 	public class NetworkTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace NorroLin.Tests
 {
 	// Team deck, formation and auto preview; players: list and detail, training, evolution, rebirth,
-	// transfer; inventory (issue 10). Each test gives the shared user the players it needs on the server,
+	// transfer; inventory. Each test gives the shared user the players it needs on the server,
 	// lets Home fetch the user again, then drives the screens with their own buttons and cards.
 	[Collection(ProgramFixture.Collection)]
 	public class PlayersTests

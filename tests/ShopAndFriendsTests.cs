@@ -9,7 +9,7 @@ using Xunit;
 
 namespace NorroLin.Tests
 {
-	// The gacha, shop, point exchange/transfer and friends screens (issue 10), opened from the
+	// The gacha, shop, point exchange/transfer and friends screens, opened from the
 	// running program after login and driven with their own buttons.
 	[Collection(ProgramFixture.Collection)]
 	public class ShopAndFriendsTests
