@@ -161,9 +161,8 @@ namespace Torravan
             // Bytes to MB: 1048576 bytes gives 1.00MB.
             list.Add(string.Format("TotalObjectSize using:{0:N}MB", ((float)total) / 1048576f));
             sortedList.Sort(new ObjectDataComparer());
-            foreach (ObjectData entry in sortedList)
+            foreach (ObjectData data in sortedList)
             {
-                ObjectData data = entry;
                 string line = string.Format("object " + data.name + ":" + data.typeName + ": using:{0:N}KB({1:N}MB)", ((float)data.size) / 1024f, ((float)data.size) / 1048576f);
                 list.Add(line);
             }
