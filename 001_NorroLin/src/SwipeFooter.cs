@@ -1080,46 +1080,44 @@ public class SwipeFooter : MonoBehaviour
             }
             options.callbackChange(now2, pre2, onObj, offObj);
         }
+        // pre is -1 only for the first call from Init, and then no plate is recycled.
+        if (pre != -1)
         {
-            // pre is -1 only for the first call from Init, and then no plate is recycled.
-            if (pre != -1)
+            // -1 は初回起動のみ
+            if( options.loop )
             {
-                // -1 は初回起動のみ
-                if( options.loop )
+                if (dir == NGUIDetectSwipe.Direction.Right)
                 {
-                    if (dir == NGUIDetectSwipe.Direction.Right)
+                    // When looping, the plate that has just left one edge is moved to just
+                    // past the opposite edge, one ofsAngle further out, so the arc never runs
+                    // out of plates. The edge indices then advance in step and wrap at
+                    // realNum.
+                    float newAng = plateTbl[rightEdgeIndex].ang + ofsAngle;
+                    plateTbl[leftEdgeIndex].ang = newAng;
+                    leftEdgeIndex++;
+                    if (leftEdgeIndex >= realNum)
                     {
-                        // When looping, the plate that has just left one edge is moved to just
-                        // past the opposite edge, one ofsAngle further out, so the arc never runs
-                        // out of plates. The edge indices then advance in step and wrap at
-                        // realNum.
-                        float newAng = plateTbl[rightEdgeIndex].ang + ofsAngle;
-                        plateTbl[leftEdgeIndex].ang = newAng;
-                        leftEdgeIndex++;
-                        if (leftEdgeIndex >= realNum)
-                        {
-                            leftEdgeIndex = 0;
-                        }
-                        rightEdgeIndex++;
-                        if (rightEdgeIndex >= realNum)
-                        {
-                            rightEdgeIndex = 0;
-                        }
+                        leftEdgeIndex = 0;
                     }
-                    else if (dir == NGUIDetectSwipe.Direction.Left)
+                    rightEdgeIndex++;
+                    if (rightEdgeIndex >= realNum)
                     {
-                        float newAng = plateTbl[leftEdgeIndex].ang - ofsAngle;
-                        plateTbl[rightEdgeIndex].ang = newAng;
-                        leftEdgeIndex--;
-                        if (leftEdgeIndex < 0)
-                        {
-                            leftEdgeIndex = realNum - 1;
-                        }
-                        rightEdgeIndex--;
-                        if (rightEdgeIndex < 0)
-                        {
-                            rightEdgeIndex = realNum - 1;
-                        }
+                        rightEdgeIndex = 0;
+                    }
+                }
+                else if (dir == NGUIDetectSwipe.Direction.Left)
+                {
+                    float newAng = plateTbl[leftEdgeIndex].ang - ofsAngle;
+                    plateTbl[rightEdgeIndex].ang = newAng;
+                    leftEdgeIndex--;
+                    if (leftEdgeIndex < 0)
+                    {
+                        leftEdgeIndex = realNum - 1;
+                    }
+                    rightEdgeIndex--;
+                    if (rightEdgeIndex < 0)
+                    {
+                        rightEdgeIndex = realNum - 1;
                     }
                 }
             }
