@@ -15,17 +15,17 @@ namespace Torravan
         {
             // Groups thousands with the current culture's separator and drops the fraction, so
             // 1234567.8 gives "1,234,568".
-            return string.Format("{0:#,0}", self);
+            return string.Format(ThousandsSeparatorFormat, self);
         }
 
         public static string ToThousandsString(this float self)
         {
-            return string.Format("{0:#,0}", self);
+            return string.Format(ThousandsSeparatorFormat, self);
         }
 
         public static string ToThousandsString(this int self)
         {
-            return string.Format("{0:#,0}", self);
+            return string.Format(ThousandsSeparatorFormat, self);
         }
 
         /// <summary>
