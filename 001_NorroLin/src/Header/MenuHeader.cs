@@ -60,7 +60,7 @@ namespace Header
 		private int nowStamina;//スタミナ
 		private int recoverOneStamina;//スタミナ
 		private int recoverOneTicket;//チケット
-		private bool isFirstUpdate;//初回更新
+		private bool isRecoverIntervalsRead;// both refill intervals read
 
 
 		//リソースから生成
@@ -109,7 +109,7 @@ namespace Header
 
 		private void Awake()
 		{
-			this.isFirstUpdate = false;
+			this.isRecoverIntervalsRead = false;
 			this.PrepareObjects();
 		}
 
@@ -165,13 +165,13 @@ namespace Header
 			FoxUser foxUser = GameWork.instance.foxUser;
 
 			//共通パラメータの取得
-			if (!this.isFirstUpdate)
+			if (!this.isRecoverIntervalsRead)
 			{
 				// The refill intervals are read on each update that finds a user until both are
 				// known, and are not reloaded after that. A missing master database gives 0.
 				this.recoverOneStamina = this.GetSecondsToRecoverOneStamina();
 				this.recoverOneTicket = this.GetSecondsToRecoverOneTiekct();
-				this.isFirstUpdate = this.recoverOneStamina > 0 && this.recoverOneTicket > 0;
+				this.isRecoverIntervalsRead = this.recoverOneStamina > 0 && this.recoverOneTicket > 0;
 			}
 
 			//チケット
