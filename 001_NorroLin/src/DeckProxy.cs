@@ -760,16 +760,15 @@ public class DeckProxy : BaseProxy<DeckProxy>
 		//tactic isn't used
 		var oldPositionsToNew = RetrieveOldPositionsToNewPositions(deck.formationId, formationId);
 		deck.formationId = formationId;
-		Dictionary<int, int> newPositionsToInvIds = new Dictionary<int, int>();
+		Dictionary<int, int> newInvIdsToPositions = new Dictionary<int, int>();
 		foreach (var kp in deck.playersInvIdToPositions){
 			DebugUtils.Assert(oldPositionsToNew.ContainsKey(kp.Value), "player position exists in the formation definition");
 			int positionId = kp.Value;
 			var newPositionId = oldPositionsToNew[positionId];
-			// Keyed by inventory id even though the name says otherwise. The result replaces
-			// playersInvIdToPositions directly.
-			newPositionsToInvIds[kp.Key] = newPositionId;
+			// The result replaces playersInvIdToPositions directly.
+			newInvIdsToPositions[kp.Key] = newPositionId;
 		}
-		deck.playersInvIdToPositions = newPositionsToInvIds;
+		deck.playersInvIdToPositions = newInvIdsToPositions;
         deck.deckStats = LocalBaseDeckStats(deck);
 		return deck;
 	}

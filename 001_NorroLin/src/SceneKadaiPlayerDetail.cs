@@ -107,16 +107,15 @@ public class SceneKadaiPlayerDetail : SceneTop<SceneKadaiPlayerDetail>
         KadaiProxy.PlayerKadai playerKadai = SingletonMono<KadaiProxy>.instance.GetPlayerKadaiFromSlot(slot,
                                                                                             SingletonMono<KadaiProxy>.instance.ActivePlayerKadaiSlots);
 
-        // True when the slot does have a goal, although the name says otherwise.
-        bool noKadai = (playerKadai.kadai != null);
+        bool hasKadai = (playerKadai.kadai != null);
         Transform trKadai = ui.transform.FindChild("Kadai");
-        trKadai.gameObject.SetActive(noKadai);
+        trKadai.gameObject.SetActive(hasKadai);
 
         // Kept even for an empty slot, because erase acts on the last slot number shown.
         this.curSlotNum = slot;
 
         //do not read data if no kadai, data might not exist
-        if(!noKadai)
+        if(!hasKadai)
         {
             return;
         }

@@ -297,15 +297,14 @@ public class SceneTransferMain : SceneTop<SceneTransferMain> {
     uiTable = parentForItems.GetComponent<UITable>();
     
     List<int> idToDisplay = SingletonMono<TransferProxy>.instance.GetBonusItemsIds();
-    // Despite its name this is the item count of the last, partial row; e.g. 12 items give 2 here
-    // and 3 rows.
-    int rowCount = idToDisplay.Count % MAX_ITEMS_ROW;
-	int rows = rowCount > 0 ? idToDisplay.Count / MAX_ITEMS_ROW + 1 : idToDisplay.Count / MAX_ITEMS_ROW;
+    // The item count of the last, partial row; e.g. 12 items give 2 here and 3 rows.
+    int lastRowCount = idToDisplay.Count % MAX_ITEMS_ROW;
+	int rows = lastRowCount > 0 ? idToDisplay.Count / MAX_ITEMS_ROW + 1 : idToDisplay.Count / MAX_ITEMS_ROW;
 	
 	for (int i = 0; i < rows; i++) {
 	    // Only the last row (i == rows - 1) uses the remainder; e.g. 12 items give rows of 5, 5,
 	    // 2.
-	    int currentRowLength = (i > rows - 2 && rowCount > 0) ? rowCount : MAX_ITEMS_ROW;
+	    int currentRowLength = (i > rows - 2 && lastRowCount > 0) ? lastRowCount : MAX_ITEMS_ROW;
 	    List<int> itemsList = idToDisplay.GetRange(i * MAX_ITEMS_ROW, currentRowLength);
 	    WidgetItemRowForList.Options itemsRowOptions = new WidgetItemRowForList.Options {
             itemsId = itemsList,

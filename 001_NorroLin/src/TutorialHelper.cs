@@ -809,15 +809,14 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
         return currentNaviPriority == 1;
     }
 
-    bool IsNaviInProgress() {
-        // Despite its name, this returns true when there is no navi entry for the current step at
-        // the current priority. That means every navi page for the step has been shown, or the
-        // step has none at all.
+    bool IsNaviDone() {
+        // True when there is no navi entry for the current step at the current priority: every
+        // navi page for the step has been shown, or the step has none at all.
         return SingletonMono<NaviProxy>.instance.GetInfoFromTutorial(SingletonMono<TutorialProxy>.instance.CurrentStep, currentNaviPriority) == null;
     }
 
     void ShowNavi() {
-        if (IsNaviInProgress()) {
+        if (IsNaviDone()) {
             // If no info, just skip the thing
             DebugUtils.LogWarning("No navi text set for " + SingletonMono<TutorialProxy>.instance.CurrentStep + ", skipping to next step");
             // HEAD_COACH_LIST_1 with no navi text is advanced through OnScreenPressed after a
@@ -849,12 +848,12 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
         currentNaviPriority++;
     }
     
-    bool IsNaviChallengeInProgress() {
+    bool IsNaviChallengeDone() {
         return SingletonMono<NaviProxy>.instance.GetInfoFromChallengeTutorial(SingletonMono<TutorialProxy>.instance.CurrentChallengeStep, currentNaviPriority) == null;
     }
 
     void ShowNaviChallenge() {
-        if (IsNaviChallengeInProgress()) {
+        if (IsNaviChallengeDone()) {
             // If no info, just skip the thing
             DebugUtils.LogWarning("No navi text set for " + SingletonMono<TutorialProxy>.instance.CurrentChallengeStep + ", skipping to next step");
             // Advance now, but delay the redraw so the current ProgressChallengeTutorial call
@@ -875,12 +874,12 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
         currentNaviPriority++;
     }
 
-    bool IsNaviMatchLeagueInProgress() {
+    bool IsNaviMatchLeagueDone() {
         return SingletonMono<NaviProxy>.instance.GetInfoFromMatchLeagueTutorial(SingletonMono<TutorialProxy>.instance.CurrentMatchLeagueStep, 1) == null;
     }
 
     void ShowNaviMatchLeague() {
-        if (IsNaviMatchLeagueInProgress()) {
+        if (IsNaviMatchLeagueDone()) {
             // If no info, just skip the thing
             DebugUtils.LogWarning("No navi text set for " + SingletonMono<TutorialProxy>.instance.CurrentMatchLeagueStep + ", skipping to next step");
             // Advance now and redraw after a delay. ProgressMatchLeagueTutorial then does not
@@ -934,7 +933,7 @@ public class TutorialHelper : SingletonMono<TutorialHelper> {
         // Advance the step only once the navi pages for this step are used up. Resetting the
         // priority to 1 first lets the next step's navi start at its first page. Until then the
         // same step re-enters ProgressTutorial and shows the next page.
-        if (IsNaviInProgress()) {
+        if (IsNaviDone()) {
             currentNaviPriority = 1;
             SingletonMono<TutorialProxy>.instance.ProgressTutorial();
         }

@@ -484,10 +484,9 @@ namespace RendaLor
 		}
 		
 		/// <summary>
-		/// Parameter is a league division id despite its name; it drives both the icon and the
-		/// grade label.
+		/// The league division id drives both the icon and the grade label.
 		/// </summary>
-		private void MakeLeagueIcon(int nowLeague){
+		private void MakeLeagueIcon(int divisionId){
 			
 			// 再帰的な子供をすべて削除
 			WidgetLeagueDivisionIcon[] aLastIcons = nowGradeIconObj.GetComponentsInChildren<WidgetLeagueDivisionIcon>();
@@ -503,7 +502,7 @@ namespace RendaLor
 			{
 				// アイコンを作成
 				WidgetLeagueDivisionIcon.Options options = new WidgetLeagueDivisionIcon.Options();
-				options.divisionId = nowLeague;
+				options.divisionId = divisionId;
 				options.position = new Vector3(0,0,0);
 				// The new icon copies depth and size from the holder widget so it fills the same
 				// slot.
@@ -514,7 +513,7 @@ namespace RendaLor
 			}
 
 			// 文字列設定
-			uiLabelGrade.text = GetLeagueDivisionName(nowLeague);
+			uiLabelGrade.text = GetLeagueDivisionName(divisionId);
 		}
 		
 		void Update()
