@@ -23,14 +23,9 @@ public static class MasterDatabaseUtility
 		}
 		MasterDatabaseSerializer serializer = GetSerializer();
 		MasterDatabase result = null;
-		// The StreamReader is never read from. Disposing it also closes the shared stream, but
-		// only after Deserialize has returned.
 		using (Stream stream = new MemoryStream(textAsset.bytes))
 		{
-			using (new StreamReader(stream))
-			{
-				result = (MasterDatabase)serializer.Deserialize(stream, null, typeof(MasterDatabase));
-			}
+			result = (MasterDatabase)serializer.Deserialize(stream, null, typeof(MasterDatabase));
 		}
 		return result;
 	}

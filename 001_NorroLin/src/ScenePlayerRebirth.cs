@@ -285,8 +285,6 @@ public class ScenePlayerRebirth : SceneTop<ScenePlayerRebirth>
 
     private void PlayerTapAction(PlayerListWindow.TapMode mode)
     {
-        // This list is never used.
-        List<Player> localChecked = new List<Player> { PlayerListWindow.lastTouchedItem };
         switch (mode)
         {
             case PlayerListWindow.TapMode.CHECKING:
