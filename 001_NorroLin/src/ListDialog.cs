@@ -177,13 +177,6 @@ public class ListDialog : DialogBase
                     }
                     scrollView.horizontalScrollBar = scrollBar;
                     scrollBar.alpha = 1f;
-                    if (tableTrans != null)
-                    {
-                        foreach (UIDragScrollView dragScroller in tableTrans.GetComponentsInChildren<UIDragScrollView>())
-                        {
-                            dragScroller.enabled = true;
-                        }
-                    }
 
                     // Skipped when the scroll view already had a horizontal bar when this call
                     // started, so the bar is not refreshed twice.
@@ -239,13 +232,6 @@ public class ListDialog : DialogBase
                     }
                     scrollView.verticalScrollBar = scrollBar;
                     scrollBar.alpha = 1f;
-                    if (tableTrans != null)
-                    {
-                        foreach (UIDragScrollView dragScroller in tableTrans.GetComponentsInChildren<UIDragScrollView>())
-                        {
-                            dragScroller.enabled = true;
-                        }
-                    }
 
                     // This tests the horizontal-bar flag captured at the start, in the vertical
                     // case too.
@@ -279,6 +265,15 @@ public class ListDialog : DialogBase
                             scrollers[i].enabled = false;
                         }
                     }
+                }
+            }
+
+            // Rows that a hiding call left without drag handlers take them back once the bar shows.
+            if (showScrollBar && tableTrans != null)
+            {
+                foreach (UIDragScrollView dragScroller in tableTrans.GetComponentsInChildren<UIDragScrollView>())
+                {
+                    dragScroller.enabled = true;
                 }
             }
         }
