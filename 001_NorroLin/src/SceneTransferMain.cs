@@ -52,14 +52,7 @@ public class SceneTransferMain : SceneTop<SceneTransferMain> {
 		PlayerListWindow.SetPlayersOnList (SingletonMono<PlayerProxy>.instance.GetLocalPlayers(true), false);
 		playerListScript.InitVisuals (SceneManager.SceneName.TransferMain);
 
-		// Copied into a new list so adding the challenge player doesn't touch the proxy's own
-		// collection.
-		List<Player> disabledPlayers = new List<Player>(SingletonMono<PlayerProxy>.instance.GetLocalPlayersInDecks());
-		Player challengePlayer = SingletonMono<ChallengeProxy>.instance.GetCurrentChallengePlayer();
-		if (challengePlayer != null) {
-			disabledPlayers.Add (challengePlayer);
-		}
-		playerListScript.DisablePlayers(disabledPlayers);
+		DisableDeckAndChallengePlayers();
 		playerListScript.tapActionCallback = PlayerTapAction;
 
 		playerListScript.SetTPValue (0, true);
@@ -136,14 +129,23 @@ public class SceneTransferMain : SceneTop<SceneTransferMain> {
 		
 		playerListScript.RecreatePlayerList(SingletonMono<PlayerProxy>.instance.GetLocalPlayers(true), false);
 		playerListScript.SetTPValue (0, true);
+		DisableDeckAndChallengePlayers();
+		// An empty array clears all checks, since the checked players no longer exist.
+		PlayerListWindow.SetCheckedPlayers(new Player[] {});
+	}
+	
+	/// <summary>
+	/// Deck members and the current challenge player can't be traded.
+	/// </summary>
+	private void DisableDeckAndChallengePlayers() {
+		// Copied into a new list so adding the challenge player doesn't touch the proxy's own
+		// collection.
 		List<Player> disabledPlayers = new List<Player>(SingletonMono<PlayerProxy>.instance.GetLocalPlayersInDecks());
 		Player challengePlayer = SingletonMono<ChallengeProxy>.instance.GetCurrentChallengePlayer();
 		if (challengePlayer != null) {
 			disabledPlayers.Add (challengePlayer);
 		}
 		playerListScript.DisablePlayers(disabledPlayers);
-		// An empty array clears all checks, since the checked players no longer exist.
-		PlayerListWindow.SetCheckedPlayers(new Player[] {});
 	}
 	
 	/// <summary>
