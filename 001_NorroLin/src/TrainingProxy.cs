@@ -197,7 +197,7 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
         if (materialConfigPlayer.playerItemType == ConfigPlayerItemType.maxWfExp)
         {
 			int maxLevel = GetMaxLevelForRarity(trainingPlayer.rarity);
-			return (trainingPlayer.level >= maxLevel) ? 0 : configLevelsPerRarity[trainingPlayer.rarity + "_" + maxLevel].experience - trainingPlayer.experience;
+			return (trainingPlayer.level >= maxLevel) ? 0 : GetMaxExperienceForRarityAndLevel(trainingPlayer.rarity, maxLevel) - trainingPlayer.experience;
         }
 
 		int minXp = configBonusByRarity[materialPlayer.rarity].minXp;
@@ -359,7 +359,8 @@ public class TrainingProxy : BaseProxy<TrainingProxy>
 
 	public bool IsMaxExperience()
 	{
-		int config = configLevelsPerRarity[lastTrainedResult.trainedPlayer.rarity + "_" + GetMaxLevelForRarity(lastTrainedResult.trainedPlayer.rarity)].experience;
+		int rarity = lastTrainedResult.trainedPlayer.rarity;
+		int config = GetMaxExperienceForRarityAndLevel(rarity, GetMaxLevelForRarity(rarity));
 		return lastTrainedResult.trainedPlayer.experience >= config;
 	}
 
