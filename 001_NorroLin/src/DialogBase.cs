@@ -123,9 +123,9 @@ public abstract class DialogBase : MonoBehaviour
   }
 
   // 生成
-  public static DialogBase Create(GameObject go, InitParam initParam)
+  public static T Create<T>(GameObject go, InitParam initParam) where T : DialogBase
   {
-    DialogBase dialogBase = go.AddComponent<DialogBase>();
+    T dialogBase = go.AddComponent<T>();
     dialogBase.Init(initParam);
     return dialogBase;
   }

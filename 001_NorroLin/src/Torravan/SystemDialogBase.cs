@@ -29,10 +29,10 @@ public abstract class SystemDialogBase : SingletonMono<SystemDialogBase>
     }
 
     //-- [[[ インスタンス ]]] --//
-    public static SystemDialogBase Create(GameObject go, InitParam initParam)
+    public static T Create<T>(GameObject go, InitParam initParam) where T : SystemDialogBase
     {
-        // This adds the abstract base type itself; callers use the subclass Create methods.
-        SystemDialogBase systemDialogBase = go.AddComponent<SystemDialogBase>();
+        // The dialog is the concrete type T, as the base type is abstract.
+        T systemDialogBase = go.AddComponent<T>();
         systemDialogBase.Init(initParam);
         return systemDialogBase;
     }
