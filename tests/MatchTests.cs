@@ -100,7 +100,15 @@ namespace NorroLin.Tests
 		[Fact]
 		public void MatchTopAndSetting_ShowTheNextOfficialMatchAndItsOpponent()
 		{
-			var setting = OpenMatchSetting(true);
+			// Opened with no earlier status to animate from, the league's top settles in its normal state.
+			Assert.True(program.StandAtHome());
+			MatchProxy.instance.PrevGetQuestStatusOutDto = null;
+			OpenMatchTop(true);
+			var league = UnityEngine.Object.FindObjectsOfType<RendaLor.MatchLeague>().Single();
+			Assert.True(program.RunUntil(() => ProgramFixture.Field<object>(league, "mode").ToString() == "Normal", 60));
+			ProgramFixture.Tap(league.goBtn);
+			Assert.True(Idle(SceneManager.SceneName.MatchSetting));
+			var setting = UnityEngine.Object.FindObjectsOfType<RendaLor.MatchQuestLeagueSetting>().Single();
 
 			var state = GameServer.League.State(program.Server, program.User);
 			var match = MatchProxy.instance.selectQuestLeagueMatch;
@@ -132,12 +140,22 @@ namespace NorroLin.Tests
 			var kept = parameters.Select(p => p.ToList()).ToList();
 			foreach (var p in parameters) foreach (var key in p.Keys.ToList()) p[key] *= 100;
 			List<GoalSide> goals;
+			// The speed button tapped twice during a summary: the second and the third speed.
+			var speeds = new List<float>();
+			MatchProxy.instance.MatchPlaySpeedIndex = 0;
 			try
 			{
 				do
 				{
 					PlayMatch(() =>
 					{
+						var speedButton = UnityEngine.Object.FindObjectsOfType<NorroLin.UI.MatchSpeedPlaybackButton>().FirstOrDefault();
+						var scenes = SingletonMono<MatchSceneManager>.instance;
+						if (speeds.Count < 2 && speedButton != null && scenes != null && !scenes.isJuegoScene && JuegoSceneManager.instance != null)
+						{
+							ProgramFixture.Tap(speedButton.gameObject);
+							speeds.Add(JuegoSceneManager.instance.speedPlayback);
+						}
 						var turns = SingletonMono<TurnSummary>.instance;
 						if (turns != null) { scenarios = turns.maxScenario; reached = turns.currentScenario; }
 						var bar = UnityEngine.Object.FindObjectsOfType<MatchScore>().FirstOrDefault();
@@ -151,7 +169,9 @@ namespace NorroLin.Tests
 			finally
 			{
 				for (int i = 0; i < parameters.Count; i++) foreach (var pair in kept[i]) parameters[i][pair.Key] = pair.Value;
+				MatchProxy.instance.MatchPlaySpeedIndex = 0;
 			}
+			Assert.Equal(new[] { 2f, 4f }, speeds);
 
 			var received = program.Server.Received.Skip(startCount).ToList();
 			Assert.Contains("start_official_match", received);

@@ -11,7 +11,7 @@ public class MatchProxy : BaseProxy<MatchProxy>
     /// Each entry is a speed multiplier selected by MatchPlaySpeedIndex, so the array length bounds
     /// that index.
     /// </summary>
-    public static readonly float[] MatchPlaySpeeds = new float[] { 1f, 4f, 4f };
+    public static readonly float[] MatchPlaySpeeds = new float[] { 1f, 2f, 4f };
     private const string SPECIA_MATCH_STAGE_ID = "SpecialMatchStageID";
     private const string PVP_MATCH_LEAGUE_ID = "PvpMatchLeagueID";
     private const string CHOSEN_DECK_ID_KEY = "MatchProxy.CHOSEN_DECK_ID";

@@ -622,10 +622,9 @@ namespace RendaLor
 								default:
 									break;
 							}
-							// This overwrites the mode that MatchResultStatusEffectToNext set for
-							// the None and Normal cases, so those cases then wait in
-							// ClubGradeEffect.
-							mode = Mode.ClubGradeEffect;
+							// The None and Normal cases have already moved on through
+							// MatchResultStatusEffectToNext; the effects wait in ClubGradeEffect.
+							if (mode == Mode.ProgressBarEffect) mode = Mode.ClubGradeEffect;
 							break;
 					}
 				}
