@@ -68,7 +68,7 @@ namespace NorroLin
 		}
 
 		/// <summary>
-		/// The camera is left inactive here; only the model root is turned on.
+		/// Turns on the model root and the camera that renders the far-off rig.
 		/// </summary>
 		protected virtual void Show(float waitSeconds, System.Action callback)
 		{
@@ -78,6 +78,7 @@ namespace NorroLin
 			m_WaitTimer = 0.0f;
 
 			m_ModelRoot.gameObject.SetActive(true);
+			m_Camera.gameObject.SetActive(true);
 		}
 
 		private Texture GetEnvironmentCubeMap(StadiumLightingType lightingType)
@@ -117,6 +118,7 @@ namespace NorroLin
 		{
 			mStep = Step.Finish;
 			m_ModelRoot.gameObject.SetActive(false);
+			m_Camera.gameObject.SetActive(false);
 		}
 
 		public virtual bool IsFinished()
@@ -158,8 +160,8 @@ namespace NorroLin
 				m_WaitTimer += Time.deltaTime * m_SpeedPlayback;
 				if (m_WaitSeconds <= m_WaitTimer)
 				{
-					OnFinishedAnimation();
 					mStep = Step.Finish;
+					OnFinishedAnimation();
 				}
 				break;
 
