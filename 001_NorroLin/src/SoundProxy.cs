@@ -31,9 +31,9 @@ public class SoundProxy : BaseProxy<SoundProxy>
 			return;
 		}
 	
-		InitProxy();
-
 		needToReinit = false;
+
+		InitProxy();
 	}
 	
 ///
