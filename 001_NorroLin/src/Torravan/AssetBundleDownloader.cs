@@ -145,9 +145,13 @@ namespace Torravan
             ProfilerUtility.BeginSample("Finalizing request");
             // Only one finished request is handled per frame, which spreads callback work over
             // frames.
-            if (m_finishedRequests.Count > 0)
+            DownloadRequest req = null;
+            lock (m_finishedRequests)
             {
-                DownloadRequest req = m_finishedRequests.Dequeue();
+                if (m_finishedRequests.Count > 0) req = m_finishedRequests.Dequeue();
+            }
+            if (req != null)
+            {
                 DebugUtils.Assert(null != req.data, string.Empty);
                 // This runs after the worker has saved the file, since requests enter
                 // m_finishedRequests only after Save.
@@ -186,16 +190,20 @@ namespace Torravan
         {
             while(true)
             {
+                DownloadRequest req = null;
                 try
                 {
                     // A save is checked for about every 33 ms, and at most one is saved per pass.
                     System.Threading.Thread.Sleep(33);
-                    if( m_toSaveRequests.Count > 0 )
+                    lock (m_toSaveRequests)
                     {
-                        DownloadRequest req = m_toSaveRequests.Dequeue();
+                        if (m_toSaveRequests.Count > 0) req = m_toSaveRequests.Dequeue();
+                    }
+                    if( req != null )
+                    {
                         DebugUtils.Assert(null != req.data, string.Empty);
                         BundleResource.Save( req.assetBundleName, req.data );
-                        m_finishedRequests.Enqueue(req);
+                        lock (m_finishedRequests) m_finishedRequests.Enqueue(req);
                     }
                 }
                 catch (Exception ex)
@@ -206,6 +214,8 @@ namespace Torravan
                         break;
                     }
                     DebugUtils.LogError("AssetBundleDownloader::ThreadLoop exception " + ex.ToString());
+                    // A save that failed is tried again on a later pass, so its callbacks still run.
+                    if (req != null) lock (m_toSaveRequests) m_toSaveRequests.Enqueue(req);
                 }
             }
         }
@@ -374,7 +384,7 @@ namespace Torravan
                     req.data = www.bytes;
                     // Saving is handed to the worker thread. The request reaches the finished
                     // queue only after BundleResource.Save has run there.
-                    m_toSaveRequests.Enqueue(req);
+                    lock (m_toSaveRequests) m_toSaveRequests.Enqueue(req);
                 }
                 else
                 {
