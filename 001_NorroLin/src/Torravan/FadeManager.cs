@@ -137,8 +137,8 @@ namespace Torravan
 						// The state is set to Idle before the callback, so a callback can safely
 						// start the next fade.
 						fadeType = FadeType.Idle;
-						FinishCallback(FadeType.In);
 						SetBoardEnable(false);
+						FinishCallback(FadeType.In);
 					}
 				}
 				break;
