@@ -322,6 +322,18 @@ namespace NorroLin.Tests
 			Assert.False(UI(row + "goCollect").activeSelf);
 		}
 
+		// A banner image that the server doesn't have is passed over, and the download still ends (the
+		// home and shop menus wait for that end).
+		[Fact]
+		public void Banners_AnImageMissingOnTheServerStillEndsTheDownload()
+		{
+			Assert.True(program.StandAtHome());
+			bool ended = false;
+			ImagePool.instance.PrepareDownload(new[] { program.Server.BaseUrl + "missing/" + System.Guid.NewGuid().ToString("N") + ".png" });
+			ImagePool.instance.StartDownload(() => ended = true);
+			Assert.True(program.RunUntil(() => ended, 300));
+		}
+
 		// The options screen's music switch silences the music the home plays (ConfigSound: Home).
 		[Fact]
 		public void Options_MusicSwitchSilencesTheHomeMusicAndGraphicsSwitchSelects()

@@ -227,9 +227,9 @@ public class ImagePool: SingletonMono<ImagePool>
                     if (www.error != null)
                     {
                         DebugUtils.LogWarning("www download occur error:" + fileName + "\n" + www.error);
-                        downloadFiles.RemoveAt(currentDownload);
-                        downloadFiles.Add(fileName);
                         status = lastError = STAT_ERR_COMM;
+                        // The file that failed is passed over, as one that fails to write is.
+                        currentDownload++;
                     }
                     else
                     {
