@@ -31,7 +31,7 @@ public class WidgetCoachRecommendPosition : MonoBehaviour
 
 	public static WidgetCoachRecommendPosition Create(GameObject parent)
 	{
-		GameObject original = BundleResource.Load<GameObject>("Prefabs/SceneUI/Common/WidgetCoachClass.prefab");
+		GameObject original = BundleResource.Load<GameObject>("Prefabs/SceneUI/Common/WidgetCoachRecommendPosition.prefab");
 		GameObject obj = NGUITools.AddChild(parent, original);
 		WidgetCoachRecommendPosition component = obj.GetComponent<WidgetCoachRecommendPosition>();
 		component.Init();
