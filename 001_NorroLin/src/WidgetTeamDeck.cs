@@ -752,17 +752,18 @@ public class WidgetTeamDeck : MonoBehaviour, ISpawnable
 	}
 
 	/// <summary>
-	/// The tracking collections themselves are not cleared here, only their objects returned to the
-	/// pool.
+	/// Returns the flats and badges to the pool and stops tracking them.
 	/// </summary>
 	void ClearSpawnedItems()
 	{
 		SpawnPoolUtility.DespawnItems(m_playerItemFlats);
+		m_playerItemFlats.Clear();
 
 		foreach(KeyValuePair<int, List<Transform>> aPair in playerItemPositionColors)
 		{
 			SpawnPoolUtility.DespawnUIItems("MainUIPool", aPair.Value);
 		}
+		playerItemPositionColors.Clear();
 	}
 	
 	/// <summary>
@@ -1038,14 +1039,12 @@ public class WidgetTeamDeck : MonoBehaviour, ISpawnable
 			int deckIdToGrab = options.isEditable == true ? deckId : tempDeckId;
 			
 			DeckChangeInDto deck = new DeckChangeInDto();
-			// Reassigns currentDeck on each pass, so after the loop it points at the last deck
-			// listed.
-			currentDeck = decks[deckIdToGrab];
-			deck.deckId = currentDeck.deckId;
-			deck.captainInvId = currentDeck.captainInvId;
-			deck.formationId = currentDeck.formationId;
-			deck.playersInvIdToPositions = currentDeck.playersInvIdToPositions;
-			deck.substitutesByInvId = currentDeck.substitutesByInvId;
+			Deck changedDeck = decks[deckIdToGrab];
+			deck.deckId = changedDeck.deckId;
+			deck.captainInvId = changedDeck.captainInvId;
+			deck.formationId = changedDeck.formationId;
+			deck.playersInvIdToPositions = changedDeck.playersInvIdToPositions;
+			deck.substitutesByInvId = changedDeck.substitutesByInvId;
 			
 			changedDecks.Add(deck);
 		}
@@ -1157,6 +1156,7 @@ public class WidgetTeamDeck : MonoBehaviour, ISpawnable
 		// Only this deck's position badges are dropped; SpawnPlayerItemFlatsInDeck spawns new ones
 		// for the new positions.
 		SpawnPoolUtility.DespawnUIItems("MainUIPool", playerItemPositionColors[GetCurrentDeckId()]);
+		playerItemPositionColors[GetCurrentDeckId()].Clear();
 		
 		Transform oldDeck = currentDeckTransform;
 		currentDeckTransform = area1;
