@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A single box instance is kept in a static field; the first caller's parent and widget fix its
-/// size and position until it is destroyed.
+/// A single box instance is kept in a static field; the first caller's parent and widget set its
+/// size and position, until Init is called again with another widget.
 /// </summary>
 public class WidgetTutorialBox : MonoBehaviour {
 	private static WidgetTutorialBox widgetTutorialBox;

@@ -366,6 +366,7 @@ public class WidgetTutorialOverlay : MonoBehaviour {
         // 表示する
         if (widgetTutorialBox != null) {
             widgetTutorialBox.gameObject.SetActive(true);
+            widgetTutorialBox.Init(this.gameObject, options.boxArea);
         } else {
             widgetTutorialBox = WidgetTutorialBox.GetOrCreate(this.gameObject, options.boxArea);
         }
