@@ -1029,6 +1029,10 @@ public class DeckProxy : BaseProxy<DeckProxy>
 	private void OnHttpFailed(BaseDto param)
 	{
 		DebugUtils.LogError("DeckProxy:OnHttpFailed");
+		if (this.requestFailed != null)
+		{
+			this.requestFailed(param);
+		}
 	}
 
 	/// <summary>
